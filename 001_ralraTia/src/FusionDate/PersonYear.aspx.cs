@@ -1,0 +1,18 @@
+using System;
+
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace ralraTia.FusionDate
+{
+    public class PersonYear : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            CsbFusion.Class1 ss = new CsbFusion.Class1();
+            ss.ReferredURL();
+            Response.Write(CsbFusion.Person.YearFusion());
+        }
+    }
+}

@@ -1,0 +1,30 @@
+/*
+ * One education-history entry of a person: school, education level, major, description and a date
+ * range.
+ */
+using System;
+
+namespace BrivaNor.Model.Person.Model
+{
+    /// <summary>
+    /// 用户教育历程实体
+    /// </summary>
+    public class PersonUserEduHistoryItem
+    {
+        public PersonUserEduHistoryItem()
+        {
+            // The ID is the creation time formatted as text. Both dates start at the current time
+            // until the caller sets them.
+            this.ID = DateTime.Now.ToString("yyyyMMddhhmmss");
+            this.FromDate = DateTime.Now;
+            this.ToDate = DateTime.Now;
+        }
+        public string ID { get; set; }
+        public DateTime FromDate { get; set; }
+        public DateTime ToDate { get; set; }
+        public string School { get; set; }
+        public string Education { get; set; }
+        public string Professional { get; set; }
+        public string Desp { get; set; }
+    }
+}

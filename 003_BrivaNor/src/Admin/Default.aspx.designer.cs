@@ -1,0 +1,7 @@
+namespace BrivaNor.Admin
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

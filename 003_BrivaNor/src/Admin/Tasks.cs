@@ -1,0 +1,28 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using ClassLibrary1;
+using System.Data.SqlClient;
+using BrivaNor.Code;
+using BrivaNor.Common;
+using ThoughtWorks.QRCode.Codec.Util;
+
+namespace BrivaNor.Admin
+{
+    public class Tasks
+    {
+        public static void Start()
+        {
+        }
+
+        public static void WriteFile()
+        {
+        }
+
+   
+
+    }
+}

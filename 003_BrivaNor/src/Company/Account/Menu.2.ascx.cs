@@ -1,0 +1,11 @@
+using System;
+
+namespace BrivaNor.Company.Account
+{
+	public partial class Menu : System.Web.UI.UserControl
+	{
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace BrivaNor.Company.GuestBook
+{
+    public partial class Reply
+    {
+        protected global::BrivaNor.Company.UserControls.Nav Nav2;
+        protected global::BrivaNor.Company.Recruitment.Menu Menu1;
+        protected global::System.Web.UI.WebControls.Label l_Person;
+        protected global::System.Web.UI.WebControls.Label l_AddTime;
+        protected global::System.Web.UI.WebControls.Label l_neirong;
+        protected global::System.Web.UI.WebControls.TextBox t_reply;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;
+        protected global::System.Web.UI.WebControls.ImageButton btn_save;
+    }
+}

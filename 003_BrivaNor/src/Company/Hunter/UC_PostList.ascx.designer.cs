@@ -1,0 +1,10 @@
+namespace BrivaNor.Company.Hunter
+{
+    public partial class UC_PostList
+    {
+        protected global::System.Web.UI.WebControls.Panel Panel_data;
+        protected global::System.Web.UI.WebControls.GridView ItemList;
+        protected global::BrivaNor.BLL.Ctrls.Pager Pager1;
+        protected global::System.Web.UI.WebControls.Panel Panel_nodata;
+    }
+}

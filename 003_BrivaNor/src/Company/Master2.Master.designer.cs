@@ -1,0 +1,21 @@
+namespace BrivaNor.Company
+{
+    public partial class Master
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder TitleContent;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder HeadSubContent;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::BrivaNor.ascx.LPTop LPTop;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Top;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Crumb;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Crumbs;
+        protected global::System.Web.UI.WebControls.Panel p_companydeyails;
+        protected global::System.Web.UI.WebControls.Label l_CompanyName;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder HomeNav;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder MainContent;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Footer;
+        protected global::BrivaNor.UC.Common.Footer Footer1;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder FooterSubContent;
+    }
+}

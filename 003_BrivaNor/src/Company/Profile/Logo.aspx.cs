@@ -1,0 +1,55 @@
+using System;
+using BrivaNor.BLL.CommonFunction.WebPage;
+
+namespace BrivaNor.Company.Profile
+{
+    public partial class Logo : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            BrivaNor.BLL.Company.Account.CheckLogin();
+            Nav2.CurrentNavItem = BrivaNor.Company.UserControls.NavItem.Profile;
+
+            if (!this.IsPostBack)
+            {
+
+                if (!IsPostBack)
+                {
+                    FillDetails();
+                }
+            }
+        }
+
+        private void FillDetails()
+        {
+            string pname = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
+
+
+
+            img_face.ImageUrl = BLL.Company.FileManage.ShowLogo(BLL.Company.Company.GetLogo(pname),2);
+
+        }
+
+
+
+        protected void btn_save_Click1(object sender, System.Web.UI.ImageClickEventArgs e)
+        {
+            if (file_Picture.FileName.Trim() == "")
+            { Js.RichJsWindows(this, "请选择要上传的图片！"); return; }
+
+
+            string err = "";
+            if (BLL.Company.Company.UpdateLogo(BLL.Company.Account.GetCurrentUserUsername(), file_Picture, ref err))
+            {
+                FillDetails();
+                Js.RichJsWindows(this, "Logo已经上传！");
+            }
+            else
+            {
+                Js.RichJsWindows(this, "上传失败！<br>错误信息：" + err, 150, 300);
+            }
+        }
+
+ 
+    }
+}

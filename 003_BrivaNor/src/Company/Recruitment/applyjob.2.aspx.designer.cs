@@ -1,0 +1,12 @@
+namespace BrivaNor.Company.Recruitment
+{
+    public partial class ApplyJob
+    {
+        protected global::BrivaNor.Company.UserControls.Nav Nav2;
+        protected global::BrivaNor.Company.Recruitment.Menu Menu1;
+        protected global::System.Web.UI.WebControls.Panel Panel_data;
+        protected global::System.Web.UI.WebControls.GridView ItemList;
+        protected global::BrivaNor.BLL.Ctrls.Pager Pager1;
+        protected global::System.Web.UI.WebControls.Panel Panel_nodata;
+    }
+}

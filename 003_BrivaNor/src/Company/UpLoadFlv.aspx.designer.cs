@@ -1,0 +1,7 @@
+namespace BrivaNor.Company
+{
+    public partial class UpLoadFlv
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace BrivaNor.CompanyDH.UC
+{
+    public partial class ListToolbar4WaterPage
+    {
+        protected global::System.Web.UI.WebControls.Repeater rp_OrderBy;
+    }
+}

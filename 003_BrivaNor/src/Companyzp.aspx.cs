@@ -1,0 +1,115 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+using ClassLibrary1;
+using System.Web.SessionState;
+using System.Data.Sql;
+using System.Data.Common;
+using BrivaNor.Code;
+
+namespace BrivaNor
+{
+    public partial class Companyzp : BrivaNor.Code.Class1
+    {
+        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        public string s_style;
+        public string fzclass;
+        public string fzName;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            HHLimit.Model_Time.StartTime = System.DateTime.Now;
+
+            string hostV = ClassLibrary1.strClass.HostString();
+
+            //判断域名
+            if (hostV != "www")
+            {
+                //根据域名获取分站的分类等级
+                fzclass = Code.Host.host_class(hostV);
+                //根据域名获取分站的标题信息
+                fzName = Code.Host.host_TitleName(hostV);
+            }
+
+			s_style=UI.default_style;
+
+            int EndPage1 = 20;
+            int Page1 = System.Convert.ToInt32(Request.QueryString["Page"]);
+            int PageCount1 = 0;
+            int RecordAll1 = 0;
+
+            if (hostV == "www")
+            {
+                RP1.DataSource = (System.Data.DataView)ClassLibrary1.Paginator.MyExecutePage("*", "WillJob", "id", "addtime desc", Page1, EndPage1, out PageCount1, out RecordAll1);
+            }
+            else
+            {
+                RP1.DataSource = (System.Data.DataView)ClassLibrary1.Paginator.MyExecutePage("*", "WillJob", @"JobFrom in (" + fzclass + ")", "id", "addtime desc", Page1, EndPage1, out PageCount1, out RecordAll1);
+            }
+            RP1.DataBind();
+            paging.InnerHtml = ClassLibrary1.Paginator.Pagination(Page1, RecordAll1, PageCount1);
+
+            if (hostV == "www")
+            {
+                //职场佳音
+                Rpnews.DataSource = base.MyDataSet("select top 10 [id],[AddHTMLUrl],[Title],[TitleColor] from [Article_Content] where pid = 4 order by id desc", "newstb", true).Tables[0].DefaultView;
+            }
+            else
+            {
+                //职场佳音
+                Rpnews.DataSource = base.MyDataSet(@"select top 10 [id],[AddHTMLUrl],[Title],[TitleColor] from [Article_Content] where pid = 4 and ArticleFrom in ("+fzclass+") order by id desc", "newstb", true).Tables[0].DefaultView;
+            }
+
+            Rpnews.DataBind();
+
+            if (hostV == "www")
+            {
+                //热门人才
+                RnRCJL.DataSource = base.MyDataSet("select top 10 * from willjob order by newid()", "RnRCJL").Tables[0].DefaultView;
+            }
+            else
+            {
+                //热门人才
+                RnRCJL.DataSource = base.MyDataSet(@"select top 10 * from willjob where JobFrom in (" + fzclass + ") order by newid()", "RnRCJL").Tables[0].DefaultView;
+            }
+            RnRCJL.DataBind();
+        }
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            string s1 = null;
+            string s2 = null;
+
+            string strclass12 = Request.Form["position"];
+            string[] strclass123 = strclass12.Split(',');
+            if (strclass123[0] != "")
+            {
+                s1 = strclass123[1].ToString();
+            }
+            string s3 = DropDownList3.SelectedValue;
+            string strclass42 = workadd.Value;
+            string[] strclass423 = strclass42.Split(',');
+            if (strclass423[0] != "")
+            {
+                s2 = strclass423[1].ToString();
+            }
+            string s4 = MyFormatstr(Request["keyword"].ToString());
+            if (DropDownList1.SelectedValue == "搜索人才")
+            {
+                Response.Redirect("Default_search.aspx?s2=" + s1 + "&s3=" + s3 + "&s4=" + s2 + "&s5=" + s4 + "");
+            }
+            else
+            {
+                Response.Redirect("Default_search2.aspx?s2=" + s1 + "&s3=" + s3 + "&s4=" + s2 + "&s5=" + s4 + "");
+            }
+        }
+
+    }
+}

@@ -1,0 +1,21 @@
+namespace BrivaNor
+{
+    public partial class Default_search
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected ascx_PageTop PageTop;
+        protected global::System.Web.UI.WebControls.DropDownList DropDownList3;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden workadd;
+        protected global::System.Web.UI.WebControls.ImageButton ImageButton1;
+        protected global::System.Web.UI.WebControls.Repeater RP1;
+        protected global::System.Web.UI.WebControls.Label LbRecord;
+        protected global::System.Web.UI.WebControls.Label CurrentPage;
+        protected global::System.Web.UI.WebControls.Label TotalPage;
+        protected global::System.Web.UI.WebControls.Label LbPageRecord;
+        protected global::System.Web.UI.WebControls.HyperLink Linkhead;
+        protected global::System.Web.UI.WebControls.HyperLink LinkPrev;
+        protected global::System.Web.UI.WebControls.HyperLink LinkNext;
+        protected global::System.Web.UI.WebControls.HyperLink LinkFoot;
+        protected ascx_PageFooter PageFooter;
+    }
+}

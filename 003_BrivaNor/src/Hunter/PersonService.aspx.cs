@@ -1,0 +1,25 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using BrivaNor.UC.Common;
+using BrivaNor.BLL.Company;
+using BrivaNor.Model.Person.Model;
+using BrivaNor.Model.System.Entity;
+using BrivaNor.Model.Person.Enums;
+
+namespace BrivaNor.Hunter
+{
+    public partial class PersonService : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            //设置当前所在导航
+            Nav.CurrentNavItem = NavItem.Hunter;
+            SubNav.CurrentNavItem = BrivaNor.Hunter.UC.NavItem.PersonService;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BrivaNor.Hunter
+{
+    public partial class Service
+    {
+        protected global::BrivaNor.UC.Common.TopBar TopBar1;
+        protected global::BrivaNor.UC.Common.Nav Nav;
+        protected global::BrivaNor.Hunter.UC.SubNav SubNav;
+    }
+}

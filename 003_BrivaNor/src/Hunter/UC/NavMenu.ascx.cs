@@ -1,0 +1,22 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using BrivaNor.Model;
+using BrivaNor.BLL;
+
+namespace BrivaNor.Hunter.UC
+{
+    public enum NavItem
+    {
+        Homepage,
+        Posts,
+        Resumes,
+        Service,
+        PersonService,
+        PersonRequest,
+        CompanyRequest        
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Xml;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace BrivaNor
+{
+    public class InterLogin : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Server.MapPath("~/Config/QQLogin.config"));
+            //xml文件的位置
+            string response_type = "code";
+            string APPID = doc.SelectSingleNode("QQ/ID").InnerText;
+            //申请的APP表示
+            string redirect_uri = "http://" + Request.Url.Host.ToString() + "/InterLogin1.aspx";
+            //回调地址
+            string url = "https://graph.qq.com/oauth2.0/authorize?response_type=" + response_type + "&client_id=" + APPID + "&redirect_uri=" + redirect_uri;
+            //获取QQ授权用户的url 
+            Response.Redirect(url);
+        }
+
+    }
+}

@@ -1,0 +1,24 @@
+namespace BrivaNor {
+    
+    
+    public partial class InternetBank {
+        
+        /// <summary>
+        /// v_mid 控件。
+        /// </summary>
+        /// <remarks>
+        /// 自动生成的字段。
+        /// 要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+        /// </remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden v_mid;
+        
+        /// <summary>
+        /// v_key 控件。
+        /// </summary>
+        /// <remarks>
+        /// 自动生成的字段。
+        /// 要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+        /// </remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden v_key;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace BrivaNor.JobFair.UC
+{
+    public enum NavItem
+    {
+        List,
+        Apply,
+        News
+    }
+}

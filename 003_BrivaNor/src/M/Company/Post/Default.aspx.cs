@@ -1,0 +1,15 @@
+using System;
+
+namespace BrivaNor.M.Company.Post
+{
+    public class Default : Class1
+    {
+        protected UC_PostList UC_PostList1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            //获取会员登录状态
+            BLL.Company.Account.CheckLogin4Mobile();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using BrivaNor.Model.Company.Post.Model;
+using BrivaNor.BLL.Company;
+using BrivaNor.BLL.CommonFunction.WebPage;
+
+namespace BrivaNor.M.Company.Post
+{
+    /// <summary>
+    /// UrgentJob继承Page基类
+    /// </summary>
+    [Serializable]
+    public partial class UrgentJob : Class1
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            BrivaNor.BLL.Company.Account.CheckLogin4Mobile();
+
+            if (!Page.IsPostBack)
+            {
+                UC_PostList1.SearchKey = new PostSearchKey4CompanyEdit();
+                UC_PostList1.SearchKey.IsUrgentJob = false;
+            }
+        }  
+    }
+}

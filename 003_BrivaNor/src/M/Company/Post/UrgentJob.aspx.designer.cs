@@ -1,0 +1,7 @@
+namespace BrivaNor.M.Company.Post
+{
+    public partial class UrgentJob
+    {
+        protected global::BrivaNor.M.Company.Post.UC_PostList UC_PostList1;
+    }
+}

@@ -1,0 +1,10 @@
+namespace BrivaNor.M.News
+{
+    public partial class List
+    {
+        protected global::System.Web.UI.WebControls.Panel Panel_data;
+        protected global::System.Web.UI.WebControls.Repeater rp_news;
+        protected global::BrivaNor.BLL.Ctrls.MobilePager Pager1;
+        protected global::System.Web.UI.WebControls.Panel Panel_nodata;
+    }
+}

@@ -1,0 +1,13 @@
+namespace BrivaNor.M.Person.GuestBook
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.WebControls.Panel Panel_data;
+
+        protected global::System.Web.UI.WebControls.Repeater rp_Data;
+
+        protected global::BrivaNor.BLL.Ctrls.MobilePager Pager1;
+
+        protected global::System.Web.UI.WebControls.Panel Panel_nodata;
+    }
+}

@@ -1,0 +1,13 @@
+namespace BrivaNor.M.Person.Job
+{
+    public partial class Favorite
+    {
+        protected global::System.Web.UI.WebControls.Panel Panel_data;
+
+        protected global::System.Web.UI.WebControls.GridView ItemList;
+
+        protected global::BrivaNor.BLL.Ctrls.MobilePager Pager1;
+
+        protected global::System.Web.UI.WebControls.Panel Panel_nodata;
+    }
+}

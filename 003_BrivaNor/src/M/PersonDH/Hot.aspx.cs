@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using BrivaNor.Model.Company.Post.Enums;
+
+namespace BrivaNor.M.PersonDH
+{
+    public partial class Hot : System.Web.UI.Page
+    {
+        protected void Page_Load( object sender, EventArgs e )
+        {
+            if( !IsPostBack )
+            {
+                Job_List.ListType = PostListType.Hot;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BrivaNor.M.PersonDH
+{
+    public partial class Hot
+    {
+        protected global::BrivaNor.M.PersonDH.UC.Job_List Job_List;
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+namespace BrivaNor.M.School
+{
+    public class Students : System.Web.UI.Page
+    {
+        protected Repeater rp_students;
+        protected BrivaNor.BLL.Ctrls.MobilePager Pager1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                BindStudents();
+            }
+        }
+        private void BindStudents()
+        {
+            int RecordCount = 0;
+            int PageCount = 0;
+            int? PageNo = BrivaNor.BLL.CommonFunction.WebPage.UrlParam.GetCanNullParam_Int("page", Request, Server);
+            var PageSize = 30;
+            var dt = BrivaNor.BLL.School.Student.List("", PageNo.HasValue ? PageNo.Value : 1, PageSize, ref RecordCount, ref PageCount);
+
+            rp_students.DataSource = dt;
+            rp_students.DataBind();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace BrivaNor.MasterPage
+{
+    public partial class Site
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Title;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder TitleContent;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder SEOContent;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder HeadSubContent;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder TopAD;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder TopBar;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Nav;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Top;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Crumb;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Crumbs;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder MainContent;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder Footer;
+        protected global::BrivaNor.UC.Common.Footer Footer1;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder FooterSubContent;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder ShareLinks;
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using BrivaNor.BLL;
+using BrivaNor.BLL.Person;
+using BrivaNor.BLL.CommonFunction;
+using BrivaNor.BLL.CommonFunction.WebPage;
+using BrivaNor.Model.PersonYPmanage.Models;
+using BrivaNor.Model.PersonYPmanage.Enums;
+using System.Collections.Generic;
+
+namespace BrivaNor.Person.Job
+{
+    public partial class Invitation : System.Web.UI.Page
+    {
+        Class1 c1 = new Class1();
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Account.CheckLogin();
+            if (!this.Page.IsPostBack)
+            {
+                this.BindCtrls();
+                //判断并处理前台发回邀聘处理请求。
+                if (c1.q("action") == "noms")
+                {
+                    int YPmanageId = int.Parse(c1.F("id"));
+                    Person_YPmanage aa = new Person_YPmanage(YPmanageId);
+                    aa.PersonMsg = c1.F("msg");
+                    aa.isPast = 21;
+                    aa.Update();
+                    c1.JsonWrite(0, "已发送给企业，希望下次有合作的机会");
+                }
+                else if (c1.q("action") == "yesms")
+                {
+                    int YPmanageId = int.Parse(c1.F("id"));
+                    Person_YPmanage aa = new Person_YPmanage(YPmanageId);
+                    aa.PersonMsg = c1.F("msg");
+                    aa.isPast = 20;
+                    aa.Update();
+                    c1.JsonWrite(0, "已发送给企业，祝您好运了！");
+                }
+            }
+        }
+        private void BindCtrls()
+        {
+            int recordCount = 0;
+            int pagesCount = 0;
+            int? currentPage = BrivaNor.BLL.CommonFunction.WebPage.UrlParam.GetCanNullParam_Int("page", Request, Server);
+            int pagesize = 10;                          //分页参数,页面每页大小。
+            if (currentPage == null || currentPage.Value < 1) { currentPage = 1; }
+            SearchKey search = new SearchKey();
+            search.PersonPName = Account.GetCurrentUserUsername();
+            search.WhoSend = WhoSendType.WebsiteSend;
+            List<BrivaNor.Model.PersonYPmanage.Models.ListItem> list = BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(search, currentPage.Value, pagesize, ref recordCount, ref pagesCount);
+
+            #region //页数越界检查
+            if (list.Count == 0 && recordCount > 1)          //列表为空，页数不正常
+            {
+                currentPage = recordCount / pagesize;           //页面自动 跳到 最大页数。
+                if (currentPage * pagesize < recordCount)
+                {
+                    currentPage = currentPage + 1;
+                }
+                list = BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(search, currentPage.Value, pagesize, ref recordCount, ref pagesCount);
+            }
+            #endregion
+
+            #region //展示数据操作
+            if (list.Count == 0)
+            {
+                this.Panel_data.Visible = false;
+                this.Panel_nodata.Visible = true;
+            }
+            else
+            {
+                this.ItemList.DataSource = list;
+                this.ItemList.DataBind();
+                if (pagesCount > 0)
+                {
+                    this.Pager1.NumTotal = recordCount;
+                    this.Pager1.CurrentPage = currentPage.Value < 1 ? 1 : currentPage.Value;
+                    this.Pager1.MaxPage = pagesCount;
+                }
+                else
+                {
+                    this.Pager1.Visible = false;
+                }
+                this.Panel_data.Visible = true;
+                this.Panel_nodata.Visible = false;
+            }
+            #endregion
+        }
+        protected void ItemList_RowCommand(object sender, GridViewCommandEventArgs e)
+        {
+            if (e.CommandName == "_Agree")
+            {
+                try
+                {
+                    string username = Account.GetCurrentUserUsername();
+                    int YPManageId = Convert.ToInt32(e.CommandArgument);
+                    BrivaNor.BLL.PersonYPmanage.PersonYPmanage.ChangeStatus(YPManageId, PersonYPmanageStatus.HrHandleYP);
+                    this.BindCtrls();
+                }
+                catch (Exception)
+                {
+                    Js.RichJsWindows(this, "拒绝失败！");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BrivaNor.Person
+{
+    public partial class Pay
+    {
+        protected global::System.Web.UI.WebControls.Repeater txRP;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using BrivaNor.BLL.Person;
+
+namespace BrivaNor.Person.Profile
+{
+    public partial class EducationHistory : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            BrivaNor.BLL.Person.Account.CheckLogin();
+            if (!Page.IsPostBack)
+            {
+                this.UC_EducationHistory1.CompanyPName = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace BrivaNor.Person.Profile
+{
+    public class GoPreview : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            BrivaNor.BLL.Person.Account.CheckLogin();
+            string pname = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
+            Response.Redirect("~/PersonHome/PreviewResume.aspx?pname=" + pname);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using BrivaNor.BLL.Person;
+using BrivaNor.UC.Common;
+using BrivaNor.UC.Ctrls;
+using BrivaNor.BLL.AD;
+using BrivaNor.Model.Error;
+using BrivaNor.Model.Error.Enum;
+using BrivaNor.BLL.CommonFunction;
+using BrivaNor.BLL.CommonFunction.Control;
+using BrivaNor.BLL.CommonFunction.ExceptionHanding;
+using BrivaNor.Model.Dictionary;
+using BrivaNor.Model.Dictionary.Enums;
+using BrivaNor.Model.Notify.Enums;
+using System.Web.SessionState;
+using CsbFusion;
+
+namespace BrivaNor.Person.Profile
+{
+    public class exchange : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Account.CheckLogin();
+            if (!this.Page.IsPostBack)
+            {
+                string username = Account.GetCurrentUserUsername();
+            }
+        }
+        
+    }
+}

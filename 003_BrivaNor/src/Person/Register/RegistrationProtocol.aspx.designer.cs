@@ -1,0 +1,8 @@
+namespace BrivaNor.Person.Register
+{
+    public partial class RegistrationProtocol
+    {
+        protected global::BrivaNor.UC.Common.HotPosts HotPosts1;
+        protected global::System.Web.UI.WebControls.Label l_RegisterReadMe;
+    }
+}

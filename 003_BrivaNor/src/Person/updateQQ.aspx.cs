@@ -1,0 +1,28 @@
+using System;
+
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Xml;
+namespace BrivaNor.Person
+{
+    public class updateQQ : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            XmlDocument xd = new XmlDocument();
+            xd.Load(Server.MapPath("~/Config/QQLogin.config"));
+            string client_id = "code";
+            string client_secret = xd.SelectSingleNode("QQ/ID").InnerText; 
+            //你注册时的appID
+            string redirect_uri = "http://" + Request.Url.Host + "/Person/updateQQ1.aspx";
+
+            string url = "https://graph.qq.com/oauth2.0/authorize?response_type=" + client_id + "&client_id=" + client_secret + "&redirect_uri=" + redirect_uri;
+
+            Response.Redirect(url, true);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace BrivaNor
+{
+    public partial class Person_sendypapp_manage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected ascx_PageTop2 PageTop2;
+        protected global::BrivaNor.Person.LeftDH LeftPage;
+        protected global::System.Web.UI.WebControls.Repeater RP1;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl paging;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected ascx_PageFooter PageFooter;
+    }
+}

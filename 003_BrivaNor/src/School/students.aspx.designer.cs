@@ -1,0 +1,17 @@
+namespace BrivaNor.School
+{
+    public partial class Students
+    {
+        protected global::BrivaNor.UC.Common.Nav Nav2;
+
+        protected global::BrivaNor.UC.Common.HotPosts HotPosts1;
+
+        protected global::BrivaNor.School.UCSide UCSide1;
+
+        protected global::BrivaNor.UC.AD.FastAD FastAD1;
+
+        protected global::System.Web.UI.WebControls.Repeater rp_students;
+
+        protected global::BrivaNor.BLL.Ctrls.Pager Pager1;
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace BrivaNor.UC.Common
+{
+    public class Nav : System.Web.UI.UserControl
+    {
+        public NavItem CurrentNavItem { get; set; }
+      
+        protected void Page_Load(object sender, EventArgs e)
+        {
+         
+
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BrivaNor.lietou_Person
+{
+    public partial class JobManage
+    {
+        protected global::System.Web.UI.WebControls.Repeater RP1;
+    }
+}

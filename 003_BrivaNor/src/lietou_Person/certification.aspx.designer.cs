@@ -1,0 +1,7 @@
+namespace BrivaNor.lietou_Person
+{
+    public partial class certification
+    {
+        protected global::BrivaNor.lietou_Person.ascx.renzhen_dh renzhen_dh;
+    }
+}

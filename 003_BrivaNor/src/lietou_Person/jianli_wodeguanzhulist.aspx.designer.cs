@@ -1,0 +1,10 @@
+namespace BrivaNor.lietou_Person
+{
+    public partial class jianli_wodeguanzhulist
+    {
+        protected global::BrivaNor.lietou_Person.ascx.jianli_child_dh jianli_child_dh;
+        protected global::System.Web.UI.WebControls.Repeater groupRPList;
+        protected global::System.Web.UI.WebControls.Repeater gzList;
+        protected global::System.Web.UI.WebControls.Repeater groupRPList2;
+    }
+}

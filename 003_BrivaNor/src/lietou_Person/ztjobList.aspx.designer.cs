@@ -1,0 +1,9 @@
+namespace BrivaNor.lietou_Person
+{
+    public partial class ztjobList
+    {
+        protected global::BrivaNor.lietou_Person.ascx.zt_LeftDH zt_LeftDH;
+
+        protected global::System.Web.UI.WebControls.Repeater jobList;
+    }
+}

@@ -1,0 +1,33 @@
+using BrivaNor.DAL.JobFari;
+using System.Data;
+using BrivaNor.BLL.CommonFunction.Str;
+using BrivaNor.Model.Soldaria.Models;
+using BrivaNor.Model.Soldaria.Enums;
+
+namespace BrivaNor.BLL.JobFari
+{
+    //招聘会
+    public class JobFari
+    {
+        //从数据库取得招聘会基本信息
+        public static DataTable List4Show(int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        {
+            return BrivaNor.DAL.JobFari.JobFari.List4Show(Page, PageSize, ref RecordCount, ref PageCount);
+        }
+
+        public static DataTable ActiveJobFairs()
+        {
+            return BrivaNor.DAL.JobFari.JobFari.ActiveJobFairs();
+        }
+
+        public static DataTable NextJobFairs()
+        {
+            return BrivaNor.DAL.JobFari.JobFari.NextJobFairs();
+        }
+
+        public static DataTable ListCompany4Show(int JobFaireID, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        {
+            return BrivaNor.DAL.JobFari.JobFari.ListCompany4Show(JobFaireID, Page, PageSize, ref RecordCount, ref PageCount);
+        }
+    }
+}
