@@ -6,7 +6,7 @@ using BrivaNor.Model.PersonYPmanage.Enums;
 
 namespace BrivaNor.Model.PersonYPmanage.Models
 {
-    public class SearchKey
+    public partial class SearchKey
     {
         public int? ID { get; set; }
         public int? PersonId { get; set; }

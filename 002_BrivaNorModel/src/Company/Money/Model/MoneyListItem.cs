@@ -6,7 +6,7 @@ using System;
 
 namespace BrivaNor.Model.Company.Money.Model
 {
-    public class MoneyListItem
+    public partial class MoneyListItem
     {
         public int ID { get; set; }
         public string CompanyPName { get; set; }

@@ -7,7 +7,7 @@ using System;
 
 namespace BrivaNor.Model.Company.Post.Model
 {
-    public class PostListItemRich
+    public partial class PostListItemRich
     {
         public int PostID { get; set; }
         public string PostName { get; set; }

@@ -13,7 +13,7 @@ namespace BrivaNor.Model.Company.Post.Model
     /// <summary>
     /// 职位的查询条件模型
     /// </summary>
-    public class PostSearchKey
+    public partial class PostSearchKey
     {
         public PostSearchKey()
         {

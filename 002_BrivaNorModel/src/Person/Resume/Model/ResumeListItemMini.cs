@@ -5,7 +5,7 @@
  * derive display text from the stored fields: a padded resume number from ResumeID, and a masked
  * name from RealName and Sex.
  */
-using BrivaNor.Model.Person.Enums;
+using BrivaNor.Model.Person.Resume.Enums;
 using System;
 
 namespace BrivaNor.Model.Person.Resume.Model
