@@ -29,6 +29,12 @@ namespace BrivaNor.Model.Hunter.Enums
         /// 拒接
         /// </summary>
         [Description("已经拒绝")]
-        Rejected = 4
+        Rejected = 4,
+        // other names the callers use for the values above
+        NotViewed = New,
+        IsNormal = Approved,
+        RecommendedPublic = Approved,
+        WaitingForHunter = Approved,
+        被接收的 = Approved
     }
 }

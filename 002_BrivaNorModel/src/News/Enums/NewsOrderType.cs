@@ -18,6 +18,9 @@ namespace BrivaNor.Model.News.Enums
         /// 按点击量倒序排序
         /// </summary>
         [Description("按照点击量倒序排序")]
-        OrderByClickDesc
+        OrderByClickDesc,
+        // other names the callers use for the values above
+        Default = OrderByIDDesc,
+        LookCount = OrderByClickDesc
     }
 }

@@ -41,7 +41,22 @@ namespace BrivaNor.Model.PersonYPmanage.Enums
         /// 企业 拒绝求职者应聘
         /// </summary>
         [Description("拒绝面试申请")]
-        CompanyRejectedApply = 32
+        CompanyRejectedApply = 32,
+        // other names the callers use for the values above
+        ReceivedButNotAction = New,
+        PerCon = PersonAgreed,
+        InterViewAgree = PersonAgreed,
+        PersonAgree_Invitation = PersonAgreed,
+        PerRefuse = PersonRejected,
+        InterViewReject = PersonRejected,
+        PersonRefuse_Invitation = PersonRejected,
+        CompanySend = CompanyInvitation,
+        sendinvitation = CompanyInvitation,
+        面试邀请已发出 = CompanyInvitation,
+        Accept = CompanyAgreedApply,
+        IntentionLevelMake = CompanyAgreedApply,
+        AlreadyReject = CompanyRejectedApply,
+        CompanyRejectInvitation = CompanyRejectedApply
     }
 
     /// <summary>

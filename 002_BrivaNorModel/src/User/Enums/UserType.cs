@@ -22,6 +22,14 @@ namespace BrivaNor.Model.User.Enums
         [Description("猎头用户")]
         lietou = 4,
         [Description("猎头公司")]
-        lietou_company = 5
+        lietou_company = 5,
+        // other names the callers use for the values above
+        管理员 = System,
+        个人用户 = Person,
+        个人 = Person,
+        企业用户 = Company,
+        企业 = Company,
+        校园用户 = School,
+        院校 = School
     }
 }

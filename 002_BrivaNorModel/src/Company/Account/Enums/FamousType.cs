@@ -24,6 +24,14 @@ namespace BrivaNor.Model.Company.Account.Enums
         /// 知企
         /// </summary>
         [Description("知企")]
-        Famous = 2
+        Famous = 2,
+        // other names the callers use for the values above
+        NotApply = Common,
+        Passed = Common,
+        Apllying = Apply,
+        Apllyed = Famous,
+        Recommend = Famous,
+        Vip = Famous,
+        Yes = Famous
     }
 }

@@ -24,6 +24,12 @@ namespace BrivaNor.Model.Company.Account.Enums
         /// 图片招聘已通过
         /// </summary>
         [Description("图招企业")]
-        ImageRecruitment = 2
+        ImageRecruitment = 2,
+        // other names the callers use for the values above
+        NotApply = NotImageRecruitment,
+        Passed = NotImageRecruitment,
+        Apllying = Apply,
+        Apllyed = ImageRecruitment,
+        Recommend = ImageRecruitment
     }
 }

@@ -18,6 +18,13 @@ namespace BrivaNor.Model.Company.Account.Enums
         /// 审核通过
         /// </summary>
         [Description("审核通过")]
-        Past = 1
+        Past = 1,
+        // other names the callers use for the values above
+        NoPast = NotPast,
+        IsPast = Past,
+        Pass = Past,
+        Processed = Past,
+        已审核 = Past,
+        通过验证 = Past
     }
 }

@@ -18,6 +18,10 @@ namespace BrivaNor.Model.Company.Company.Enums
         /// 更新时间
         /// </summary>
         [Description("更新")]
-        LatestUpdateDesc
+        LatestUpdateDesc,
+        // other names the callers use for the values above
+        ID = IDDesc,
+        LatestUpdate = LatestUpdateDesc,
+        RefreshTime = LatestUpdateDesc
     }
 }

@@ -24,6 +24,11 @@ namespace BrivaNor.Model.Company.Post.Enums
         /// 高薪
         /// </summary>
         [Description("高薪职位")]
-        HeightJob
+        HeightJob,
+        // other names the callers use for the values above
+        NotAgree = NotHeightJob,
+        Set = NotHeightJob,
+        Waitting = Apply,
+        Agree = HeightJob
     }
 }

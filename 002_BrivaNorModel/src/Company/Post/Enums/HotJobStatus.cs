@@ -24,6 +24,11 @@ namespace BrivaNor.Model.Company.Post.Enums
         /// 热门
         /// </summary>
         [Description("热门职位")]
-        HotJob
+        HotJob,
+        // other names the callers use for the values above
+        NotAgree = NotHotJob,
+        Set = NotHotJob,
+        Waitting = Apply,
+        Agree = HotJob
     }
 }

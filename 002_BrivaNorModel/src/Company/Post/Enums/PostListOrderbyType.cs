@@ -35,6 +35,12 @@ namespace BrivaNor.Model.Company.Post.Enums
         /// 按照经验排序
         /// </summary>
         [Description("经验")]
-        ExperienceDesc
+        ExperienceDesc,
+        // other names the callers use for the values above
+        DateDesc = LatestUpdateDesc,
+        PublishDateDesc = LatestUpdateDesc,
+        RefreshTime = LatestUpdateDesc,
+        RefreshTime_DESC = LatestUpdateDesc,
+        更新时间 = LatestUpdateDesc
     }
 }

@@ -53,6 +53,20 @@ namespace BrivaNor.Model.Company.Post.Enums
         /// 热门职位
         /// </summary>
         [Description("热门招聘")]
-        Hot
+        Hot,
+        // other names the callers use for the values above
+        TodayNew = Latest,
+        PostListType_Urgent = Urgent,
+        RecommendedPosts = Urgent,
+        紧急 = Urgent,
+        PostListType_High = Height,
+        HighSalary = Height,
+        HighSalaryPosts = Height,
+        Intership = Plurality,
+        PartTime = Plurality,
+        PostListType_PartTime = Plurality,
+        FamousCompany = Famous,
+        PostListType_Famous = Famous,
+        EnterprisesofImageRecruitment = ImageRecruitment
     }
 }

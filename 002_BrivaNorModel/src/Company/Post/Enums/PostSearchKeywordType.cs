@@ -42,5 +42,11 @@ namespace BrivaNor.Model.Company.Post.Enums
         /// </summary>
         [Description("城市")]
         City,
+        // other names the callers use for the values above
+        All = AllTxt,
+        PostName = JobName,
+        PostType = JobTree,
+        CompanyAddress = Address,
+        WorkCity = City
     }
 }

@@ -54,5 +54,14 @@ namespace BrivaNor.Model.Company.Post.Enums
         /// </summary>
         [Description("近一年")]
         _12Month = 3012,
+        // other names the callers use for the values above
+        D1 = _1Day,
+        D3 = _3Day,
+        W1 = _1Week,
+        W2 = _2Week,
+        M1 = _1Month,
+        M3 = _3Month,
+        M6 = _6Month,
+        M12 = _12Month
     }
 }

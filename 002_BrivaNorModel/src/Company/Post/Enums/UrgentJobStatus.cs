@@ -23,6 +23,11 @@ namespace BrivaNor.Model.Company.Post.Enums
         /// 紧急
         /// </summary>
         [Description("紧急招聘")]
-        UrgentJob
+        UrgentJob,
+        // other names the callers use for the values above
+        NotAgree = NotUrgentJob,
+        Set = NotUrgentJob,
+        Waitting = Apply,
+        Agree = UrgentJob
     }
 }

@@ -24,6 +24,14 @@ namespace BrivaNor.Model.Person.Resume.Enums
         /// 推荐
         /// </summary>
         [Description("推荐用户")]
-        Recommanded
+        Recommanded,
+        // other names the callers use for the values above
+        Normal = Common,
+        Applying = ApppyResommand,
+        Applay = ApppyResommand,
+        Junior = ApppyResommand,
+        Recommend = Recommanded,
+        Senior = Recommanded,
+        Upgrade = Recommanded
     }
 }

@@ -54,5 +54,14 @@ namespace BrivaNor.Model.Person.Resume.Enums
         /// </summary>
         [Description("近一年")]
         _12Month = 3012,
+        // other names the callers use for the values above
+        Last_1_Day = _1Day,
+        Last_3_Day = _3Day,
+        Last_7_Day = _1Week,
+        Last_14_Day = _2Week,
+        Last_1_Month = _1Month,
+        Last_3_Month = _3Month,
+        Last_6_Month = _6Month,
+        Last_1_Year = _12Month
     }
 }

@@ -42,6 +42,19 @@ namespace BrivaNor.Model.Person.Resume.Enums
         /// 图片简历
         /// </summary>
         [Description("图片")]
-        Picture
+        Picture,
+        // other names the callers use for the values above
+        New = Latest,
+        Newest = Latest,
+        LatestResume = Latest,
+        Public = Recommand,
+        NormalLevelRecommend = Recommand,
+        所有人可见 = Recommand,
+        Default = VIP,
+        HighLevelRecommend = VIP,
+        InviteResume = VIP,
+        Top = PartTime,
+        Important = Picture,
+        BigPhotoResume = Picture
     }
 }

@@ -10,6 +10,11 @@ namespace BrivaNor.Model.Person.Resume.Enums
         /// <summary>
         /// 全文搜索
         /// </summary>
-        AllTxt = 1
+        AllTxt = 1,
+
+        /// <summary>
+        /// Search by job name (the resume list's default when no key_type is given)
+        /// </summary>
+        Jobs = 2
     }
 }

@@ -36,6 +36,12 @@ namespace BrivaNor.Model.Person.Resume.Enums
         /// 按照经验倒序排序
         /// </summary>
         [Description("经验")]
-        ExperienceDesc
+        ExperienceDesc,
+        // other names the callers use for the values above
+        Id = IDDesc,
+        ModifyDate = LatestUpdateDesc,
+        PersonAge = AgeDesc,
+        PersonEducation = EducationDesc,
+        PersonExperience = ExperienceDesc
     }
 }

@@ -23,6 +23,17 @@ namespace BrivaNor.Model.Person.Resume.Enums
         /// 推荐中
         /// </summary>
         [Description("推荐中")]
-        Recommanded
+        Recommanded,
+        // other names the callers use for the values above
+        None = NotRecommand,
+        RecommandClose = NotRecommand,
+        Unshelve = NotRecommand,
+        未申请 = NotRecommand,
+        Pending = ApppyRecommand,
+        RecommandOpen = ApppyRecommand,
+        待审核 = ApppyRecommand,
+        Recommend = Recommanded,
+        Shelve = Recommanded,
+        内部推荐 = Recommanded
     }
 }
