@@ -4,11 +4,11 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using BrivaNor.DAL.Basic;
-using BrivaNor.Model.Person.Resume;
+using Enums = BrivaNor.Model.Person.Resume.Enums;
 
 namespace BrivaNor.DAL.Person
 {
-    public class Account
+    public partial class Account
     {
         public static bool Delete(string UserName)
         {

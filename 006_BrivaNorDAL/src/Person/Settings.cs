@@ -5,7 +5,6 @@
 using System.Linq;
 using BrivaNor.DAL.Basic;
 using System.Data.SqlClient;
-using BrivaNor.DAL.PageSet;
 
 namespace BrivaNor.DAL.Person
 {
