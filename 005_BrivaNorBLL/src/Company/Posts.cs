@@ -13,7 +13,7 @@ using BrivaNor.BLL.CommonFunction.Data;
 
 namespace BrivaNor.BLL.Company
 {
-    public class Posts
+    public partial class Posts
     {
         public static bool CanAddPost(string CompanyPname, ref string message)
         {

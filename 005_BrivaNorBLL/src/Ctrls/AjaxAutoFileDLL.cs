@@ -4,7 +4,7 @@ using System.Linq;
 using BrivaNor.DAL.Basic;
 using System.Data;
 using System.Data.SqlClient;
-using BrivaNor.BLL.CommonFunction;
+using Str = BrivaNor.BLL.CommonFunction.Str;
 
 namespace BrivaNor.BLL.Ctrls
 {

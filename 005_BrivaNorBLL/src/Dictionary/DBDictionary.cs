@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
-using BrivaNor.Model.Dictionary;
+using Enums = BrivaNor.Model.Dictionary.Enums;
 using BrivaNor.DAL.Dictionary;
 using BrivaNor.Model.Dictionary.Model;
 using System.Web;

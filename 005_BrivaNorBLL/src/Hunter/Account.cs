@@ -6,7 +6,6 @@ using System.Web.Security;
 using BrivaNor.BLL.CommonFunction.Data;
 using System.Web;
 using BrivaNor.DAL.Basic;
-using BrivaNor.Model.Profile.Enums;
 
 namespace BrivaNor.BLL.Hunter
 {

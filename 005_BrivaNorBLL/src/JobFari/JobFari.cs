@@ -2,7 +2,6 @@ using BrivaNor.DAL.JobFari;
 using System.Data;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Model.Soldaria.Models;
-using BrivaNor.Model.Soldaria.Enums;
 
 namespace BrivaNor.BLL.JobFari
 {

@@ -3,8 +3,6 @@ using BrivaNor.DAL.Basic;
 using BrivaNor.BLL.CommonFunction.Data;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Model.Dictionary.Model;
-using BrivaNor.Model.Profile.Models;
-using BrivaNor.Model.Profile.Enums;
 using System.Web.UI.WebControls;
 using System.Web;
 namespace BrivaNor.BLL.Map

@@ -18,7 +18,7 @@ namespace BrivaNor.BLL.Person
     /// <summary>
     /// 个人用户账号
     /// </summary>
-    public class Account
+    public partial class Account
     {
 
         /// <summary>

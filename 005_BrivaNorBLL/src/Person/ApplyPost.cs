@@ -2,7 +2,6 @@ using BrivaNor.DAL.Person;
 using BrivaNor.BLL.CommonFunction.Data;
 using BrivaNor.Model.PersonYPmanage.Models;
 using BrivaNor.Model.PersonYPmanage.Enums;
-using BrivaNor.Model.Profile.Models;
 
 namespace BrivaNor.BLL.Person
 {

@@ -23,7 +23,7 @@ namespace BrivaNor.BLL.Person
         {
             get 
             {
-                return Settings.GetRegisterReadMe();
+                return DAL.Person.Settings.GetRegisterReadMe();
             }
         }
         #endregion

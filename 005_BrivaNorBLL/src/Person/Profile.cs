@@ -2,8 +2,6 @@ using System;
 using BrivaNor.DAL.Person;
 using System.Data;
 using BrivaNor.BLL.CommonFunction.Data;
-using BrivaNor.Model.Profile.Models;
-using BrivaNor.Model.Profile.Enums;
 using System.Web.UI.WebControls;
 using System.Drawing;
 using BrivaNor.BLL.CommonFunction.Str;
@@ -195,7 +193,7 @@ namespace BrivaNor.BLL.Person
                     go_url = "/m/person/profile/WorkHistory.aspx";
                     return false;
                 }
-                if (BrivaNor.BLL.Resume.Resumes.PersonResumeNum(pname) == 0)
+                if (BrivaNor.BLL.Person.Resumes.PersonResumeNum(pname) == 0)
                 {
                     msg = "请添加求职意向";
                     go_url = "/m/person/willjob/add.aspx";

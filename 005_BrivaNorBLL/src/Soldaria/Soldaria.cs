@@ -5,7 +5,6 @@ using System.Data;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Model.Soldaria.Models;
 using BrivaNor.BLL.CommonFunction.Data;
-using BrivaNor.Model.Soldaria.Enums;
 using BrivaNor.DAL.Basic;
 
 namespace BrivaNor.BLL.Soldaria

@@ -1,6 +1,6 @@
 using System;
 using BrivaNor.Model;
-using BrivaNor.Model.User;
+using Enums = BrivaNor.Model.User.Enums;
 using System.Web;
 using System.IO;
 using BrivaNor.BLL.Email;

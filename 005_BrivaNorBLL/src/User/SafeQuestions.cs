@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 using BrivaNor.Model;
-using BrivaNor.Model.User;
+using Enums = BrivaNor.Model.User.Enums;
 using BrivaNor.BLL.CommonFunction.Files;
 
 namespace BrivaNor.BLL.User
