@@ -13,7 +13,7 @@ using BrivaNor.Code;
 using BrivaNor.Admin;
 namespace BrivaNor.Admin
 {
-    public class JobFair_AddCompany : Class1
+    public partial class JobFair_AddCompany : Class1
     {
         
         BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();

@@ -12,7 +12,7 @@ using BrivaNor.Code;
 using BrivaNor.Admin;
 namespace BrivaNor.Admin
 {
-    public class JobFair_Company : Class1
+    public partial class JobFair_Company : Class1
     {
        
         BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();

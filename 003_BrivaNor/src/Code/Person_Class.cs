@@ -11,7 +11,7 @@ using System.Text;
 
 namespace BrivaNor.Code
 {
-    public class Person_Class
+    public partial class Person_Class
     {
         #region 缓存信息
 

@@ -14,7 +14,7 @@ using System.Web.UI.WebControls.WebParts;
 
 namespace BrivaNor.Code
 {
-    public class UpLoadFile
+    public partial class UpLoadFile
     {
         #region upLoadFile定义
 

@@ -18,7 +18,7 @@ using BrivaNor.ascx;
 
 namespace BrivaNor.CompanyHome
 {
-    public class Post : Class1
+    public partial class Post : Class1
     {
         public string company_name = "";
         public string post_name = "";

@@ -20,7 +20,7 @@ using BrivaNor.Model.Dictionary.Model;
 
 namespace BrivaNor.M
 {
-    public class Default : System.Web.UI.Page
+    public partial class Default : System.Web.UI.Page
     {
         /// <summary>
         /// Cache of all JobTree dictionary items for this page instance. It is filled on the first

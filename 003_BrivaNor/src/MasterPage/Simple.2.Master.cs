@@ -11,9 +11,5 @@ namespace BrivaNor.MasterPage
     public partial class Simple : System.Web.UI.MasterPage
     {
         public BLL.Config.UIConfig ui = new BLL.Config.UIConfig();
-        protected void Page_Load(object sender, EventArgs e)
-        {
-
-        }
     }
 }

@@ -5,7 +5,7 @@ using System.Web.UI.HtmlControls;
 
 namespace BrivaNor.MasterPage
 {
-    public class Simple : System.Web.UI.MasterPage
+    public partial class Simple : System.Web.UI.MasterPage
     {
         protected System.Web.UI.HtmlControls.HtmlHead Head1;
         protected System.Web.UI.WebControls.ContentPlaceHolder Title;

@@ -10,7 +10,7 @@ using MyIDCard;
 
 namespace BrivaNor.PersonDH
 {
-    public class Latest : System.Web.UI.Page
+    public partial class Latest : System.Web.UI.Page
     {
         protected BrivaNor.UC.Common.Nav Nav1;
         protected BrivaNor.PersonDH.UC.SubNav SubNav1;

@@ -10,16 +10,5 @@ namespace BrivaNor.wap
     public partial class footer : System.Web.UI.UserControl
     {
         public string footerT;
-        protected void Page_Load(object sender, EventArgs e)
-        {
-            if (HHLimit.Command.s_copyright().Contains("未"))
-            {
-                footerT = "人才招聘";
-            }
-            else
-            {
-                footerT = Application["PageTitle"].ToString();
-            }
-        }
     }
 }

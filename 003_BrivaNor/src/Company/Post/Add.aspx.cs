@@ -19,7 +19,7 @@ namespace BrivaNor.Company.Post
     using System.Web.UI.WebControls;
     using BrivaNor.UC.Ctrls;
 
-    public class Add : Page
+    public partial class Add : Page
     {
         protected ImageButton btn_save;
         protected System.Web.UI.WebControls.DropDownList DDL_Bumen;

@@ -13,7 +13,7 @@ using System.Web.Mail;
 
 namespace BrivaNor.Company.Register
 {
-    public partial class Default : System.Web.UI.Page
+    public partial class Register : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace BrivaNor.Company.Register
 {
-    public partial class Default
+    public partial class Register
     {
         protected global::BrivaNor.UC.Common.Nav Nav2;
         protected global::BrivaNor.UC.Common.HotPosts HotPosts1;

@@ -21,7 +21,7 @@ using BrivaNor.BLL.Company;
 
 namespace BrivaNor.HTML.ashx
 {
-    public class qyData : IHttpHandler
+    public partial class qyData : IHttpHandler
     {
         Class1 c1 = new Class1();
 

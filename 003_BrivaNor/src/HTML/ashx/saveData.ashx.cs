@@ -11,7 +11,7 @@ using BrivaNor.BLL.PersonYPmanage;
 
 namespace BrivaNor.HTML.ashx
 {
-    public class saveData : IHttpHandler
+    public partial class saveData : IHttpHandler
     {
         Class1 c1 = new Class1();
         public void ProcessRequest(HttpContext context)

@@ -15,7 +15,7 @@ using BrivaNor.Model.PersonYPmanage.Models;
 
 namespace BrivaNor.Person.Job
 {
-    public class Invitation : System.Web.UI.Page
+    public partial class Invitation : System.Web.UI.Page
     {
         protected Panel Panel_data;
         protected GridView ItemList;

@@ -13,7 +13,7 @@ using System.Data;
 
 namespace BrivaNor.Person.Profile
 {
-    public class UC_WorkHistory : System.Web.UI.UserControl
+    public partial class UC_WorkHistory : System.Web.UI.UserControl
     {
         protected GridView ItemList;
         protected Panel Panel_data;

@@ -19,7 +19,7 @@ using Newtonsoft.Json;
 using LitJson;
 namespace BrivaNor.Person.Register
 {
-    public partial class Default : System.Web.UI.Page
+    public partial class Register : System.Web.UI.Page
     {
         public string p;
         public string m = null;

@@ -1,6 +1,6 @@
 namespace BrivaNor.Person.Register
 {
-    public partial class Default
+    public partial class Register
     {
         protected global::BrivaNor.UC.Common.HotPosts HotPosts1;
         protected global::System.Web.UI.WebControls.TextBox phone;

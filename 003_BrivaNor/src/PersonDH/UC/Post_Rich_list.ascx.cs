@@ -16,7 +16,7 @@ using BrivaNor.Model.Company.Post.Model;
 
 namespace BrivaNor.PersonDH.UC
 {
-    public class Post_Rich_list : System.Web.UI.UserControl
+    public partial class Post_Rich_list : System.Web.UI.UserControl
     {
         protected Label l_total;
         protected ListToolbar ListToolbar1;

@@ -23,7 +23,7 @@ namespace BrivaNor.M.Person.Profile
     using System.Web.UI.WebControls;
     using DropDownList = BrivaNor.M.UC.Ctrls.DropDownList;
 
-    public class UC_EditProfile : UserControl
+    public partial class UC_EditProfile : UserControl
     {
         protected RequiredFieldValidator RequiredFieldValidator14;
         protected TextBox t_RealName;
