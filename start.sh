@@ -1,0 +1,63 @@
+#!/usr/bin/env bash
+# Starts the site on 127.0.0.1: the SQL Server stand-in (stubs/SqlServer), fastcgi-mono-server4 and nginx.
+# Prints the URL; Ctrl-C (or SIGTERM) stops them all.
+# Settings from the environment: SITE_PORT (8080), FCGI_PORT (9000), DB_PORT (14330),
+# RUN_DIR (run: logs, nginx files, the database in data/, the served copy of the site in site/),
+# SITE_SRC (003_BrivaNor/src, the site root that is copied to $RUN_DIR/site on each start).
+set -euo pipefail
+cd "$(dirname "$0")"
+SITE_PORT=${SITE_PORT:-8080}
+FCGI_PORT=${FCGI_PORT:-9000}
+DB_PORT=${DB_PORT:-14330}
+RUN=$(realpath -m "${RUN_DIR:-run}")
+SRC=$(realpath "${SITE_SRC:-003_BrivaNor/src}")
+SITE=$RUN/site
+STANDIN=stubs/SqlServer/bin/Release/net10.0/SqlServer.dll
+
+[ -f "$STANDIN" ] || dotnet build -c Release stubs/SqlServer/SqlServer.csproj
+[ -f 003_BrivaNor/src/bin/BrivaNor.dll ] || dotnet build BrivaNor.slnx
+
+# The served copy: files newer in the source replace theirs, files the site wrote stay.
+mkdir -p "$RUN/data" "$RUN/log" "$RUN/nginx" "$SITE"
+cp -a -u "$SRC/." "$SITE/"
+sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
+       -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://127.0.0.1:$SITE_PORT\"#" "$SITE/web.config"
+sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
+    host/nginx.conf > "$RUN/nginx/nginx.conf"
+
+pids=()
+stop() {
+    trap - EXIT INT TERM
+    [ ${#pids[@]} -eq 0 ] || kill "${pids[@]}" 2>/dev/null || true
+    wait || true
+}
+trap stop EXIT
+trap 'exit 130' INT TERM
+
+# wait_for NAME PID TEST: polls TEST until it passes (60 s) while PID lives.
+wait_for() {
+    for _ in $(seq 600); do
+        if eval "$3" 2>/dev/null; then return 0; fi
+        kill -0 "$2" 2>/dev/null || { echo "$1 stopped; see $RUN/log" >&2; exit 1; }
+        sleep 0.1
+    done
+    echo "$1 did not start; see $RUN/log" >&2; exit 1
+}
+port_open() { (exec 3<>"/dev/tcp/127.0.0.1/$1"); }
+
+dotnet "$STANDIN" --port "$DB_PORT" --data "$RUN/data" --init "BrivaNor=$SRC/MSSQL.txt" >"$RUN/log/sqlserver.log" 2>&1 &
+pids+=($!)
+wait_for "SQL Server stand-in" $! "grep -q 'listening on' '$RUN/log/sqlserver.log'"
+
+MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/log/fastcgi.log" 2>&1 &
+pids+=($!)
+wait_for fastcgi-mono-server4 $! "port_open $FCGI_PORT"
+
+nginx -p "$RUN/nginx" -c "$RUN/nginx/nginx.conf" >"$RUN/log/nginx.log" 2>&1 &
+pids+=($!)
+wait_for nginx $! "port_open $SITE_PORT"
+
+echo "Site: http://127.0.0.1:$SITE_PORT/  (Ctrl-C stops it)"
+wait -n "${pids[@]}" || true
+echo "a server stopped; see $RUN/log" >&2
+exit 1

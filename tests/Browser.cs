@@ -1,0 +1,84 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using AngleSharp.Dom;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
+
+namespace BrivaNor.Tests;
+
+/// <summary>A page as the browser got it: the address after redirects, the status and the parsed HTML.</summary>
+public sealed class Page
+{
+    public Uri Url;
+    public HttpStatusCode Status;
+    public string Html;
+    public IHtmlDocument Doc;
+    /// <summary>The text of the first alert('...') the page's script shows (the pages' JsWindows messages), or null.</summary>
+    public string Alert => Regex.Match(Html, @"alert\(\s*['""](.*?)['""]\s*\)") is { Success: true } m ? m.Groups[1].Value : null;
+}
+
+/// <summary>Drives the site as a browser would: keeps cookies, follows redirects, posts forms back with their
+/// hidden fields (__VIEWSTATE, __EVENTVALIDATION, __VIEWSTATEGENERATOR ...) and the controls' current values.</summary>
+public sealed class Browser
+{
+    public CookieContainer Cookies { get; } = new CookieContainer();
+    readonly HttpClient http;
+
+    public Browser(Site site)
+    {
+        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies })
+        { BaseAddress = new Uri(site.Url + "/"), Timeout = TimeSpan.FromMinutes(3) };
+    }
+
+    public Page Get(string url) => Send(new HttpRequestMessage(HttpMethod.Get, url));
+
+    /// <summary>Posts the page's form (the one holding __VIEWSTATE, else the first). Keys of <paramref name="values"/>
+    /// are control names or their last part (TextBox1 for ctl00$Main$TextBox1); a null value drops the field (unticks a
+    /// box). <paramref name="button"/> names the submit button clicked; a LinkButton is __EVENTTARGET in values.</summary>
+    public Page Post(Page page, IDictionary<string, string> values = null, string button = null)
+    {
+        var form = page.Doc.Forms.FirstOrDefault(f => f.QuerySelector("input[name=__VIEWSTATE]") != null) ?? page.Doc.Forms[0];
+        var fields = new List<KeyValuePair<string, string>>();
+        foreach (var e in form.Elements.Where(e => e.HasAttribute("name") && !e.HasAttribute("disabled")))
+        {
+            string name = e.GetAttribute("name");
+            switch (e)
+            {
+                case IHtmlInputElement i when i.Type is "submit" or "image" or "button" or "reset" or "file":
+                    if (Is(name, button)) fields.Add(new(name, i.Value));
+                    break;
+                case IHtmlInputElement i when i.Type is "checkbox" or "radio":
+                    if (i.IsChecked) fields.Add(new(name, i.HasAttribute("value") ? i.Value : "on"));
+                    break;
+                case IHtmlInputElement i: fields.Add(new(name, i.Value)); break;
+                case IHtmlTextAreaElement t: fields.Add(new(name, t.Value)); break;
+                case IHtmlSelectElement s:
+                    var chosen = s.Options.Where(o => o.IsSelected).ToList();
+                    if (chosen.Count == 0 && !s.IsMultiple && s.Options.Length > 0) chosen.Add(s.Options[0]);
+                    chosen.ForEach(o => fields.Add(new(name, o.Value)));
+                    break;
+                case IHtmlButtonElement b:
+                    if (Is(name, button)) fields.Add(new(name, b.Value));
+                    break;
+            }
+        }
+        foreach (var kv in values ?? new Dictionary<string, string>())
+        {
+            string name = form.Elements.Select(e => e.GetAttribute("name")).FirstOrDefault(n => n != null && Is(n, kv.Key)) ?? kv.Key;
+            fields.RemoveAll(f => f.Key == name);
+            if (kv.Value != null) fields.Add(new(name, kv.Value));
+        }
+        string action = form.GetAttribute("action");
+        var url = string.IsNullOrEmpty(action) ? page.Url : new Uri(page.Url, action);
+        return Send(new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(fields) });
+    }
+
+    static bool Is(string name, string key) => key != null && (name == key || name.EndsWith("$" + key));
+
+    Page Send(HttpRequestMessage request)
+    {
+        using var response = http.Send(request);
+        string html = response.Content.ReadAsStringAsync().Result;
+        return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new HtmlParser().ParseDocument(html) };
+    }
+}

@@ -1,0 +1,72 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Text;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>The running site for the tests: start.sh with its run folder in a temporary folder (there the copy of
+/// the site root, Dir/site, and a fresh database made from MSSQL.txt) and free ports. SIGTERM stops it.</summary>
+public sealed class Site : IDisposable
+{
+    public string Url { get; }
+    public string Dir { get; }
+    public string SiteRoot => Path.Combine(Dir, "site");
+    readonly Process start;
+    readonly StringBuilder log = new StringBuilder();
+
+    public Site()
+    {
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+        Dir = Directory.CreateTempSubdirectory("brivanor-").FullName;
+        var psi = new ProcessStartInfo("bash", Path.Combine(root, "start.sh")) { RedirectStandardOutput = true, RedirectStandardError = true };
+        psi.Environment["RUN_DIR"] = Dir;
+        var ports = FreePorts(3);
+        psi.Environment["SITE_PORT"] = ports[0].ToString();
+        psi.Environment["FCGI_PORT"] = ports[1].ToString();
+        psi.Environment["DB_PORT"] = ports[2].ToString();
+        start = Process.Start(psi);
+        start.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+        start.BeginErrorReadLine();
+        var url = Task.Run(() =>
+        {
+            for (string line; (line = start.StandardOutput.ReadLine()) != null;)
+                if (line.StartsWith("Site: ")) return line.Split(' ')[1].TrimEnd('/');
+            return null;
+        });
+        if (!url.Wait(TimeSpan.FromMinutes(10)) || url.Result == null)
+        {
+            Dispose();
+            lock (log) throw new Exception("start.sh did not start the site:\n" + log);
+        }
+        Url = url.Result;
+    }
+
+    static int[] FreePorts(int n)
+    {
+        var listeners = Enumerable.Range(0, n).Select(_ => new TcpListener(IPAddress.Loopback, 0)).ToList();
+        listeners.ForEach(l => l.Start());
+        var ports = listeners.Select(l => ((IPEndPoint)l.LocalEndpoint).Port).ToArray();
+        listeners.ForEach(l => l.Stop());
+        return ports;
+    }
+
+    [DllImport("libc", SetLastError = true)]
+    static extern int kill(int pid, int sig);
+
+    public void Dispose()
+    {
+        if (!start.HasExited)
+        {
+            kill(start.Id, 15);
+            if (!start.WaitForExit(30000)) start.Kill(true);
+        }
+        try { Directory.Delete(Dir, true); } catch (IOException) { }
+    }
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<Site> { }
