@@ -3,7 +3,7 @@ using System.Configuration;
 using System.Data.Common;
 using System.Data.SqlClient;
 
-namespace privaza
+namespace ClassLibrary1
 {
     public class Provider_Class
     {
@@ -110,6 +110,21 @@ namespace privaza
 
             cmd.Parameters.Clear();
             return ds.Tables["Result"];
+        }
+
+        // execute command and return affected rows  执行命令返回受影响的行数
+        public static int ExecuteNonQuery(CommandType cmdType, string cmdText, params DbParameter[] commandParameters)
+        {
+            DbCommand cmd = CreateCommand();
+
+            using (DbConnection conn = CreateConnection())
+            {
+                conn.ConnectionString = C1_DBHelp.CmsConString;
+                PrepareCommand(cmd, conn, null, cmdType, cmdText, commandParameters);
+                int val = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                return val;
+            }
         }
 
         // prepare command  准备命令

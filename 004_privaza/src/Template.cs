@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 
-namespace privaza
+namespace ClassLibrary1
 {
     public class Template
     {
