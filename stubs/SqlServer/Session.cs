@@ -264,7 +264,7 @@ namespace SqlServerStandIn
             m = Regex.Match(message, @"^NOT NULL constraint failed: (.*)\.(.*)$");
             if (m.Success) return new TsqlError(515, "Cannot insert the value NULL into column '" + m.Groups[2].Value + "', table '" + m.Groups[1].Value + "'; column does not allow nulls.");
             if (message.StartsWith("UNIQUE constraint failed")) return new TsqlError(2627, "Violation of PRIMARY KEY or UNIQUE constraint: " + message);
-            m = Regex.Match(message, @"^(?:table|view) (.*) already exists");
+            m = Regex.Match(message, @"^(?:table|view) \[?(.*?)\]? already exists");
             if (m.Success) return new TsqlError(2714, "There is already an object named '" + m.Groups[1].Value + "' in the database.");
             if (Regex.IsMatch(message, "values were supplied|values for \\d+ columns"))
                 return new TsqlError(213, "Column name or number of supplied values does not match table definition.");

@@ -371,6 +371,7 @@ namespace SqlServerStandIn
             {
                 var p = new Param();
                 p.Name = Chars(Byte());
+                if (!p.Name.StartsWith("@")) p.Name = "@" + p.Name;
                 Byte();
                 byte type = Byte();
                 switch (type)

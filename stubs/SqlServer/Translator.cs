@@ -1018,7 +1018,9 @@ namespace SqlServerStandIn
                 if (i < d.Count && d[i].IsOp("("))
                 {
                     int end = Match(d, i);
-                    type += "(" + string.Join(",", d.GetRange(i + 1, end - i - 1).Where(x => !x.IsOp(",")).Select(x => x.Text.ToLowerInvariant())) + ")";
+                    // SQLite takes only numbers here: (max) is kept as (-1).
+                    type += "(" + string.Join(",", d.GetRange(i + 1, end - i - 1).Where(x => !x.IsOp(","))
+                        .Select(x => x.Is("max") ? "-1" : x.Text)) + ")";
                     i = end + 1;
                 }
                 if (type == "integer") type = "int";
