@@ -70,7 +70,7 @@ namespace BrivaNor.BLL.Company
                 }
                 Config.UIConfig co = new Config.UIConfig();
                 string MaxUrgent = co.puMaxZW;
-                DAL.Company.Account.CreateAccount(pname, pwd, Phone, Email, CompanyName, lxr, useriP, (int)IsPast, MaxUrgent);
+                DAL.Company.Account.CreateAccount(pname, pwd, useriP, (int)IsPast, MaxUrgent);
                 int gold = Convert.ToInt32(HttpContext.Current.Application["PageAddgold"]);
                 Money.AddCheckOutRecord(pname, gold, "新用户注册");
                 if (!string.IsNullOrEmpty(Email))
@@ -126,6 +126,7 @@ namespace BrivaNor.BLL.Company
                 }
                 Config.UIConfig co = new Config.UIConfig();
                 string MaxUrgent = co.puMaxZW;
+                DAL.Company.Account.CreateAccount(UserName, pwd, useriP, IsPast == "审核" ? 1 : 0, MaxUrgent);
                 int gold = Convert.ToInt32(HttpContext.Current.Application["PageAddgold"]);
                 Money.AddCheckOutRecord(UserName, gold, "新用户注册");
                 if (!string.IsNullOrEmpty(Email))

@@ -231,7 +231,7 @@ namespace BrivaNor.BLL.Company
                     Description = item["Description"].ToString(),
                     FromCityName = item["FromCityName"].ToString(),
                     JobTreeName = item["JobTreeName"].ToString(),
-                    PostTypeName = EnumHelper.GetEnumDescription((BrivaNor.Model.Dictionary.Enums.JobType)(Convert.ToInt32(item["JobType"]))),
+                    PostTypeName = DAL.Basic.EnumHelper.GetEnumDescription((BrivaNor.Model.Dictionary.Enums.JobType)(Convert.ToInt32(item["JobType"]))),
                     Salary = item["Salary"].ToString(),
                     JobTreeID = Convert.ToInt32(item["JobTreeID"]),
                     IsUrgent = Convert.ToInt32(item["IsUrgent"]) == 2 ? true : false,
@@ -663,7 +663,7 @@ namespace BrivaNor.BLL.Company
                 string str = "";
                 foreach (int one in Key.JobType)
                 {
-                    str += ",'" + EnumHelper.GetEnumDescription((BrivaNor.Model.Dictionary.Enums.JobType)one) + "'";
+                    str += ",'" + DAL.Basic.EnumHelper.GetEnumDescription((BrivaNor.Model.Dictionary.Enums.JobType)one) + "'";
                 }
                 str = str.Substring(1);
                 where += " and a.gztype=(" + str + ") ";

@@ -12,14 +12,14 @@ namespace BrivaNor.BLL.Person
     public class Profile
     {
         //为用户自动创建个人基本信息
-        public static void AutoCreateDefaultDetails(string pname, string email)
+        public static void AutoCreateDefaultDetails(string pname, string email, string mobile)
         {
             pname = StrEncode.FormatStr(pname).Trim().ToLower();
             email = StrEncode.FormatStr(email).Trim().ToLower();
             //检查当前用户是否存在个人信息，不存在的话，自动创建一个新的。
             if (BrivaNor.DAL.Person.Profile.GetPersonDetails(pname).Rows.Count == 0)
             {//不存在
-                BrivaNor.DAL.Person.Profile.CreateDefaultDetails(pname, email);
+                BrivaNor.DAL.Person.Profile.CreateDefaultDetails(pname, email, mobile);
             }
         }
 
@@ -48,10 +48,10 @@ namespace BrivaNor.BLL.Person
             return true;
         }
         //更新用户的个人资料
-        public static bool UpdateProfileDetails2(string pname, string Sex, string Langlevel, int PersonNowStatus, int PoliticalLandscapeID, int EducationTypeID, int Langid, int WorkYears, DateTime Birthday, string HuJi, string IdCode, string Nengli, string Personintro, string Professional, string Race, string RealName, string School, string zhicheng, string XianJuDi)
+        public static bool UpdateProfileDetails2(string pname, string Sex, string Langlevel, int PersonNowStatus, int PoliticalLandscapeID, int EducationTypeID, int Langid, int WorkYears, DateTime Birthday, string HuJi, string IdCode, string Nengli, string Personintro, string Professional, string Race, string RealName, string School, int ShenGao, string XianJuDi)
         {
             pname = StrEncode.FormatStr(pname).Trim().ToLower();
-            BrivaNor.DAL.Person.Profile.UpdateProfileDetails2(pname, Sex, Langlevel, PersonNowStatus, PoliticalLandscapeID, EducationTypeID, Langid, WorkYears, Birthday, HuJi, IdCode, Nengli, Personintro, Professional, Race, RealName, School, zhicheng, XianJuDi);
+            BrivaNor.DAL.Person.Profile.UpdateProfileDetails2(pname, Sex, Langlevel, PersonNowStatus, PoliticalLandscapeID, EducationTypeID, Langid, WorkYears, Birthday, HuJi, IdCode, Nengli, Personintro, Professional, Race, RealName, School, ShenGao, XianJuDi);
             return true;
         }
 
