@@ -96,6 +96,12 @@ namespace SqlServerStandIn
                 Console.Error.WriteLine("error " + e.Number + ": " + e.Message + "\n  in: " + statement);
                 reply.Error(e.Number, e.Message);
             }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("error: " + e + "\n  in: " + statement);
+                TsqlError error = Errors.FromSqlite(e.Message);
+                reply.Error(error.Number, error.Message);
+            }
         }
 
         void Run(Node node, IDictionary<string, Param> parameters, IReply reply)
@@ -257,6 +263,8 @@ namespace SqlServerStandIn
             if (m.Success) return new TsqlError(208, "Invalid object name '" + m.Groups[1].Value + "'.");
             m = Regex.Match(message, @"^no such column: (.*)$");
             if (m.Success) return new TsqlError(207, "Invalid column name '" + m.Groups[1].Value + "'.");
+            m = Regex.Match(message, @"^ambiguous column name: (.*)$");
+            if (m.Success) return new TsqlError(209, "Ambiguous column name '" + m.Groups[1].Value + "'.");
             m = Regex.Match(message, "^near \"(.*)\": syntax error");
             if (m.Success) return new TsqlError(102, "Incorrect syntax near '" + m.Groups[1].Value + "'.");
             m = Regex.Match(message, @"^CHECK constraint failed: (int|number):(.*)$");
