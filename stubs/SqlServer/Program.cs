@@ -66,6 +66,9 @@ namespace SqlServerStandIn
         {
             if (database.Length == 0 || database.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || database.StartsWith("."))
                 throw new TsqlError(102, "Incorrect syntax near '" + database + "'.");
+            // Database names ignore case, as on SQL Server.
+            foreach (string file in Directory.GetFiles(Folder, "*.db"))
+                if (Path.GetFileNameWithoutExtension(file).Equals(database, StringComparison.OrdinalIgnoreCase)) return file;
             return Path.Combine(Folder, database + ".db");
         }
 

@@ -338,7 +338,8 @@ namespace SqlServerStandIn
                 case "varbinary": case "binary": case "image": case "blob": return new Column { Kind = Kind.Binary };
                 case "nvarchar": case "varchar": case "nchar": case "char": case "sysname":
                     int size;
-                    if (args.Length == 0 || !int.TryParse(args[0], out size)) size = -1;
+                    if (args.Length == 0) size = 4000;
+                    else if (!int.TryParse(args[0], out size)) size = -1;
                     return new Column { Kind = Kind.String, Size = size };
                 case "text": case "ntext": case "xml": return new Column { Kind = Kind.String, Size = -1 };
                 default: return null;
