@@ -139,7 +139,7 @@ namespace SqlServerStandIn
             else reply.Done(t.Command, t.Command == 0xc1 || t.Command == 0 ? 0 : raw.sqlite3_changes(db));
         }
 
-        /// <summary>Runs the statement; returns the raw columns (Name = SQLite's name, Numeric unused) or null when it gives no rows.</summary>
+        /// <summary>Runs the statement; returns its columns as SQLite names them (with their declared types), or null when it gives no rows.</summary>
         Column[] Step(Translated t, IDictionary<string, Param> parameters, List<object[]> rows)
         {
             if (t.UsesSysDatabases) SysDatabases();
@@ -150,7 +150,7 @@ namespace SqlServerStandIn
             {
                 sqlite3_stmt stmt;
                 string tail;
-                if (raw.sqlite3_prepare_v2(db, sql, out stmt, out tail) != raw.SQLITE_OK) throw Failure(sql);
+                if (raw.sqlite3_prepare_v2(db, sql, out stmt, out tail) != raw.SQLITE_OK) throw Failure();
                 using (stmt)
                 {
                     Bind(stmt, parameters);
@@ -172,7 +172,7 @@ namespace SqlServerStandIn
                         for (int i = 0; i < n; i++) row[i] = Read(stmt, i);
                         rows.Add(row);
                     }
-                    if (rc != raw.SQLITE_DONE) throw Failure(sql);
+                    if (rc != raw.SQLITE_DONE) throw Failure();
                 }
                 sql = tail ?? "";
             }
@@ -209,7 +209,7 @@ namespace SqlServerStandIn
             }
         }
 
-        TsqlError Failure(string sql)
+        TsqlError Failure()
         {
             return Errors.FromSqlite(raw.sqlite3_errmsg(db).utf8_to_string());
         }

@@ -4,7 +4,6 @@
 // INSERT without a column list, CREATE TABLE/VIEW ...).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Text;
 
