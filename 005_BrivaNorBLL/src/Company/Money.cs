@@ -158,7 +158,7 @@ namespace BrivaNor.BLL.Company
         /// <param name="RecordCount"></param>
         /// <param name="PageCount"></param>
         /// <returns></returns>
-        public static List<MoneyListItem> List4Show(SearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static List<MoneyListItem> List4Show(SearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             string sqlAllFields = " ";
             sqlAllFields += @"
@@ -177,7 +177,7 @@ namespace BrivaNor.BLL.Company
  	when IsAddMoney=0 then Amount 
  	else 0 
  end as SubAmount ";
-            DataTable dt = List4Show(Key, Page, PageSize, sqlAllFields, ref RecordCount, ref PageCount);
+            DataTable dt = List4Show(Key, Page, PageSize, sqlAllFields, out RecordCount, out PageCount);
             List<MoneyListItem> list = new List<MoneyListItem>();
             foreach (DataRow dr in dt.Rows)
             {
@@ -208,7 +208,7 @@ namespace BrivaNor.BLL.Company
         /// <param name="RecordCount"></param>
         /// <param name="PageCount"></param>
         /// <returns></returns>
-        private static DataTable List4Show(SearchKey Key, int Page, int PageSize, string sqlAllFields, ref int RecordCount, ref int PageCount)
+        private static DataTable List4Show(SearchKey Key, int Page, int PageSize, string sqlAllFields, out int RecordCount, out int PageCount)
         {
             HttpContext content = HttpContext.Current;
             //表名格式示例：tableA inner join tableB on tableB.ID=tableA.ID

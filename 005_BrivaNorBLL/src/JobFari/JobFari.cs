@@ -24,9 +24,9 @@ namespace BrivaNor.BLL.JobFari
             return BrivaNor.DAL.JobFari.JobFari.NextJobFairs();
         }
 
-        public static DataTable ListCompany4Show(int JobFaireID, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static DataTable ListCompany4Show(int JobFaireID, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
-            return BrivaNor.DAL.JobFari.JobFari.ListCompany4Show(JobFaireID, Page, PageSize, ref RecordCount, ref PageCount);
+            return BrivaNor.DAL.JobFari.JobFari.ListCompany4Show(JobFaireID, Page, PageSize, out RecordCount, out PageCount);
         }
     }
 }

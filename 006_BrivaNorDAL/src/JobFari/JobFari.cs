@@ -16,7 +16,7 @@ namespace BrivaNor.DAL.JobFari
         /// <summary>
         /// 获取指定招聘会的参加招聘企业列表
         /// </summary>
-        public static DataTable ListCompany4Show(int JobFaireID, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static DataTable ListCompany4Show(int JobFaireID, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             // The left join keeps exhibitors that have no matching Company_Basemeans row, and
             // their account name becomes ''. If several rows share one qyname, the exhibitor
