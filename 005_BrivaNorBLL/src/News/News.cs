@@ -42,7 +42,7 @@ namespace BrivaNor.BLL.News
             return BrivaNor.DAL.News.News.PopListWithSummary(PopNum, NewsClasID, Host_EnClass, OrderBy);
         }
 
-        public static List<MinList> PopList(int PopNum, int? NewsClasID, string subdomain, NewsOrderType OrderBy)
+        public static List<MinList> PopList(int PopNum, int? NewsClasID = null, string subdomain = "", NewsOrderType OrderBy = NewsOrderType.Default)
         {
             SubSiteItem item = BrivaNor.BLL.SubSites.Host.GetSubSite(subdomain);
             string Host_EnClass = item == null ? "" : item.Host_EnClass;

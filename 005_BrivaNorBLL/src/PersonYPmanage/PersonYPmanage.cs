@@ -242,7 +242,7 @@ namespace BrivaNor.BLL.PersonYPmanage
             return list;
         }
 
-        private static DataTable GetData(SearchKey Key, int PopNum)
+        public static DataTable GetData(SearchKey Key, int PopNum)
         {
             if (!string.IsNullOrEmpty(Key.PersonPName))
                 Key.PersonPName = StrEncode.FormatStr(Key.PersonPName);
