@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
@@ -26,7 +27,9 @@ public sealed class Browser
 
     public Browser(Site site)
     {
-        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies })
+        // Cookies may hold raw UTF-8 text (user names), as browsers take and send them.
+        http = new HttpClient(new SocketsHttpHandler { CookieContainer = Cookies,
+            RequestHeaderEncodingSelector = (_, _) => Encoding.UTF8, ResponseHeaderEncodingSelector = (_, _) => Encoding.UTF8 })
         { BaseAddress = new Uri(site.Url + "/"), Timeout = TimeSpan.FromMinutes(3) };
     }
 

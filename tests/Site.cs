@@ -34,7 +34,10 @@ public sealed class Site : IDisposable
         var url = Task.Run(() =>
         {
             for (string line; (line = start.StandardOutput.ReadLine()) != null;)
+            {
                 if (line.StartsWith("Site: ")) return line.Split(' ')[1].TrimEnd('/');
+                lock (log) log.AppendLine(line);
+            }
             return null;
         });
         if (!url.Wait(TimeSpan.FromMinutes(10)) || url.Result == null)
