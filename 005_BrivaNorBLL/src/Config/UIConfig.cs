@@ -41,5 +41,7 @@ namespace BrivaNor.BLL.Config
         public string hunter_contact_person { get { return AppSetting("hunter_contact_person"); } }
         public string hunter_email { get { return AppSetting("hunter_email"); } }
         public string hunter_phone { get { return AppSetting("hunter_phone"); } }
+        //按访客IP跳转到所在地分站（1为开启）
+        public string goHost { get { return AppSetting("goHost"); } }
     }
 }
