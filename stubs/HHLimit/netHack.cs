@@ -30,7 +30,7 @@ namespace HHLimit
             {
                 if (text.Contains(mark))
                 {
-                    File.AppendAllText(logPath, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + who + " 上传的文件 " + Path.GetFileName(path) + " 含有 " + mark + "，已删除。\r\n", Encoding.UTF8);
+                    File.AppendAllText(logPath, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + who + " 上传的文件 " + Path.GetFileName(path) + " 含有 " + mark + "\r\n", Encoding.UTF8);
                     return true;
                 }
             }
