@@ -62,7 +62,7 @@ namespace BrivaNor
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminLogin();
-            Admin A = new Admin();
+            Code.Admin A = new Code.Admin();
             string AdminName = (string)Request.Cookies["AdminUser"].Values["name"];
             if (A.Exists_Purview(AdminName, "22"))//权限检查
             {

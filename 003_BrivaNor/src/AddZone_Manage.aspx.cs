@@ -16,7 +16,7 @@ namespace BrivaNor
 {
     public class Admin_Advertise_AddZone_Manage : Class1
     { 
-        Admin CA=new Admin();
+        Code.Admin CA=new Code.Admin();
         private StreamWriter sw = null;
         string session = null;
         protected HtmlForm myform;

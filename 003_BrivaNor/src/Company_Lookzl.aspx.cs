@@ -21,7 +21,7 @@ namespace BrivaNor {
         public string _content;
         public string _pic;
         public string s_style;
-        private ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string VideoUrl;
         public bool showzl = false;
         public bool _showorDisable = false;

@@ -25,7 +25,7 @@ namespace BrivaNor
         protected Repeater Rpnews;
         protected Repeater RnRCJL;
         protected ascx_PageFooter PageFooter;
-        private UIConfig UI = new UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         /// <summary>
         /// 风格目录
         /// </summary> 

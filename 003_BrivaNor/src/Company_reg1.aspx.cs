@@ -91,7 +91,7 @@ namespace BrivaNor
             string userAns = MyFormatstr(answer.Text);
             string userIP = Request.ServerVariables["REMOTE_ADDR"];
             string nowTime = DateTime.Now.ToString();
-            UIConfig MyUIconfig = new UIConfig();
+            BrivaNor.BLL.Config.UIConfig MyUIconfig = new BrivaNor.BLL.Config.UIConfig();
             string isPast1;
             if (Application["PageisPast"].ToString() == "是")
             {

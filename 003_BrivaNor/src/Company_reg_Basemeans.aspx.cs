@@ -131,7 +131,7 @@ namespace BrivaNor {
             TB4 = MyFormatstr(TextBox4.Text);
 
             if (File1.PostedFile.FileName != "") {
-                SizeConfig size = new SizeConfig();
+                BrivaNor.BLL.Config.SizeConfig size = new BrivaNor.BLL.Config.SizeConfig();
                 bool isupload = BrivaNor.Code.UpLoadFile.upLoadFile(File1, "image/bmp,image/jpeg,image/pjpeg,image/gif,image/x-png,image/png", "gif,bmp,jpg,png", int.Parse(size.C_Logo));
                 if (isupload) {
                     string filename = File1.PostedFile.FileName;

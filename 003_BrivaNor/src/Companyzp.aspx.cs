@@ -16,9 +16,9 @@ using BrivaNor.Code;
 
 namespace BrivaNor
 {
-    public partial class Companyzp : BrivaNor.Code.Class1
+    public partial class Companyzp : BrivaNor.Class1
     {
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string s_style;
         public string fzclass;
         public string fzName;

@@ -15,7 +15,7 @@ namespace BrivaNor
 {
     public partial class _Default : Class1
     {
-        ClassLibrary1.UIConfig UIConfig1 = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UIConfig1 = new BrivaNor.BLL.Config.UIConfig();
         public Company_Class myCompany =new  Company_Class();
 
         #region ==========页面变量==========
@@ -47,9 +47,9 @@ namespace BrivaNor
             try
             {
                 _hostname = ClassLibrary1.strClass.SubStringHost();
-                if ((_hostname == "www") && ClassLibrary1.IPAdd.goHost())
+                if ((_hostname == "www") && BrivaNor.BLL.Config.IPAdd.goHost())
                 {
-                    ClassLibrary1.IPAdd Ip = new ClassLibrary1.IPAdd();
+                    BrivaNor.BLL.Config.IPAdd Ip = new BrivaNor.BLL.Config.IPAdd();
                     Ip.IP = Request.UserHostAddress.ToString();
                     string _location = Ip.IPLocation().Remove(2);
                     string _url = Ip.ErrMsg;

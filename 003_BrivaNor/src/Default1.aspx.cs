@@ -15,7 +15,7 @@
 
 	namespace BrivaNor
 	{
-		public partial class Company_Default1 : BrivaNor.Code.Class1
+		public partial class Company_Default1 : BrivaNor.Class1
 		{
 			public static string str_famous;
 			public static string goldCount = "0";

@@ -338,6 +338,6 @@ namespace BrivaNor
             string ser8 = Request.Form["gz_select"];
             Response.Redirect("/Default_search.aspx?s2=" + ser4 + "&s3=" + ser2 + "&s4=" + ser + "&s5=" + ser5 + "&gztype=" + ser6 + "&zwmoney=" + ser7 + "&xl=" + ser8);
         }
-        private ClassLibrary1.UIConfig UIConfig1 = new ClassLibrary1.UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UIConfig1 = new BrivaNor.BLL.Config.UIConfig();
     }
 }

@@ -378,6 +378,6 @@ namespace BrivaNor
         }
 
         //UIConfig调用UIConfig类
-        private ClassLibrary1.UIConfig UIConfig1 = new ClassLibrary1.UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UIConfig1 = new BrivaNor.BLL.Config.UIConfig();
     }
 }

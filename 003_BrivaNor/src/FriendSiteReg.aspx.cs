@@ -41,7 +41,7 @@ namespace BrivaNor
         protected ascx_PageFooter Footer;
 
         Code.Admin CA = new Code.Admin();
-        private ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         private string session;
         public string s_style;
 

@@ -17,7 +17,7 @@ namespace BrivaNor
         public string fz_key = "";//分站Key
         public string fz_de = "";
 
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
 
         protected HtmlForm form1;
         protected BrivaNor.ascx.CompanyTop PageTop;

@@ -11,7 +11,6 @@ using System.Net;
 using System.IO;
 
 
-using BrivaNor.Model.Person.Person;
 using BrivaNor.BLL.Person;
 
 using BrivaNor.Model.Person.Resume;

@@ -24,7 +24,7 @@ namespace BrivaNor
         protected Repeater RNews2;
         protected ascx_PageFooter PageFooter;
 
-        private UIConfig UI = new UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string str_title;
         public string str_Order;
         public string str_Marquee;

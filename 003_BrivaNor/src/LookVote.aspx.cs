@@ -15,14 +15,14 @@ using BrivaNor.Code;
 
 namespace BrivaNor
 {
-    public partial class LookVote : BrivaNor.Code.Class1
+    public partial class LookVote : BrivaNor.Class1
     {
         public string title;
         public string strBody;
 
 		public string s_style;
 
-		ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+		BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -5,7 +5,7 @@ namespace BrivaNor
 {
     public class PersonJob :Class1
     {
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string s_style;
         public string fzclass;
         public string fzName;
@@ -72,7 +72,7 @@ namespace BrivaNor
             int RecordCount = 0, PageCount = 0;
             if (host == "www")
             {
-                Companyzp.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "invite_info t1 right join Company_Basemeans t2 on (t1.qyname=t2.pname)", s_SqlWhere, "t1.id", "uptime desc", Page_index, Page_size, ref RecordCount, ref PageCount);
+                Companyzp.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "invite_info t1 right join Company_Basemeans t2 on (t1.qyname=t2.pname)", s_SqlWhere, "t1.id", "uptime desc", Page_index, Page_size, out RecordCount, out PageCount);
             }
             else
             {
@@ -86,7 +86,7 @@ namespace BrivaNor
                     Where = "t1.zpfromid in (" + fzclass + ") and " + s_SqlWhere;
                 }
                 
-                Companyzp.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "invite_info t1 right join Company_Basemeans t2 on (t1.qyname=t2.pname)", Where, "t1.id", "uptime desc", Page_index, Page_size, ref RecordCount, ref PageCount);
+                Companyzp.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "invite_info t1 right join Company_Basemeans t2 on (t1.qyname=t2.pname)", Where, "t1.id", "uptime desc", Page_index, Page_size, out RecordCount, out PageCount);
             }
             Companyzp.DataBind();
             paging.InnerHtml = ClassLibrary1.Paginator.Pagination(Page_index, PageCount, RecordCount);

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 using BrivaNor.Code;
-using BrivaNor.PropetyUtility;
 using BrivaNor.BLL.Person;
 using BrivaNor.Model;
 

@@ -30,7 +30,7 @@ namespace BrivaNor
         public string cookurl = "";
         public string returnurl;
 
-        private ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public int uid;
 
         protected HtmlForm form1;

@@ -29,7 +29,7 @@ namespace BrivaNor
         /// </summary>
         public string cookurl = "";
 
-        private ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
 
         protected HtmlForm form1;
         protected Repeater RB1;

@@ -10,7 +10,7 @@ namespace BrivaNor
 {
     public partial class Person_Lookzl2 : Class1
     {
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string urlid,url_nameid;
         public string _ShoworDisable;//是否屏蔽简历
         public string ppur;

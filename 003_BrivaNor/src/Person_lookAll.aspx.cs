@@ -15,9 +15,9 @@ using BrivaNor.Code;
 
 namespace BrivaNor
 {
-    public partial class Person_lookAll : BrivaNor.Code.Class1
+    public partial class Person_lookAll : BrivaNor.Class1
     {
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string nameid;
         public string s_username;
         public string s_qyUser;

@@ -148,7 +148,7 @@ namespace BrivaNor
             /*上传照片*/
             if (File1.PostedFile.FileName != "")
             {
-                SizeConfig sc = new SizeConfig();
+                BrivaNor.BLL.Config.SizeConfig sc = new BrivaNor.BLL.Config.SizeConfig();
                 Boolean blnResize = UpLoadFile.upLoadFile(File1, "image/bmp,image/jpeg,image/pjpeg,image/gif,image/x-png,image/png", "gif,bmp,jpg,png", int.Parse(sc.PersonZP));
                 if (blnResize == true)
                 {

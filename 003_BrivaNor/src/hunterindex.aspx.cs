@@ -31,7 +31,7 @@ namespace BrivaNor
         protected HyperLink LinkFoot;
         protected ascx_PageFooter PageFooter;
 
-        UIConfig UI = new UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string s_style;
         public string fzclass;
         protected void Page_Load(object sender, EventArgs e)

@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 using HHLimit;
 using ClassLibrary1;
 
-using BrivaNor.Model.Person.Person;
 using BrivaNor.BLL.Person;
 
 using BrivaNor.Model.Person.Resume;

@@ -27,7 +27,7 @@ namespace BrivaNor
         protected DataList NewsClass;
         protected ascx_PageFooter PageFooter;
 
-        UIConfig UI = new UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string s_style;
         public string fzclass;
         public string quest;

@@ -12,7 +12,7 @@ namespace BrivaNor
 {
     public partial class newsallid : Class1
     {
-        UIConfig UI = new UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         private int PageSize = 30;//页面条数变量
         private int PageCount;
         private int RecordCount;

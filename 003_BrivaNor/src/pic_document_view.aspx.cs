@@ -12,7 +12,7 @@ namespace BrivaNor
         protected ascx_PageTop PageTop;
         protected System.Web.UI.WebControls.Repeater show;
         protected ascx_PageFooter PageFooter;
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         protected void Page_Load(object sender, EventArgs e)
         {
             HHLimit.Model_Time.StartTime = System.DateTime.Now;

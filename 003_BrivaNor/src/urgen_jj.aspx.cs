@@ -8,7 +8,7 @@ namespace BrivaNor
     public partial class urgen_jj : Class1
     {
         public string s_style;
-        UIConfig UI1 = new UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI1 = new BrivaNor.BLL.Config.UIConfig();
         public string fzclass; public string fzName; public string fz_key; public string fz_de;
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -12,7 +12,7 @@ namespace BrivaNor.About
     {
         System.Data.SqlClient.SqlDataReader dr;
         public string s_style;
-        ClassLibrary1.UIConfig UIConfig1 = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UIConfig1 = new BrivaNor.BLL.Config.UIConfig();
         public string _wheresql;
         public string _title;
         public string Content;

@@ -14,7 +14,7 @@ namespace BrivaNor.Admin
 {
     public class Admin_Email : Class1
     {
-        ClassLibrary1.EmailConfig emaiConfig = new ClassLibrary1.EmailConfig();
+        BrivaNor.BLL.Email.EmailConfig emaiConfig = new BrivaNor.BLL.Email.EmailConfig();
 
         protected System.Web.UI.HtmlControls.HtmlForm form1;
         protected RadioButtonList RadioButtonList1;

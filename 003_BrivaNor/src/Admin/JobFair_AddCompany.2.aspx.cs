@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 using BrivaNor.Code;
 using BrivaNor.BLL;
-using BrivaNor.BLL.JobFair;
 using BrivaNor.Model;
 
 namespace BrivaNor.Admin

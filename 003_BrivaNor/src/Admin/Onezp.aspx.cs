@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 
 using BrivaNor.Code;
 using BrivaNor.Model;
-using BrivaNor.Common;
 namespace BrivaNor.Admin
 {
     public class Onezp : Class1

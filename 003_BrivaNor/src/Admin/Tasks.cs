@@ -7,8 +7,6 @@ using System.Web.UI.HtmlControls;
 using ClassLibrary1;
 using System.Data.SqlClient;
 using BrivaNor.Code;
-using BrivaNor.Common;
-using ThoughtWorks.QRCode.Codec.Util;
 
 namespace BrivaNor.Admin
 {

@@ -734,7 +734,7 @@ namespace BrivaNor.Code
         /// </summary>
         public static bool Send_qyEmail(string _qyname, string _zpzw, string _Pagetitle, string _Pageurl, string _send)
         {
-            EmailConfig Email = new EmailConfig();
+            BrivaNor.BLL.Email.EmailConfig Email = new BrivaNor.BLL.Email.EmailConfig();
             Email.LoadXML();
             Email.Title = _qyname + "您好，您的职位有人有意向，快来看看吧。";
             string mailbody = Email.Emailtext_PtoC;
@@ -759,7 +759,7 @@ namespace BrivaNor.Code
         /// </summary>
         public static bool Reg_SendEmail(string _qyName, string _logName, string _pass, string _logque, string _logans, object _PageName, object _PageUrl, string _send)
         {
-            EmailConfig Email = new EmailConfig();
+            BrivaNor.BLL.Email.EmailConfig Email = new BrivaNor.BLL.Email.EmailConfig();
             Email.LoadXML();
             // The title joins _PageName by concatenation, where null becomes empty. The body casts
             // _PageName and _PageUrl to string, which throws InvalidCastException for any object

@@ -622,7 +622,7 @@ namespace BrivaNor.Code
         /// <returns></returns>
         public static bool Reg_SendEmail(string _userName, string _logName, string _pwd, string _logque, string _logans, object _PageName, object _PageUrl, string _send)
         {
-            ClassLibrary1.EmailConfig confEmail = new ClassLibrary1.EmailConfig();
+            BrivaNor.BLL.Email.EmailConfig confEmail = new BrivaNor.BLL.Email.EmailConfig();
             confEmail.Title = _userName + "您好，欢迎您在" + _PageName + "的账号信息。";
             string body = confEmail.Emailtext_P;
             body = body.Replace("{PageName}", (string)_PageName);
@@ -653,7 +653,7 @@ namespace BrivaNor.Code
         /// <returns></returns>
         public static bool Send_PersonEmail(string _pname, string _zpzw, string _Pagetitle, string _Pageurl, string _send)
         {
-            ClassLibrary1.EmailConfig confEmail = new ClassLibrary1.EmailConfig();
+            BrivaNor.BLL.Email.EmailConfig confEmail = new BrivaNor.BLL.Email.EmailConfig();
             confEmail.LoadXML();
             confEmail.Title = _pname + "您好，您的求职意向有企业感兴趣，快来看看吧。";
             string body = confEmail.Emailtext_CtoP;

@@ -15,7 +15,6 @@ using BrivaNor.DAL.Basic;
 using BrivaNor.DAL;
 using BrivaNor.Model;
 using BrivaNor.BLL;
-using BrivaNor.Model.Company.Log;
 using BrivaNor.Code;
 using BrivaNor.ascx;
 

@@ -498,8 +498,8 @@ namespace BrivaNor.Company
                 },
                 1,
                 PageSize,
-                ref total,
-                ref total_page);
+                out total,
+                out total_page);
 
             // Exactly one of the data and no-data panels is visible, depending on whether the
             // first page is empty.
@@ -536,8 +536,8 @@ namespace BrivaNor.Company
                 },
                 1,
                 PageSize,
-                ref total,
-                ref total_page);
+                out total,
+                out total_page);
 
             if (list.Count == 0)
             {
@@ -571,8 +571,8 @@ namespace BrivaNor.Company
                      },
                  1,
                  PageSize,
-                 ref total,
-                 ref total_page);
+                 out total,
+                 out total_page);
 
             if (list.Count == 0)
             {
@@ -606,8 +606,8 @@ namespace BrivaNor.Company
                     },
                 page,
                 pageSize,
-                ref total,
-                ref total_page);
+                out total,
+                out total_page);
 
             if (list.Count == 0)
             {

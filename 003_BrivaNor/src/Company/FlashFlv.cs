@@ -23,7 +23,7 @@ namespace BrivaNor.Company
         protected void Page_Load(object sender, EventArgs e)
         {
             MyqyLogin();
-            ClassLibrary1.SizeConfig sizecs = new ClassLibrary1.SizeConfig();
+            BrivaNor.BLL.Config.SizeConfig sizecs = new BrivaNor.BLL.Config.SizeConfig();
             FlvSize = sizecs.C_Flv;
             names = Request.Cookies["qyUser"]["name"];
 

@@ -19,7 +19,7 @@ namespace BrivaNor.Company
             string sqlSessionName1 = Request.Cookies["qyUser"]["name"];
 
             HttpPostedFile file = Request.Files["Filedata"];
-            SizeConfig swfsize = new SizeConfig();
+            BrivaNor.BLL.Config.SizeConfig swfsize = new BrivaNor.BLL.Config.SizeConfig();
             bool isPass = UpLoadFile.upLoadFile(file, "application/octet-stream", "flv", int.Parse(swfsize.C_Flv));
             if (isPass)
             {

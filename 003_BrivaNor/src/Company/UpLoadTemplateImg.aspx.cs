@@ -16,7 +16,7 @@ namespace BrivaNor.Company
         {
             string qyname = Request.Cookies["qyUser"]["name"];
             HttpPostedFile file = Request.Files["Filedata"];
-            ClassLibrary1.SizeConfig cc1 = new ClassLibrary1.SizeConfig();
+            BrivaNor.BLL.Config.SizeConfig cc1 = new BrivaNor.BLL.Config.SizeConfig();
             bool FileResult = Code.UpLoadFile.upLoadFile(file, "application/octet-stream", "gif,jpg,png", int.Parse(cc1.C_Flv));
             //上传文件
             if (FileResult == true)

@@ -39,7 +39,7 @@ namespace BrivaNor.Company
             this.names = Request.Cookies["qyUser"]["name"];
             if (!IsPostBack)
             {
-                ClassLibrary1.SizeConfig MyFlvSize1 = new ClassLibrary1.SizeConfig();
+                BrivaNor.BLL.Config.SizeConfig MyFlvSize1 = new BrivaNor.BLL.Config.SizeConfig();
                 _ID = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 FlvSize = MyFlvSize1.C_Flv;
                 using (drUser = MyDataReader("select * from  Company_Skin where Title like '%" + EscapeSql(names) + "%'"))

@@ -77,7 +77,7 @@ namespace BrivaNor.Company
                 }
                 dr.Close();
 
-                ClassLibrary1.SizeConfig sizecs = new ClassLibrary1.SizeConfig();
+                BrivaNor.BLL.Config.SizeConfig sizecs = new BrivaNor.BLL.Config.SizeConfig();
                 bool b = UpLoadFile.upLoadFile(this.File1, "image/jpeg,image/pjpeg,image/gif", "jpg,gif", int.Parse(sizecs.C_YYZZ));
                 if (b)
                 {

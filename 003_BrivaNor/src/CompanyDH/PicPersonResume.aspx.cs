@@ -23,7 +23,7 @@ namespace BrivaNor.CompanyDH {
         protected Repeater Rpnews;
         protected Repeater RnRCJL;
         protected ascx_PageFooter PageFooter;
-        private UIConfig UI = new UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
 
         protected void Page_Load(object sender, EventArgs e) {
             HHLimit.Model_Time.StartTime = System.DateTime.Now;

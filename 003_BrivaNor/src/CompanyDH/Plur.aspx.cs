@@ -27,7 +27,7 @@ namespace BrivaNor.CompanyDH
         protected Repeater RnRCJL;
         protected ascx_PageFooter PageFooter;
 
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
 
         public string s_style;
 

@@ -12,17 +12,12 @@ using BrivaNor.BLL.Person;
 using System.Web.UI;
 
 using LitJson;
-using BrivaNor.BLL.Sysinfo;
-using BrivaNor.BLL.CommonFunction.Num;
-using BrivaNor.BLL.CommonFunction.Page;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Code;
-using BrivaNor.BLL.Dictionary.Location;
 using BrivaNor.BLL;
 using BrivaNor.BLL.Company;
 using System.Data.SqlClient;
 using BrivaNor.BLL.CommonFunction.WebPage;
-using BrivaNor.BLL.Message;
 using BrivaNor.Model;
 
 

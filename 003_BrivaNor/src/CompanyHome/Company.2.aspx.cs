@@ -14,6 +14,7 @@ using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Code;
 using BrivaNor.Model.Company.Account.Enums;
 using BrivaNor.BLL.Company;
+using BrivaNor.BLL.Config;
 
 namespace BrivaNor.CompanyHome
 {

@@ -2,18 +2,13 @@ using System;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.GuestBook;
-using BrivaNor.BLL.LogHelper;
-using BrivaNor.BLL.Sysinfo;
 using BrivaNor.Code;
-using BrivaNor.Model.Sysinfo.Enums;
 using System.Data;
 using System.Data.SqlClient;
 using BrivaNor.BLL.Person;
 using BrivaNor.BLL;
 using BrivaNor.Model.Company.Account;
 
-using BrivaNor.Model.Message.Model;
-using BrivaNor.Model.Company.Jobs.Model;
 using BrivaNor.ascx;
 
 namespace BrivaNor.CompanyHome

@@ -14,15 +14,11 @@ using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.BLL.CommonFunction.WebPage;
 
 using BrivaNor.Model.Dictionary.Enums;
-using BrivaNor.Model.Common.Enums;
-using BrivaNor.Model.Message.Model;
-using BrivaNor.Model.Message.Enums;
 using BrivaNor.Model.Company.Account.Enums;
 
 using BrivaNor.Model.Dictionary.Model;
 
 using BrivaNor.BLL;
-using Message = BrivaNor.BLL.Message;
 
 namespace BrivaNor.CompanyHome
 {

@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 using BrivaNor.UC.Common;
 using BrivaNor.BLL.Company;
 using BrivaNor.Model.Person.Model;
-using BrivaNor.Model.System.Entity;
-using BrivaNor.Model.Person.Enums;
 
 namespace BrivaNor.Hunter
 {

@@ -12,7 +12,6 @@ using BrivaNor.UC.Common;
 using BrivaNor.Model.Dictionary.Enums;
 using BrivaNor.BLL.Dictionary;
 using BrivaNor.Model.Hunter.Model;
-using BrivaNor.BLL.CommonFunction.TemplateEngine;
 
 namespace BrivaNor.Hunter
 {

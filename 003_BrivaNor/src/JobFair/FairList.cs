@@ -21,7 +21,7 @@ namespace BrivaNor.JobFair
         public string _content = "";
         SqlDataReader dr;
 
-        ClassLibrary1.UIConfig ui = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig ui = new BrivaNor.BLL.Config.UIConfig();
 
         protected HtmlForm form1;
         protected global::BrivaNor.ascx.JobFair PageTop;

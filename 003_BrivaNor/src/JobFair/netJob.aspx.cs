@@ -2,14 +2,9 @@ using System;
 using System.Data;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.AD;
-using BrivaNor.BLL.Adv;
 using BrivaNor.BLL.CommonFunction;
-using BrivaNor.BLL.CommonFunction.ExceptionHanding;
-using BrivaNor.BLL.CommonFunction.String;
 using BrivaNor.BLL.JobFari;
 using BrivaNor.Model.AD;
-using BrivaNor.Model.AD.Enum;
-using BrivaNor.Model.BaseData;
 
 namespace BrivaNor.JobFair
 {

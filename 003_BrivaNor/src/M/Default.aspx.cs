@@ -112,22 +112,22 @@ namespace BrivaNor.M
         {
             int num_total = 0;
             int num_maxpage = 0;
-            rp_jobfair.DataSource = JobFari.List4Show(1, 5, ref num_total, ref num_maxpage);
+            rp_jobfair.DataSource = JobFari.List4Show(1, 5, out num_total, out num_maxpage);
             rp_jobfair.DataBind();
         }
 
         private void bind_news()
         {
-            rp_peixun.DataSource = News.PopList(5, 12);
+            rp_peixun.DataSource = BrivaNor.BLL.News.News.PopList(5, 12);
             rp_peixun.DataBind();
 
-            rp_news_1.DataSource = News.PopList(5, 6);
+            rp_news_1.DataSource = BrivaNor.BLL.News.News.PopList(5, 6);
             rp_news_1.DataBind();
 
-            rp_news_2.DataSource = News.PopList(5, 5);
+            rp_news_2.DataSource = BrivaNor.BLL.News.News.PopList(5, 5);
             rp_news_2.DataBind();
 
-            rp_news_3.DataSource = News.PopList(5, 8);
+            rp_news_3.DataSource = BrivaNor.BLL.News.News.PopList(5, 8);
             rp_news_3.DataBind();
         }
     }

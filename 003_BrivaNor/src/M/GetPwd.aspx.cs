@@ -1,15 +1,12 @@
 using System;
 using BrivaNor.Model.User.Enums;
 using BrivaNor.BLL.CommonFunction.Data;
-using BrivaNor.BLL.CommonFunction.Net;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.User;
 using BrivaNor.BLL.Person;
 using BrivaNor.BLL.Company;
 using BrivaNor.BLL.School;
-using BrivaNor.BLL.BasicConfig;
-using CsbFusion.WebControl.Config;
 
 namespace BrivaNor.M
 {

@@ -9,7 +9,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.BLL.CommonFunction.WebPage;
-using BrivaNor.BLL.CommonFunction.Pulbic;
 using BrivaNor.BLL.User;
 
 namespace BrivaNor.M

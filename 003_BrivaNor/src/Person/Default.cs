@@ -48,10 +48,10 @@ namespace BrivaNor.Person
             {
 
 #region QQ登录跳转
-                if (!Account.IsLogin() && !string.IsNullOrEmpty(Request.QueryString["token"]))
+                if (!BrivaNor.BLL.Person.Account.IsLogin() && !string.IsNullOrEmpty(Request.QueryString["token"]))
                 {
                     //根据QC.api.token查找用户名称
-                    string name = Account.GetUsernameByQQToken(Request.QueryString["token"].ToString());
+                    string name = BrivaNor.BLL.Person.Account.GetUsernameByQQToken(Request.QueryString["token"].ToString());
                     if (string.IsNullOrEmpty(name))
                     {
                         Js.JsWindows("您还未注册个人用户，请重新注册。或在主页手动登录后台重新申请绑定。", "/person/register.aspx");
@@ -59,12 +59,12 @@ namespace BrivaNor.Person
                     }
                     else
                     {
-                        Account.Signin(name);
+                        BrivaNor.BLL.Person.Account.Signin(name);
                     }
                 }
 #endregion
 
-                Account.CheckLogin(); 
+                BrivaNor.BLL.Person.Account.CheckLogin(); 
                 StatusOperate();
                 FillDetails();
 
@@ -75,13 +75,13 @@ namespace BrivaNor.Person
 
         void FillDetails()
         {
-            string username = Account.GetCurrentUserUsername();
+            string username = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
 
-            Account.UpdateIPAddress(username);
+            BrivaNor.BLL.Person.Account.UpdateIPAddress(username);
 
             l_username.Text = username;
             //获取个人资料
-            DataTable personal = Account.PersonDetails(username);
+            DataTable personal = BrivaNor.BLL.Person.Account.PersonDetails(username);
 
             string shareUrl = C1.md5(Request.Cookies[Config.SigInCookieName]["name"]); ;
             string pid = personal.Rows[0]["id"].ToString();
@@ -266,10 +266,10 @@ namespace BrivaNor.Person
         void StatusOperate()
         {
             //处理用户申请的高级用户服务
-            string u = Account.GetCurrentUserUsername();
+            string u = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
             BrivaNor.DAL.Person.Profile.PersonDetails(u);
             string modlist = "";
-            AccountStatus userStatus = Account.GetUserStatus(u, ref modlist);
+            AccountStatus userStatus = BrivaNor.BLL.Person.Account.GetUserStatus(u, out modlist);
 
             if (Request.QueryString["Action"] == "sf")
             {
@@ -283,11 +283,11 @@ namespace BrivaNor.Person
                 {
                     if (userStatus == AccountStatus.personGeneralUser)
                     {
-                        Account.ChangeUserStatus(u, AccountStatus.personNoverify); //申请个人高级账户服务 - 在待审核状态
+                        BrivaNor.BLL.Person.Account.ChangeUserStatus(u, AccountStatus.personNoverify); //申请个人高级账户服务 - 在待审核状态
                     }
                     else
                     {
-                        Account.ChangeUserStatus(u, AccountStatus.personGeneralUser);
+                        BrivaNor.BLL.Person.Account.ChangeUserStatus(u, AccountStatus.personGeneralUser);
                     }
 
                     Response.Write("已发送申请，请等待管理员审核通过。");

@@ -16,7 +16,7 @@ using System.IO;
 
 namespace BrivaNor.Person
 {
-    public partial class FlashPic_Up : BrivaNor.Code.Class1
+    public partial class FlashPic_Up : BrivaNor.Class1
     {
 
         protected void Page_Load(object sender, EventArgs e)

@@ -15,11 +15,11 @@ namespace BrivaNor.Person
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Account.CheckLogin();
+            BrivaNor.BLL.Person.Account.CheckLogin();
 
-            string PUserName = Account.GetCurrentUserUsername();
+            string PUserName = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
 
-            DataTable dt = Account.PersonDetails(PUserName);
+            DataTable dt = BrivaNor.BLL.Person.Account.PersonDetails(PUserName);
             var pid = dt.Rows[0]["id"].ToString();
             promote = new promote(int.Parse(pid));
             ALLintegral = promote.integral(int.Parse(pid));

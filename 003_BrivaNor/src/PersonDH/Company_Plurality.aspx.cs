@@ -23,7 +23,7 @@ namespace BrivaNor.PersonDH
         protected Repeater pic_Company;
         protected Repeater tj_Company;
         protected ascx_PageFooter PageFoot;
-        private UIConfig UI = new UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         /// <summary>
         /// 风格目录
         /// </summary> 

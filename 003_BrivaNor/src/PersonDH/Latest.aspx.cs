@@ -6,7 +6,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using MyIDCard;
 
 namespace BrivaNor.PersonDH
 {

@@ -9,7 +9,7 @@ namespace BrivaNor.PersonDH
     {
         public string s_style;
         public string fzclass; public string fzName; public string fz_key; public string fz_de;
-        UIConfig UI = new UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         protected void Page_Load(object sender, EventArgs e)
         {
             HHLimit.Model_Time.StartTime = DateTime.Now;

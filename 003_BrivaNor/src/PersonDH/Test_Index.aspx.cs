@@ -33,7 +33,7 @@ namespace BrivaNor.PersonDH
         public string fz_key;
         public string fz_de;
         public string pcHTML;
-        ClassLibrary1.UIConfig UIConfig1 = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UIConfig1 = new BrivaNor.BLL.Config.UIConfig();
         protected void Page_Load(object sender, EventArgs e)
         {
             Model_Time.StartTime = DateTime.Now;

@@ -12,15 +12,12 @@ using BrivaNor.Model.Hunter;
 using BrivaNor.Model.Dictionary;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.BLL.Hunter;
-using BrivaNor.BLL.Message;
 using BrivaNor.BLL.CommonFunction;
 using BrivaNor.Model.Message.Enums;
-using BrivaNor.BLL.Account;
 using BrivaNor.BLL.Dictionary;
 using BrivaNor.DAL.Basic;
 using BrivaNor.BLL.Company;
 using BrivaNor.Model.Company.Account.Enums;
-using BrivaNor.BLL.Hunter.Points;
 
 
 namespace BrivaNor.PersonHome

@@ -17,7 +17,7 @@ namespace BrivaNor.School
         public string isPast; //判断机构是否VIP
         public string slimg; //培训机构图片
         SqlDataReader dr;
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         protected void Page_Load(object sender, EventArgs e)
         {
             HHLimit.Model_Time.StartTime = DateTime.Now;

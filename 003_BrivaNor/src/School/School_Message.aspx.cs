@@ -56,7 +56,7 @@ namespace BrivaNor.School
 
             }
         }
-        private ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        private BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         public string s_style, slCookieName, slname, isPast;
         SqlDataReader dr;
     }

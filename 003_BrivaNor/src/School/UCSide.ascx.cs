@@ -62,9 +62,9 @@ namespace BrivaNor.School
             Panel_login.Visible = false;
             Panel_logined_school.Visible = false;
 
-            if (Account.IsLogin())
+            if (BrivaNor.BLL.School.Account.IsLogin())
             {
-                string loginname = Account.GetCurrentUserUsername();
+                string loginname = BrivaNor.BLL.School.Account.GetCurrentUserUsername();
                 DataTable dt_login = Basemeans.Details(loginname);
                 if (dt_login.Rows.Count == 1)
                 {
@@ -106,7 +106,7 @@ namespace BrivaNor.School
 
 
             string errmsg = "";
-            bool b_login_success = Account.Signin(login_uid, login_psw, cb_school_remember.Checked, ref errmsg);
+            bool b_login_success = BrivaNor.BLL.School.Account.Signin(login_uid, login_psw, cb_school_remember.Checked, ref errmsg);
             if (b_login_success)
             {
                 Response.Redirect("~/school/account");

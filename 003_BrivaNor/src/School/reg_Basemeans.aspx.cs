@@ -17,7 +17,7 @@ namespace BrivaNor.School
         //判断是否登录
         //显示用户的基本信息
         //保存资料
-        ClassLibrary1.UIConfig UI = new ClassLibrary1.UIConfig();
+        BrivaNor.BLL.Config.UIConfig UI = new BrivaNor.BLL.Config.UIConfig();
         private System.Data.SqlClient.SqlDataReader dr;
         public string slnameCookie;
         protected void Page_Load(object sender, EventArgs e)

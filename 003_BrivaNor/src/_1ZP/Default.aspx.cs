@@ -3,6 +3,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Collections.Generic;
 using BrivaNor.BLL;
+using CommonFunction = BrivaNor.BLL.CommonFunction;
 using BrivaNor.Model._1ZP;
 using BrivaNor.BLL._1zp;
 using BrivaNor.UC.Common;
@@ -54,7 +55,7 @@ namespace BrivaNor._1ZP
             #endregion
 
             #region 职位列表
-            List<PostListItem> postList = _1Zp.List(pss,pageId.Value, pageSize, ref totalCount, ref pageCount);
+            List<PostListItem> postList = _1Zp.List(pss,pageId.Value, pageSize, out totalCount, out pageCount);
             if (postList.Count == 0 && totalCount > 1)
             {
                 pageId = totalCount / pageSize;
@@ -62,7 +63,7 @@ namespace BrivaNor._1ZP
                 {
                     pageId = pageId + 1;
                 }
-                postList = _1Zp.List(pss,pageId.Value, pageSize, ref totalCount, ref pageCount);
+                postList = _1Zp.List(pss,pageId.Value, pageSize, out totalCount, out pageCount);
             }
 
             Companyzp.DataSource = postList;

@@ -27,7 +27,7 @@ namespace BrivaNor.lietou_Company
                 _cookie = int.Parse(this.Request.Cookies["hunter_gs"].Value);
                 model = bll.GetModel(_cookie);
                 // 系统消息显示
-                systemMsg msg = new Code.systemMsg();
+                Code.systemMsg msg = new Code.systemMsg();
                 DataTable dt = msg.GetList("hunter_gs_id=" + _cookie + " and look=1").Tables[0];
                 if (dt.Rows.Count > 0)
                 {

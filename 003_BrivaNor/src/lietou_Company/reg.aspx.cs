@@ -3,7 +3,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using BrivaNor.Code.Config;
 using BrivaNor.Code;
 using System.Data;
 using BrivaNor.Model;

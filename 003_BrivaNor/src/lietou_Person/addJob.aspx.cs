@@ -151,7 +151,7 @@ namespace BrivaNor.lietou_Person
                     if (SystemMeg_HunterID != "0")
                     {
                         BrivaNor.Model.systemMsg spix = new BrivaNor.Model.systemMsg();
-                        BrivaNor.BLL.systemMsg spixbll = new BrivaNor.BLL.systemMsg();
+                        BrivaNor.DAL.systemMsg spixbll = new BrivaNor.DAL.systemMsg();
 
                         spix.Hunter_gs_id = int.Parse(SystemMeg_HunterID);
                         spix.msg = string.Format("<a href=/lietou_person/lookJob_qt.aspx?id={0}>【职位审核】<br />贵司猎头发布了一条招聘信息，请您及时处理</a>", inviteID);

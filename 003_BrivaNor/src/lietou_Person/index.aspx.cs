@@ -10,8 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using LitJson;
-using System.Web.Mobile;
-using JPush.Jiguang_client;
 using BrivaNor.Code;
 using BrivaNor.Model;
 using BrivaNor.BLL;

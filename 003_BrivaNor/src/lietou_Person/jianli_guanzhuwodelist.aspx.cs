@@ -7,8 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using System.Web.Mobile;
-using JPush.Jiguang_client;
 using LitJson;
 
 namespace BrivaNor.lietou_Person

@@ -18,7 +18,7 @@ namespace BrivaNor.lietou_Person
         public string paging;
         public int RecordCount;
         public int PageCount;
-        private BrivaNor.Code.WillJobClass groupClass = new BrivaNor.Code.WillJobClass();
+        private WillJobClass groupClass = new WillJobClass();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.Cookies["hunter_person"] != null)

@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using BrivaNor.Code;
-using BrivaNor.Code.Config;
 using BrivaNor.BLL.Config;
 
 namespace BrivaNor.lietou_Person

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using BrivaNor.Model;
-using System.Web.UI.MobileControls;
 using Newtonsoft.Json;
 using ClassLibrary1;
 

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using BrivaNor.BLL;
 using BrivaNor.Model;
-using System.Web.Mobile;
 using ClassLibrary1;
 using BrivaNor.Code;
 

@@ -115,10 +115,10 @@ namespace BrivaNor.BLL.Company
             CompanyPName = CommonFunction.Str.StrEncode.FormatStr(CompanyPName);
             return DAL.Company.Download.Add(CompanyPName, WillJobID);
         }
-        public static List<Model.Company.Download.Model.DownloadListItem> List(Model.Company.Download.Model.SearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static List<Model.Company.Download.Model.DownloadListItem> List(Model.Company.Download.Model.SearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             string sqlAllFields =" \r\n a.ID as DownloadID,a.DownloadDate,\r\n r.ID as ResumeID,\r\n r.JobID,\r\n isnull(p.Sex,'') as Sex,\r\n p.RealName,\r\n isnull(p.School,'') as School,\r\n isnull(p.Picture,'') as Picture,\r\n isnull(p.WorkYears,'') as WorkYears,\r\n case\r\n \twhen p.Birthday is null then ''\r\n \telse DATEDIFF(yy,p.Birthday,getdate())\r\n end as Age,\r\n r.PName,\r\n r.Jobtype\t,--工作性质：全职，兼职，实习等 enum类型\r\n r.JobID as JobTreeID,--工作类型 关联自JobTree表\r\n isnull(p.Professional,'') as Professional,--所学专业\r\n p.EducationTypeID,--学历 关联自表 EducationType\r\n isnull(et.name,'') as EducationTypeName ,\r\n p.WorkYears as ExperienceID, --工作经验 关联表ExperienceType\r\n isnull(ex.name,'') as ExperienceName ,\r\n r.TradeID, --工作经验 关联表TradeTree ,\r\n r.AddTime,\r\n r.LatestUpdate " ;
-            DataTable dt = List(Key, Page, PageSize,sqlAllFields, ref RecordCount,ref PageCount);
+            DataTable dt = List(Key, Page, PageSize,sqlAllFields, out RecordCount,out PageCount);
             List<Model.Company.Download.Model.DownloadListItem> result = new List<Model.Company.Download.Model.DownloadListItem>();
             foreach (DataRow dr in dt.Rows)
             {
@@ -148,7 +148,7 @@ namespace BrivaNor.BLL.Company
             }
             return result;
         }
-        private static DataTable List(Model.Company.Download.Model.SearchKey Key, int Page, int PageSize,string sqlAllFields ,ref int RecordCount, ref int PageCount)
+        private static DataTable List(Model.Company.Download.Model.SearchKey Key, int Page, int PageSize,string sqlAllFields ,out int RecordCount, out int PageCount)
         {
              string strTable=" QyDownWillJob a  join WillJob r on a.WillJobID=r.ID  join Person_Basemeans p on p.pname=r.pname  left join SalaryType st on st.id=r.SalaryTypeID  left join EducationType et on et.id=p.EducationTypeID  left join ExperienceType ex on ex.id=p.Workyears ";
             string sqlWhere = "";

@@ -26,5 +26,9 @@ namespace BrivaNor.BLL.Config
         public string PersonZP { get { return AppSetting("PersonZP"); } }
         //企业视频
         public string C_Flv { get { return AppSetting("C_Flv"); } }
+        //企业Logo
+        public string C_Logo { get { return AppSetting("C_Logo"); } }
+        //营业执照
+        public string C_YYZZ { get { return AppSetting("C_YYZZ"); } }
     }
 }

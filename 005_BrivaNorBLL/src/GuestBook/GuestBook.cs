@@ -94,7 +94,7 @@ namespace BrivaNor.BLL.GuestBook
         /// <param name="RecordCount"></param>
         /// <param name="PageCount"></param>
         /// <returns></returns>
-        public static List<ListItem> List4Show(SearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static List<ListItem> List4Show(SearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             string sqlAllFields =
                 @" a.id,isnull(a.PostID,-1) as PostID,isnull(job.zpzw,'') as PostName,a.username,isnull(a.neirong,'') as neirong,isnull(a.huifu,'') as huifu,a.qyname,a.addtime,isnull(c.qyname,'') as CompanyName,isnull(p.RealName,'') as PersonTrueName";

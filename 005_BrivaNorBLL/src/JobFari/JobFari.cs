@@ -9,9 +9,9 @@ namespace BrivaNor.BLL.JobFari
     public class JobFari
     {
         //从数据库取得招聘会基本信息
-        public static DataTable List4Show(int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static DataTable List4Show(int Page, int PageSize, out int RecordCount, out int PageCount)
         {
-            return BrivaNor.DAL.JobFari.JobFari.List4Show(Page, PageSize, ref RecordCount, ref PageCount);
+            return BrivaNor.DAL.JobFari.JobFari.List4Show(Page, PageSize, out RecordCount, out PageCount);
         }
 
         public static DataTable ActiveJobFairs()

@@ -49,10 +49,10 @@ namespace BrivaNor.BLL.News
             return BrivaNor.DAL.News.News.PopList(PopNum, NewsClasID, Host_EnClass, OrderBy);
         }
 
-        public static List<MinList> List(SearchKey key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static List<MinList> List(SearchKey key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             key.keyword = StrEncode.FormatStr(key.keyword);
-            return BrivaNor.DAL.News.News.List(key, Page, PageSize, ref RecordCount, ref PageCount);
+            return BrivaNor.DAL.News.News.List(key, Page, PageSize, out RecordCount, out PageCount);
         }
     }
 }

@@ -272,7 +272,7 @@ namespace BrivaNor.BLL.Person
         /// <param name="pname">用户名</param>
         /// <param name="picture">头像</param>
         /// <returns></returns>
-        public static BrivaNor.Model.Person.Resume.Enums.AccountStatus GetUserStatus(string pname, ref string picture)
+        public static BrivaNor.Model.Person.Resume.Enums.AccountStatus GetUserStatus(string pname, out string picture)
         {
             //处理数据格式
             pname = StrEncode.FormatStr(pname).ToLower().Trim();

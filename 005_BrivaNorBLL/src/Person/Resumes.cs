@@ -311,7 +311,7 @@ namespace BrivaNor.BLL.Person
         /// <param name="RecordCount">记录总数</param>
         /// <param name="PageCount">页码总数</param>
         /// <returns>列表</returns>
-        public static System.Collections.Generic.List<ResumeList4PersonSelf> List4PersonSelf(ResumeSearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static System.Collections.Generic.List<ResumeList4PersonSelf> List4PersonSelf(ResumeSearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             string sqlAllFields = @" 
  r.ID as ResumeID,
@@ -342,7 +342,7 @@ namespace BrivaNor.BLL.Person
  r.AddTime,
  r.DefaultResume,
  r.LatestUpdate ";
-            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, ref RecordCount, ref PageCount);
+            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, out RecordCount, out PageCount);
             System.Collections.Generic.List<ResumeList4PersonSelf> Model = new System.Collections.Generic.List<ResumeList4PersonSelf>();
             foreach (DataRow DR in DT.Rows)
             {
@@ -452,7 +452,7 @@ namespace BrivaNor.BLL.Person
  isnull(tr.name,'') as TradeName ,
  r.AddTime,
  r.LatestUpdate ";
-            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, ref RecordCount, ref PageCount);
+            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, out RecordCount, out PageCount);
             System.Collections.Generic.List<ResumeListItemMini> Model = new System.Collections.Generic.List<ResumeListItemMini>();
             foreach (DataRow DR in DT.Rows)
             {
@@ -494,7 +494,7 @@ namespace BrivaNor.BLL.Person
             Key.IsStop = false;
             int RecordCount = 0;
             int PageCount = 0;
-            return List4Show_Rich(Key, 1, PopNum, ref RecordCount, ref PageCount);
+            return List4Show_Rich(Key, 1, PopNum, out RecordCount, out PageCount);
         }
 
         /// <summary>
@@ -504,7 +504,7 @@ namespace BrivaNor.BLL.Person
         /// <param name="RecordCount">记录总数</param>
         /// <param name="PageCount">页码总数</param>
         /// <returns>列表</returns>
-        public static System.Collections.Generic.List<ResumeListItemRich> List4Show_Rich(ResumeSearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static System.Collections.Generic.List<ResumeListItemRich> List4Show_Rich(ResumeSearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             Key.IsStop = false;
             string sqlAllFields = @" 
@@ -539,7 +539,7 @@ namespace BrivaNor.BLL.Person
             if (Key.ShowDescription)
                 sqlAllFields += ",cast(r.Jobelcet as nvarchar(200)) as Description";
 
-            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, ref RecordCount, ref PageCount);
+            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, out RecordCount, out PageCount);
             System.Collections.Generic.List<ResumeListItemRich> Model = new System.Collections.Generic.List<ResumeListItemRich>();
             foreach (DataRow DR in DT.Rows)
             {
@@ -633,7 +633,7 @@ namespace BrivaNor.BLL.Person
             if (Key.ShowDescription)
                 sqlAllFields += ",cast(r.Jobelcet as nvarchar(200)) as Description";
 
-            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, ref RecordCount, ref PageCount);
+            DataTable DT = List4Show(Key, Page, PageSize, sqlAllFields, out RecordCount, out PageCount);
             System.Collections.Generic.List<ResumeListItemRich> Model = new System.Collections.Generic.List<ResumeListItemRich>();
             foreach (DataRow DR in DT.Rows)
             {
@@ -688,7 +688,7 @@ namespace BrivaNor.BLL.Person
         /// <param name="RecordCount">记录总数</param>
         /// <param name="PageCount">页码总数</param>
         /// <returns>列表</returns>
-        private static DataTable List4Show(ResumeSearchKey Key, int Page, int PageSize, string sqlAllFields, ref int RecordCount, ref int PageCount)
+        private static DataTable List4Show(ResumeSearchKey Key, int Page, int PageSize, string sqlAllFields, out int RecordCount, out int PageCount)
         {
             #region Table
             string sqlTable = @" WillJob r 

@@ -212,11 +212,11 @@ namespace BrivaNor.BLL.PersonYPmanage
                 return d;
             }
         }
-        public static List<ListItem> List4Show(SearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static List<ListItem> List4Show(SearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             Key.PersonPName = StrEncode.FormatStr(Key.PersonPName);
             Key.CompanyPName = StrEncode.FormatStr(Key.CompanyPName);
-            DataTable dt = GetData(Key, Page, PageSize, ref RecordCount, ref PageCount);
+            DataTable dt = GetData(Key, Page, PageSize, out RecordCount, out PageCount);
             var list = new List<ListItem>();
             foreach (DataRow dr in dt.Rows)
             {
@@ -250,10 +250,10 @@ namespace BrivaNor.BLL.PersonYPmanage
                 Key.CompanyPName = StrEncode.FormatStr(Key.CompanyPName);
             int RecordCount = 0;
             int PageCount = 0;
-            return GetData(Key, 1, PopNum, ref RecordCount, ref PageCount);
+            return GetData(Key, 1, PopNum, out RecordCount, out PageCount);
         }
 
-        private static DataTable GetData(SearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        private static DataTable GetData(SearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             string strGetFields = "a.id, p.id as PersonId, a.PersonSessName as PersonPName, " +
                                 @" p.RealName as PersonName, 

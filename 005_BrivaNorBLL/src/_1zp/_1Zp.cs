@@ -34,10 +34,10 @@ namespace BrivaNor.BLL._1zp
         /// <param name="RecordCount"></param>
         /// <param name="PageCount"></param>
         /// <returns></returns>
-        public static List<PostListItem> List(PostSearchKey Key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static List<PostListItem> List(PostSearchKey Key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             string _sqlAllFields = " * ";
-            DataTable dt = List4Show(Key, Page, PageSize, _sqlAllFields, ref RecordCount, ref PageCount);
+            DataTable dt = List4Show(Key, Page, PageSize, _sqlAllFields, out RecordCount, out PageCount);
             List<PostListItem> Posts = new List<PostListItem>();
             foreach (DataRow row in dt.Rows)
             {
@@ -65,7 +65,7 @@ namespace BrivaNor.BLL._1zp
         /// <param name="PageSize"></param>
         /// <param name="RecordCount"></param>
         /// <returns></returns>
-        private static DataTable List4Show(PostSearchKey Key, int Page, int PageSize, string sqlAllFields, ref int RecordCount, ref int PageCount)
+        private static DataTable List4Show(PostSearchKey Key, int Page, int PageSize, string sqlAllFields, out int RecordCount, out int PageCount)
         {
             #region 表名
 

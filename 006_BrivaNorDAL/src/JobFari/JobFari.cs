@@ -29,7 +29,7 @@ namespace BrivaNor.DAL.JobFari
         }
 
 
-        public static DataTable List4Show(int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static DataTable List4Show(int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             // The comparisons are strict, so a fair whose StartDate equals the current time is
             // neither future nor processing and is labelled ended, as is a fair with NULL dates.

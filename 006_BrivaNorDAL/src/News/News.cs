@@ -231,7 +231,7 @@ namespace BrivaNor.DAL.News
         /// <summary>
         /// 根据查询的条件获取简要的列表
         /// </summary>
-        public static List<MinList> List(SearchKey key, int Page, int PageSize, ref int RecordCount, ref int PageCount)
+        public static List<MinList> List(SearchKey key, int Page, int PageSize, out int RecordCount, out int PageCount)
         {
             string p_cols = "a.id,a.title,a.AddTime,a.image,a.TitleColor ";
             string p_table = " [Article_Content] a join Article_Class c on a.pid=c.id  ";

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using ClassLibrary1;
-using ClassLibrary1.strClass;
+using static ClassLibrary1.strClass;
 using BrivaNor.BLL;
 using BrivaNor.Code;
 namespace BrivaNor.Admin.Company

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using ClassLibrary1;
-using ClassLibrary1.strClass;
+using static ClassLibrary1.strClass;
 using BrivaNor.BLL.Company;
 using BrivaNor.Code;
 using BrivaNor.Model.Company;

@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Collections.Generic;
 using ClassLibrary1;
 using System.Data.SqlClient;
-using ClassLibrary1.strClass;
+using static ClassLibrary1.strClass;
 using BrivaNor.Code;
 using BrivaNor.BLL.Company;
 using BrivaNor.BLL.CommonFunction.Data;
@@ -18,6 +18,7 @@ using BrivaNor.Model.Company.Account;
 
 namespace BrivaNor.Admin.Company
 {
+    using Money = BrivaNor.BLL.Company.Money;
     public partial class Profiles : Code.usercenter_Admin
     {
         public List<dhClass> dh = new List<dhClass>();

@@ -12,10 +12,9 @@ using System.Data;
 using BrivaNor.Code;
 using System.Data.SqlClient;
 using BrivaNor.BLL;
-using BrivaNor.Model.Order;
 using BrivaNor.BLL.CommonFunction;
 using BrivaNor.DAL;
-using ClassLibrary1.strClass;
+using static ClassLibrary1.strClass;
 
 namespace BrivaNor.Admin.Hunter
 {

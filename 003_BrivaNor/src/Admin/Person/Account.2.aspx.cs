@@ -11,7 +11,7 @@ using System.Web.UI.HtmlControls;
 using BrivaNor.Code;
 using SQLDAL = BrivaNor.DAL;
 using ClassLibrary1;
-using ClassLibrary1.strClass;
+using static ClassLibrary1.strClass;
 
 namespace BrivaNor.Admin.Person
 {

@@ -11,7 +11,6 @@ using System.Web.Security;
 using System.Text.RegularExpressions;
 using BrivaNor.Code;
 using System.Data.Common;
-using BrivaNor.BLL.System;
 
 using BrivaNor.BLL.Person;
 using ClassLibrary1;

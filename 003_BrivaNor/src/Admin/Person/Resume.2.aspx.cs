@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using SQLDAL = BrivaNor.DAL;
 using BrivaNor.Code;
 using ClassLibrary1;
-using ClassLibrary1.strClass;
+using static ClassLibrary1.strClass;
 
 namespace BrivaNor.Admin.Person
 {

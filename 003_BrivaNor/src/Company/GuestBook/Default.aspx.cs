@@ -38,13 +38,13 @@ namespace BrivaNor.Company.GuestBook
             SearchKey s = new SearchKey();
             s=BLL.GuestBook.GuestBook.AutoFillSearchKey();
             s.CompanyPName=CompanyPName;
-            List<BrivaNor.Model.GuestBook.Model.ListItem> list = BLL.GuestBook.GuestBook.List4Show(s, page.Value, pageSize, ref totalRows, ref totalPage);
+            List<BrivaNor.Model.GuestBook.Model.ListItem> list = BLL.GuestBook.GuestBook.List4Show(s, page.Value, pageSize, out totalRows, out totalPage);
             if (list.Count == 0 && totalRows > 1)
             {
                 page = totalRows / pageSize;
                 if (page * pageSize < totalRows)
                     page = page + 1;
-                list = BLL.GuestBook.GuestBook.List4Show(s, page.Value, pageSize, ref totalRows, ref totalPage);
+                list = BLL.GuestBook.GuestBook.List4Show(s, page.Value, pageSize, out totalRows, out totalPage);
             }
 
 

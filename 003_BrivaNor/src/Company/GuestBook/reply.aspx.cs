@@ -19,6 +19,7 @@ using BrivaNor.Model.GuestBook;
 
 namespace BrivaNor.Company.GuestBook
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public class Reply : System.Web.UI.Page
     {
         protected BrivaNor.Company.UserControls.Nav Nav2;

@@ -10,8 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using BrivaNor.Model;
-using BrivaNor.BLL.Common;
-using BrivaNor.BLL.Cache;
 
 namespace BrivaNor.Company.Hunter
 {

@@ -16,10 +16,7 @@ using BrivaNor.BLL.CommonFunction;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Model.Dictionary.Enums;
-using BrivaNor.UC.Ctrls.Pagination;
 using BrivaNor.BLL.Company;
-using BrivaNor.BLL.WorkExperience;
-using BrivaNor.Model.WorkExperience;
 
 namespace BrivaNor.Company.Hunter
 {
@@ -119,7 +116,7 @@ public class UC_PostAdd : System.Web.UI.UserControl
             string contacts = StrEncode.FormatStr(TextBox_Contacts.Text);
             // The logged-in username is both the key for the city lookup and the owner passed to
             // Posts.Add.
-            string username = Account.GetCurrentUserUsername();
+            string username = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
             //职位描述=公司城市+ 某大型企业
             string describe = BrivaNor.BLL.Company.Company.GetCompanyCity(username) + "某大型企业";
 

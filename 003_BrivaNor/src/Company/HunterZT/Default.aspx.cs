@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using BrivaNor.BLL.Company;
 using BrivaNor.BLL.CommonFunction.Str;
 using ClassLibrary1;
-using BrivaNor.Model.Company.Model;
 using BrivaNor.Code;
 using BrivaNor.Model;
 

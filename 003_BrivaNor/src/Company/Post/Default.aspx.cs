@@ -5,11 +5,11 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using BrivaNor.Recruitment;
 using BrivaNor.BLL.Company;
 
 namespace BrivaNor.Company.Post
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class Default : System.Web.UI.Page
     {
         protected void Page_Load ( object sender , EventArgs e )

@@ -5,13 +5,13 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using BrivaNor.Recruitment;
 using BrivaNor.BLL.Company;
 using BrivaNor.Model.Company;
 using BrivaNor.Model.Company.Post.Model;
 
 namespace BrivaNor.Company.Post
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class Publishing : System.Web.UI.Page
     {
         protected void Page_Load ( object sender , EventArgs e )

@@ -10,10 +10,10 @@ using System.Collections.Generic;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.CommonFunction;
 using BrivaNor.BLL.Company;
-using BrivaNor.Model.Common.Session;
 
 namespace BrivaNor.Company.Post
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class UC_PostList : System.Web.UI.UserControl
     {
         public PostSearchKey4CompanyEdit SearchKey{ get; set;}
@@ -162,7 +162,7 @@ namespace BrivaNor.Company.Post
             {
                 try
                 {
-                    if ( Money.GetRemainAmount ( Account.GetCurrentUserUsername () ) < 0 )
+                    if ( BrivaNor.BLL.Company.Money.GetRemainAmount ( Account.GetCurrentUserUsername () ) < 0 )
                     {
                         Js.RichJsWindows ( this, "您已经没有余额了，请充值后再刷新职位！" );
                     }

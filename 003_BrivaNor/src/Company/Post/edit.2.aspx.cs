@@ -15,9 +15,6 @@ using BrivaNor.Code;
 using BrivaNor.UC.Ctrls;
 using System.Data;
 
-using BrivaNor.Model.WordSearch;
-using BrivaNor.DAL.EDU_WordSearch;
-using BrivaNor.BLL.EDU_WordSearch;
 
 
 namespace BrivaNor.Company.Post

@@ -5,13 +5,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.Company;
 using BrivaNor.Model.Person;
-using BrivaNor.Model.Common;
-using BrivaNor.BLL.Common;
 using BrivaNor.Model.Dictionary.Enums;
 using BrivaNor.BLL.CommonFunction.WebPage;
 
 namespace BrivaNor.Company.Post
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class Edit : System.Web.UI.Page
     {
         private int PostID

@@ -4,11 +4,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.Company;
 using BrivaNor.BLL.CommonFunction.WebPage;
-using BrivaNor.BLL.Common;
 
 
 namespace BrivaNor.Company.Post
 {
+    using Money = BrivaNor.BLL.Company.Money;
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class Publish : System.Web.UI.Page
     {
         private int PostID

@@ -13,6 +13,7 @@ using BrivaNor.BLL.Map;
 
 namespace BrivaNor.Company.Profile
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class Map : System.Web.UI.Page
     {
         public string mapkey

@@ -12,7 +12,6 @@ using BrivaNor.Model.Dictionary.Enums;
 using BrivaNor.Code;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.Company;
-using HHLimit.CsLimit;
 using BrivaNor.BLL.CommonFunction.Str;
 
 

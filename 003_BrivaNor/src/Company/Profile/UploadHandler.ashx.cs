@@ -25,7 +25,7 @@ namespace BrivaNor.Company.Profile
         {
             context.Response.ContentType = "text/plain";
             context.Response.Charset = "utf-8";
-            string UserName = Account.GetCurrentUserUsername();
+            string UserName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
             HttpPostedFile f = context.Request.Files["Filedata"];
             SizeConfig config = new SizeConfig();
             // The size limit comes from SizeConfig.C_Flv, which Int32.Parse needs to be numeric or

@@ -16,6 +16,7 @@ using BrivaNor.DAL.Basic;
 
 namespace BrivaNor.Company.Profile
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class VCR : System.Web.UI.Page
     {
         public int FlvSize;

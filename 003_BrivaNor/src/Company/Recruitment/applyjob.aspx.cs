@@ -11,6 +11,7 @@ using BrivaNor.BLL.CommonFunction.Data;
 
 namespace BrivaNor.Company.Recruitment
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class ApplyJob : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
@@ -46,14 +47,14 @@ namespace BrivaNor.Company.Recruitment
             #endregion 搜索条件
 
             #region 数据判断
-            var list = BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(s, CurrentPage.Value, MaxItems, ref totalNum, ref totalPage);
+            var list = BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(s, CurrentPage.Value, MaxItems, out totalNum, out totalPage);
 
             if (list.Count == 0 && totalNum > 1)
             {
                 CurrentPage = totalNum / MaxItems;
                 if (CurrentPage * MaxItems < totalNum)
                     CurrentPage = CurrentPage + 1;
-                list = BLL.PersonYPmanage.PersonYPmanage.List4Show(s, CurrentPage.Value, MaxItems, ref totalNum, ref totalPage);
+                list = BLL.PersonYPmanage.PersonYPmanage.List4Show(s, CurrentPage.Value, MaxItems, out totalNum, out totalPage);
             }
 
             if (list.Count == 0)

@@ -10,6 +10,7 @@ using BrivaNor.BLL.CommonFunction.Data;
 
 namespace BrivaNor.Company.Recruitment
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class ApplyJobAgree : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)

@@ -9,6 +9,7 @@ using BrivaNor.BLL.CommonFunction.WebPage;
 
 namespace BrivaNor.Company.Recruitment
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class Default : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)

@@ -18,7 +18,6 @@ using BrivaNor.UC.Common;
 using BrivaNor.Model.Company;
 using BrivaNor.Model.Dictionary.Enums;
 
-using BrivaNor.BLL.Common;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.BLL.Company;
@@ -26,6 +25,7 @@ using BrivaNor.UC.Ctrls;
 
 namespace BrivaNor.Company.Register
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public class Profile : System.Web.UI.Page
     {
         protected Nav Nav2;

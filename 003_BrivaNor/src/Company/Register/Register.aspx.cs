@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using BrivaNor.BLL;
+using CommonFunction = BrivaNor.BLL.CommonFunction;
 using ClassLibrary1;
 using System.Web.Mail;
 
@@ -120,7 +121,7 @@ namespace BrivaNor.Company.Register
                 BLL.Company.Company.UpdateDetails4Register(username,CompanyName,Contect, Mobile,live_yyzz);
                 Code.publicClass.KillPhoneCookie();
                 //发送邮件
-                EmailConfig emailconfig = new EmailConfig();
+                BrivaNor.BLL.Email.EmailConfig emailconfig = new BrivaNor.BLL.Email.EmailConfig();
                 emailconfig.LoadXML();
                 emailconfig.Title = "【新用户注册】";
                 string mailbody = emailconfig.Emailtext_C;

@@ -6,16 +6,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
-using BrivaNor.BLL.CommonFunction.Settings;
-using BrivaNor.BLL.CommonFunction.ImgUpload;
 using BrivaNor.Model.Company.Department;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.Ctrls;
 using BrivaNor.BLL.Company;
-using BrivaNor.Model.Company.Login;
-using BrivaNor.Model.Company.PostManage;
-using BrivaNor.BLL.CommonFunction.InputText;
-using BrivaNor.Model.Comment;
 
 namespace BrivaNor.Company.Settings
 {

@@ -11,7 +11,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.Model.Dictionary.Enums;
-using BrivaNor.Model.VideoResume.Enums;
 
 namespace BrivaNor.CompanyDH.UC
 {

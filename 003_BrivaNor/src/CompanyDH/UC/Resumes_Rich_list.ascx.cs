@@ -16,9 +16,6 @@ using BrivaNor.BLL.Person;
 using BrivaNor.BLL.Company;
 using BrivaNor.Model.Person.Resume.Model;
 using BrivaNor.Model.Person.Resume.Enums;
-using BrivaNor.BLL.Person.Resume.Ctrl;
-using BrivaNor.Model.Graphics;
-using BrivaNor.BLL.Person.Resume;
 
 namespace BrivaNor.CompanyDH.UC
 {

@@ -7,9 +7,6 @@ using BrivaNor.BLL.Ctrls;
 using BrivaNor.BLL.Person;
 using BrivaNor.Model.Person.Resume.Enums;
 using BrivaNor.Model.Person.Resume.Model;
-using BrivaNor.BLL.SMS.ShortMessage;
-using BrivaNor.BLL.BLLContract;
-using BrivaNor.Model.Statistical;
 using BrivaNor.Model;
 
 namespace BrivaNor.CompanyDH.UC

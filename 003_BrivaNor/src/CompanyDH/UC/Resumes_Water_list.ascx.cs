@@ -7,9 +7,6 @@ using BrivaNor.BLL.Ctrls;
 using BrivaNor.BLL.Person;
 using BrivaNor.Model.Person.Resume.Enums;
 using BrivaNor.Model.Person.Resume.Model;
-using BrivaNor.BLL.SMS.ShortMessage;
-using BrivaNor.BLL.BLLContract;
-using BrivaNor.Model.Statistical;
 using BrivaNor.Model;
 
 namespace BrivaNor.CompanyDH.UC
@@ -56,7 +53,7 @@ namespace BrivaNor.CompanyDH.UC
 
             key.ListType =ListType;
 
-            var list = Resumes.List4Show_Rich(key, pageindex.Value, pagesize.Value, ref total, ref maxpage);
+            var list = Resumes.List4Show_Rich(key, pageindex.Value, pagesize.Value, out total, out maxpage);
             //如果当前爬取的结果为空，说明已经超出这个查询条件的最后一页了，则返回最后一页的结果
 
             //首先判断当前请求是否合法
@@ -67,7 +64,7 @@ namespace BrivaNor.CompanyDH.UC
                     pageindex++;
 
                 //返回到最后一页
-                list = Resumes.List4Show_Rich(key, pageindex.Value, pagesize.Value, ref total, ref maxpage);
+                list = Resumes.List4Show_Rich(key, pageindex.Value, pagesize.Value, out total, out maxpage);
             }
 
             //输出总数

@@ -8,7 +8,6 @@ using BrivaNor.Code;
 using LitJson;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.BLL;
-using BrivaNor.Code.Pay;
 using BrivaNor.BLL.Company;
 using ClassLibrary1;
 using BrivaNor.Model.Company.Post.Model;
@@ -17,7 +16,6 @@ using BrivaNor.Model.Person.Resume.Enums;
 using BrivaNor.BLL.Person;
 using BrivaNor.DAL.Basic;
 using BrivaNor.BLL.AD;
-using BrivaNor.BLL.CommonFunction.System;
 using System.Text;
 
 namespace BrivaNor.HTML.ashx {
@@ -311,7 +309,7 @@ namespace BrivaNor.HTML.ashx {
             if (c1.q("action") == "indexdroptree") {
                 JsonData json = new JsonData();
                 //职位分类
-                DataTable dtJobTree = DbHelper.ExecuteTable("select * from JobTree where pid=0 and indexShow=1 order by orderID desc, id desc");
+                DataTable dtJobTree = Code.DbHelper.ExecuteTable("select * from JobTree where pid=0 and indexShow=1 order by orderID desc, id desc");
                 JsonData j1 = new JsonData();
 
                 j1["title"] = "职位";
@@ -336,7 +334,7 @@ namespace BrivaNor.HTML.ashx {
                 j1["detailList"] = j2;
                 json.Add(j1);
                 //薪资
-                dtJobTree = DbHelper.ExecuteTable("select * from SalaryType  order by id desc");
+                dtJobTree = Code.DbHelper.ExecuteTable("select * from SalaryType  order by id desc");
                 JsonData s1 = new JsonData();
                 s1["title"] = "月薪";
                 s1["isMutiple"] = false;
@@ -605,7 +603,7 @@ namespace BrivaNor.HTML.ashx {
             }
             //读取关于我们
             if (c1.q("action") == "aboutMe") {
-                DataTable dt = DbHelper.ExecuteTable("select help from PageAbout");
+                DataTable dt = Code.DbHelper.ExecuteTable("select help from PageAbout");
                 JsonData json = new JsonData();
                 foreach (DataRow dr in dt.Rows) {
                     JsonData jd = new JsonData();

@@ -17,7 +17,6 @@ using BrivaNor.Model.PersonYPmanage.Enums;
 using BrivaNor.Model.PersonYPmanage.Models;
 using Aop.Api;
 using Aop.Api.Request;
-using Aop.Api.Domain;
 using Aop.Api.Response;
 
 namespace BrivaNor.HTML.ashx {

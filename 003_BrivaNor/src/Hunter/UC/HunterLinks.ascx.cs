@@ -10,11 +10,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using BrivaNor.BLL.Admin;
-using BrivaNor.BLL.Common;
 using BrivaNor.BLL.Config;
 using BrivaNor.BLL.CommonFunction;
 using BrivaNor.BLL.Hunter;
-using BrivaNor.BLL.ClassTree;
 using BrivaNor.Model.Dictionary;
 using BrivaNor.Model.Hunter.Model;
 

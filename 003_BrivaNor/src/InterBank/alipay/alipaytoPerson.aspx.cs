@@ -3,15 +3,12 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Aop.Api;
-using Aop.Api.Domain;
 using Aop.Api.Request;
 using Aop.Api.Response;
-using Aop.Api.Util;
 using LitJson;
 using Maticsoft.Common;
 using BrivaNor.Code;
 using System.Net.Mail;
-using BrivaNor.Person.usercenter;
 
 
 namespace BrivaNor.InterBank.alipay

@@ -14,7 +14,7 @@ namespace BrivaNor.M.Company
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Account.SignOut();
+            BrivaNor.BLL.Company.Account.SignOut();
             Response.Redirect("~/m/login.aspx", true);
         }
     }

@@ -25,7 +25,7 @@ namespace BrivaNor.M.Company
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Account.CheckLogin4Mobile();
+            BrivaNor.BLL.Company.Account.CheckLogin4Mobile();
             if (  !Page.IsPostBack)
             {
                 BindCtrls();
@@ -39,7 +39,7 @@ namespace BrivaNor.M.Company
 
         void BindCtrls()
         {
-            string pname = Account.GetCurrentUserUsername();
+            string pname = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
 
 
             //修改更新登录ip和 资料更新时间(在首页修改)
@@ -58,7 +58,7 @@ namespace BrivaNor.M.Company
 
 
             #region 绑定企业基本资料
-            DataRow drAccount = Account.GetAccountDetails(pname).Rows[0];
+            DataRow drAccount = BrivaNor.BLL.Company.Account.GetAccountDetails(pname).Rows[0];
             DataTable dt = BrivaNor.BLL.Company.Company.GetCompanyDetails(pname);
             if (dt.Rows.Count == 0)
             {
@@ -245,7 +245,7 @@ namespace BrivaNor.M.Company
         }
         protected void btn_apply_famous_Click(object sender, ImageClickEventArgs e)
         {
-            string companyPersonName = Account.GetCurrentUserUsername();
+            string companyPersonName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
             DataRow dr = BrivaNor.BLL.Company.Company.GetCompanyDetails(companyPersonName).Rows[0];
             FamousType famous = (FamousType)System.Convert.ToInt32(dr["famous"]);
             switch (famous)
@@ -271,7 +271,7 @@ namespace BrivaNor.M.Company
 
         protected void btn_apply_image_Click(object sender, ImageClickEventArgs e)
         {
-            string companyPersonName = Account.GetCurrentUserUsername();
+            string companyPersonName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
             DataRow dr = BrivaNor.BLL.Company.Company.GetCompanyDetails(companyPersonName).Rows[0];
             if (dr["qyimg"] is DBNull || dr["qyimg"].ToString() == "")
             {
@@ -305,13 +305,13 @@ namespace BrivaNor.M.Company
             if (e.CommandName == "_Upgrade")
             {
                 int rId = System.Convert.ToInt32(e.CommandArgument);
-                string pName = Account.GetCurrentUserUsername();
+                string pName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
                 string sql = "select * from [team] where id=" + rId;
                 DataTable dt = DbHelper.ExecuteTable(sql);
                 int up_time = (int)dt.Rows[0]["up_time"];
                 int need_money = (int)dt.Rows[0]["up_money"];
                 string teamAccountType = dt.Rows[0]["team_name"].ToString();
-                DataRow drCompanyInfo = Account.GetAccountDetails(pName).Rows[0];
+                DataRow drCompanyInfo = BrivaNor.BLL.Company.Account.GetAccountDetails(pName).Rows[0];
                 string baotimetype = drCompanyInfo["baotimetype"].ToString();
                 if (baotimetype == teamAccountType)
                 {

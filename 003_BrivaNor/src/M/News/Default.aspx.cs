@@ -45,7 +45,7 @@ namespace BrivaNor.M.News
                     pageindex = 1;
 
 
-                var dt_news = BLL.News.News.List( key, pageindex.Value, psize, ref listCount, ref pageCount );
+                var dt_news = BLL.News.News.List( key, pageindex.Value, psize, out listCount, out pageCount );
 
                 int? fixedCurrentPage;
                 if( dt_news.Count == 0 && listCount > 1 )
@@ -54,7 +54,7 @@ namespace BrivaNor.M.News
                     fixedCurrentPage = pageindex * psize;
                     if( fixedCurrentPage < listCount )
                         pageindex = pageindex + 1;
-                    dt_news = BLL.News.News.List( key, pageindex.Value, psize, ref listCount, ref pageCount );
+                    dt_news = BLL.News.News.List( key, pageindex.Value, psize, out listCount, out pageCount );
                 }
 
                 if( dt_news.Count == 0 )

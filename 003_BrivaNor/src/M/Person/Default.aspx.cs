@@ -25,14 +25,14 @@ namespace BrivaNor.M.Person
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Account.CheckLogin4Mobile();
+            BrivaNor.BLL.Person.Account.CheckLogin4Mobile();
             if (!this.Page.IsPostBack)
             {
                 this.StatusOperate();
-                string u = Account.GetCurrentUserUsername();
+                string u = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
                 string returnUrl = "";
                 string alertMessage = "";
-                if (!Profile.CheckPersonDetailsStep4Mobile(u, out returnUrl, out alertMessage))
+                if (!BrivaNor.BLL.Person.Profile.CheckPersonDetailsStep4Mobile(u, ref returnUrl, ref alertMessage))
                 {
                     BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, returnUrl, alertMessage);
                     this.FillDetails(true);
@@ -46,10 +46,10 @@ namespace BrivaNor.M.Person
 
         private void FillDetails(bool force_redirect)
         {
-            string username = Account.GetCurrentUserUsername();
-            Account.UpdateIPAddress(username);
+            string username = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
+            BrivaNor.BLL.Person.Account.UpdateIPAddress(username);
             this.l_username.Text = username;
-            DataTable table = Account.PersonDetails(username);
+            DataTable table = BrivaNor.BLL.Person.Account.PersonDetails(username);
             if ((table.Rows.Count == 0) || ((table.Rows.Count > 0) && (table.Rows[0]["RealName"].ToString() == "")))
             {
                 this.wzdStr = this.wzdStr + "<a href='/m/person/profile/'>完善基本资料</a> ";
@@ -163,10 +163,10 @@ namespace BrivaNor.M.Person
 
         private void StatusOperate()
         {
-            string username = Account.GetCurrentUserUsername();
+            string username = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
             BrivaNor.DAL.Person.Profile.PersonDetails(username);
             string faceImage = "";
-            AccountStatus status = Account.GetUserStatus(username, out faceImage);
+            AccountStatus status = BrivaNor.BLL.Person.Account.GetUserStatus(username, out faceImage);
             if (base.Request.QueryString["Action"] == "sf")
             {
                 base.Response.Write(status);
@@ -178,11 +178,11 @@ namespace BrivaNor.M.Person
                 {
                     if (status == AccountStatus.Normal)
                     {
-                        Account.ChangeUserStatus(username, AccountStatus.Applying);
+                        BrivaNor.BLL.Person.Account.ChangeUserStatus(username, AccountStatus.Applying);
                     }
                     else
                     {
-                        Account.ChangeUserStatus(username, AccountStatus.Normal);
+                        BrivaNor.BLL.Person.Account.ChangeUserStatus(username, AccountStatus.Normal);
                     }
                     BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "已发送申请，请等待管理员审核通过。");
                 }

@@ -10,7 +10,7 @@ namespace BrivaNor.M.Person
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Account.SignOut();
+            BrivaNor.BLL.Person.Account.SignOut();
             base.Response.Redirect("~/m/login.aspx",true);
         }
     }

@@ -15,7 +15,6 @@ using BrivaNor.BLL.Config;
 using BrivaNor.BLL;
 using BrivaNor.BLL.Company;
 using BrivaNor.Code;
-using BrivaNor.BLL.Message;
 using BrivaNor.ascx;
 
 namespace BrivaNor.M.PersonHome

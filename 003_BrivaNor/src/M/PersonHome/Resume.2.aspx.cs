@@ -1,6 +1,5 @@
 namespace BrivaNor.M.PersonHome
 {
-    using BrivaNor.BLL.CommonFunction.Function;
     using BrivaNor.BLL.Person;
     using BrivaNor.DAL.Basic;
     using BrivaNor.M.UC.Ctrls;

@@ -7,9 +7,6 @@ namespace BrivaNor.M.Post
     using BrivaNor.BLL.Person;
     using BrivaNor.BLL.CommonFunction.WebPage;
     using BrivaNor.Code;
-    using BrivaNor.Code.WebPage.Ctros;
-    using BrivaNor.Model.Person.Interview.Enums;
-    using BrivaNor.Model.Person.Interview.Model;
     using BrivaNor.Model.Company.Account.Enums;
     using System.Data;
     using System.Data.SqlClient;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using BrivaNor.Model.Basic;
 using BrivaNor.DAL.Basic;
 
 namespace BrivaNor.M.School

@@ -4,8 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.School;
-using BrivaNor.Model.Basic;
-using BrivaNor.BLL.CommonFunction.ErrorProcess;
 
 namespace BrivaNor.M.School
 {

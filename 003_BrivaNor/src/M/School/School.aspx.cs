@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.School;
-using BrivaNor.BLL.CommonFunction.ErrorProcess;
 
 namespace BrivaNor.M.School
 {

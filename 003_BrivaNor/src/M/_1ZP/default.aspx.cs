@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.CommonFunction.WebPage;
-using BrivaNor.Model.Company.Post.Entities;
 using BrivaNor.Model.Company.Post;
-using BrivaNor.BLL.CommonFunction.Const;
-using BrivaNor.DAL.Company.Post;
-using BrivaNor.Model.Person.WillJob;
 using BrivaNor.BLL.Person;
 namespace BrivaNor.M._1ZP
 {

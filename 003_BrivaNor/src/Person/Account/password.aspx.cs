@@ -49,7 +49,7 @@ namespace BrivaNor.Person.Account
             string newPwd = t_new_passsword.Text.Trim();
             string oldPwd = t_old_passsword.Text.Trim();
             string msg = "";
-            if (BLL.Person.Account.ChangePassword(userName, userEmail, newPwd, oldPwd, out msg))
+            if (BLL.Person.Account.ChangePassword(userName, userEmail, newPwd, oldPwd, ref msg))
             {
                 BLL.CommonFunction.WebPage.Js.RichJsWindows(this, "密码修改成功！");
                 t_old_passsword.Text = "";

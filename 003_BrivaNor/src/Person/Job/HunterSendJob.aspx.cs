@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ClassLibrary1;
 using BrivaNor;
-using BrivaNor.control;
 using BrivaNor.Code;
 using BrivaNor.Model.PersonYPmanage;
 using BrivaNor.Model.PersonYPmanage.Enums;
@@ -24,7 +23,7 @@ namespace BrivaNor.Person.Job
         protected System.Web.UI.WebControls.DropDownList willjobList;
         protected void Page_Load(object sender, EventArgs e)
         {
-            Account.CheckLogin();
+            BrivaNor.BLL.Person.Account.CheckLogin();
             string name = Request.Cookies["PersonUser"]["name"];
             string safeName = (name ?? "").Replace("'", "''");
 

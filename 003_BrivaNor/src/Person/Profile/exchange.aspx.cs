@@ -6,19 +6,15 @@ using BrivaNor.BLL.Person;
 using BrivaNor.UC.Common;
 using BrivaNor.UC.Ctrls;
 using BrivaNor.BLL.AD;
-using BrivaNor.Model.Error;
-using BrivaNor.Model.Error.Enum;
 using BrivaNor.BLL.CommonFunction;
-using BrivaNor.BLL.CommonFunction.Control;
-using BrivaNor.BLL.CommonFunction.ExceptionHanding;
 using BrivaNor.Model.Dictionary;
 using BrivaNor.Model.Dictionary.Enums;
-using BrivaNor.Model.Notify.Enums;
 using System.Web.SessionState;
 using CsbFusion;
 
 namespace BrivaNor.Person.Profile
 {
+    using Account = BrivaNor.BLL.Person.Account;
     public class exchange : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)

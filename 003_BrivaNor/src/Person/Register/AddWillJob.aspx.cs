@@ -5,12 +5,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.Person;
 using BrivaNor.UC.Ctrls;
-using BrivaNor.BLL.CommonFunction.Control;
 using BrivaNor.BLL.CommonFunction;
-using BrivaNor.BLL.CommonFunction.String;
 using BrivaNor.Model.Dictionary.Enums;
 namespace BrivaNor.Person.Register
 {
+    using Account = BrivaNor.BLL.Person.Account;
     public class AddWillJob : System.Web.UI.Page
     {
         protected BrivaNor.UC.Common.Nav Nav2;

@@ -13,6 +13,7 @@ using System.Data;
 
 namespace BrivaNor.Person.Register
 {
+    using Account = BrivaNor.BLL.Person.Account;
     public class AddWillJobSuccessfully : System.Web.UI.Page
     {
         protected BrivaNor.UC.Common.Nav Nav2;

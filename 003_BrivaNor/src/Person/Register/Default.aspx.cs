@@ -72,7 +72,7 @@ namespace BrivaNor.Person.Register
             {
                 tgCookieValue = HttpContext.Current.Request.Cookies["tgcookie"].Value;
             }
-            if (BLL.Person.Account.Register(t_Username.Text.Trim(), t_Pwd.Text.Trim(), T_Email.Text.Trim(),out flg,tgCookieValue,T_mobile.Text))
+            if (BLL.Person.Account.Register(t_Username.Text.Trim(), t_Pwd.Text.Trim(), T_Email.Text.Trim(),ref flg,tgCookieValue,T_mobile.Text))
             {
                 Response.Redirect("CreateAccountSuccessfully.aspx");
             }

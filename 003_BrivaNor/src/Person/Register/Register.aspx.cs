@@ -11,8 +11,6 @@ using BrivaNor.UC.Common;
 using BrivaNor.Model.Dictionary;
 using BrivaNor.BLL.Person;
 
-using BrivaNor.BLL.CommonFunction.Safe.VerifyCode;
-using BrivaNor.BLL.CommonFunction.Safe.DataValid;
 using BrivaNor.BLL.CommonFunction.Safe;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using Newtonsoft.Json;

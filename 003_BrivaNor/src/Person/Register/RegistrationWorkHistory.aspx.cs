@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using BrivaNor.BLL.CommonFunction.Safe.DataValid;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.BLL.Person;
 

@@ -5,14 +5,12 @@ using System.Web.UI.HtmlControls;
 using BrivaNor.BLL.Person;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.Model.Dictionary.Enums;
-using BrivaNor.BLL.Common;
 using BrivaNor.Model.Person.Resume.Enums;
 using System.Data.SqlClient;
 using BrivaNor.BLL.CommonFunction.Data;
 using BrivaNor.Code;
 using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
-using BrivaNor.Model.Common.Enums;
 
 
 namespace BrivaNor.Person.WillJob

@@ -38,7 +38,7 @@ namespace BrivaNor.Person.WillJob
             }
             ResumeSearchKey searchKey = new ResumeSearchKey();
             searchKey.Pname = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
-            List<ResumeList4PersonSelf> list = BrivaNor.BLL.Person.Resumes.List4PersonSelf(searchKey, curPage.Value, itemPerPage, ref totalCount, ref pageCountTmp);
+            List<ResumeList4PersonSelf> list = BrivaNor.BLL.Person.Resumes.List4PersonSelf(searchKey, curPage.Value, itemPerPage, out totalCount, out pageCountTmp);
 
             if (list.Count == 0 && totalCount > 1)
             {
@@ -47,7 +47,7 @@ namespace BrivaNor.Person.WillJob
                 {
                     curPage = curPage + 1;
                 }
-                list = BrivaNor.BLL.Person.Resumes.List4PersonSelf(searchKey, curPage.Value, itemPerPage, ref totalCount, ref pageCountTmp);
+                list = BrivaNor.BLL.Person.Resumes.List4PersonSelf(searchKey, curPage.Value, itemPerPage, out totalCount, out pageCountTmp);
             }
 
             if (list.Count == 0)

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using BrivaNor.BLL.Person;
 using BrivaNor.BLL.CommonFunction.WebPage;
 using BrivaNor.Model.Dictionary.Enums;
-using BrivaNor.BLL.Common;
 using BrivaNor.Model.Person.Resume.Enums;
 using System.Data;
 using BrivaNor.BLL.CommonFunction.Data;

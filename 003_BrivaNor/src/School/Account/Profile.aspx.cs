@@ -5,8 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using BrivaNor.BLL.School;
 using BrivaNor.BLL.CommonFunction.WebPage;
-using BrivaNor.Model.SystemSetting;
-using BrivaNor.BLL.FileHandler;
 using BrivaNor.UC.Ctrls;
 
 namespace BrivaNor.School.Account

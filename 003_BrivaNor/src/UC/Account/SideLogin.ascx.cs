@@ -11,7 +11,6 @@ using System.Security.Cryptography;
 using System.Data.SqlClient;
 using System.Net.Mail;
 using BrivaNor.BLL.Ctrls;
-using BrivaNor.BLL.CommonFunction.WebCode.Code;
 using System.Drawing.Imaging;
 using System.Web.SessionState;
 using BrivaNor.BLL.CommonFunction.WebPage;

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using BrivaNor.BLL.CommonFunction.Web;
 using BrivaNor.BLL.CommonFunction.Data;
 
 namespace BrivaNor.UC.Players

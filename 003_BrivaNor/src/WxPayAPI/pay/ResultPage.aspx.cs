@@ -16,7 +16,7 @@ namespace WxPayAPI.pay
             ResultNotify resultNotify = new ResultNotify(this);
             //把微信结果进行计算处理并返回
             WxPayData data = resultNotify.ProcessNotify2();
-            BrivaNor.Code.Qygoldmanage Goldmanage = new BrivaNor.Code.Qygoldmanage();
+            BrivaNor.Qygoldmanage Goldmanage = new BrivaNor.Qygoldmanage();
             BrivaNor.Code.Company_Basemeans Basemeans = new BrivaNor.Code.Company_Basemeans();
             string username = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
 

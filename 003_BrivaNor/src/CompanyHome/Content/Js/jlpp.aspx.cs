@@ -20,7 +20,7 @@ namespace BrivaNor.CompanyHome.Content.Js
         SqlDataReader dr;
         protected void Page_Load(object sender, EventArgs e)
         {
-            BrivaNor.CompanyHome.Class1 class1 = new BrivaNor.CompanyHome.Class1();
+            BrivaNor.Class1 class1 = new BrivaNor.Class1();
             if (BrivaNor.BLL.Person.Account.IsLogin())
             {
                 user = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();

@@ -50,13 +50,13 @@ namespace BrivaNor.M.Company.GuestBook
             key = BLL.GuestBook.GuestBook.AutoFillSearchKey();
             key.CompanyPName = CompanyPName;
 
-            List<Model.GuestBook.Model.ListItem> ls = BLL.GuestBook.GuestBook.List4Show(key, page.Value, size, ref allCount, ref allPage);
+            List<Model.GuestBook.Model.ListItem> ls = BLL.GuestBook.GuestBook.List4Show(key, page.Value, size, out allCount, out allPage);
             if (ls.Count == 0 && allCount > 1)
             {
                 page = allCount / size;
                 if (page * size < allCount)
                     page++;
-                ls = BLL.GuestBook.GuestBook.List4Show(key, page.Value, size, ref allCount, ref allPage);
+                ls = BLL.GuestBook.GuestBook.List4Show(key, page.Value, size, out allCount, out allPage);
             }
             if (ls.Count == 0)
             {

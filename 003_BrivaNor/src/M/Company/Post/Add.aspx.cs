@@ -56,7 +56,7 @@ namespace BrivaNor.M.Company.Post
 
             //后台设置，单次发布数量控制
             string Message = "";
-            if (BLL.Company.Posts.CanAddPost(BLL.Company.Account.GetCurrentUserUsername(), out Message))
+            if (BLL.Company.Posts.CanAddPost(BLL.Company.Account.GetCurrentUserUsername(), ref Message))
             {
                 if (!Page.IsPostBack)
                     BindCtrls();
@@ -145,7 +145,7 @@ namespace BrivaNor.M.Company.Post
                     Username,
                     Address, AgeMax, AgeMin, Email, Huji, Mobile, Other, Person, PersonNum, PostName, Professional, LanguageLevel, Sex, Department,
                     JobType, Edu, Exp, Language, Salary, PoliticalLandscape, WorkCity, JobTree,
-                    out PostID);
+                    ref PostID);
 
                 Response.Redirect("/m/company/post/publish.aspx?id=" + PostID.ToString());
             }

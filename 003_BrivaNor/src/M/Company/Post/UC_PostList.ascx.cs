@@ -181,7 +181,7 @@ namespace BrivaNor.M.Company.Post
                         int postid = Convert.ToInt32(e.CommandArgument);
                         string Message = "";
 
-                        if (BLL.Company.Posts.Refresh(postid, out Message))
+                        if (BLL.Company.Posts.Refresh(postid, ref Message))
                         {
                             BindCtrls();
                         }

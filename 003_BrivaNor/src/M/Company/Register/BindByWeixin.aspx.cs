@@ -13,6 +13,7 @@ using System.Web.UI.WebControls.WebParts;
 
 namespace BrivaNor.M.Company.Register
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class BindByWeixin : Class1
     {
         protected void Page_Load(object sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace BrivaNor.M.Company.Register
             }
 
             string msg = "";
-            if (Account.Register(name, pwd, ref msg))
+            if (BrivaNor.BLL.Company.Account.Register(name, pwd, ref msg))
             {
                 //注册成功
                 //保存营业执照

@@ -97,7 +97,7 @@ namespace BrivaNor.M.Company.Register
                 return;
             }
             string returnMess = "";
-            if (Account.Register(UserName, Pwd, ref returnMess))
+            if (BrivaNor.BLL.Company.Account.Register(UserName, Pwd, ref returnMess))
             {
                 string uploadedBusinessFileName = t_yyzz_msg.Text.Trim();
 

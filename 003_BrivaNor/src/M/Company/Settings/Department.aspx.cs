@@ -13,6 +13,7 @@ using System.Collections.Generic;
 
 namespace BrivaNor.M.Company.Settings
 {
+    using Account = BrivaNor.BLL.Company.Account;
     public partial class Department : Class1
     {
         protected void Page_Load(object sender, EventArgs e)

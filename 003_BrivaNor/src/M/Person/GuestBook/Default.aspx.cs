@@ -13,7 +13,7 @@ namespace BrivaNor.M.Person.GuestBook
     /// <summary>
     /// 访问记录
     /// </summary>
-    public partial class Default : BrivaNor.M.Class1
+    public partial class Default : BrivaNor.Class1
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {

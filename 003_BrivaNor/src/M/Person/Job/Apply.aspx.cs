@@ -15,7 +15,7 @@ namespace BrivaNor.M.Person.Job
     /// <summary>
     /// 投递过的职位
     /// </summary>
-    public partial class Apply : BrivaNor.M.Class1
+    public partial class Apply : BrivaNor.Class1
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {

@@ -15,7 +15,7 @@ namespace BrivaNor.M.Person.Job
     /// <summary>
     /// 收藏的职位
     /// </summary>
-    public partial class Favorite : BrivaNor.M.Class1
+    public partial class Favorite : BrivaNor.Class1
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {

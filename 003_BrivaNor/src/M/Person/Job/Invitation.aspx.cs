@@ -16,7 +16,7 @@ namespace BrivaNor.M.Person.Job
     /// <summary>
     /// 面试邀请
     /// </summary>
-    public partial class Invitation : BrivaNor.M.Class1
+    public partial class Invitation : BrivaNor.Class1
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {

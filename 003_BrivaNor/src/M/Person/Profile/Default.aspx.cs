@@ -10,13 +10,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using BrivaNor.BLL.CommonFunction;
-using BrivaNor.Model.Person.Enums;
 using BrivaNor.Model.Person;
 using BrivaNor.BLL.CommonFunction.Data;
 using BrivaNor.BLL.Person;
 
 namespace BrivaNor.M.Person.Profile
 {
+    using Account = BrivaNor.BLL.Person.Account;
     public class Default : Class1 // System.Web.UI.Page
     {
         protected UC_EditProfile UC_EditProfile1;

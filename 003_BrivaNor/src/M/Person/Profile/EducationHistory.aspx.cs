@@ -9,7 +9,7 @@ namespace BrivaNor.M.Person.Profile
     /// <summary>
     /// 求学经历列表
     /// </summary>
-    public partial class EducationHistory : BrivaNor.M.Class1
+    public partial class EducationHistory : BrivaNor.Class1
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {

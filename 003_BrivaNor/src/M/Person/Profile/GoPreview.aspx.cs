@@ -14,6 +14,7 @@ using BrivaNor.BLL.Person;
 
 namespace BrivaNor.M.Person.Profile
 {
+    using Account = BrivaNor.BLL.Person.Account;
     public class GoPreview : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)

@@ -63,7 +63,7 @@ namespace BrivaNor.M.Person.Profile
 
                 string errorInfo = "";
                 string urlRedirect = "";
-                bool isFinish = BLL.Person.Profile.CheckPersonDetailsStep4Mobile(UserPname, out errorInfo, out urlRedirect);
+                bool isFinish = BLL.Person.Profile.CheckPersonDetailsStep4Mobile(UserPname, ref errorInfo, ref urlRedirect);
                 if (!isFinish)
                 {
                     btn_next_step.NavigateUrl = "~" + urlRedirect;

@@ -9,7 +9,7 @@ namespace BrivaNor.M.Person.Profile
     /// <summary>
     /// 工作经验列表
     /// </summary>
-    public partial class WorkHistory : BrivaNor.M.Class1
+    public partial class WorkHistory : BrivaNor.Class1
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {

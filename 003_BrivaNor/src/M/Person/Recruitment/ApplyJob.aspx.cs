@@ -45,7 +45,7 @@ namespace BrivaNor.M.Person.Recruitment
                     (BrivaNor.Model.PersonYPmanage.Enums.PersonYPmanageStatus)s;
             }
             List<Model.PersonYPmanage.Models.ListItem> li =
-                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, ref totalCount, ref pageCount);
+                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, out totalCount, out pageCount);
             if (li.Count == 0 && totalCount > 1)
             {
                 page = totalCount / pageSize;
@@ -54,7 +54,7 @@ namespace BrivaNor.M.Person.Recruitment
                     page = page + 1;
                 }
                 li =
-                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, ref totalCount, ref pageCount);
+                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, out totalCount, out pageCount);
             }
             if (li.Count == 0)
             {

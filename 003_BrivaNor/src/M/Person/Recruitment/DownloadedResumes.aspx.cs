@@ -38,7 +38,7 @@ namespace BrivaNor.M.Person.Recruitment
             Model.Company.Download.Model.SearchKey sk = new Model.Company.Download.Model.SearchKey();
             sk.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
             List<Model.Company.Download.Model.DownloadListItem> li =
-                BrivaNor.BLL.Company.Download.List(sk, page.Value, pageSize, ref totalCount, ref pageCount);
+                BrivaNor.BLL.Company.Download.List(sk, page.Value, pageSize, out totalCount, out pageCount);
             if (li.Count == 0 && totalCount > 1)
             {
                 page = totalCount / pageSize;
@@ -47,7 +47,7 @@ namespace BrivaNor.M.Person.Recruitment
                     page = page + 1;
                 }
                 li =
-                BrivaNor.BLL.Company.Download.List(sk, page.Value, pageSize, ref totalCount, ref pageCount);
+                BrivaNor.BLL.Company.Download.List(sk, page.Value, pageSize, out totalCount, out pageCount);
             }
             if (li.Count == 0)
             {

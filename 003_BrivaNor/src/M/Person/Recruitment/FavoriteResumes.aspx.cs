@@ -39,7 +39,7 @@ namespace BrivaNor.M.Person.Recruitment
             sk.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
             sk.WhoSend = Model.PersonYPmanage.Enums.WhoSendType.Account;
             List<Model.PersonYPmanage.Models.ListItem> li =
-                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, ref totalCount, ref pageCount);
+                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, out totalCount, out pageCount);
             if (li.Count == 0 && totalCount > 1)
             {
                 page = totalCount / pageSize;
@@ -48,7 +48,7 @@ namespace BrivaNor.M.Person.Recruitment
                     page = page + 1;
                 }
                 li =
-                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, ref totalCount, ref pageCount);
+                BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, out totalCount, out pageCount);
             }
             if (li.Count == 0)
             {

@@ -16,6 +16,7 @@ using BrivaNor.BLL.CommonFunction.WebPage;
 
 namespace BrivaNor.M.Person.Register
 {
+    using Account = BrivaNor.BLL.Person.Account;
     public class BindByWeixin : Class1// System.Web.UI.Page
     {
         protected UpdatePanel UpdatePanel1;

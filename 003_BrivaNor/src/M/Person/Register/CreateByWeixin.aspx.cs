@@ -49,7 +49,7 @@ namespace BrivaNor.M.Person.Register
             // Register fills pError by reference when it returns false.
             string pError = "";
             //注册账户
-            if (Account.Register(t_Username.Text.Trim(), t_Pwd.Text.Trim(), T_Email.Text.Trim(), ref pError, null, ""))
+            if (BrivaNor.BLL.Person.Account.Register(t_Username.Text.Trim(), t_Pwd.Text.Trim(), T_Email.Text.Trim(), ref pError, null, ""))
             {
                 //保存关系
                 Model.Weixin.Weixin_Login_Model model = BLL.WeiXin.Login.Get(this.Request.QueryString["id"]);

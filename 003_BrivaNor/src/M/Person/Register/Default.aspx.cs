@@ -61,7 +61,7 @@ namespace BrivaNor.M.Person.Register
             // alert shows.
             string pError = "";
             //注册账户
-            if (Account.Register(t_Username.Text.Trim(), t_Pwd.Text.Trim(), T_Email.Text.Trim(), ref pError, null, ""))
+            if (BrivaNor.BLL.Person.Account.Register(t_Username.Text.Trim(), t_Pwd.Text.Trim(), T_Email.Text.Trim(), ref pError, null, ""))
             {
                 Response.Redirect("~/m/person/");
 

@@ -14,7 +14,7 @@ namespace BrivaNor.M.Person.Soldaria
     /// <summary>
     /// 足迹记录
     /// </summary>
-    public partial class Default : BrivaNor.M.Class1
+    public partial class Default : BrivaNor.Class1
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {

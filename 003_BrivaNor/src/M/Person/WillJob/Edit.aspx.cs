@@ -22,14 +22,13 @@ using BrivaNor.Model.Dictionary.Enums;
 using BrivaNor.BLL.CommonFunction;
 using BrivaNor.Model.Person.Resume;
 using BrivaNor.Model.Person.Resume.Enums;
-using BrivaNor.Model.Company.Job.Enums;
 using BrivaNor.Model.Company;
 using BrivaNor.BLL.Dictionary;
 using BrivaNor.BLL.CommonFunction.Data;
-using BrivaNor.BLL.Company.Job;
 
 namespace BrivaNor.M.Person.WillJob
 {
+    using Account = BrivaNor.BLL.Person.Account;
     public class Edit : Class1 // System.Web.UI.Page
     {
         protected BrivaNor.M.UC.Ctrls.DropDownList DDL_Jobtype;
