@@ -75,7 +75,7 @@ namespace BrivaNor.CompanyHome
             IsPastStatus isPast = (IsPastStatus)Convert.ToInt32(dr["isPast"]);
             FamousType famous = (FamousType)Convert.ToInt32(dr["famous"]);
 
-            if (Application["isPastShow"].ToString() == "不显示" && isPast != IsPastStatus.Passed)
+            if (Application["isPastShow"].ToString() == "不显示" && isPast != IsPastStatus.Past)
             {
                 JsWindows("该企业未通过审核，企业信息暂不可查看，请等待管理员进行审核。", "/");
                 return;
@@ -85,7 +85,7 @@ namespace BrivaNor.CompanyHome
             string templatePath = "";
 
             //会员模板
-            if (isPast == IsPastStatus.Passed && dr["overtime"] != DBNull.Value && Convert.ToDateTime(dr["overtime"]) >= DateTime.Now)
+            if (isPast == IsPastStatus.Past && dr["overtime"] != DBNull.Value && Convert.ToDateTime(dr["overtime"]) >= DateTime.Now)
             {
                 if (!string.IsNullOrEmpty(dr["TemplateFloder"].ToString()))
                 {
@@ -124,7 +124,7 @@ namespace BrivaNor.CompanyHome
             string name = dr["qyname"].ToString();
             string info = dr["qyjj"].ToString().Replace("\r\n", "<br>");
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "vip-logo", ItemText = famous == FamousType.Vip ? "<img class=viplogo src=\"/CompanyHome/Content/images/vip_view.gif\" alt=\"vip会员\" />" : "" });
-            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "pass-logo", ItemText = isPast == IsPastStatus.Passed ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是未通过认证的企业\"/>" });
+            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "pass-logo", ItemText = isPast == IsPastStatus.Past ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是未通过认证的企业\"/>" });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name", ItemText = name });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name-encode", ItemText = Server.UrlEncode(name) });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-industry", ItemText = GetDBSrtingData(dr["TradeName"], "-") });

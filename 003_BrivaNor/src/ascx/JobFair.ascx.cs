@@ -11,6 +11,7 @@ namespace BrivaNor.ascx
 {
     public partial class JobFair : System.Web.UI.UserControl
     {
+        protected Repeater From_RP, banner_ad;
         public string Top_GG;
         public string top_img;
         public string _cookies ,_host;

@@ -87,7 +87,7 @@ namespace BrivaNor.Company.Hunter
                 {
                     int postid = Convert.ToInt32(e.CommandArgument);
                     string username = BLL.Company.Account.GetCurrentUserUsername();
-                    Posts.Delete(postid, username);
+                    BLL.Hunter.Posts.Delete(postid, username);
                     BindCtrls();
                 }
                 catch (Exception) {

@@ -530,7 +530,7 @@ namespace BrivaNor.HTML.ashx {
                 BrivaNor.Model.PersonYPmanage.Models.SearchKey searchModel = new BrivaNor.Model.PersonYPmanage.Models.SearchKey();
                 JsonData post = JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
                 searchModel.PersonPName = post["_user"].ToString();
-                searchModel.WhoSend = BrivaNor.Model.PersonYPmanage.Enums.WhoSendType.person收藏;
+                searchModel.WhoSend = BrivaNor.Model.PersonYPmanage.Enums.WhoSendType.Personfavorite;
                 DataTable dt = BLL.PersonYPmanage.PersonYPmanage.GetData(searchModel, 100);
                 JsonData json = new JsonData();
                 if (dt.Rows.Count > 0) {

@@ -405,7 +405,7 @@ namespace BrivaNor.HTML.ashx
                         jsa["title"] = dr["title"].ToString();
                         // Content goes through FormatStr first, and that result goes to FormatLeft
                         // with 150 and 150 to produce nr.
-                        jsa["nr"] =  ClassLibrary1.strClass.FormatLeft(ClassLibrary1.strClass.FormatStr(dr["Content"].ToString()), 150, 150);
+                        jsa["nr"] =  ClassLibrary1.strClass.FormatLeft(StrEncode.FormatStr(dr["Content"].ToString()), 150, 150);
                         js0.Add(jsa);
                 }
                 js2["top"] = js0;

@@ -135,7 +135,7 @@ namespace BrivaNor.HTML.ashx
                 SearchKey search = new SearchKey();
                 LitJson.JsonData jd = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
                 search.PersonPName = jd["_user"].ToString();
-                search.WhoSend = WhoSendType.favoritePost;
+                search.WhoSend = WhoSendType.Personfavorite;
 
                 System.Data.DataTable dt = PersonYPmanage.GetData(search,100);
                 LitJson.JsonData json = new LitJson.JsonData();
@@ -331,7 +331,7 @@ namespace BrivaNor.HTML.ashx
                 string CompanyPName = c1.q("qyname");
                 SearchKey search = new SearchKey();
                 search.CompanyPName = CompanyPName;
-                search.WhoSend = WhoSendType.SendYPbyPerson;
+                search.WhoSend = WhoSendType.Person;
 
                 string strSql2 = "select a.id, p.id as PersonId, a.PersonSessName as PersonPName,  p.RealName as PersonName,  a.AddTime, a.CompanySessName as CompanyPName,  c.qyname as CompanyName,  a.whosend, isnull(a.PersonMsg,'-') as PersonMsg, isnull(a.CompanyMsg,'-') as CompanyMsg, a.willJobID,  a.PostID,isnull(j.zpzw,'') as PostName, salary.name as money, p.sex, a.isPast from Person_YPmanage a  inner join Person_Basemeans p on p.pname=a.PersonSessName  inner join Company_Basemeans c on c.pname=a.CompanySessName  left join Invite_Info j on j.id=a.postid left join SalaryType salary on salary.id=j.SalaryTypeID where  CompanySessName='" + EscapeSql(CompanyPName) + "'";
                 if (!string.IsNullOrEmpty(c1.q("filter")))

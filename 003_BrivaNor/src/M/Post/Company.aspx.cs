@@ -11,6 +11,7 @@ using BrivaNor.BLL.CommonFunction;
 using BrivaNor.BLL.Config;
 using BrivaNor.Code;
 using BrivaNor.Model.Company.Account;
+using Enums = BrivaNor.Model.Company.Account.Enums;
 using BrivaNor.BLL.Person;
 using BrivaNor.ascx;
 using System.Data.SqlClient;

@@ -17,6 +17,7 @@ using BrivaNor.BLL.Person;
 using BrivaNor.ascx;
 using BrivaNor.Code;
 using BrivaNor.Model.Company.Account;
+using Enums = BrivaNor.Model.Company.Account.Enums;
 
 namespace BrivaNor.M.Post
 {

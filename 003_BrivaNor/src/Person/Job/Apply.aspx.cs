@@ -43,7 +43,7 @@ namespace BrivaNor.Person.Job
                 SearchKey sk = new SearchKey();
                 
                 sk.PersonPName = BLL.Person.Account.GetCurrentUserUsername();
-                sk.WhoSend = WhoSendType.Person_Apply;//获取申请职位列表
+                sk.WhoSend = WhoSendType.Person;//获取申请职位列表
 
                 //获取数据
                 List<Model.PersonYPmanage.Models.ListItem> list = PersonYPmanage.List4Show(sk, page, psize, out count, out MaxPage);

@@ -44,7 +44,7 @@ namespace BrivaNor.Person.Job
                 SearchKey sk = new SearchKey();
              
                 sk.PersonPName = BLL.Person.Account.GetCurrentUserUsername();
-                sk.WhoSend = WhoSendType.Person_Favorite;
+                sk.WhoSend = WhoSendType.Personfavorite;
                 //获取数据
                 List<Model.PersonYPmanage.Models.ListItem> list = PersonYPmanage.List4Show(sk, page, psize, out count, out MaxPage);
                 if (list.Count == 0 && count > 1)

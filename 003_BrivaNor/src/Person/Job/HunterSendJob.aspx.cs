@@ -87,7 +87,7 @@ namespace BrivaNor.Person.Job
                 int PageIndex = Convert.ToInt32(Request.QueryString["Page"]);
                 int totalCount;
                 int pageCount;
-                string filter = "PersonSessName='" + safeName + "' and whosend='" + WhoSendType.猎头发送请求的简历 + "'";
+                string filter = "PersonSessName='" + safeName + "' and whosend='" + WhoSendType.hunter + "'";
                 hList.DataSource = Paginator.MyExecutePage("*", "Person_YPmanage", filter, "id", "id desc", PageIndex, PageSize, out totalCount, out pageCount);
                 paging = Paginator.Hunter_Pagination(PageIndex, pageCount, totalCount);
                 DataBind();

@@ -43,7 +43,7 @@ namespace BrivaNor.Person.Job
                 SearchKey sk = new SearchKey();
                 
                 sk.PersonPName = BLL.Person.Account.GetCurrentUserUsername();
-                sk.WhoSend = WhoSendType.Company_Invitation;//获取邀请面试列表
+                sk.WhoSend = WhoSendType.Company;//获取邀请面试列表
 
                 //获取数据
                 List<Model.PersonYPmanage.Models.ListItem> list = PersonYPmanage.List4Show(sk, page, psize, out count, out MaxPage);

@@ -42,7 +42,7 @@ namespace BrivaNor.M.Person.Job
 
             SearchKey searchKey = new SearchKey();
             searchKey.PersonPName = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
-            searchKey.WhoSend = WhoSendType.PersonSend;
+            searchKey.WhoSend = WhoSendType.Person;
 
             List<BrivaNor.Model.PersonYPmanage.Models.ListItem> itemList = PersonYPmanage.List4Show(searchKey, page.Value, pageSize, out numTotal, out maxPage);
             if (itemList.Count==0&&numTotal>1)

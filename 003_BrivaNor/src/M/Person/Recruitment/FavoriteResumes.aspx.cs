@@ -37,7 +37,7 @@ namespace BrivaNor.M.Person.Recruitment
             }
             Model.PersonYPmanage.Models.SearchKey sk = new Model.PersonYPmanage.Models.SearchKey();
             sk.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
-            sk.WhoSend = Model.PersonYPmanage.Enums.WhoSendType.Account;
+            sk.WhoSend = Model.PersonYPmanage.Enums.WhoSendType.Companyfavorite;
             List<Model.PersonYPmanage.Models.ListItem> li =
                 BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, out totalCount, out pageCount);
             if (li.Count == 0 && totalCount > 1)
