@@ -67,6 +67,14 @@ namespace BrivaNor
         }
 
         /// <summary>
+        /// 按条件取前Top个猎头公司
+        /// </summary>
+        public System.Data.DataSet GetList(int Top, string strWhere)
+        {
+            return bll.GetList(Top, strWhere, "id");
+        }
+
+        /// <summary>
         /// 登录名或公司名已被使用
         /// </summary>
         public bool Exists_nameorlogin(string login, string CompanyName)

@@ -40,7 +40,7 @@ namespace BrivaNor.CompanyDH
         #endregion
         protected void Page_Load(object sender, EventArgs e)
         {
-            Model_Time.StartTime = DateTime.Now;
+            HHLimit.Model_Time.StartTime = DateTime.Now;
             s_style = UI.default_style;
 
             #region 子站信息模块

@@ -32,7 +32,7 @@ namespace BrivaNor.Hunter
             SubNav.CurrentNavItem = UC.NavItem.Resumes;
             if (!Page.IsPostBack)
             {
-                DataTable dtResume = Posts.GetPostDataTable(Convert.ToInt32(Request.QueryString["id"]));
+                DataTable dtResume = BrivaNor.BLL.Hunter.Posts.GetPostDataTable(Convert.ToInt32(Request.QueryString["id"]));
                 if (dtResume == null || dtResume.Rows.Count == 0)
                 {
                     Js.JsWindows("职位不存在!", "/hunter");
@@ -42,7 +42,7 @@ namespace BrivaNor.Hunter
                     return;
                 }
                 // Admins skip the ispast test and can view any existing opening.
-                if (!Account.IsAdmin())
+                if (!BrivaNor.BLL.Admin.Account.IsAdmin())
                 {
                     // The comparison is exact, so any difference in the text, including the
                     // trailing dots, hides the row.
@@ -63,7 +63,7 @@ namespace BrivaNor.Hunter
                 {
                     JonTreeClassID = Convert.ToInt32(dtResume.Rows[0]["jobclassid"]);
                 }
-                List<PostListItem> ls = Posts.List(new PostSearchkey
+                List<PostListItem> ls = BrivaNor.BLL.Hunter.Posts.List(new PostSearchkey
                 {
                     IsPast = true,
                     JobTreeID = JonTreeClassID

@@ -32,7 +32,7 @@ namespace BrivaNor.Hunter
             if (!Page.IsPostBack)
             {
                 // A missing id converts to 0 and is looked up like any other number.
-                DataTable dtResume = Resumes.GetDataTable(Convert.ToInt32(Request.QueryString["id"]));
+                DataTable dtResume = BrivaNor.BLL.Hunter.Resumes.GetDataTable(Convert.ToInt32(Request.QueryString["id"]));
                 if (dtResume == null || dtResume.Rows.Count == 0)
                 {
                     Js.JsWindows("简历不存在!", "/hunter");
@@ -50,7 +50,7 @@ namespace BrivaNor.Hunter
                 show.DataBind();
                 JonTreeClassID = Convert.ToInt32(dtResume.Rows[0]["DesirePost"]);
                 // The list is capped at 10 items.
-                List<ResumeListItem> ls = Resumes.List(new ResumeSearchkey
+                List<ResumeListItem> ls = BrivaNor.BLL.Hunter.Resumes.List(new ResumeSearchkey
                 {
                     Status = Model.Hunter.Enums.ResumeStatus.RecommendedPublic,
                     JobTreeID = JonTreeClassID,

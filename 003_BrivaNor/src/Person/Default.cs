@@ -121,15 +121,15 @@ namespace BrivaNor.Person
             AccountStatus status = (AccountStatus)Convert.ToInt32(drAccount["status"]);
             switch (status)
             {
-                                case AccountStatus.personGeneralUser: //个人普通账户
+                                case AccountStatus.Common: //个人普通账户
                               l_now_account_status_operate.Text="<a href=\"?Action=PersonVIP\">申请高级人才</a> 服务。";
                               l_now_account_status.Text= "普通用户";
                                     break;
-                                case AccountStatus.personUSER: //个人高级账户
+                                case AccountStatus.Recommanded: //个人高级账户
                                     l_now_account_status_operate.Text="您已经是高级人才。";
                                     l_now_account_status.Text = "高级人才";
                                     break;
-                                case AccountStatus.personNoverify: //等待认证中
+                                case AccountStatus.ApppyResommand: //等待认证中
                                     l_now_account_status_operate.Text="<a href=\"?Action=PersonVIP\">取消申请高级人才</a>";
                                     l_now_account_status.Text = "高级人才申请中";
                                     break;
@@ -139,7 +139,7 @@ namespace BrivaNor.Person
                                     break;
             }
 
-            img_face.ImageUrl = FileManage.ShowFaceImage(drAccount["Picture"].ToString());
+            img_face.ImageUrl = BrivaNor.BLL.Person.FileManage.ShowFaceImage(drAccount["Picture"].ToString());
 
             As = drAccount["status"].ToString();
             Ap = drAccount["picture"].ToString();
@@ -147,7 +147,7 @@ namespace BrivaNor.Person
             int newMsgCount = 0;
 
             //判断一下是否有简历
-            if (Resumes.PersonResumeNum(username) > 0)
+            if (BrivaNor.BLL.Person.Resumes.PersonResumeNum(username) > 0)
             {
                 wzdCount += 10;
                 Label2.Text = "提示：您的个人基本资料、联系方式和简历已经填写完整<br /><a href='/person/soldaria/'><span class='qylookls'>※想知道您的简历被哪些企业看过吗※</span></a>";
@@ -255,8 +255,8 @@ namespace BrivaNor.Person
 
             int visitcount = Convert.ToInt32(drAccount["lookcount"]);
             lookCount.Text = visitcount < 0 ? "0" : visitcount.ToString();
-            YPcount.Text = ApplyPost.ApplyNum(username).ToString();
-            favorite.Text = FavoritePost.GetFavoriteNum(username).ToString();
+            YPcount.Text = BrivaNor.BLL.Person.ApplyPost.ApplyNum(username).ToString();
+            favorite.Text = BrivaNor.BLL.Person.FavoritePost.GetFavoriteNum(username).ToString();
 
 
 
@@ -281,13 +281,13 @@ namespace BrivaNor.Person
             {
                 if (!string.IsNullOrEmpty(modlist) && modlist != "nohead.jpg")
                 {
-                    if (userStatus == AccountStatus.personGeneralUser)
+                    if (userStatus == AccountStatus.Common)
                     {
-                        BrivaNor.BLL.Person.Account.ChangeUserStatus(u, AccountStatus.personNoverify); //申请个人高级账户服务 - 在待审核状态
+                        BrivaNor.BLL.Person.Account.ChangeUserStatus(u, AccountStatus.ApppyResommand); //申请个人高级账户服务 - 在待审核状态
                     }
                     else
                     {
-                        BrivaNor.BLL.Person.Account.ChangeUserStatus(u, AccountStatus.personGeneralUser);
+                        BrivaNor.BLL.Person.Account.ChangeUserStatus(u, AccountStatus.Common);
                     }
 
                     Response.Write("已发送申请，请等待管理员审核通过。");

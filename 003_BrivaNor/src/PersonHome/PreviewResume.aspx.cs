@@ -119,7 +119,7 @@ namespace BrivaNor.PersonHome
             int? id = resumeid;
             if (String.IsNullOrEmpty(q("id")))
                 id = null;
-            DataTable dtresumes = Resumes.GetFullResumes(id, person_pname);
+            DataTable dtresumes = BrivaNor.BLL.Person.Resumes.GetFullResumes(id, person_pname);
             if (dtresumes == null || dtresumes.Rows.Count == 0)
             {
                 JsWindows("该会员还未填写求职意向，不可查看。", "/");

@@ -51,7 +51,7 @@ namespace BrivaNor.lietou_Person
             if (Request.QueryString["action"] == "sendyzm")
             {
                 string phone = Request["newtel"];
-                string code = SMS.sendSMS(phone, 63219, "");
+                string code = Code.SMS.sendSMS(phone, 63219, "");
                 Response.Write(code);
                 Response.End();
 

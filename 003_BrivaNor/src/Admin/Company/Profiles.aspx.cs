@@ -178,7 +178,7 @@ namespace BrivaNor.Admin.Company
                 manage.Visible = false;
                 Addgold.Visible = true;
                 l_remain_amount.Text = Money.GetRemainAmount(pname).ToString();
-                l_company_name.Text = Account.GetCompanyNameByUsername(pname);
+                l_company_name.Text = BrivaNor.BLL.Company.Account.GetCompanyNameByUsername(pname);
                 return;
             }
 
@@ -461,7 +461,7 @@ namespace BrivaNor.Admin.Company
         {
             string username = Label1.Text.Trim();
             string password = TextBox2.Text.Trim();
-            Account.ChangePassword(username, password);
+            BrivaNor.BLL.Company.Account.ChangePassword(username, password);
             JsWindows("修改成功", Session["url"].ToString());
         }
         protected void searchButton_Click(object sender, EventArgs e)
@@ -554,7 +554,7 @@ namespace BrivaNor.Admin.Company
                             if (Money.AddCostRecord(pname, UP_money, message, ref returnMsg))
                             {
 
-                                DataRow olddr = Account.GetAccountDetails(pname).Rows[0];
+                                DataRow olddr = BrivaNor.BLL.Company.Account.GetAccountDetails(pname).Rows[0];
                                 int zpcount = Convert.ToInt32(refundTable.Rows[0]["zpcount"]);
                                 int up_time = Convert.ToInt32(refundTable.Rows[0]["up_time"]);
                                 int lxfs_time = Convert.ToInt32(olddr["lxfs_time"]) + Convert.ToInt32(refundTable.Rows[0]["lxfs_time"]);

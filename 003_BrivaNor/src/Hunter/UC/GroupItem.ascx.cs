@@ -64,7 +64,7 @@ namespace BrivaNor.Hunter.UC
                 int count = 0;
                 // Requests page 1 with p_PopNum rows per page. pagecount and count are filled by
                 // ref but not used afterwards.
-                var ls = Posts.List(key, 1, p_PopNum, ref pagecount, ref count);
+                var ls = BrivaNor.BLL.Hunter.Posts.List(key, 1, p_PopNum, ref pagecount, ref count);
                 Repeater_posts.DataSource = ls;
                 Repeater_posts.DataBind();
             }

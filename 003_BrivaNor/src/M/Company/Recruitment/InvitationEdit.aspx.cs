@@ -56,7 +56,7 @@ namespace BrivaNor.M.Company.Recruitment
                 {
                     string msg = t_Msg.Text.Trim().Replace("\r\n","<br>");
                     BLL.PersonYPmanage.PersonYPmanage.UpdateCompanyMsg(personypid, msg);
-                    BLL.PersonYPmanage.PersonYPmanage.ChangeStatus(personypid, Model.PersonYPmanage.Enums.PersonYPmanageStatus.Invitation);
+                    BLL.PersonYPmanage.PersonYPmanage.ChangeStatus(personypid, Model.PersonYPmanage.Enums.PersonYPmanageStatus.CompanyInvitation);
                     Js.JsWindows4Mobile(this, "面试邀请已经重新发送！");
 
                     FillData();
