@@ -49,7 +49,7 @@ namespace BrivaNor.CompanyHome
                     //是否收藏
                     if (Request.Cookies["PersonUser"] != null)
                     {
-                        BLL.WillJob wb = new BLL.WillJob();
+                        WillJob wb = new WillJob();
 
                         _option = wb.selectOption(Request.Cookies["PersonUser"]["name"]);
                     }
