@@ -53,7 +53,7 @@ namespace BrivaNor.lietou_Company
             if (q("action") == "sendMail")
             {
                 string md5url = md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour);
-                EmailConfig ec = new EmailConfig();
+                BrivaNor.BLL.Email.EmailConfig ec = new BrivaNor.BLL.Email.EmailConfig();
                 ec.LoadXML();
                 ec.Title = "【猎头公司密码找回服务】";
                 string body = string.Format(@"

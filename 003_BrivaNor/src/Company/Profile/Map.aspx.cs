@@ -24,7 +24,7 @@ namespace BrivaNor.Company.Profile
                 if (ViewState["mapkey"] == null || ViewState["mapkey"].ToString() == "")
                 {
 
-                    return Config.company_default_map_point;
+                    return BrivaNor.BLL.Map.Config.company_default_map_point;
                 }
                 else
                 {
@@ -56,7 +56,7 @@ namespace BrivaNor.Company.Profile
                 mapkey = dr["mapkey"].ToString();
                 if (mapkey == "")
                 {
-                    mapkey = Config.company_default_map_point;
+                    mapkey = BrivaNor.BLL.Map.Config.company_default_map_point;
                 }
             }
             else
