@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Web;
 
 namespace BrivaNor.Code
 {
@@ -20,10 +21,14 @@ namespace BrivaNor.Code
         }
 
         /// <summary>
-        /// 管理员name缺少purview（以逗号分隔的权限号）中的任一权限时为true，页面据此提示没有权限
+        /// 管理员name（为空时即当前登录的管理员）缺少purview（以逗号分隔的权限号）中的任一权限时为true，页面据此提示没有权限
         /// </summary>
         public bool Exists_Purview(string name, string purview)
         {
+            if (string.IsNullOrEmpty(name) && HttpContext.Current.Request.Cookies["AdminUser"] != null)
+            {
+                name = HttpContext.Current.Request.Cookies["AdminUser"]["name"];
+            }
             object value = DbHelper.ExecuteScalar(CommandType.Text, "select Purview from Admin_Login where LoginName=@name", new SqlParameter("@name", name ?? ""));
             if (value == null || value == DBNull.Value)
             {
