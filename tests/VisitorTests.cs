@@ -64,4 +64,41 @@ public class VisitorTests
         Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Latest.aspx?page=-3&key=" + tag).Html);
         Assert.Contains("暂无职位", b.Get("PersonDH/Latest.aspx?key=none" + tag).Html);
     }
+
+    [Fact]
+    public void V03_OldJobLists()
+    {
+        var b = new Browser(site);
+        CompanyWithPosts(tag);
+        var list = b.Get("Default_search2.aspx?s5=" + tag);
+        Assert.Contains("职位urgent" + tag, list.Html);
+        Assert.Contains("职位plain" + tag, list.Html);
+        // the search button sends the form's keyword back as s5
+        var found = b.Post(list, new Dictionary<string, string> { ["keyword"] = "plain" + tag, ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
+        Assert.Contains("职位plain" + tag, found.Html);
+        Assert.DoesNotContain("职位urgent" + tag, found.Html);
+    }
+
+    [Fact]
+    public void V04_PostAndCompanyHome()
+    {
+        var b = new Browser(site);
+        int[] ids = CompanyWithPosts(tag);
+        var post = b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[0]}");
+        Assert.Contains("<h1>职位urgent" + tag, post.Html);
+        Assert.Contains("职位plain" + tag, post.Html);
+        var home = b.Get("CompanyHome/Company.aspx?pn=" + tag);
+        Assert.Contains("公司" + tag, home.Html);
+    }
+
+    [Fact]
+    public void V04_MissingPostAndGuestBookWithoutSignIn()
+    {
+        var b = new Browser(site);
+        int[] ids = CompanyWithPosts(tag);
+        Assert.Equal("职位不存在", b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[0] + 1000}").Alert);
+        var post = b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[1]}");
+        var sent = b.Post(post, new Dictionary<string, string> { ["t_GuestBook_Message"] = "请问还招人吗", ["btn_write_notebook.x"] = "1", ["btn_write_notebook.y"] = "1" });
+        Assert.Equal("请首先登陆列为个人会员", sent.Alert);
+    }
 }

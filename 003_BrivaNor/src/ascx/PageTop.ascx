@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="ascx_PageTop.ascx.cs" Inherits="BrivaNor.ascx_PageTop" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="../ascx_PageTop.ascx.cs" Inherits="BrivaNor.ascx_PageTop" %>
 
 <asp:Repeater ID="banner_ad" runat="server">
     <ItemTemplate>
@@ -12,7 +12,7 @@
 </asp:Repeater>
 <asp:Repeater ID="HotSearch" runat="server">
     <ItemTemplate>
-            <a href="/Default_search.aspx?s2=<%# Eval("id") %>"><%# Eval("name") %></a>
+            <a href="/Default_search.aspx?s2=<%# Eval("id") %>&s5="><%# Eval("name") %></a>
         </ItemTemplate>
 </asp:Repeater>
 个人 <input type="text" name="P_Name" /> <input type="password" name="P_Pwd" />
