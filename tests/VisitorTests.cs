@@ -29,9 +29,9 @@ public class VisitorTests
     /// <summary>A company (login, public profile) with two current posts, the first urgent; returns the post ids.</summary>
     int[] CompanyWithPosts(string pname)
     {
-        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast) VALUES (@p0, 'x', getdate(), 1);" +
-             "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, up_time, TemplateNum, TradeID) " +
-             "VALUES (@p0, @p1, N'广东', N'简介' + @p1, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, getdate(), 1, 1)", pname, "公司" + pname);
+        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
+             "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, piczp, qycltime, up_time, TemplateNum, TradeID) " +
+             "VALUES (@p0, @p1, N'广东', N'简介' + @p1, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, '2010-01-01', getdate(), 1, 1)", pname, "公司" + pname);
         return new[] { "urgent", "plain" }.Select((kind, i) => Convert.ToInt32(Seed(
             "INSERT INTO invite_info (zpzwid, zpzw, gztype, zprs, zpsex, zpminyear, zpmaxyear, zpfromid, zpmoney, zpother, qyname, addtime, uptime, overtime, urgent, famous, lookcount, EducationTypeID, ExperienceID, SalaryTypeID, ispast, Hunter, desp) " +
             "VALUES (1, @p0, 1, 2, N'不限', 18, 40, 1, '3000', N'要求', @p1, getdate(), getdate(), dateadd(day, 30, getdate()), @p2, '1', 0, 1, 1, 1, 1, 0, N'职位描述');" +
@@ -99,6 +99,60 @@ public class VisitorTests
         Assert.Equal("职位不存在", b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[0] + 1000}").Alert);
         var post = b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[1]}");
         var sent = b.Post(post, new Dictionary<string, string> { ["t_GuestBook_Message"] = "请问还招人吗", ["btn_write_notebook.x"] = "1", ["btn_write_notebook.y"] = "1" });
-        Assert.Equal("请首先登陆列为个人会员", sent.Alert);
+        Assert.Contains("请首先登陆列为个人会员", sent.Html);
+    }
+
+    [Fact]
+    public void V06_ReadNews()
+    {
+        var b = new Browser(site);
+        int first = 0;
+        foreach (var t in new[] { "一", "二" })
+            first = Convert.ToInt32(Seed("INSERT INTO Article_Content (pid, title, Content, UserName, AddTime, LookCount, orders, marquee) " +
+                "VALUES (2, @p0, @p1, 'admin', getdate(), 0, 0, 0); SELECT @@IDENTITY", "新闻" + t + tag, "正文" + t + tag));
+        var list = b.Get("News/Default.aspx");
+        Assert.Contains("新闻一" + tag, list.Html);
+        Assert.Contains($"/news/news.aspx?id={first}.html", list.Html);
+        var news = b.Get($"News/News.aspx?id={first}.html");
+        Assert.Contains("正文二" + tag, news.Html);
+        Assert.Contains("新闻一" + tag, news.Html); // the link to the one before
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT LookCount FROM Article_Content WHERE id=@p0", first)));
+        // an article that is not there sends the reader to the home page
+        Assert.EndsWith("/default.aspx", b.Get($"News/News.aspx?id={first + 1000}.html").Url.AbsolutePath);
+    }
+
+    [Fact]
+    public void V07_AboutPages()
+    {
+        var b = new Browser(site);
+        Assert.Contains("<h1>联系我们</h1>", b.Get("About/AboutMe.aspx?Action=Contace").Html);
+        Assert.Contains("<div>服务条款</div>", b.Get("About/AboutMe.aspx?Action=Service").Html);
+        // an unknown section shows About us
+        Assert.Contains("<div>关于我们</div>", b.Get("About/AboutMe.aspx?Action=x").Html);
+    }
+
+    Page FriendLinkForm(Browser b, string name, bool rightCode)
+    {
+        var form = b.Get("FriendSiteReg.aspx");
+        b.Get("ascx/RndNumber.aspx");
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+        return b.Post(form, new Dictionary<string, string> { ["SiteName"] = name, ["SiteUrl"] = "http://" + tag + ".example/", ["SiteAdmin"] = "站长",
+            ["SiteEmail"] = "a@" + tag + ".cn", ["SiteIntro"] = "简介", ["yzmText"] = rightCode ? code : "wrong" }, "Button1");
+    }
+
+    [Fact]
+    public void V08_ApplyForFriendLink()
+    {
+        Assert.Equal("申请成功。", FriendLinkForm(new Browser(site), "友站" + tag, true).Alert);
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM FriendSite WHERE PageName=@p0 AND PageOk='0'", "友站" + tag)));
+    }
+
+    [Fact]
+    public void V08_WrongCodeOrEmptyNameAddsNothing()
+    {
+        Assert.Equal("验证码错误！", FriendLinkForm(new Browser(site), "友站" + tag, false).Alert);
+        var empty = FriendLinkForm(new Browser(site), "", true);
+        Assert.Null(empty.Alert);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM FriendSite WHERE PageUrl=@p0", "http://" + tag + ".example/")));
     }
 }

@@ -30,7 +30,7 @@ namespace BrivaNor.News
         }
         private void BindNews()
         {
-            int id = Convert.ToInt32(q("id"));
+            int id = Convert.ToInt32(q("id")?.Replace(".html", ""));
             string host = strClass.HostString();
             if (host != "www")
             {
