@@ -108,8 +108,8 @@ public class VisitorTests
         var b = new Browser(site);
         int first = 0;
         foreach (var t in new[] { "一", "二" })
-            first = Convert.ToInt32(Seed("INSERT INTO Article_Content (pid, title, Content, UserName, AddTime, LookCount, orders, marquee) " +
-                "VALUES (2, @p0, @p1, 'admin', getdate(), 0, 0, 0); SELECT @@IDENTITY", "新闻" + t + tag, "正文" + t + tag));
+            first = Convert.ToInt32(Seed("INSERT INTO Article_Content (pid, title, Content, UserName, AddTime, ArticleFrom, LookCount, orders, marquee) " +
+                "VALUES (2, @p0, @p1, 'admin', getdate(), -1, 0, 0, 0); SELECT @@IDENTITY", "新闻" + t + tag, "正文" + t + tag));
         var list = b.Get("News/Default.aspx");
         Assert.Contains("新闻一" + tag, list.Html);
         Assert.Contains($"/news/news.aspx?id={first}.html", list.Html);
@@ -154,5 +154,64 @@ public class VisitorTests
         var empty = FriendLinkForm(new Browser(site), "", true);
         Assert.Null(empty.Alert);
         Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM FriendSite WHERE PageUrl=@p0", "http://" + tag + ".example/")));
+    }
+
+    [Fact]
+    public void V09_JobFairsAndBoothSignUp()
+    {
+        var b = new Browser(site);
+        int fair = 0;
+        foreach (var t in new[] { "春季", "秋季" })
+            fair = Convert.ToInt32(Seed("INSERT INTO JobFair (title, content, StartDate, EndDate, address, isPast, addtime) " +
+                "VALUES (@p0, N'介绍', dateadd(day, 5, getdate()), dateadd(day, 6, getdate()), N'会展中心', 1, getdate()); SELECT @@IDENTITY", t + tag));
+        var list = b.Get("JobFair/default.aspx");
+        Assert.Contains("春季" + tag, list.Html);
+        Assert.Contains($"/jobfair/details.aspx?id={fair}", list.Html);
+        var details = b.Get($"JobFair/details.aspx?id={fair}");
+        Assert.Contains("<h1><span id=\"l_Title\">秋季" + tag, details.Html);
+        var sent = b.Post(details, new Dictionary<string, string> { ["t_CompanyName"] = "公司" + tag, ["t_ContactPerson"] = "李四",
+            ["t_Contact"] = "13900000000", ["t_PostName"] = "会计", ["btn_apply.x"] = "1", ["btn_apply.y"] = "1" });
+        Assert.Equal("提交成功，等待管理员审核", sent.Alert);
+        // the booth shows among the fair's companies once the admin passes it
+        Assert.Contains("暂无参会企业", b.Get($"JobFair/companys.aspx?jid={fair}").Html);
+        Seed("UPDATE JobFair_Company SET isPast=1 WHERE qyName=@p0", "公司" + tag);
+        Assert.Contains("公司" + tag, b.Get($"JobFair/companys.aspx?jid={fair}").Html);
+    }
+
+    [Fact]
+    public void V09_UnknownFair()
+    {
+        Assert.Equal("招聘会不存在！", new Browser(site).Get("JobFair/details.aspx?id=x").Alert);
+    }
+
+    [Fact]
+    public void V10_CampusRecruitment()
+    {
+        var b = new Browser(site);
+        int school = 0;
+        foreach (var t in new[] { "甲", "乙" })
+        {
+            string login = "sch" + t + tag;
+            school = Convert.ToInt32(Seed("INSERT INTO School_Basemeans (sllogname, slname, slclass, slnum, slcltime, slfromName, sljj, vipIsPast) " +
+                "VALUES (@p0, @p1, N'大学', '1000', '1950-09-01', N'广州', N'校史', N'通过审核');" +
+                "INSERT INTO School_Message (slname, sl_title, sl_Content, sl_time) VALUES (@p0, @p1 + N'招聘通知', N'内容', getdate());" +
+                "INSERT INTO School_Student (slname, name, sex, xl, zy, addTime) VALUES (@p0, @p1 + N'学生', N'男', N'本科', N'会计', getdate());" +
+                "INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate()); SELECT @@IDENTITY", login, "学校" + t + tag));
+        }
+        var list = b.Get("School/Schools.aspx");
+        Assert.Contains("学校甲" + tag, list.Html);
+        Assert.Contains($"/school/school.aspx?id={school}", list.Html);
+        var page = b.Get($"School/school.aspx?id={school}");
+        Assert.Contains("学校乙" + tag + "招聘通知", page.Html);
+        Assert.Contains("学校乙" + tag + "学生", page.Html);
+        Assert.DoesNotContain("学校甲" + tag + "学生", page.Html);
+    }
+
+    [Fact]
+    public void V10_SchoolSignInWithoutName()
+    {
+        var list = new Browser(site).Get("School/Schools.aspx");
+        var sent = new Browser(site).Post(list, new Dictionary<string, string> { ["t_login_p_uid_school"] = "", ["btn_school_signin.x"] = "1", ["btn_school_signin.y"] = "1" });
+        Assert.Contains("PopMessageBox", sent.Html);
     }
 }

@@ -126,7 +126,7 @@ namespace BrivaNor
             if (this.Page.IsValid)
             {
                 string sql;        //SQL语句
-                if (id == "")
+                if (string.IsNullOrEmpty(id))
                 {
                     sql = "insert into FriendSite(PageName,PageUrl,PageLogo,UserEmail,PageUserName,PageBody,PageOk,PageType,orderID,color,HostClass) values('" + name + "','" + url + "','" + logo + "','" + email + "','" + admin + "','" + intro + "','" + ok + "','" + RadioButtonList2.SelectedValue + "','" + order_ID + "','" + color + "','" + HostClass + "')";
                     MysqlExecute(sql);
