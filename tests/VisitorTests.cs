@@ -211,7 +211,7 @@ public class VisitorTests
     public void V10_SchoolSignInWithoutName()
     {
         var list = new Browser(site).Get("School/Schools.aspx");
-        var sent = new Browser(site).Post(list, new Dictionary<string, string> { ["t_login_p_uid_school"] = "", ["btn_school_signin.x"] = "1", ["btn_school_signin.y"] = "1" });
+        var sent = new Browser(site).Post(list, new Dictionary<string, string> { ["t_login_p_uid_school"] = "", ["UCSide1$btn_school_signin.x"] = "1", ["UCSide1$btn_school_signin.y"] = "1" });
         Assert.Contains("PopMessageBox", sent.Html);
     }
 }
