@@ -214,4 +214,48 @@ public class VisitorTests
         var sent = new Browser(site).Post(list, new Dictionary<string, string> { ["t_login_p_uid_school"] = "", ["UCSide1$btn_school_signin.x"] = "1", ["UCSide1$btn_school_signin.y"] = "1" });
         Assert.Contains("PopMessageBox", sent.Html);
     }
+
+    [Fact]
+    public void V11_HunterHome()
+    {
+        var b = new Browser(site);
+        CompanyWithPosts(tag);
+        foreach (var t in new[] { "总监", "经理" })
+            Seed("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobfrom, jobtitle, jobyear, jobmoney, jobman, jobxl, jobxz, ispast, addtime) " +
+                 "VALUES (@p0, 2, @p1, N'广州', @p1, N'5年', 1, '1', N'本科', N'全职', N'猎头中..', getdate())", tag, t + tag);
+        Seed("INSERT INTO Hunter_Resumes (Name, Sex, DesirePost, DesirePostDescription, WorkYear, EducationTypeID, SalaryTypeID, NowCity, Hometown, AddDate, UpdateDate, status) " +
+             "VALUES (@p0, 1, 2, N'技术', 5, 5, 1, N'广州', N'湖南', getdate(), getdate(), 3)", "猎才" + tag);
+        var home = b.Get("Hunter/Default.aspx");
+        Assert.Contains("总监" + tag, home.Html);
+        Assert.Contains("经理" + tag, home.Html);
+        Assert.Contains("猎才" + tag, home.Html);
+    }
+
+    Dictionary<string, string> HunterResume(string name, string birthday) => new()
+    {
+        ["TextBox_Name"] = name, ["TextBox_Birthday"] = birthday, ["TextBox_Hometown"] = "湖南", ["TextBox_NowCity"] = "广州",
+        ["TextBox_Specialty"] = "会计", ["TextBox_NowPost"] = "主管", ["TextBox_DesireCity"] = "深圳", ["TextBox_DesirePostDescription"] = "财务经理",
+        ["TextBox_Mobile"] = "13800000001", ["TextBox_Email"] = "r@" + tag + ".cn", ["TextBox_GootAt"] = "核算", ["TextBox_Resume"] = "经历",
+        ["DDL_MarriageStatus$hd_Value"] = "1", ["DDL_Edu$hd_Value"] = "5", ["DDL_Exp$hd_Value"] = "1", ["DDL_Salary$hd_Value"] = "1",
+        ["DDL_DesirePost$hd_Value"] = "2", ["btn_submit.x"] = "1", ["btn_submit.y"] = "1",
+    };
+
+    [Fact]
+    public void V12_HandResumeToHunters()
+    {
+        var b = new Browser(site);
+        var sent = b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("求职" + tag, "1990-05-01"));
+        Assert.Contains("简历已经提交！请等待我们的回复！", sent.Html);
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM Hunter_Resumes WHERE Name=@p0 AND DesirePost=2", "求职" + tag)));
+    }
+
+    [Fact]
+    public void V12_BadBirthdayOrRepeatIsRefused()
+    {
+        var b = new Browser(site);
+        Assert.Contains("出生年月时间格式不正确！", b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("错" + tag, "1990-13-45")).Html);
+        b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("一" + tag, "1990-05-01"));
+        Assert.Contains("请勿重复提交新的简历。", b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("二" + tag, "1990-05-01")).Html);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Hunter_Resumes WHERE Name IN (@p0, @p1)", "错" + tag, "二" + tag)));
+    }
 }
