@@ -258,4 +258,101 @@ public class VisitorTests
         Assert.Contains("请勿重复提交新的简历。", b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("二" + tag, "1990-05-01")).Html);
         Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Hunter_Resumes WHERE Name IN (@p0, @p1)", "错" + tag, "二" + tag)));
     }
+
+    [Fact]
+    public void V13_HRTools()
+    {
+        var tools = new Browser(site).Get("HRTool/Default.aspx");
+        Assert.Contains("职位说明书范本", tools.Html);
+        Assert.Contains("劳动合同范本", tools.Html);
+    }
+
+    Page OneFoldForm(Browser b, string post, string count, bool rightCode)
+    {
+        var form = b.Get("_1ZP/Default.aspx");
+        b.Get("ascx/RndNumber.aspx");
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+        return b.Post(form, new Dictionary<string, string> { ["zw_text"] = post, ["pCount_text"] = count, ["yaoqiu_text"] = "勤快",
+            ["company"] = "店" + tag, ["mobile_text"] = "13700000000", ["lxr_text"] = "王五", ["dizhi_text"] = "路口",
+            ["yzm_text"] = rightCode ? code.ToUpper() : "x", ["btn_submit.x"] = "1", ["btn_submit.y"] = "1" });
+    }
+
+    [Fact]
+    public void V14_OneFoldJobAd()
+    {
+        var b = new Browser(site);
+        Assert.Contains("职位已经发布！", OneFoldForm(b, "店员" + tag, "2", true).Html);
+        Assert.Contains("收银" + tag, OneFoldForm(b, "收银" + tag, "1", true).Html);
+        var found = b.Post(b.Get("_1ZP/Default.aspx"), new Dictionary<string, string> { ["key"] = "店员" + tag });
+        Assert.Contains("店员" + tag, found.Html);
+        Assert.DoesNotContain("收银" + tag, found.Html);
+    }
+
+    [Fact]
+    public void V14_WrongCodeOrCountAddsNothing()
+    {
+        var b = new Browser(site);
+        Assert.Contains("验证码不正确！", OneFoldForm(b, "错码" + tag, "2", false).Html);
+        Assert.Contains("招聘人数请输入数字！", OneFoldForm(b, "错数" + tag, "两个", true).Html);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Pgzp WHERE zw IN (@p0, @p1)", "错码" + tag, "错数" + tag)));
+    }
+
+    [Fact]
+    public void V15_Videos()
+    {
+        CompanyWithPosts(tag);
+        foreach (var t in new[] { "甲", "乙" })
+            Seed("INSERT INTO Person_Basemeans (pname, realname, Sex, studylevel, xianjudi, addtime) VALUES (@p0, @p1, N'女', N'本科', N'广州', getdate());" +
+                 "INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'个人', N'个人简介', N'自我介绍', 1)", "vp" + t + tag, "视频人" + t + tag);
+        Seed("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'企业', N'企业简介', N'公司介绍', 1)", tag);
+        var page = new Browser(site).Get("Video/VideoDefault.aspx");
+        Assert.Contains("视频人甲" + tag, page.Html);
+        Assert.Contains("视频人乙" + tag, page.Html);
+        Assert.Contains("公司" + tag, page.Html);
+    }
+
+    [Fact]
+    public void V16_ViewPoll()
+    {
+        Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'3,很好|1,一般')", "调查" + tag);
+        var poll = new Browser(site).Get("LookVote.aspx");
+        Assert.Contains("<h1>调查" + tag, poll.Html);
+        Assert.Contains("3票</td><td><img src=images/vote.gif height=10 width=75%>75%", poll.Html);
+        // a poll nobody voted in yet shows 0% instead of dividing by zero
+        Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'0,很好|0,一般')", "新调查" + tag);
+        Assert.Contains("0票</td><td><img src=images/vote.gif height=10 width=0%>0%", new Browser(site).Get("LookVote.aspx").Html);
+    }
+
+    /// <summary>A job seeker (login, profile, one resume) as the person pages would leave them; returns the resume id.</summary>
+    int Seeker(string pname, string name)
+    {
+        return Convert.ToInt32(Seed("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
+            "INSERT INTO Person_Basemeans (pname, realname, Sex, Birthday, EducationTypeID, WorkYears, Professional, mobile, email, addtime, LatestUpdate, status) " +
+            "VALUES (@p0, @p1, N'男', '1990-01-01', 5, 2, N'会计', '13600000000', 's@x.cn', getdate(), getdate(), 1);" +
+            "INSERT INTO WillJob (pname, Jobtype, WorkCityID, TradeID, JobID, SalaryTypeID, AddTime, LatestUpdate, DefaultResume, IsStop) " +
+            "VALUES (@p0, 1, 2, 1, 2, 1, getdate(), getdate(), 1, 0); SELECT @@IDENTITY", pname, name));
+    }
+
+    [Fact]
+    public void V17_BrowseTalent()
+    {
+        var b = new Browser(site);
+        Seeker("ps1" + tag, "人才一" + tag);
+        int id = Seeker("ps2" + tag, "人才二" + tag);
+        Assert.Contains("人才二" + tag, b.Get("CompanyDH/Default.aspx").Html);
+        var latest = b.Get("CompanyDH/Latest.aspx");
+        Assert.Contains("人才一" + tag, latest.Html);
+        Assert.Contains($"/PersonHome/Resume.aspx?id={id}", latest.Html);
+        // a stopped resume is no longer listed
+        Seed("UPDATE WillJob SET IsStop=1 WHERE pname=@p0", "ps1" + tag);
+        Assert.DoesNotContain("人才一" + tag, b.Get("CompanyDH/Latest.aspx").Html);
+    }
+
+    [Fact]
+    public void V18_TalentMap()
+    {
+        var map = new Browser(site).Get("CompanyDH/Map.aspx");
+        Assert.Contains("/companydh/latest.aspx?job=2\">软件工程师", map.Html);
+        Assert.Contains("/companydh/latest.aspx?trade=", map.Html);
+    }
 }

@@ -1,0 +1,7 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="ListToolbar4WaterPage.ascx.cs" Inherits="BrivaNor.CompanyDH.UC.ListToolbar4WaterPage" %>
+
+<asp:Repeater ID="rp_OrderBy" runat="server">
+    <ItemTemplate>
+            <a href="?order=<%# Eval("Value") %>"><%# Eval("Name") %></a>
+        </ItemTemplate>
+</asp:Repeater>
