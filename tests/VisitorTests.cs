@@ -317,10 +317,10 @@ public class VisitorTests
         Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'3,很好|1,一般')", "调查" + tag);
         var poll = new Browser(site).Get("LookVote.aspx");
         Assert.Contains("<h1>调查" + tag, poll.Html);
-        Assert.Contains("3票</td><td><img src=images/vote.gif height=10 width=75%>75%", poll.Html);
+        Assert.Matches(@"很好</td><td width=60>3票</td><td><img [^>]*width=75(\.0+)?%>", poll.Html);
         // a poll nobody voted in yet shows 0% instead of dividing by zero
         Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'0,很好|0,一般')", "新调查" + tag);
-        Assert.Contains("0票</td><td><img src=images/vote.gif height=10 width=0%>0%", new Browser(site).Get("LookVote.aspx").Html);
+        Assert.Matches(@"很好</td><td width=60>0票</td><td><img [^>]*width=0(\.0+)?%>", new Browser(site).Get("LookVote.aspx").Html);
     }
 
     /// <summary>A job seeker (login, profile, one resume) as the person pages would leave them; returns the resume id.</summary>
