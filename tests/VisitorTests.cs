@@ -327,8 +327,8 @@ public class VisitorTests
     int Seeker(string pname, string name)
     {
         return Convert.ToInt32(Seed("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
-            "INSERT INTO Person_Basemeans (pname, realname, Sex, Birthday, EducationTypeID, WorkYears, Professional, mobile, email, addtime, LatestUpdate, status) " +
-            "VALUES (@p0, @p1, N'男', '1990-01-01', 5, 2, N'会计', '13600000000', 's@x.cn', getdate(), getdate(), 1);" +
+            "INSERT INTO Person_Basemeans (pname, realname, Sex, Birthday, EducationTypeID, WorkYears, Professional, mobile, email, addtime, LatestUpdate, status, lookcount) " +
+            "VALUES (@p0, @p1, N'男', '1990-01-01', 5, 2, N'会计', '13600000000', 's@x.cn', getdate(), getdate(), 1, 0);" +
             "INSERT INTO WillJob (pname, Jobtype, WorkCityID, TradeID, JobID, SalaryTypeID, AddTime, LatestUpdate, DefaultResume, IsStop) " +
             "VALUES (@p0, 1, 2, 1, 2, 1, getdate(), getdate(), 1, 0); SELECT @@IDENTITY", pname, name));
     }
@@ -354,5 +354,27 @@ public class VisitorTests
         var map = new Browser(site).Get("CompanyDH/Map.aspx");
         Assert.Contains("/companydh/latest.aspx?job=2\">软件工程师", map.Html);
         Assert.Contains("/companydh/latest.aspx?trade=", map.Html);
+    }
+
+    [Fact]
+    public void V19_OpenResume()
+    {
+        var b = new Browser(site);
+        Seeker("ps3" + tag, "简历人" + tag);
+        int id = Seeker("ps4" + tag, "看简历" + tag);
+        var resume = b.Get($"PersonHome/Resume.aspx?id={id}");
+        Assert.Contains("<h1>看简历" + tag, resume.Html);
+        Assert.Contains("姓名 看简历" + tag, resume.Html);
+        // a visitor sees no contact details, only the button to download them
+        Assert.DoesNotContain("13600000000", resume.Html);
+        Assert.Contains("btn_look_contact_by_download", resume.Html);
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT lookcount FROM Person_Basemeans WHERE pname=@p0", "ps4" + tag)));
+        Assert.Contains("<h1>简历人" + tag, b.Get("PersonHome/Resume.aspx?pname=ps3" + tag).Html);
+    }
+
+    [Fact]
+    public void V19_NoSuchResume()
+    {
+        Assert.Equal("该会员还未填写求职意向", new Browser(site).Get("PersonHome/Resume.aspx?id=99999999").Alert);
     }
 }

@@ -75,6 +75,15 @@ namespace BrivaNor
             return DbHelperSQL.ExecuteSql("update QyDownWillJob set qyname=@qyname,userid=@userid,msg=@msg,CompanyPName=@CompanyPName,WillJobID=@WillJobID,DownloadDate=@DownloadDate,HunterJobID=@HunterJobID,status=@status,type=@type,WillJobClassID=@WillJobClassID where id=@id", Parameters()) > 0;
         }
 
+        /// <summary>
+        /// 猎头（编号CompanyPName）已有的简历WillJobID改到分组WillJobClassID
+        /// </summary>
+        public bool Update(int WillJobID, string CompanyPName, string WillJobClassID)
+        {
+            return DbHelperSQL.ExecuteSql("update QyDownWillJob set WillJobClassID=@WillJobClassID where WillJobID=@WillJobID and CompanyPName=@CompanyPName",
+                new SqlParameter("@WillJobClassID", Convert.ToInt32(WillJobClassID)), new SqlParameter("@WillJobID", WillJobID), new SqlParameter("@CompanyPName", CompanyPName)) > 0;
+        }
+
         public bool Delete(int id)
         {
             return DbHelperSQL.ExecuteSql("delete from QyDownWillJob where id=@id", new SqlParameter("@id", id)) > 0;

@@ -472,7 +472,7 @@ namespace BrivaNor.PersonHome
             int? id = resumeid;
             if (String.IsNullOrEmpty(q("id")))
                 id = null;
-            DataTable dtresumes = Resumes.GetFullResumes(id, person_pname);
+            DataTable dtresumes = BrivaNor.BLL.Person.Resumes.GetFullResumes(id, person_pname);
             if (dtresumes == null || dtresumes.Rows.Count == 0)
             {
                 JsWindows("该会员还未填写求职意向，不可查看。", "/");
@@ -509,7 +509,7 @@ namespace BrivaNor.PersonHome
             {
                 string qyname = c1.q("hid");
                 string hr_zt_ID = c1.q("ztID");
-                BrivaNor.Model.Hunter.Hunter_ztTable hunter_model = new BrivaNor.Model.Hunter.Hunter_ztTable(int.Parse(hr_zt_ID));
+                BrivaNor.Code.Hunter_ztTable hunter_model = new BrivaNor.Code.Hunter_ztTable(int.Parse(hr_zt_ID));
                 if (!hunter_model.downWillSure)
                 {
                     //状态改变
