@@ -365,9 +365,9 @@ public class VisitorTests
         var resume = b.Get($"PersonHome/Resume.aspx?id={id}");
         Assert.Contains("<h1>看简历" + tag, resume.Html);
         Assert.Contains("姓名 看简历" + tag, resume.Html);
-        // a visitor sees no contact details, only the button to download them
+        // a visitor who is not signed in as a company sees neither the contact details nor a way to get them
         Assert.DoesNotContain("13600000000", resume.Html);
-        Assert.Contains("btn_look_contact_by_download", resume.Html);
+        Assert.DoesNotContain("btn_look_contact", resume.Html);
         Assert.Equal(1, Convert.ToInt32(Seed("SELECT lookcount FROM Person_Basemeans WHERE pname=@p0", "ps4" + tag)));
         Assert.Contains("<h1>简历人" + tag, b.Get("PersonHome/Resume.aspx?pname=ps3" + tag).Html);
     }
