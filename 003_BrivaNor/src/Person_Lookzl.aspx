@@ -1,0 +1,39 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Person_Lookzl.cs" Inherits="BrivaNor.Person_Lookzl" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Repeater ID="RB1" runat="server">
+            <ItemTemplate>
+            <h1><%# Eval("prealname") %></h1><div><%# Eval("JobPostText") %></div>
+        </ItemTemplate>
+        </asp:Repeater>
+        <asp:Repeater ID="qzyx" runat="server">
+            <ItemTemplate>
+            <div>求职意向 <%# Eval("JobPostText") %> <%# Eval("JobFromText") %> <%# Eval("JobMoney") %> <%# Eval("pstudylevel") %></div>
+        </ItemTemplate>
+        </asp:Repeater>
+        <asp:Label ID="boollxfs" runat="server" />
+        <uc:ascx_PageFooter ID="Footer" runat="server" />
+    </form>
+    <div>
+    <%= urlid %>
+    <%= url_nameid %>
+    <%= _ShoworDisable %>
+    <%= s_username %>
+    <%= nameid %>
+    <%= s_userJob %>
+    <%= s_qyUser %>
+    <%= willtime %>
+    <%= s_style %>
+    <%= _dayorAn %>
+    <%= cookurl %>
+    </div>
+</body>
+</html>
