@@ -21,7 +21,7 @@ STANDIN=stubs/SqlServer/bin/Release/net10.0/SqlServer.dll
 mkdir -p "$RUN/data" "$RUN/log" "$RUN/nginx" "$SITE"
 cp -a -u "$SRC/." "$SITE/"
 sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
-       -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://127.0.0.1:$SITE_PORT\"#" "$SITE/web.config"
+       -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://localhost:$SITE_PORT\"#" "$SITE/web.config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
     host/nginx.conf > "$RUN/nginx/nginx.conf"
 
@@ -57,7 +57,8 @@ nginx -p "$RUN/nginx" -c "$RUN/nginx/nginx.conf" >"$RUN/log/nginx.log" 2>&1 &
 pids+=($!)
 wait_for nginx $! "port_open $SITE_PORT"
 
-echo "Site: http://127.0.0.1:$SITE_PORT/  (Ctrl-C stops it)"
+# localhost: the sub-site logic (BLL SubSites.Host) reads a dotted host such as 127.0.0.1 as sub-site "127".
+echo "Site: http://localhost:$SITE_PORT/  (Ctrl-C stops it)"
 wait -n "${pids[@]}" || true
 echo "a server stopped; see $RUN/log" >&2
 exit 1

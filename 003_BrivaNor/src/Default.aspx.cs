@@ -100,7 +100,7 @@ namespace BrivaNor
                     + " FROM [Company_Basemeans] c join invite_info ii on (c.pname=ii.qyname) "
                     + " join ExperienceType e on (e.ID = ii.ExperienceID) "
                     + " join SalaryType s on ii.SalaryTypeID=s.id join EducationType edu on (edu.id=ii.EducationTypeID) join FromTree f on (f.id=ii.zpfromid) "
-                    + " where IsPast=1 order by addtime desc"
+                    + " where c.IsPast=1 order by addtime desc"
                 );
 
             string jobStr = null;

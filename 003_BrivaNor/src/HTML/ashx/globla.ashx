@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="globla.ashx.cs" Class="BrivaNor.HTML.ashx.globla" %>
