@@ -47,7 +47,7 @@ public sealed class Browser
             string name = e.GetAttribute("name");
             switch (e)
             {
-                case IHtmlInputElement i when i.Type is "submit" or "image" or "button" or "reset" or "file":
+                case IHtmlInputElement i when i.Type is "submit" or "button" or "reset" or "file":
                     if (Is(name, button)) fields.Add(new(name, i.Value));
                     break;
                 case IHtmlInputElement i when i.Type is "checkbox" or "radio":
@@ -64,6 +64,12 @@ public sealed class Browser
                     if (Is(name, button)) fields.Add(new(name, b.Value));
                     break;
             }
+        }
+        // An image button (asp:ImageButton; not among form.Elements) sends where it was clicked: name.x and name.y.
+        foreach (var i in form.QuerySelectorAll("input[type=image][name]").Where(i => Is(i.GetAttribute("name"), button)))
+        {
+            fields.Add(new(i.GetAttribute("name") + ".x", "1"));
+            fields.Add(new(i.GetAttribute("name") + ".y", "1"));
         }
         foreach (var kv in values ?? new Dictionary<string, string>())
         {

@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using Microsoft.Data.Sqlite;
 using System.Text;
 using Xunit;
 
@@ -47,6 +48,22 @@ public sealed class Site : IDisposable
         }
         Url = url.Result;
     }
+
+    /// <summary>Runs SQL on the site's database (the stand-in's SQLite file, Dir/data/BrivaNor.db) to put rows in
+    /// place that a test reads through the pages; @p0, @p1 ... take <paramref name="args"/>. Dates as 'yyyy-MM-dd HH:mm:ss.fff'.</summary>
+    public void Db(string sql, params object[] args)
+    {
+        using var c = new SqliteConnection("Data Source=" + Path.Combine(Dir, "data", "BrivaNor.db") + ";Pooling=False");
+        c.Open();
+        c.CreateCollation("CI", (a, b) => string.Compare(a, b, StringComparison.OrdinalIgnoreCase));
+        using var cmd = c.CreateCommand();
+        cmd.CommandText = sql;
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+        cmd.ExecuteNonQuery();
+    }
+
+    /// <summary>A date as the database keeps it, <paramref name="days"/> from now.</summary>
+    public static string Date(double days = 0) => DateTime.Now.AddDays(days).ToString("yyyy-MM-dd HH:mm:ss.fff");
 
     static int[] FreePorts(int n)
     {

@@ -1,4 +1,5 @@
 <%@ Application Language="C#" %>
+<%@ Import Namespace="System.IO" %>
 <script runat="server">
     // The pages read the site settings as Application[...] values (PageTitle, PageUrl, sitekey ...);
     // they are kept in web.config's appSettings.
@@ -8,5 +9,36 @@
         {
             Application[key] = System.Configuration.ConfigurationManager.AppSettings[key];
         }
+    }
+
+    // The code links its pages in any case (/login.aspx, /Login.aspx, /html/ashx/...); Mono finds a file only in
+    // the case it has on disk, so a request for a path that does not exist is pointed at the file whose path
+    // matches it ignoring case.
+    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> realPaths =
+        new System.Collections.Concurrent.ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+    void Application_BeginRequest(object sender, EventArgs e)
+    {
+        string physical = Request.PhysicalPath;
+        if (File.Exists(physical) || Directory.Exists(physical)) return;
+        string relative = Request.AppRelativeCurrentExecutionFilePath.Substring(2);
+        string real = realPaths.GetOrAdd(relative, r => Match(Request.PhysicalApplicationPath, r.TrimEnd('/').Split('/'), 0));
+        if (!string.IsNullOrEmpty(real))
+            Context.RewritePath("~/" + real + (relative.EndsWith("/") ? "/" : ""), Request.PathInfo, Request.QueryString.ToString());
+    }
+
+    static string Match(string dir, string[] parts, int i)
+    {
+        if (i == parts.Length) return "";
+        if (!Directory.Exists(dir)) return null;
+        foreach (string entry in Directory.GetFileSystemEntries(dir))
+        {
+            string name = Path.GetFileName(entry);
+            if (!string.Equals(name, parts[i], StringComparison.OrdinalIgnoreCase)) continue;
+            if (i == parts.Length - 1) return name;
+            string rest = Match(entry, parts, i + 1);
+            if (rest != null) return rest == "" ? name : name + "/" + rest;
+        }
+        return null;
     }
 </script>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="js_check_person_email.aspx.cs" Inherits="BrivaNor.Ajax.js_check_person_email" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShowPhone.aspx.cs" Inherits="BrivaNor.ascx.ShowPhone" %>

@@ -1,0 +1,89 @@
+using System.Net;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>The site's start: home page, sign-in, registration helpers, shared widgets.</summary>
+[Collection("site")]
+public class SiteStartTests
+{
+    readonly Site site;
+    public SiteStartTests(Site site) { this.site = site; }
+
+    static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+    static string Md5(string s) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(s)));
+
+    void Company(string pname, string name, int isPast) =>
+        site.Db("insert into Company_Basemeans (pname, qyname, qyimg, isPast, bztx, Up_Time, OverTime) values (@p0, @p1, '', @p2, '', @p3, @p4)",
+            pname, name, isPast, Site.Date(), Site.Date(30));
+
+    void Job(string pname, string title) =>
+        site.Db("insert into invite_info (zpzw, qyname, ExperienceID, SalaryTypeID, EducationTypeID, zpfromid, addtime, uptime, overtime, ispast) " +
+                "values (@p0, @p1, 1, 2, 3, '2', @p2, @p2, @p3, 1)", title, pname, Site.Date(), Site.Date(30));
+
+    [Fact]
+    public void V01_HomePage_ShowsLatestJobsNewsAndAds()
+    {
+        string c = Unique("v01c"), hidden = Unique("v01h");
+        Company(c, "公司" + c, 1);
+        Company(hidden, "公司" + hidden, 0);
+        Job(c, "职位" + c + "甲");
+        Job(c, "职位" + c + "乙");
+        Job(hidden, "职位" + hidden);
+        for (int i = 1; i <= 3; i++)
+            site.Db("insert into Article_Content (pid, title, TitleColor, Content, AddTime) values (2, @p0, '', '', @p1)", "新闻" + i + c, Site.Date());
+        site.Db("insert into Fast_AD (title, Img_URL, Go_URL, Start_Time, End_Time, Alt, type, addtime, OrderID) values (@p0, 'a.gif', @p1, @p2, @p3, '', '17', @p2, 1000)",
+            "广告" + c, "/go/" + c, Site.Date(-1), Site.Date(30));
+
+        var home = new Browser(site).Get("/");
+        Assert.Equal(HttpStatusCode.OK, home.Status);
+        Assert.Contains("职位" + c + "甲", home.Html);
+        Assert.Contains("职位" + c + "乙", home.Html);
+        Assert.Contains("公司" + c, home.Html);
+        Assert.Contains("新闻1" + c, home.Html);
+        // Only companies that passed review show their jobs.
+        Assert.DoesNotContain("职位" + hidden, home.Html);
+
+        var ad = new Browser(site).Get("/html/ashx/globla.ashx?action=topad");
+        Assert.Contains("/go/" + c, ad.Html);
+    }
+
+    [Fact]
+    public void A01_SignIn_PersonAndCompany_LandInTheirBackOffice()
+    {
+        string p = Unique("a01p"), c = Unique("a01c");
+        site.Db("insert into Person_Login (username, userpwd, regtime, LoginTime) values (@p0, @p1, @p2, @p2)", p, Md5("secret1"), Site.Date());
+        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast) values (@p0, @p1, @p2, 1)", c, Md5("secret2"), Site.Date());
+        Company(c, "公司" + c, 1);
+
+        var person = new Browser(site);
+        var page = person.Post(person.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = p, ["t_login_p_psw_person"] = "secret1" }, "btn_person_signin");
+        Assert.Equal("/Person/Default.aspx", page.Url.AbsolutePath, ignoreCase: true);
+        Assert.NotNull(person.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
+
+        var company = new Browser(site);
+        page = company.Post(company.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = c, ["t_login_p_psw_company"] = "secret2" }, "btn_company_signin");
+        Assert.Equal("/Company/Default.aspx", page.Url.AbsolutePath, ignoreCase: true);
+        Assert.NotNull(company.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
+
+        var wrong = new Browser(site);
+        page = wrong.Post(wrong.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = p, ["t_login_p_psw_person"] = "nope" }, "btn_person_signin");
+        Assert.Contains("PopMessageBox(100, 300, '消息提示', '密码错误！')", page.Html);
+        Assert.Null(wrong.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
+    }
+
+    [Fact]
+    public void A04_RegistrationHelpers_TellWhetherNameOrEmailIsTaken()
+    {
+        string p = Unique("a04p"), email = p + "@example.com";
+        site.Db("insert into Person_Login (username, userpwd, regtime, LoginTime) values (@p0, 'x', @p1, @p1)", p, Site.Date());
+        site.Db("insert into Person_Basemeans (pname, email) values (@p0, @p1)", p, email);
+        var b = new Browser(site);
+        Assert.Equal("用户名已经存在，请更换其它用户名！", b.Get("/Ajax/js_check_username.aspx?type=person&username=" + p).Html.Trim());
+        Assert.Equal("ok", b.Get("/Ajax/js_check_username.aspx?type=company&username=" + p).Html.Trim());
+        Assert.Equal("请填写用户名", b.Get("/Ajax/js_check_username.aspx?type=person&username=").Html.Trim());
+        Assert.Equal("Email已经存在，请更换其它Email！", b.Get("/Ajax/js_check_person_email.aspx?email=" + email).Html.Trim());
+        Assert.Equal("ok", b.Get("/Ajax/js_check_person_email.aspx?email=new" + email).Html.Trim());
+    }
+}
