@@ -49,7 +49,9 @@ dotnet "$STANDIN" --port "$DB_PORT" --data "$RUN/data" --init "BrivaNor=$SRC/MSS
 pids+=($!)
 wait_for "SQL Server stand-in" $! "grep -q 'listening on' '$RUN/log/sqlserver.log'"
 
-MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/log/fastcgi.log" 2>&1 &
+# No file watching: Mono unloads the application at once when web.config changes, killing the request that wrote
+# it (the installer's step 3 writes web.config, then creates the tables); the site reads web.config on its next start.
+MONO_IOMAP=all MONO_MANAGED_WATCHER=disabled fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/log/fastcgi.log" 2>&1 &
 pids+=($!)
 wait_for fastcgi-mono-server4 $! "port_open $FCGI_PORT"
 

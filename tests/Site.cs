@@ -15,6 +15,8 @@ public sealed class Site : IDisposable
     public string Url { get; }
     public string Dir { get; }
     public string SiteRoot => Path.Combine(Dir, "site");
+    /// <summary>The SQL Server stand-in's port on 127.0.0.1.</summary>
+    public int DbPort { get; }
     readonly Process start;
     readonly StringBuilder log = new StringBuilder();
 
@@ -29,6 +31,7 @@ public sealed class Site : IDisposable
         psi.Environment["SITE_PORT"] = ports[0].ToString();
         psi.Environment["FCGI_PORT"] = ports[1].ToString();
         psi.Environment["DB_PORT"] = ports[2].ToString();
+        DbPort = ports[2];
         start = Process.Start(psi);
         start.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
         start.BeginErrorReadLine();

@@ -85,5 +85,56 @@ public class SiteStartTests
         Assert.Equal("请填写用户名", b.Get("/Ajax/js_check_username.aspx?type=person&username=").Html.Trim());
         Assert.Equal("Email已经存在，请更换其它Email！", b.Get("/Ajax/js_check_person_email.aspx?email=" + email).Html.Trim());
         Assert.Equal("ok", b.Get("/Ajax/js_check_person_email.aspx?email=new" + email).Html.Trim());
+        Assert.Equal("用户名不能包含中文", b.Get("/Ajax/js_check_username.aspx?type=person&username=" + Uri.EscapeDataString("张三")).Html.Trim());
+    }
+
+    [Fact]
+    public void A05_SharedWidgets_RenderAndAnswer()
+    {
+        var b = new Browser(site);
+        // Captcha: an image, its code in the cookie the forms compare with.
+        var captcha = b.Get("/ascx/RndNumber.aspx");
+        Assert.Equal(HttpStatusCode.OK, captcha.Status);
+        Assert.Matches("^[0-9a-z]{6}$", b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1]);
+        // Dictionary picker: flat check boxes, or radios when one item may be chosen.
+        var flat = b.Get("/Ajax/js_selecter_dic_items.aspx?t=4&m=1");
+        Assert.Contains("初中", flat.Html);
+        Assert.Equal("checkbox", flat.Doc.QuerySelector("input.cb").GetAttribute("type"));
+        var tree = b.Get("/Ajax/js_selecter_dic_items.aspx?t=2&r=1");
+        Assert.Contains("深圳", tree.Html);
+        Assert.Equal("radio", tree.Doc.QuerySelector("input.cb").GetAttribute("type"));
+        // The side login box with its header links on the login page; the nav on the home page's template.
+        var login = b.Get("/login.aspx");
+        Assert.NotNull(login.Doc.QuerySelector("input[name$=t_login_p_uid_person]"));
+        Assert.Contains("客服电话", login.Html);
+        // Signed-out visitor: the login check answers 0; a search hint without a key answers nothing.
+        Assert.Equal("0", b.Get("/Ajax/js_check_person_login.aspx").Html.Trim());
+        Assert.Equal("", b.Get("/Ajax/js_auto_fill_dropdownlist.aspx").Html.Trim());
+    }
+
+    [Fact]
+    public void AD23_Installer_CreatesDatabaseAndWritesWebConfig()
+    {
+        string config = Path.Combine(site.SiteRoot, "web.config"), saved = File.ReadAllText(config);
+        try
+        {
+            var b = new Browser(site);
+            Assert.Contains("install_step1.aspx", b.Get("/install.aspx").Html);
+            Assert.NotNull(b.Get("/install_step3.aspx").Doc.QuerySelector("input[name=datasource]"));
+            string db = Unique("inst"), args = "&datasource=127.0.0.1," + site.DbPort + "&userid=sa&password=sa&database=" + db;
+            Assert.Contains("恭喜！操作成功!", b.Get("/install_step3.aspx?type=sqlserver" + args).Html);
+            Assert.Contains("DataBase=" + db + ";", File.ReadAllText(config));
+            Assert.True(File.Exists(Path.Combine(site.Dir, "data", db + ".db")));
+            // Run again on the same database: its tables exist, so MSSQL.txt fails and the page says so.
+            Assert.Contains("请检查MsSQL.Txt文件！创建数据库未能完成", b.Get("/install_step3.aspx?type=sqlserver" + args).Html);
+            // The last step moves the installer's pages away.
+            Assert.Equal(HttpStatusCode.OK, b.Get("/install_step4.aspx").Status);
+            Assert.True(File.Exists(Path.Combine(site.SiteRoot, "images", "install", "install.aspx")));
+            Assert.False(File.Exists(Path.Combine(site.SiteRoot, "install.aspx")));
+        }
+        finally
+        {
+            File.WriteAllText(config, saved);
+        }
     }
 }
