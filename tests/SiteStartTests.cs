@@ -19,8 +19,8 @@ public class SiteStartTests
             pname, name, isPast, Site.Date(), Site.Date(30));
 
     void Job(string pname, string title) =>
-        site.Db("insert into invite_info (zpzw, qyname, ExperienceID, SalaryTypeID, EducationTypeID, zpfromid, addtime, uptime, overtime, ispast) " +
-                "values (@p0, @p1, 1, 2, 3, '2', @p2, @p2, @p3, 1)", title, pname, Site.Date(), Site.Date(30));
+        site.Db("insert into invite_info (zpzw, qyname, zpzwid, ExperienceID, SalaryTypeID, EducationTypeID, zpfromid, addtime, uptime, overtime, ispast) " +
+                "values (@p0, @p1, 2, 1, 2, 3, '2', @p2, @p2, @p3, 1)", title, pname, Site.Date(), Site.Date(30));
 
     [Fact]
     public void V01_HomePage_ShowsLatestJobsNewsAndAds()
@@ -45,8 +45,11 @@ public class SiteStartTests
         // Only companies that passed review show their jobs.
         Assert.DoesNotContain("职位" + hidden, home.Html);
 
-        var ad = new Browser(site).Get("/html/ashx/globla.ashx?action=topad");
-        Assert.Contains("/go/" + c, ad.Html);
+        // The page's script fills the ad and the latest companies from the home handler.
+        Assert.Contains("globla.ashx?action=", home.Html);
+        var b = new Browser(site);
+        Assert.Contains("/go/" + c, b.Get("/html/ashx/globla.ashx?action=topad").Html);
+        Assert.Contains("\"CompanyPname\":\"" + c + "\"", b.Get("/html/ashx/globla.ashx?action=newzp").Html);
     }
 
     [Fact]
