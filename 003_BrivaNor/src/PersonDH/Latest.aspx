@@ -18,8 +18,8 @@
         <uc:Filter ID="Filter1" runat="server" />
         <asp:PlaceHolder ID="PlaceHolder_List" runat="server">
         </asp:PlaceHolder>
-        <uc:PopDivSelecter ID="DDL_TradeTree" runat="server" />
-        <uc:PopDivSelecter ID="DDL_City" runat="server" />
+        <uc:PopDivSelecter ID="DDL_TradeTree" runat="server" DictionaryType="TradeTree" />
+        <uc:PopDivSelecter ID="DDL_City" runat="server" DictionaryType="City" />
         <uc:DropDownList ID="DDL_Salary" runat="server" />
         <uc:DropDownList ID="DDL_JobType" runat="server" />
         <uc:DropDownList ID="DDL_Edu" runat="server" />
