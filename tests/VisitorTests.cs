@@ -229,6 +229,23 @@ public class VisitorTests
         Assert.Contains("总监" + tag, home.Html);
         Assert.Contains("经理" + tag, home.Html);
         Assert.Contains("猎才" + tag, home.Html);
+        var posts = b.Get("Hunter/Posts.aspx?job=1");
+        string link = Regex.Match(posts.Html, @"/hunter/post.aspx\?id=\d+(?="">总监" + tag + ")").Value;
+        Assert.Contains("<h1>总监" + tag, b.Get(link.TrimStart('/')).Html);
+        string resume = Regex.Match(b.Get("Hunter/Resumes.aspx").Html, @"/hunter/resume.aspx\?id=\d+(?="">[^<]*</a> 猎才" + tag + ")").Value;
+        Assert.Contains("猎才" + tag, b.Get(resume.TrimStart('/')).Html);
+    }
+
+    [Fact]
+    public void V11_HiddenOrMissingHunterPost()
+    {
+        CompanyWithPosts(tag);
+        Seed("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobmoney, ispast, addtime) VALUES (@p0, 2, @p1, 1, N'申请猎头', getdate())", tag, "待审" + tag);
+        var b = new Browser(site);
+        Assert.DoesNotContain("待审" + tag, b.Get("Hunter/Posts.aspx").Html);
+        int id = Convert.ToInt32(Seed("SELECT id FROM Hunter_Manage WHERE jobclass=@p0", "待审" + tag));
+        Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id}").Alert);
+        Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id + 1000}").Alert);
     }
 
     Dictionary<string, string> HunterResume(string name, string birthday) => new()
