@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Company_Lookzl.aspx.cs" Inherits="BrivaNor.Company_Lookzl" %>
-<%@ Register Src="~/ascx_PageTop.ascx" TagPrefix="uc" TagName="ascx_PageTop" %>
-<%@ Register Src="~/ascx_PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
+<%@ Register Src="~/ascx/PageTop.ascx" TagPrefix="uc" TagName="ascx_PageTop" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
 
 <!DOCTYPE html>
 <html>
