@@ -394,4 +394,41 @@ public class VisitorTests
     {
         Assert.Equal("该会员还未填写求职意向", new Browser(site).Get("PersonHome/Resume.aspx?id=99999999").Alert);
     }
+
+    /// <summary>A company whose service package gives free downloads of resumes newer than <paramref name="baoTime"/> days
+    /// and <paramref name="quota"/> more, signed in through /login.aspx.</summary>
+    Browser CompanySignedIn(string pname, int baoTime, int quota)
+    {
+        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3);" +
+             "INSERT INTO Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous) VALUES (@p0, @p0, N'路1号', N'赵六', 'yz', 1, 1)",
+             pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))), baoTime, quota);
+        var b = new Browser(site);
+        b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = pname, ["t_login_p_psw_company"] = "pw" }, "btn_company_signin");
+        return b;
+    }
+
+    [Fact]
+    public void V19_CompanyDownloadsContact()
+    {
+        int id = Seeker("ps5" + tag, "下载" + tag);
+        var b = CompanySignedIn("cd" + tag, 30, 0);
+        var resume = b.Get($"PersonHome/Resume.aspx?id={id}");
+        Assert.Contains("您是<b>普通服务</b>用户", resume.Html);
+        Assert.DoesNotContain("13600000000", resume.Html);
+        Assert.Contains("13600000000", b.Post(resume, null, "btn_look_contact_by_download").Html);
+        // once downloaded, the contact details show at once
+        Assert.Contains("13600000000", b.Get($"PersonHome/Resume.aspx?id={id}").Html);
+    }
+
+    [Fact]
+    public void V19_QuotaThenBalance()
+    {
+        int first = Seeker("ps6" + tag, "配额" + tag), second = Seeker("ps7" + tag, "余额" + tag);
+        var b = CompanySignedIn("cq" + tag, 0, 1);
+        Assert.Contains("13600000000", b.Post(b.Get($"PersonHome/Resume.aspx?id={first}"), null, "btn_look_contact_by_download").Html);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT lxfs_time FROM Company_Login WHERE qyname=@p0", "cq" + tag)));
+        var refused = b.Post(b.Get($"PersonHome/Resume.aspx?id={second}"), null, "btn_look_contact_by_download");
+        Assert.Equal("下载本简历需要支付[1]点，您的余额不足，请充值！", refused.Alert);
+        Assert.DoesNotContain("13600000000", refused.Html);
+    }
 }
