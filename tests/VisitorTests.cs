@@ -413,7 +413,7 @@ public class VisitorTests
         int id = Seeker("ps5" + tag, "下载" + tag);
         var b = CompanySignedIn("cd" + tag, 30, 0);
         var resume = b.Get($"PersonHome/Resume.aspx?id={id}");
-        Assert.Contains("您是<b>普通服务</b>用户", resume.Html);
+        Assert.Contains("btn_look_contact_by_download", resume.Html);
         Assert.DoesNotContain("13600000000", resume.Html);
         Assert.Contains("13600000000", b.Post(resume, null, "btn_look_contact_by_download").Html);
         // once downloaded, the contact details show at once
