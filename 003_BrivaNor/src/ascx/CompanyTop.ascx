@@ -1,16 +1,15 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CompanyTop.ascx.cs" Inherits="BrivaNor.ascx.CompanyTop" %>
-
-<asp:Repeater ID="From_RP" runat="server">
-    <ItemTemplate>
-    </ItemTemplate>
-</asp:Repeater>
-<asp:Repeater ID="banner_ad" runat="server">
-    <ItemTemplate>
-    </ItemTemplate>
-</asp:Repeater>
-<div>
-<%= Top_GG %>
-<%= top_img %>
-<%= _cookies %>
-<%= _host %>
+<div class="pagetop">
+    <div class="sites">分站：<asp:Repeater ID="From_RP" runat="server"><ItemTemplate><a href="http://<%# Eval("Host_EnName") %>.<%= _host %>/"><%# Eval("Host_CnName") %></a> </ItemTemplate></asp:Repeater></div>
+    <div class="gg"><%= Top_GG %></div>
+    <a href="/"><img src="<%= string.IsNullOrEmpty(top_img) ? "/images/logo.gif" : top_img %>" alt="logo" /></a>
+    <asp:Repeater ID="banner_ad" runat="server"><ItemTemplate><a href="<%# Eval("Go_URL") %>" target="_blank"><img src="/ad/fastad/<%# Eval("Img_URL") %>" alt="<%# Eval("Alt") %>" /></a></ItemTemplate></asp:Repeater>
+    <% if (_cookies == null) { %>
+    <div class="toplogin">
+        个人：<input type="text" name="P_Name" /> <input type="password" name="P_Pwd" /> <asp:Button ID="P_Button" runat="server" Text="个人登录" OnClick="P_Button_Click" />
+        企业：<input type="text" name="C_Name" /> <input type="password" name="C_Pwd" /> <asp:Button ID="C_Button" runat="server" Text="企业登录" OnClick="C_Button_Click" />
+    </div>
+    <% } else { %>
+    <div class="toplogin"><a href="/Person/Default.aspx">个人中心</a> | <a href="/Company/Default.aspx">企业中心</a></div>
+    <% } %>
 </div>

@@ -1,5 +1,2 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Nav.aspx.cs" Inherits="BrivaNor.Company.UserControls.Nav" %>
-
-<div>
-<%= menu %>
-</div>
+<ul class="company_nav"><%= menu %></ul>
