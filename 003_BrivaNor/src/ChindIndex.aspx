@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ChindIndex.aspx.cs" Inherits="BrivaNor.ChindIndex" %>

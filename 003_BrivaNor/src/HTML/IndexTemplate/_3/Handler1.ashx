@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Handler1.ashx.cs" Class="BrivaNor.HTML.IndexTemplate._3.Handler1" %>
