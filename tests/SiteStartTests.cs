@@ -64,6 +64,7 @@ public class SiteStartTests
         var page = person.Post(person.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = p, ["t_login_p_psw_person"] = "secret1" }, "btn_person_signin");
         Assert.Equal("/Person/Default.aspx", page.Url.AbsolutePath, ignoreCase: true);
         Assert.NotNull(person.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
+        Assert.Equal("1", person.Get("/Ajax/js_check_person_login.aspx").Html.Trim());
 
         var company = new Browser(site);
         page = company.Post(company.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = c, ["t_login_p_psw_company"] = "secret2" }, "btn_company_signin");
@@ -113,6 +114,7 @@ public class SiteStartTests
         // Signed-out visitor: the login check answers 0; a search hint without a key answers nothing.
         Assert.Equal("0", b.Get("/Ajax/js_check_person_login.aspx").Html.Trim());
         Assert.Equal("", b.Get("/Ajax/js_auto_fill_dropdownlist.aspx").Html.Trim());
+        Assert.Contains("set_top_search_key('软件工程师')", b.Get("/Ajax/js_auto_fill_dropdownlist.aspx?key=" + Uri.EscapeDataString("软件")).Html);
     }
 
     [Fact]
