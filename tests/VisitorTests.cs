@@ -282,6 +282,18 @@ public class VisitorTests
         var tools = new Browser(site).Get("HRTool/Default.aspx");
         Assert.Contains("职位说明书范本", tools.Html);
         Assert.Contains("劳动合同范本", tools.Html);
+        var b = new Browser(site);
+        var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_JobTree$hd_Value"] = "2", ["DDL_City$hd_Value"] = "2" }, "btn_save");
+        Assert.Contains("薪酬报告：岗位 2", report.Html);
+    }
+
+    [Fact]
+    public void V13_SalaryReportWithoutPost()
+    {
+        var b = new Browser(site);
+        var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_City$hd_Value"] = "2" }, "btn_save");
+        Assert.Contains("请选择岗位信息", report.Html);
+        Assert.DoesNotContain("薪酬报告：", report.Html);
     }
 
     Page OneFoldForm(Browser b, string post, string count, bool rightCode)

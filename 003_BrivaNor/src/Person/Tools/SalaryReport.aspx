@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SalaryReport.aspx.cs" Inherits="BrivaNor.Person.Tools.SalaryReport" %>
+<%@ Register Src="~/UC/Ctrls/PopDivSelecter.ascx" TagPrefix="uc" TagName="PopDivSelecter" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        岗位 <uc:PopDivSelecter ID="DDL_JobTree" runat="server" />
+        地区 <uc:PopDivSelecter ID="DDL_City" runat="server" />
+        <asp:ImageButton ID="btn_save" runat="server" AlternateText="查看薪酬报告" OnClick="btn_save_Click1" />
+        <asp:Panel ID="Panel_Report" runat="server" Visible="false">
+        薪酬报告：岗位 <%= _work %> 地区 <%= _adds %>
+        </asp:Panel>
+    </form>
+</body>
+</html>
