@@ -282,15 +282,25 @@ public class VisitorTests
         var tools = new Browser(site).Get("HRTool/Default.aspx");
         Assert.Contains("职位说明书范本", tools.Html);
         Assert.Contains("劳动合同范本", tools.Html);
-        var b = new Browser(site);
+        var b = PersonSignedIn("hr" + tag);
         var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_JobTree$hd_Value"] = "2", ["DDL_City$hd_Value"] = "2" }, "btn_save");
         Assert.Contains("薪酬报告：岗位 2", report.Html);
+    }
+
+    /// <summary>A job seeker signed in through /login.aspx (the salary report is in the person area).</summary>
+    Browser PersonSignedIn(string pname)
+    {
+        Seed("INSERT INTO Person_Login (username, userpwd, regtime, LoginTime, status) VALUES (@p0, @p1, getdate(), getdate(), 1)",
+             pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))));
+        var b = new Browser(site);
+        b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = pname, ["t_login_p_psw_person"] = "pw" }, "btn_person_signin");
+        return b;
     }
 
     [Fact]
     public void V13_SalaryReportWithoutPost()
     {
-        var b = new Browser(site);
+        var b = PersonSignedIn("hq" + tag);
         var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_City$hd_Value"] = "2" }, "btn_save");
         Assert.Contains("请选择岗位信息", report.Html);
         Assert.DoesNotContain("薪酬报告：", report.Html);
