@@ -24,6 +24,10 @@ sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
        -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://127.0.0.1:$SITE_PORT\"#" "$SITE/web.config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
     host/nginx.conf > "$RUN/nginx/nginx.conf"
+# The statistics pages (001_ralraTia) are a second application at /ralraTia, with their own root and bin/.
+mkdir -p "$RUN/ralraTia/bin"
+cp -a -u 001_ralraTia/src/. "$RUN/ralraTia/" && cp -a -u 001_ralraTia/bin/Debug/net48/*.dll "$RUN/ralraTia/bin/"
+sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" "$RUN/ralraTia/web.config"
 
 pids=()
 stop() {
@@ -49,7 +53,7 @@ dotnet "$STANDIN" --port "$DB_PORT" --data "$RUN/data" --init "BrivaNor=$SRC/MSS
 pids+=($!)
 wait_for "SQL Server stand-in" $! "grep -q 'listening on' '$RUN/log/sqlserver.log'"
 
-MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/log/fastcgi.log" 2>&1 &
+MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE,/ralraTia:$RUN/ralraTia" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/log/fastcgi.log" 2>&1 &
 pids+=($!)
 wait_for fastcgi-mono-server4 $! "port_open $FCGI_PORT"
 

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CompanyGold.aspx.cs" Inherits="ralraTia.FusionDate.CompanyGold" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CompanyRegFrom.aspx.cs" Inherits="ralraTia.FusionDate.CompanyRegFrom" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CompnayLogin.aspx.cs" Inherits="ralraTia.FusionDate.CompnayLogin" %>

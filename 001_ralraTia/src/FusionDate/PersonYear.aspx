@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PersonYear.aspx.cs" Inherits="ralraTia.FusionDate.PersonYear" %>

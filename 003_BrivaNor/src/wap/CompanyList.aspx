@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CompanyList.aspx.cs" Inherits="BrivaNor.wap.CompanyList" %>
+<%@ Register Src="~/wap/PageTop.ascx" TagPrefix="uc" TagName="PageTop" %>
+<%@ Register Src="~/wap/footer.ascx" TagPrefix="uc" TagName="footer" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <uc:PageTop ID="Top" runat="server" />
+    <asp:Repeater ID="CRP" runat="server">
+        <ItemTemplate>
+            <p><a href="LCompany.aspx?Action=jtzp&amp;id=<%# Eval("id") %>&amp;p=<%# HttpUtility.UrlEncode(Eval("qyname").ToString()) %>"><%# Eval("zpzw") %></a>
+            <a href="LCompany.aspx?Action=jj&amp;p=<%# HttpUtility.UrlEncode(Eval("qyname").ToString()) %>"><%# Eval("qyname2") %></a> <%# Eval("addtime", "{0:yyyy-MM-dd}") %></p>
+        </ItemTemplate>
+    </asp:Repeater>
+    <div id="paging" runat="server"></div>
+    <uc:footer ID="footer" runat="server" />
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="version.aspx.cs" Inherits="BrivaNor.wap.version" %>
