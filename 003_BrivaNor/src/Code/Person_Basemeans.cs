@@ -37,6 +37,7 @@ namespace BrivaNor.Code
         public string School { get; set; }
         public string Nengli { get; set; }
         public string Workhis { get; set; }
+        public string Studyhis { get; set; }
         public string Personintro { get; set; }
         public string Address { get; set; }
         public string Mobile { get; set; }
@@ -84,6 +85,7 @@ namespace BrivaNor.Code
             School = row["school"].ToString();
             Nengli = row["nengli"].ToString();
             Workhis = row["workhis"].ToString();
+            Studyhis = row["studyhis"].ToString();
             Personintro = row["personintro"].ToString();
             Address = row["address"].ToString();
             Mobile = row["mobile"].ToString();
@@ -118,7 +120,7 @@ namespace BrivaNor.Code
                 new SqlParameter("@huji", Value(HuJi)), new SqlParameter("@xianjudi", Value(XianJuDi)), new SqlParameter("@Idcode", Value(IdCode)),
                 new SqlParameter("@Race", Value(Race)), new SqlParameter("@picture", Value(Picture)), new SqlParameter("@lang", Value(Lang)),
                 new SqlParameter("@langid", Value(Langid)), new SqlParameter("@langlevel", Value(Langlevel)), new SqlParameter("@school", Value(School)),
-                new SqlParameter("@nengli", Value(Nengli)), new SqlParameter("@workhis", Value(Workhis)), new SqlParameter("@personintro", Value(Personintro)),
+                new SqlParameter("@nengli", Value(Nengli)), new SqlParameter("@workhis", Value(Workhis)), new SqlParameter("@studyhis", Value(Studyhis)), new SqlParameter("@personintro", Value(Personintro)),
                 new SqlParameter("@address", Value(Address)), new SqlParameter("@mobile", Value(Mobile)), new SqlParameter("@oicq", Value(Oicq)),
                 new SqlParameter("@email", Value(Email)), new SqlParameter("@status", Value(Status)), new SqlParameter("@EducationTypeID", Value(EducationTypeID)),
                 new SqlParameter("@Birthday", Value(Birthday)), new SqlParameter("@WorkYears", Value(WorkYears)), new SqlParameter("@Professional", Value(Professional)),
@@ -129,14 +131,14 @@ namespace BrivaNor.Code
 
         public int Add()
         {
-            object obj = DbHelperSQL.GetSingle("insert into Person_Basemeans (pname,realname,Sex,huji,xianjudi,Idcode,Race,picture,lang,langid,langlevel,school,nengli,workhis,personintro,address,mobile,oicq,email,status,EducationTypeID,Birthday,WorkYears,Professional,PoliticalLandscapeID,PersonNowStatus,ShenGao,Education_Pic,IDCode_Pic)"
-                + " values (@pname,@realname,@Sex,@huji,@xianjudi,@Idcode,@Race,@picture,@lang,@langid,@langlevel,@school,@nengli,@workhis,@personintro,@address,@mobile,@oicq,@email,@status,@EducationTypeID,@Birthday,@WorkYears,@Professional,@PoliticalLandscapeID,@PersonNowStatus,@ShenGao,@Education_Pic,@IDCode_Pic);select @@IDENTITY", Parameters());
+            object obj = DbHelperSQL.GetSingle("insert into Person_Basemeans (pname,realname,Sex,huji,xianjudi,Idcode,Race,picture,lang,langid,langlevel,school,nengli,workhis,studyhis,personintro,address,mobile,oicq,email,status,EducationTypeID,Birthday,WorkYears,Professional,PoliticalLandscapeID,PersonNowStatus,ShenGao,Education_Pic,IDCode_Pic)"
+                + " values (@pname,@realname,@Sex,@huji,@xianjudi,@Idcode,@Race,@picture,@lang,@langid,@langlevel,@school,@nengli,@workhis,@studyhis,@personintro,@address,@mobile,@oicq,@email,@status,@EducationTypeID,@Birthday,@WorkYears,@Professional,@PoliticalLandscapeID,@PersonNowStatus,@ShenGao,@Education_Pic,@IDCode_Pic);select @@IDENTITY", Parameters());
             return obj == null ? 0 : Convert.ToInt32(obj);
         }
 
         public bool Update()
         {
-            return DbHelperSQL.ExecuteSql("update Person_Basemeans set pname=@pname,realname=@realname,Sex=@Sex,huji=@huji,xianjudi=@xianjudi,Idcode=@Idcode,Race=@Race,picture=@picture,lang=@lang,langid=@langid,langlevel=@langlevel,school=@school,nengli=@nengli,workhis=@workhis,personintro=@personintro,address=@address,email=@email,status=@status,EducationTypeID=@EducationTypeID,Birthday=@Birthday,WorkYears=@WorkYears,Professional=@Professional,PoliticalLandscapeID=@PoliticalLandscapeID,PersonNowStatus=@PersonNowStatus,ShenGao=@ShenGao,Education_Pic=@Education_Pic,IDCode_Pic=@IDCode_Pic where id=@id", Parameters()) > 0;
+            return DbHelperSQL.ExecuteSql("update Person_Basemeans set pname=@pname,realname=@realname,Sex=@Sex,huji=@huji,xianjudi=@xianjudi,Idcode=@Idcode,Race=@Race,picture=@picture,lang=@lang,langid=@langid,langlevel=@langlevel,school=@school,nengli=@nengli,workhis=@workhis,studyhis=@studyhis,personintro=@personintro,address=@address,email=@email,status=@status,EducationTypeID=@EducationTypeID,Birthday=@Birthday,WorkYears=@WorkYears,Professional=@Professional,PoliticalLandscapeID=@PoliticalLandscapeID,PersonNowStatus=@PersonNowStatus,ShenGao=@ShenGao,Education_Pic=@Education_Pic,IDCode_Pic=@IDCode_Pic where id=@id", Parameters()) > 0;
         }
     }
 }

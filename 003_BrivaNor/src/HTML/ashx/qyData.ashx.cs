@@ -18,9 +18,12 @@ using BrivaNor.DAL.Department;
 using BrivaNor.DAL.Basic;
 using System.Data.SqlClient;
 using BrivaNor.BLL.Company;
+using DbHelper = BrivaNor.Code.DbHelper;
 
 namespace BrivaNor.HTML.ashx
 {
+    using Company_Basemeans = BrivaNor.Code.Company_Basemeans;
+    using Invite_Info = BrivaNor.Code.Invite_Info;
     public partial class qyData : IHttpHandler
     {
         Class1 c1 = new Class1();
@@ -165,7 +168,7 @@ namespace BrivaNor.HTML.ashx
             {
                 string pName = c1.q("pname");
                 bool status = Boolean.Parse(c1.q("status"));
-                Company.OpenGuestBook(pName, status);
+                BLL.Company.Company.OpenGuestBook(pName, status);
                 c1.JsonWrite(0, status ? "已打开留言功能" : "已关闭留言功能");
             }
             if (c1.q("action") == "showGuestBook")

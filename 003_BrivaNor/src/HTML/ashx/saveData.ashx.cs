@@ -54,9 +54,9 @@ namespace BrivaNor.HTML.ashx
                         willjob.PName = param["phone"].ToString();
                         willjob.Jobtype = 1;
                         willjob.NowCityID = int.Parse(jsonData["fromTreeID"].ToString());
-                        willjob.WorkCityID = int.Parse(jsonData["fromTreeID"].ToString());
-                        willjob.TradeID = int.Parse(jsonData["tradeTreeID"].ToString());
-                        willjob.JobID = int.Parse(jsonData["jobtreeID"].ToString());
+                        willjob.WorkCityID = int.Parse(jsonData["fromTreeID"].ToString()).ToString();
+                        willjob.TradeID = int.Parse(jsonData["tradeTreeID"].ToString()).ToString();
+                        willjob.JobID = int.Parse(jsonData["jobtreeID"].ToString()).ToString();
                         willjob.SalaryTypeID = int.Parse(jsonData["gzMoneyID"].ToString());
                         willjob.JobElcet = param["nengli"].ToString();
                         willjob.NeedRoom = bool.Parse(param["room"].ToString());
@@ -86,9 +86,9 @@ namespace BrivaNor.HTML.ashx
                 willjob.PName = jsonData["pname"].ToString();
                 willjob.Jobtype = 1;
                 willjob.NowCityID = int.Parse(jsonData["fromTreeID"].ToString());
-                willjob.WorkCityID = int.Parse(jsonData["fromTreeID"].ToString());
-                willjob.TradeID = int.Parse(jsonData["tradeTreeID"].ToString());
-                willjob.JobID = int.Parse(jsonData["jobtreeID"].ToString());
+                willjob.WorkCityID = int.Parse(jsonData["fromTreeID"].ToString()).ToString();
+                willjob.TradeID = int.Parse(jsonData["tradeTreeID"].ToString()).ToString();
+                willjob.JobID = int.Parse(jsonData["jobtreeID"].ToString()).ToString();
                 willjob.SalaryTypeID = int.Parse(jsonData["gzMoneyID"].ToString());
                 willjob.JobElcet = jsonData["param"]["nengli"].ToString();
                 willjob.NeedRoom = bool.Parse(jsonData["param"]["room"].ToString());

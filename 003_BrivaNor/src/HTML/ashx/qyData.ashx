@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="qyData.ashx.cs" Class="BrivaNor.HTML.ashx.qyData" %>

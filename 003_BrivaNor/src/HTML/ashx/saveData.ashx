@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="saveData.ashx.cs" Class="BrivaNor.HTML.ashx.saveData" %>
