@@ -1,0 +1,140 @@
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.Data.SqlClient;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>W01 the old WAP site, W02 the app's JSON handlers, R01 the statistics pages (the second application
+/// /ralraTia). The news, companies and accounts they show are put in the stand-in directly by <see cref="Seed"/>.</summary>
+[Collection("site")]
+public class WapTests
+{
+    readonly Site site;
+    readonly string tag = "w" + Guid.NewGuid().ToString("N").Substring(0, 8);
+    public WapTests(Site site) => this.site = site;
+
+    /// <summary>Runs T-SQL with @p0, @p1... on the site's database (the connection string of the served
+    /// web.config); returns the first column of the first row (ids: end the batch with SELECT @@IDENTITY).</summary>
+    object Seed(string sql, params object[] args)
+    {
+        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
+        string cs = Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false";
+        using var con = new SqlConnection(cs);
+        con.Open();
+        using var cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+        return cmd.ExecuteScalar();
+    }
+
+    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s)));
+
+    /// <summary>A company (login, profile, one point record) with two posts; returns the post ids.</summary>
+    int[] Company(string pname, int lookcount = 0)
+    {
+        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime) VALUES (@p0, @p1, getdate());" +
+             "INSERT INTO Company_Basemeans (pname, qyname, qyjj, qylxr, qylxmobile, qyemail, qydizhi, qyfromID, CompanyTypeID, CompanySizeTypeID, TradeID, qylookcount) " +
+             "VALUES (@p0, N'公司' + @p0, N'简介' + @p0, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, 1, 5);" +
+             "INSERT INTO Qygoldmanage (qyname, RemainAmount, addgoldtime) VALUES (@p0, 100, getdate())", pname, Md5("p=w"));
+        return new[] { 1, 2 }.Select(i => Convert.ToInt32(Seed(
+            "INSERT INTO invite_info (zpzw, zprs, zpfromid, zpother, qyname, qyname2, addtime, SalaryTypeID, lookcount) " +
+            "VALUES (@p0, 3, 1, N'要求', @p1, N'公司' + @p1, getdate(), 1, @p2); SELECT @@IDENTITY", "职位" + i + pname, pname, lookcount + i))).ToArray();
+    }
+
+    /// <summary>Posts the JSON as the form body the handlers read back whole (Request.Form.ToString()). Under Mono a body
+    /// with no '=' comes back as "body=", so each JSON here holds one '=' in a value, sent as it is.</summary>
+    string Post(string url, string json)
+    {
+        using var http = new HttpClient { BaseAddress = new Uri(site.Url + "/") };
+        var body = new StringContent(Uri.EscapeDataString(json).Replace("%3D", "="), Encoding.UTF8, "application/x-www-form-urlencoded");
+        return Regex.Unescape(http.PostAsync(url, body).Result.Content.ReadAsStringAsync().Result);
+    }
+
+    [Fact]
+    public void W01_WapVisitorReadsNewsBrowsesCompaniesSearchesAndSignsIn()
+    {
+        var b = new Browser(site);
+        int[] news = new[] { 1, 2 }.Select(i => Convert.ToInt32(Seed(
+            "INSERT INTO Article_Content (pid, title, Content, AddTime) VALUES (2, @p0, @p1, getdate()); SELECT @@IDENTITY",
+            "新闻" + i + tag, "正文" + i + tag))).ToArray();
+        int[] posts = Company(tag);
+
+        Assert.Contains("关于我们", b.Get("wap/about.aspx?Action=gywm").Html);
+        var list = b.Get("wap/newsList.aspx?Action=c&id=2").Html;
+        Assert.Contains("新闻1" + tag, list);
+        Assert.Contains("news.aspx?id=" + news[1], list);
+        Assert.Contains("正文2" + tag, b.Get("wap/news.aspx?id=" + news[1]).Html);
+
+        Assert.Contains("职位2" + tag, b.Get("wap/CompanyList.aspx").Html);
+        Assert.Contains("简介" + tag, b.Get("wap/LCompany.aspx?Action=jj&p=" + tag).Html);
+        var zw = b.Get("wap/LCompany.aspx?Action=zw&p=" + tag).Html;
+        Assert.Contains("职位1" + tag, zw);
+        Assert.Contains("职位2" + tag, zw);
+        Assert.Contains("13800000000", b.Get("wap/LCompany.aspx?Action=lx&p=" + tag).Html);
+        Assert.Contains("职位2" + tag, b.Get("wap/LCompany.aspx?Action=jtzp&id=" + posts[1] + "&p=" + tag).Html);
+
+        var jobs = b.Get("wap/indexsearch.aspx?radio=1&text=" + tag).Html;
+        Assert.Contains("职位1" + tag, jobs);
+        Assert.Contains("职位2" + tag, jobs);
+        Assert.Contains("公司" + tag, b.Get("wap/indexsearch.aspx?radio=2&text=" + tag).Html);
+
+        Seed("INSERT INTO Person_Login (username, userpwd, status) VALUES (@p0, @p1, 1)", "p" + tag, Md5("secret"));
+        var wrong = b.Post(b.Get("wap/login.aspx"), new Dictionary<string, string> { ["txt_Username"] = "p" + tag, ["txt_Password"] = "bad" }, "btn_Submit");
+        Assert.Contains("用户名或密码错误！", wrong.Html);
+        var ok = b.Post(b.Get("wap/login.aspx"), new Dictionary<string, string> { ["txt_Username"] = "p" + tag, ["txt_Password"] = "secret" }, "btn_Submit");
+        Assert.EndsWith("/wap/index.aspx", ok.Url.AbsolutePath);
+        Assert.DoesNotContain("用户名或密码错误！", ok.Html);
+    }
+
+    [Fact]
+    public void W02_AppCompanySignsInAndPersonRegisters()
+    {
+        Company(tag);
+        Seed("INSERT INTO Person_YPmanage (CompanySessName, PersonSessName, whosend) VALUES (@p0, 'x', 'Person'), (@p0, 'y', 'Person')", tag);
+        var login = Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"p=w\"}");
+        Assert.Contains("\"code\":0", login);
+        Assert.Contains("\"PostNum\":2", login);
+        Assert.Contains("\"ApplyJobNum\":2", login);
+        Assert.Contains("{\"code\":-1,\"msg\":\"没有该用户\"}", Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"b=d\"}"));
+
+        string phone = "139" + tag;
+        string reg = "{\"fromTreeID\":2,\"tradeTreeID\":1,\"jobtreeID\":1,\"gzMoneyID\":1,\"param\":{\"phone\":\"" + phone + "\",\"sex\":\"true\",\"date\":\"1990-01-02\",\"address\":\"广州\",\"IDCode\":\"1\",\"headlogo\":\"\",\"nengli\":\"能力=强\",\"workhis\":\"经历\",\"email\":\"a@b.c\",\"room\":\"false\"}}";
+        // The account, profile and wish are saved; the answer then reads as a failure, since JsonWrite ends the
+        // response inside the handler's try and its catch answers again (see the report: ClassLibrary1.Class1.JsonWrite).
+        Post("HTML/ashx/saveData.ashx?action=reg", reg);
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM WillJob WHERE PName=@p0 AND WorkCityID=2", phone)));
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM Person_Basemeans WHERE PName=@p0 AND nengli=N'能力=强'", phone)));
+        Assert.Contains("手机号码已经被注册过了", Post("HTML/ashx/saveData.ashx?action=reg", reg));
+        Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "x").Replace("\"fromTreeID\":2", "\"fromTreeID\":\"a\""));
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Person_Login WHERE username=@p0", phone + "x")));
+
+        Assert.Contains("\"appname\"", new Browser(site).Get("wap/version.aspx").Html);
+    }
+
+    /// <summary>The statistics pages that check the licence refuse; the figures behind them come from the pages
+    /// of /ralraTia that don't check it (the FusionDate chart data and the registration tables).</summary>
+    [Fact]
+    public void R01_StatisticsRefuseUnlicensedAndCountWhatTheDatabaseHolds()
+    {
+        var b = new Browser(site);
+        Assert.Contains("未授权版本", b.Get("ralraTia/Default.aspx").Html);
+        foreach (var page in new[] { "CandP.aspx", "CompanyGold.aspx", "PersonYear.aspx" })
+        {
+            var p = b.Get("ralraTia/" + page);
+            Assert.Equal("该功能为限制功能，请授权后再使用。", p.Alert);
+            Assert.DoesNotContain("<table", p.Html);
+        }
+
+        int Today(string url) => int.Parse(Regex.Matches(b.Get(url).Html, @"value='(\d+)'").Last().Groups[1].Value);
+        int regs = Today("ralraTia/FusionDate/CompanyReg.aspx?s=a&t=3"), gold = Today("ralraTia/FusionDate/CompanyGold.aspx?t=3");
+        Company(tag, 900000);
+        Company(tag + "b");
+        Assert.Equal(regs + 2, Today("ralraTia/FusionDate/CompanyReg.aspx?s=a&t=3"));
+        Assert.Equal(gold + 2, Today("ralraTia/FusionDate/CompanyGold.aspx?t=3"));
+        Assert.Contains("<set name='职位2" + tag + "' value='900002'", b.Get("ralraTia/FusionDate/invite_infoFusion.aspx").Html);
+        Assert.Matches("value='4'", b.Get("ralraTia/FusionDate/showMoney.aspx?work=" + tag).Html);
+        Assert.Contains("<td>" + DateTime.Today.ToString("MM-dd") + "</td>", b.Get("ralraTia/CompanyReg.aspx?t=2").Html);
+    }
+}
