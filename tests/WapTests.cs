@@ -89,7 +89,7 @@ public class WapTests
     }
 
     [Fact]
-    public void W02_AppCompanySignsInAndPersonRegisters()
+    public void W02_AppCompanySignsInPersonRegistersAndReadsNews()
     {
         Company(tag);
         Seed("INSERT INTO Person_YPmanage (CompanySessName, PersonSessName, whosend) VALUES (@p0, 'x', 'Person'), (@p0, 'y', 'Person')", tag);
@@ -110,7 +110,19 @@ public class WapTests
         Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "x").Replace("\"fromTreeID\":2", "\"fromTreeID\":\"a\""));
         Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Person_Login WHERE username=@p0", phone + "x")));
 
-        Assert.Contains("\"appname\"", new Browser(site).Get("wap/version.aspx").Html);
+        var app = new Browser(site);
+        Assert.Contains("\"pname\":\"" + phone + "\"", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"" + phone + "\",\"v\":\"=\"}"));
+        Assert.Equal("{\"code\":-1,\"msg\":\"\"}", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"0" + phone + "\",\"v\":\"=\"}"));
+        Assert.DoesNotContain(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
+        Seed("UPDATE Person_Login SET status=1 WHERE username=@p0; UPDATE WillJob SET Status=2 WHERE PName=@p0", phone);
+        Assert.Contains(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
+        int[] news = new[] { 1, 2 }.Select(i => Convert.ToInt32(Seed(
+            "INSERT INTO Article_Content (pid, title, Content, AddTime, marquee) VALUES (2, @p0, N'<img src=\"/up/a.png\">', getdate(), 1); SELECT @@IDENTITY", "公告" + i + tag))).ToArray();
+        var gonggao = Regex.Unescape(app.Get("HTML/ashx/appData.ashx?action=gonggao").Html);
+        Assert.Contains("公告1" + tag, gonggao);
+        Assert.Contains("公告2" + tag, gonggao);
+        Assert.Contains("src=\\\"" + site.Url + "/up/a.png", app.Get("HTML/ashx/appData.ashx?action=readArticle&id=" + news[1]).Html);
+        Assert.Contains("\"appname\"", app.Get("wap/version.aspx").Html);
     }
 
     /// <summary>The statistics pages that check the licence refuse; the figures behind them come from the pages

@@ -714,6 +714,10 @@ namespace BrivaNor.BLL.Person
             {
                 sqlWhere += " and r.pname='" + Key.Pname.Replace("'", "''") + "' ";
             }
+            if (!string.IsNullOrEmpty(Key.sqlWhere))
+            {
+                sqlWhere += " and " + Key.sqlWhere + " ";
+            }
             if (Key.IsStop != null)
             {
                 sqlWhere += " and r.IsStop=" + (Key.IsStop.Value ? 1 : 0).ToString() + " ";

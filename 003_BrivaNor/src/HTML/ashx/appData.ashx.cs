@@ -17,6 +17,7 @@ using BrivaNor.BLL.Person;
 using BrivaNor.DAL.Basic;
 using BrivaNor.BLL.AD;
 using System.Text;
+using FileManage = BrivaNor.BLL.Company.FileManage;
 
 namespace BrivaNor.HTML.ashx {
     /// <summary>
@@ -205,7 +206,7 @@ namespace BrivaNor.HTML.ashx {
 
                 ResumeSearchKey searchModel = new ResumeSearchKey();
                 searchModel = Resumes.AutoFillResumeSearchKey();
-                searchModel.sqlWhere = " r.status=" + (int)CompleteStatus.Complete;
+                searchModel.sqlWhere = " r.status=" + (int)ResumeStatus.Recommend;
 
                 List<ResumeListItemRich> list = Resumes.List4Show_All(searchModel, pageNumber, pageSize, ref totalPage, ref totalItems);
                 c1.JsonWrite(totalPage, JsonMapper.ToJson(list));

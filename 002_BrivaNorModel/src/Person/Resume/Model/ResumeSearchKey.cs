@@ -49,6 +49,10 @@ namespace BrivaNor.Model.Person.Resume.Model
         public int? Trade { get; set; }
         public ResumeSearchKeywordType KeywordType { get; set; }
         public string Keyword { get; set; }
+        /// <summary>
+        /// 附加的搜索条件（SQL，与其它条件以 and 相连）
+        /// </summary>
+        public string sqlWhere { get; set; }
         public int? NowCity { get; set; }
         public bool? Sex { get; set; }
         public int? ExpectCity { get; set; }

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="appData.ashx.cs" Class="BrivaNor.HTML.ashx.appData" %>
