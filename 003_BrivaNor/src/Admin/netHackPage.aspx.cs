@@ -26,7 +26,7 @@ namespace BrivaNor.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            String usrFile = Server.MapPath("\\hacktxt.txt");
+            String usrFile = Server.MapPath("/hacktxt.txt");
             if (!Command.s_copyright().Contains("未"))
             {
                 sqStr = true;
@@ -52,7 +52,7 @@ namespace BrivaNor.Admin
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
-            System.IO.File.Delete(Server.MapPath("\\hacktxt.txt"));
+            System.IO.File.Delete(Server.MapPath("/hacktxt.txt"));
             JsWindows("异常日志删除成功，下次如有异常情况会自动生成", "netHackPage.aspx");
         }
     }
