@@ -154,19 +154,22 @@ public class AdminSettingsTests
         Assert.Equal("修改完成", b.Get("Admin/promote.aspx?action=edit&v=7").Html);
         Assert.Contains("value=\"7\"", b.Get("Admin/promote.aspx").Html);
 
-        int[] ids = new[] { 1, 2 }.Select(i =>
+        int[] pids = new[] { 1, 2 }.Select(i =>
         {
             int pid = Convert.ToInt32(Sql("INSERT INTO Person_Login (username, userpwd, status) VALUES (@p0, 'x', 1); SELECT @@IDENTITY", "tg" + i + tag));
-            return Convert.ToInt32(Sql("INSERT INTO promote (pid, tgCount, successCount, tixianMsg, status) VALUES (@p0, 30, 30, N'提现10元', 0); SELECT @@IDENTITY", pid));
+            Sql("INSERT INTO promote (pid, tgCount, successCount, tixianMsg, status) VALUES (@p0, 30, 30, N'提现10元', 0)", pid);
+            return pid;
         }).ToArray();
         var list = b.Get("Admin/Person/tixianPromote.aspx?Action=0").Html;
         Assert.Contains("tg1" + tag, list);
         Assert.Contains("tg2" + tag, list);
+        Assert.Contains("alipaytoPerson.aspx?action=status&amp;id=" + pids[0] + "&amp;", list);
 
-        // The transfer stand-in answers failed: the page answers nothing, the request is marked handled and logged.
-        Assert.Equal("", b.Get("InterBank/alipay/alipaytoPerson.aspx?action=status&id=" + ids[0] + "&money=1&alipay=pay" + tag).Html);
-        Assert.Equal(20, Convert.ToInt32(Sql("SELECT successCount FROM promote WHERE id=@p0 AND status=1", ids[0])));
-        Assert.Equal("1", b.Get("InterBank/alipay/alipaytoPerson.aspx?action=status&id=" + ids[0] + "&money=1&alipay=pay" + tag).Html);
+        // The transfer (for a member: id is the member's) is answered failed by the stand-in: the page answers
+        // nothing; the request is marked handled and logged.
+        Assert.Equal("", b.Get("InterBank/alipay/alipaytoPerson.aspx?action=status&id=" + pids[0] + "&money=1&alipay=pay" + tag).Html);
+        Assert.Equal(20, Convert.ToInt32(Sql("SELECT successCount FROM promote WHERE pid=@p0 AND status=1", pids[0])));
+        Assert.Equal("1", b.Get("InterBank/alipay/alipaytoPerson.aspx?action=status&id=" + pids[0] + "&money=1&alipay=pay" + tag).Html);
         list = b.Get("Admin/Person/tixianPromote.aspx?Action=0").Html;
         Assert.DoesNotContain("tg1" + tag, list);
         Assert.Contains("单笔转账到账户：pay" + tag, list);

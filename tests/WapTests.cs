@@ -85,6 +85,7 @@ public class WapTests
         Assert.Contains("用户名或密码错误！", wrong.Html);
         var ok = b.Post(b.Get("wap/login.aspx"), new Dictionary<string, string> { ["txt_Username"] = "p" + tag, ["txt_Password"] = "secret" }, "btn_Submit");
         Assert.EndsWith("/wap/index.aspx", ok.Url.AbsolutePath);
+        Assert.Equal("name=p" + tag, b.Cookies.GetCookies(new Uri(site.Url))["User"]?.Value);
         Assert.DoesNotContain("用户名或密码错误！", ok.Html);
     }
 

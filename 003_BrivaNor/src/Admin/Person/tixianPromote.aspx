@@ -21,7 +21,8 @@
                             <td><%# Eval("tixianMsg") %></td>
                             <td><%# Eval("status").ToString() == "1" ? "已提现" : "申请提现" %></td>
                             <td><%# Eval("addtime", "{0:yyyy-MM-dd}") %></td>
-                            <td><a href="tixianPromote.aspx?id=<%# Eval("pid") %>">修改密码</a></td>
+                            <td><a href="tixianPromote.aspx?id=<%# Eval("pid") %>">修改密码</a>
+                                <a href="../../InterBank/alipay/alipaytoPerson.aspx?action=status&amp;id=<%# Eval("pid") %>&amp;money=&amp;alipay=">支付宝转账</a></td>
                         </tr>
                     </ItemTemplate>
                 </asp:Repeater>
