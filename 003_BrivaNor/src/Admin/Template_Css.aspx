@@ -10,7 +10,6 @@
         <p>
             <asp:DropDownList ID="DropDownList1" runat="server">
                 <asp:ListItem Value="">请选择样式</asp:ListItem>
-                <asp:ListItem Value="css/style.css">style.css</asp:ListItem>
             </asp:DropDownList>
             <asp:Button ID="LookCode_Button" runat="server" Text="查看" OnClick="LookCode_Button_Click" />
             <asp:Button ID="BackUp_Button" runat="server" Text="备份" OnClick="BackUp_Button_Click" />
