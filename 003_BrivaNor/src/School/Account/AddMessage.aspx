@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddMessage.aspx.cs" Inherits="BrivaNor.School.Account.AddMessage" %>
+<%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:LeftMenu ID="LeftMenu1" runat="server" />
+        <p>Title: <asp:TextBox ID="t_title" runat="server" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="t_title" ErrorMessage="*" /></p>
+        <p>Content: <asp:TextBox ID="t_content" runat="server" TextMode="MultiLine" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="t_content" ErrorMessage="*" /></p>
+        <asp:LinkButton ID="btn_submit" runat="server" Text="Submit" OnClick="btn_submit_Click" />
+    </form>
+</body>
+</html>

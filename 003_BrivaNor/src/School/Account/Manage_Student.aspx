@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Manage_Student.aspx.cs" Inherits="BrivaNor.School.Account.Manage_Student" %>
+<%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <uc:LeftMenu ID="LeftMenu1" runat="server" />
+    <table>
+    <asp:Repeater ID="rp_data" runat="server">
+        <ItemTemplate>
+        <tr class="item"><td><a href="/School/Student.aspx?id=<%# Eval("id") %>"><%# Eval("name") %></a></td><td><%# Eval("sex") %></td><td><%# Eval("zy") %></td><td><%# Eval("xl") %></td><td><%# Eval("workText") %></td><td><%# Eval("addTime") %></td>
+        <td><a href="AddStudent.aspx?Action=Edit&amp;id=<%# Eval("id") %>">Edit</a> <a href="Manage_Student.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></td></tr>
+        </ItemTemplate>
+    </asp:Repeater>
+    </table>
+</body>
+</html>

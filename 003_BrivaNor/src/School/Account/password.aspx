@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="password.aspx.cs" Inherits="BrivaNor.School.Account.Password" %>
+<%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:LeftMenu ID="LeftMenu1" runat="server" />
+        <p>User: <asp:Label ID="l_username" runat="server" /></p>
+        <p>Old: <asp:TextBox ID="t_oldPwd" runat="server" TextMode="Password" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="t_oldPwd" ErrorMessage="*" /></p>
+        <p>New: <asp:TextBox ID="t_newPwd" runat="server" TextMode="Password" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="t_newPwd" ErrorMessage="*" /></p>
+        <p>Confirm: <asp:TextBox ID="t_newPwd2" runat="server" TextMode="Password" />
+        <asp:CompareValidator ID="CompareValidator2" runat="server" ControlToValidate="t_newPwd2" ControlToCompare="t_newPwd" ErrorMessage="*" /></p>
+        <asp:LinkButton ID="btn_submit" runat="server" Text="Save" OnClick="btn_submit_Click" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="register.aspx.cs" Inherits="BrivaNor.School.Account.Register" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <p>Email: <asp:TextBox ID="uname" runat="server" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="uname" ErrorMessage="*" /></p>
+        <p>Password: <asp:TextBox ID="pwd" runat="server" TextMode="Password" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="pwd" ErrorMessage="*" /></p>
+        <p>Confirm: <asp:TextBox ID="pwd1" runat="server" TextMode="Password" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="pwd1" ErrorMessage="*" />
+        <asp:CompareValidator ID="CompareValidator2" runat="server" ControlToValidate="pwd1" ControlToCompare="pwd" ErrorMessage="*" /></p>
+        <p>Code: <asp:TextBox ID="ucode" runat="server" /> <img src="/ascx/RndNumber.aspx" alt="" />
+        <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="ucode" ErrorMessage="*" />
+        <asp:Label ID="l_vcode" runat="server" /></p>
+        <p><a href="RegistrationProtocol.aspx">RegistrationProtocol</a></p>
+        <asp:ImageButton ID="btn_register" runat="server" AlternateText="Register" OnClick="btn_register_Click" />
+    </form>
+</body>
+</html>

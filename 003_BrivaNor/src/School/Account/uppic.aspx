@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="uppic.aspx.cs" Inherits="BrivaNor.School.Account.UpPic" %>
+<%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server" enctype="multipart/form-data">
+        <uc:LeftMenu ID="LeftMenu1" runat="server" />
+        <asp:Image ID="img_logo" runat="server" />
+        <asp:FileUpload ID="FileUpload1" runat="server" />
+        <asp:LinkButton ID="btn_submit" runat="server" Text="Upload" OnClick="btn_submit_Click" />
+    </form>
+</body>
+</html>

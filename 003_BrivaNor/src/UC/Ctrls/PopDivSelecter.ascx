@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="PopDivSelecter.ascx.cs" Inherits="BrivaNor.UC.Ctrls.PopDivSelecter" %>
+<asp:TextBox ID="hd_Text" runat="server" />
+<asp:TextBox ID="hd_Value" runat="server" />

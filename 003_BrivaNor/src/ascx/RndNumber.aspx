@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../Class1.aspx.cs" Inherits="BrivaNor.ascx_RndNumber" %>
