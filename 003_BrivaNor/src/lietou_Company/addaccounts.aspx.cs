@@ -80,7 +80,7 @@ namespace BrivaNor.lietou_Company
 
 
                     //新增子账户的时候
-                    if (id == "")
+                    if (string.IsNullOrEmpty(id))
                     {
                         childGold.GetModel_QyName(Inserid.ToString());
                     }

@@ -30,9 +30,9 @@ namespace BrivaNor.lietou_Company
                 string endTime = c1.q("endTime");
                 string h_id = c1.q("h_id");
                 string timestr = "";
-                if (startTime != "") { timestr += " and addgoldtime>='" + (startTime ?? "").Replace("'", "''") + "' "; }
+                if (!string.IsNullOrEmpty(startTime)) { timestr += " and addgoldtime>='" + (startTime ?? "").Replace("'", "''") + "' "; }
 
-                if (endTime != "") { timestr += " and addgoldtime<='" + (endTime ?? "").Replace("'", "''") + "' "; }
+                if (!string.IsNullOrEmpty(endTime)) { timestr += " and addgoldtime<='" + (endTime ?? "").Replace("'", "''") + "' "; }
 
                 moneyListRP.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "qygoldmanage", "hunterType=" + 1 + "" + timestr, "id", "id desc", pageIndex, pageSize, out pageCount, out totalCount);
                 paging = ClassLibrary1.Paginator.Hunter_Pagination(pageIndex, totalCount, pageCount);

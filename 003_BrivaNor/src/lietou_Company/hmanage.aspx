@@ -1,0 +1,22 @@
+<%@ Page Language="C#" MasterPageFile="Default.Master" AutoEventWireup="true" CodeBehind="hmanage.aspx.cs" Inherits="BrivaNor.lietou_Company.hmanage" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <p><%= gs.CompanyName %> gold: <%= parentJB %> silver: <%= parentLB %> members: <%= allcount.Rows.Count %></p>
+    <ul id="guoupList">
+    <asp:Repeater ID="guoupList" runat="server">
+        <ItemTemplate><li class="group"><a href="hmanage.aspx?t=<%# Eval("id") %>"><%# Eval("name") %></a></li></ItemTemplate>
+    </asp:Repeater>
+    </ul>
+    <form method="post" action="hmanage.aspx">
+        <input type="text" name="hName" /> <input type="text" name="hIds" /> <input type="submit" name="submitB" value="search" />
+    </form>
+    <table id="ygList">
+    <asp:Repeater ID="ygList" runat="server">
+        <ItemTemplate><tr class="item"><td><%# Eval("id") %></td><td><%# Eval("username") %></td><td><%# Eval("phone") %></td><td><%# Eval("groupID") %></td></tr></ItemTemplate>
+    </asp:Repeater>
+    </table>
+    <select name="gid">
+    <asp:Repeater ID="guoupList2" runat="server">
+        <ItemTemplate><option value="<%# Eval("id") %>"><%# Eval("name") %></option></ItemTemplate>
+    </asp:Repeater>
+    </select>
+</asp:Content>

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" MasterPageFile="Default.Master" AutoEventWireup="true" CodeBehind="joblist.aspx.cs" Inherits="BrivaNor.lietou_Company.joblist" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <form method="get" action="joblist.aspx"><input type="text" name="hjob_id" /> <input type="text" name="hjob_title" /> <input type="text" name="userh_name" /> <input type="text" name="status" /> <input type="submit" value="search" /></form>
+    <p>RecordCount: <%= RecordCount %></p>
+    <table>
+    <asp:Repeater ID="hunterList" runat="server">
+        <ItemTemplate><tr class="item"><td><%# Eval("jobtitle") %></td><td><%# Eval("username") %></td><td><%# Eval("ispast") %></td><td><%# Eval("hot") %></td></tr></ItemTemplate>
+    </asp:Repeater>
+    </table>
+    <div><%= paging %></div>
+</asp:Content>

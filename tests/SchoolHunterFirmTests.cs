@@ -1,0 +1,217 @@
+using System.Text.RegularExpressions;
+using Microsoft.Data.SqlClient;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>Issue 11: the school back office (S01–S05) and the headhunting firm's back office (F01–F04).</summary>
+[Collection("site")]
+public class SchoolHunterFirmTests
+{
+    readonly Site site;
+    public SchoolHunterFirmTests(Site site) { this.site = site; }
+
+    static string Uniq() => Guid.NewGuid().ToString("N").Substring(0, 8);
+
+    /// <summary>Consultants of a firm (approved, sure=1) and a job each; data another role makes.</summary>
+    void Seed(string firm, params string[] jobs)
+    {
+        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
+        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
+        con.Open();
+        foreach (var job in jobs)
+        {
+            using var cmd = new SqlCommand("INSERT INTO Hunter_Person (login, UserName, Company, sure) VALUES (@p0, @p0, @p1, 1);" +
+                "INSERT INTO invite_info (zpzw, jobtitle, qyname, Hunter, ispast, hot, addtime, overtime) VALUES (@p2, @p2, 'q', @@IDENTITY, 0, 0, getdate(), getdate())", con);
+            cmd.Parameters.AddWithValue("@p0", "h" + Uniq());
+            cmd.Parameters.AddWithValue("@p1", firm);
+            cmd.Parameters.AddWithValue("@p2", job);
+            cmd.ExecuteNonQuery();
+        }
+    }
+
+    /// <summary>The image code the captcha page keeps in the yzmCookiestr cookie.</summary>
+    string Captcha(Browser b)
+    {
+        b.Get("/ascx/RndNumber.aspx");
+        return b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+    }
+
+    Page RegisterSchool(Browser b, string email, string code = null)
+    {
+        var page = b.Get("/School/Account/register.aspx");
+        string c = Captcha(b);
+        return b.Post(page, new Dictionary<string, string> { ["uname"] = email, ["pwd"] = "abc123", ["pwd1"] = "abc123",
+            ["ucode"] = code ?? c, ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
+    }
+
+    static string Pop(Page p) => Regex.Match(p.Html, @"PopMessageBox\(\d+, \d+, '[^']*', '([^']*)'\)").Groups[1].Value;
+    static int Items(Page p) => p.Doc.QuerySelectorAll(".item").Length;
+
+    Browser SchoolWithProfile()
+    {
+        var b = new Browser(site);
+        RegisterSchool(b, Uniq() + "@school.test");
+        var profile = b.Get("/School/Account/profile.aspx");
+        b.Post(profile, new Dictionary<string, string> { ["t_SchoolName"] = "U" + Uniq(), ["t_StartDate"] = "2001-09-01",
+            ["hd_Text"] = "Beijing", ["hd_Value"] = "1", ["t_desp"] = "d", ["t_contact_person"] = "Li", ["t_contact_tel"] = "1",
+            ["t_address"] = "a", ["__EVENTTARGET"] = "btn_submit" });
+        return b;
+    }
+
+    [Fact]
+    public void S01_register_school_account()
+    {
+        var b = new Browser(site);
+        string email = Uniq() + "@school.test";
+        var done = RegisterSchool(b, email);
+        Assert.EndsWith("/RegisterSuccessfully.aspx", done.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Contains("请先完善院校基本资料", b.Get("/School/Account/default.aspx").Html);
+        // the same name again, a wrong code, a name that is not an e-mail address
+        Assert.Contains("用户名已经存在", RegisterSchool(new Browser(site), email).Html);
+        Assert.Equal("验证码错误！", RegisterSchool(new Browser(site), Uniq() + "@school.test", "wrong").Doc.GetElementById("l_vcode").TextContent);
+        Assert.Equal("email格式不正确！", RegisterSchool(new Browser(site), "noemail" + Uniq()).Alert);
+    }
+
+    [Fact]
+    public void S02_dashboard_and_profile()
+    {
+        var b = SchoolWithProfile();
+        var profile = b.Get("/School/Account/profile.aspx");
+        Assert.Equal("Beijing", profile.Doc.QuerySelector("input[name$=hd_Text]").GetAttribute("value"));
+        Assert.Equal("成立日期格式不正确", Pop(b.Post(profile, new Dictionary<string, string> { ["t_StartDate"] = "not a date", ["__EVENTTARGET"] = "btn_submit" })));
+        var home = b.Get("/School/Account/default.aspx");
+        Assert.Contains("lookCount: 1", home.Html);
+        Assert.Contains("未审核会员", home.Html);
+        Assert.Equal("资料提交成功", b.Get("/School/Account/default.aspx?Action=pic").Alert);
+        Assert.Contains("申请图招中", b.Get("/School/Account/default.aspx").Html);
+    }
+
+    [Fact]
+    public void S03_campus_notices()
+    {
+        var b = SchoolWithProfile();
+        foreach (var t in new[] { "N1", "N2" })
+            Assert.Equal("校园活动信息已经发布", Pop(b.Post(b.Get("/School/Account/addmessage.aspx"),
+                new Dictionary<string, string> { ["t_title"] = t, ["t_content"] = "c", ["__EVENTTARGET"] = "btn_submit" })));
+        var list = b.Get("/School/Account/manage_message.aspx");
+        Assert.Equal(2, Items(list));
+        string id = Regex.Match(list.Html, @"Action=Edit&amp;id=(\d+)").Groups[1].Value;
+        b.Post(b.Get("/School/Account/addmessage.aspx?Action=Edit&id=" + id), new Dictionary<string, string> { ["t_title"] = "N1b", ["__EVENTTARGET"] = "btn_submit" });
+        Assert.Contains(">N1b<", b.Get("/School/Account/manage_message.aspx").Html);
+        Assert.Equal(1, Items(b.Get("/School/Account/manage_message.aspx?Action=Del&id=" + id)));
+        // another school's sign-in neither sees nor deletes these notices
+        var other = SchoolWithProfile();
+        Assert.Equal(0, Items(other.Get("/School/Account/manage_message.aspx")));
+    }
+
+    [Fact]
+    public void S04_graduate_resumes()
+    {
+        var b = SchoolWithProfile();
+        Page Add(string name, string birthday) => b.Post(b.Get("/School/Account/addstudent.aspx"), new Dictionary<string, string> {
+            ["TextBox1"] = name, ["birthday"] = birthday, ["bytime"] = "2022-07-01", ["DDL_City$hd_Text"] = "Beijing", ["DDL_City$hd_Value"] = "1",
+            ["DDL_Post$hd_Text"] = "Dev", ["DDL_Post$hd_Value"] = "2", ["TextBox4"] = "CS", ["xlText"] = "BA", ["TextBox5"] = "139",
+            ["DropDownList2"] = "2000", ["__EVENTTARGET"] = "btn_submit" });
+        Assert.Equal("毕业生信息已经发布", Pop(Add("Wang", "2000-01-02")));
+        Assert.Equal("毕业生信息已经发布", Pop(Add("Zhao", "2000-03-04")));
+        Assert.Equal("出生日期格式不正确", Pop(Add("Bad", "x")));
+        var list = b.Get("/School/Account/manage_student.aspx");
+        Assert.Equal(2, Items(list));
+        Assert.Contains("2", b.Get("/School/Account/default.aspx").Doc.Body.TextContent.Split("studentCount:")[1].Trim().Substring(0, 1));
+    }
+
+    [Fact]
+    public void S05_password_and_sign_out()
+    {
+        var b = new Browser(site);
+        string email = Uniq() + "@school.test";
+        RegisterSchool(b, email);
+        var pwd = b.Get("/School/Account/password.aspx");
+        Assert.Equal("旧密码不正确", Pop(b.Post(pwd, new Dictionary<string, string> { ["t_oldPwd"] = "wrong", ["t_newPwd"] = "n1", ["t_newPwd2"] = "n1", ["__EVENTTARGET"] = "btn_submit" })));
+        Assert.Equal("密码已经修改！", Pop(b.Post(pwd, new Dictionary<string, string> { ["t_oldPwd"] = "abc123", ["t_newPwd"] = "new456", ["t_newPwd2"] = "new456", ["__EVENTTARGET"] = "btn_submit" })));
+        b.Get("/School/Account/logout.aspx");
+        Assert.EndsWith("/school", b.Get("/School/Account/password.aspx").Url.AbsolutePath.TrimEnd('/'), StringComparison.OrdinalIgnoreCase);
+    }
+
+    static string Json(Page p) => Regex.Unescape(p.Html);
+
+    Browser Firm(out string login, out string company)
+    {
+        var b = new Browser(site);
+        login = "lt" + Uniq(); company = "Firm" + Uniq();
+        var reg = b.Get("/lietou_Company/reg.aspx");
+        string code = Captcha(b);
+        Assert.Contains("\"code\":0", b.Post(reg, new Dictionary<string, string> { ["user_login"] = login, ["hcomp_name"] = company,
+            ["user_pwd"] = "p1", ["repassword"] = "p1", ["rand"] = code }).Html);
+        var page = b.Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "p1" });
+        Assert.Contains("\"code\":0", page.Html);
+        return b;
+    }
+
+    [Fact]
+    public void F01_register_and_sign_in_firm()
+    {
+        var b = Firm(out string login, out string company);
+        Assert.Contains(company, b.Get("/lietou_Company/_default.aspx").Html);
+        var other = new Browser(site);
+        var reg = other.Get("/lietou_Company/reg.aspx");
+        string code = Captcha(other);
+        var form = new Dictionary<string, string> { ["user_login"] = login, ["hcomp_name"] = "x" + Uniq(), ["user_pwd"] = "p1", ["repassword"] = "p1", ["rand"] = code };
+        Assert.Contains("用户名或公司名被注册过", Json(other.Post(reg, form)));
+        form["repassword"] = "p2";
+        Assert.Contains("2次密码不一样", Json(other.Post(reg, form)));
+        form["rand"] = "wrong";
+        Assert.Contains("验证码过期", Json(other.Post(reg, form)));
+        Assert.Contains("登录失败", Json(other.Post(other.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "bad" })));
+        Assert.EndsWith("/lietou_Company/login.aspx", other.Get("/lietou_Company/accounts.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        var find = other.Get("/lietou_Company/findpwd.aspx");
+        code = Captcha(other);
+        Assert.Contains("登录名和公司名不对应", Json(other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = "no", ["rand"] = code })));
+        Assert.Contains("非法进入页面请求", other.Get("/lietou_Company/findpwd2.aspx?n=" + login + "&Code=bad").Html);
+    }
+
+    [Fact]
+    public void F02_firm_profile_and_password()
+    {
+        var b = Firm(out string login, out _);
+        var basic = b.Get("/lietou_Company/basic.aspx");
+        Assert.Contains("等待审核", Json(b.Post(basic, new Dictionary<string, string> { ["icitys"] = "Shanghai", ["title"] = "Boss", ["hdLinkman"] = "Li",
+            ["hdTelQh"] = "010", ["hdTelZj"] = "123", ["hdTelFj"] = "9", ["hd_phone"] = "139", ["email"] = "f@x.test" })));
+        Assert.Contains("value=\"Shanghai\"", b.Get("/lietou_Company/basic.aspx").Html);
+        var pwd = b.Get("/lietou_Company/pwd.aspx");
+        Assert.Contains("老密码不对", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "bad", ["user_new_password"] = "p2", ["user_new_password_again"] = "p2" })));
+        Assert.Contains("修改完成", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "p1", ["user_new_password"] = "p2", ["user_new_password_again"] = "p2" })));
+        Assert.Contains("\"code\":0", new Browser(site).Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "p2" }).Html);
+        Assert.Equal(0, Items(b.Get("/lietou_Company/systemMsg.aspx")));
+    }
+
+    [Fact]
+    public void F03_consultant_sub_accounts()
+    {
+        var b = Firm(out _, out _);
+        string sub = "sub" + Uniq();
+        Page Add(string login, string gold) => b.Post(b.Get("/lietou_Company/addaccounts.aspx"), new Dictionary<string, string> { ["hd_name"] = "C" + login,
+            ["hcomp_login"] = login, ["hcomp_pwd"] = "x", ["hd_head"] = "H", ["hd_phone"] = "1", ["hd_mail"] = "m@x.test", ["goldcoin_cnt"] = gold, ["lpcoin_cnt"] = "0" });
+        Assert.Contains("操作完成", Json(Add(sub, "0")));
+        Assert.Contains("操作完成", Json(Add(sub + "b", "0")));
+        Assert.Contains("账号或公司名已经存在", Json(Add(sub, "0")));
+        Assert.Contains("金币不够了", Json(Add(sub + "c", "5")));
+        var accounts = b.Get("/lietou_Company/accounts.aspx");
+        Assert.Single(accounts.Doc.QuerySelectorAll("#myself .item"));
+        Assert.Contains(">" + sub + "<", accounts.Html);
+        Assert.Contains(">" + sub + "b<", accounts.Html);
+        Assert.Contains("新猎头公司注册", b.Get("/lietou_Company/moneyList.aspx").Html);
+    }
+
+    [Fact]
+    public void F04_review_consultants_jobs()
+    {
+        var b = Firm(out _, out string company);
+        Seed(company, "Job A", "Job B");
+        var list = b.Get("/lietou_Company/joblist.aspx");
+        Assert.Equal(2, Items(list));
+        Assert.Single(b.Get("/lietou_Company/joblist.aspx?hjob_title=Job+B").Doc.QuerySelectorAll(".item"));
+        Assert.Contains("hunterCount: 2", b.Get("/lietou_Company/_default.aspx").Html);
+    }
+}
