@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Manage_Message.aspx.cs" Inherits="BrivaNor.School.Manage_Message" %>
+<%@ Register Src="~/School/left_DH.ascx" TagPrefix="uc" TagName="left_DH" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Repeater ID="Repeater1" runat="server">
+            <ItemTemplate><p class="item"><a href="/School/message.aspx?id=<%# Eval("id") %>"><%# Eval("sl_title") %></a> <%# Eval("sl_time") %> <a href="AddMessage.aspx?Action=Edit&amp;id=<%# Eval("id") %>">Edit</a> <a href="Manage_Message.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></p></ItemTemplate>
+        </asp:Repeater>
+    </form>
+</body>
+</html>

@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Manage_Student.cs" Inherits="BrivaNor.School.Manage_Student" %>
+<%@ Register Src="~/School/left_DH.ascx" TagPrefix="uc" TagName="left_DH" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:left_DH ID="Left_dh" runat="server" />
+        <asp:Repeater ID="Repeater1" runat="server">
+            <ItemTemplate><p class="item"><a href="/School/student.aspx?id=<%# Eval("id") %>"><%# Eval("name") %></a> <%# Eval("zy") %> <a href="AddStudent.aspx?id=<%# Eval("id") %>">Edit</a> <a href="Manage_Student.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></p></ItemTemplate>
+        </asp:Repeater>
+    </form>
+</body>
+</html>

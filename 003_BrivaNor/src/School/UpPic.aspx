@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UpPic.aspx.cs" Inherits="BrivaNor.School.UpPic" %>
+<%@ Register Src="~/School/left_DH.ascx" TagPrefix="uc" TagName="left_DH" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server" enctype="multipart/form-data">
+        <uc:left_DH ID="Left_dh" runat="server" />
+        <input id="File1" runat="server" type="file" />
+        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+    </form>
+    <div>
+    <%= imgName %>
+    <%= slCookieName %>
+    </div>
+</body>
+</html>
