@@ -66,7 +66,7 @@ public class SchoolHunterFirmTests
         string email = Uniq() + "@school.test";
         var done = RegisterSchool(b, email);
         Assert.EndsWith("/RegisterSuccessfully.aspx", done.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
-        Assert.Contains("请先完善院校基本资料", b.Get("/School/Account/default.aspx").Html);
+        Assert.Contains("请先完善院校基本资料", b.Get("/School/Account/Default.aspx").Html);
         // the same name again, a wrong code, a name that is not an e-mail address
         Assert.Contains("用户名已经存在", RegisterSchool(new Browser(site), email).Html);
         Assert.Equal("验证码错误！", RegisterSchool(new Browser(site), Uniq() + "@school.test", "wrong").Doc.GetElementById("l_vcode").TextContent);
@@ -80,11 +80,11 @@ public class SchoolHunterFirmTests
         var profile = b.Get("/School/Account/profile.aspx");
         Assert.Equal("Beijing", profile.Doc.QuerySelector("input[name$=hd_Text]").GetAttribute("value"));
         Assert.Equal("成立日期格式不正确", Pop(b.Post(profile, new Dictionary<string, string> { ["t_StartDate"] = "not a date", ["__EVENTTARGET"] = "btn_submit" })));
-        var home = b.Get("/School/Account/default.aspx");
+        var home = b.Get("/School/Account/Default.aspx");
         Assert.Contains("lookCount: 1", home.Html);
         Assert.Contains("未审核会员", home.Html);
-        Assert.Equal("资料提交成功", b.Get("/School/Account/default.aspx?Action=pic").Alert);
-        Assert.Contains("申请图招中", b.Get("/School/Account/default.aspx").Html);
+        Assert.Equal("资料提交成功", b.Get("/School/Account/Default.aspx?Action=pic").Alert);
+        Assert.Contains("申请图招中", b.Get("/School/Account/Default.aspx").Html);
     }
 
     [Fact]
@@ -92,33 +92,33 @@ public class SchoolHunterFirmTests
     {
         var b = SchoolWithProfile();
         foreach (var t in new[] { "N1", "N2" })
-            Assert.Equal("校园活动信息已经发布", Pop(b.Post(b.Get("/School/Account/addmessage.aspx"),
+            Assert.Equal("校园活动信息已经发布", Pop(b.Post(b.Get("/School/Account/AddMessage.aspx"),
                 new Dictionary<string, string> { ["t_title"] = t, ["t_content"] = "c", ["__EVENTTARGET"] = "btn_submit" })));
-        var list = b.Get("/School/Account/manage_message.aspx");
+        var list = b.Get("/School/Account/Manage_Message.aspx");
         Assert.Equal(2, Items(list));
         string id = Regex.Match(list.Html, @"Action=Edit&amp;id=(\d+)").Groups[1].Value;
-        b.Post(b.Get("/School/Account/addmessage.aspx?Action=Edit&id=" + id), new Dictionary<string, string> { ["t_title"] = "N1b", ["__EVENTTARGET"] = "btn_submit" });
-        Assert.Contains(">N1b<", b.Get("/School/Account/manage_message.aspx").Html);
-        Assert.Equal(1, Items(b.Get("/School/Account/manage_message.aspx?Action=Del&id=" + id)));
+        b.Post(b.Get("/School/Account/AddMessage.aspx?Action=Edit&id=" + id), new Dictionary<string, string> { ["t_title"] = "N1b", ["__EVENTTARGET"] = "btn_submit" });
+        Assert.Contains(">N1b<", b.Get("/School/Account/Manage_Message.aspx").Html);
+        Assert.Equal(1, Items(b.Get("/School/Account/Manage_Message.aspx?Action=Del&id=" + id)));
         // another school's sign-in neither sees nor deletes these notices
         var other = SchoolWithProfile();
-        Assert.Equal(0, Items(other.Get("/School/Account/manage_message.aspx")));
+        Assert.Equal(0, Items(other.Get("/School/Account/Manage_Message.aspx")));
     }
 
     [Fact]
     public void S04_graduate_resumes()
     {
         var b = SchoolWithProfile();
-        Page Add(string name, string birthday) => b.Post(b.Get("/School/Account/addstudent.aspx"), new Dictionary<string, string> {
+        Page Add(string name, string birthday) => b.Post(b.Get("/School/Account/AddStudent.aspx"), new Dictionary<string, string> {
             ["TextBox1"] = name, ["birthday"] = birthday, ["bytime"] = "2022-07-01", ["DDL_City$hd_Text"] = "Beijing", ["DDL_City$hd_Value"] = "1",
             ["DDL_Post$hd_Text"] = "Dev", ["DDL_Post$hd_Value"] = "2", ["TextBox4"] = "CS", ["xlText"] = "BA", ["TextBox5"] = "139",
             ["DropDownList2"] = "2000", ["__EVENTTARGET"] = "btn_submit" });
         Assert.Equal("毕业生信息已经发布", Pop(Add("Wang", "2000-01-02")));
         Assert.Equal("毕业生信息已经发布", Pop(Add("Zhao", "2000-03-04")));
         Assert.Equal("出生日期格式不正确", Pop(Add("Bad", "x")));
-        var list = b.Get("/School/Account/manage_student.aspx");
+        var list = b.Get("/School/Account/Manage_Student.aspx");
         Assert.Equal(2, Items(list));
-        Assert.Contains("2", b.Get("/School/Account/default.aspx").Doc.Body.TextContent.Split("studentCount:")[1].Trim().Substring(0, 1));
+        Assert.Contains("2", b.Get("/School/Account/Default.aspx").Doc.Body.TextContent.Split("studentCount:")[1].Trim().Substring(0, 1));
     }
 
     [Fact]
@@ -130,8 +130,9 @@ public class SchoolHunterFirmTests
         var pwd = b.Get("/School/Account/password.aspx");
         Assert.Equal("旧密码不正确", Pop(b.Post(pwd, new Dictionary<string, string> { ["t_oldPwd"] = "wrong", ["t_newPwd"] = "n1", ["t_newPwd2"] = "n1", ["__EVENTTARGET"] = "btn_submit" })));
         Assert.Equal("密码已经修改！", Pop(b.Post(pwd, new Dictionary<string, string> { ["t_oldPwd"] = "abc123", ["t_newPwd"] = "new456", ["t_newPwd2"] = "new456", ["__EVENTTARGET"] = "btn_submit" })));
+        Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
         b.Get("/School/Account/logout.aspx");
-        Assert.EndsWith("/school", b.Get("/School/Account/password.aspx").Url.AbsolutePath.TrimEnd('/'), StringComparison.OrdinalIgnoreCase);
+        Assert.Null(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
     }
 
     static string Json(Page p) => Regex.Unescape(p.Html);

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddMessage.aspx.cs" Inherits="BrivaNor.School.Account.AddMessage" %>
+<%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
 <%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
 <!DOCTYPE html>
 <html>
@@ -7,6 +8,7 @@
     <title></title>
 </head>
 <body>
+    <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <form id="form1" runat="server">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
         <p>Title: <asp:TextBox ID="t_title" runat="server" />

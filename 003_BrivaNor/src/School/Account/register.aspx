@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="register.aspx.cs" Inherits="BrivaNor.School.Account.Register" %>
+<%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -6,6 +7,7 @@
     <title></title>
 </head>
 <body>
+    <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <form id="form1" runat="server">
         <p>Email: <asp:TextBox ID="uname" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="uname" ErrorMessage="*" /></p>
@@ -17,7 +19,7 @@
         <p>Code: <asp:TextBox ID="ucode" runat="server" /> <img src="/ascx/RndNumber.aspx" alt="" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="ucode" ErrorMessage="*" />
         <asp:Label ID="l_vcode" runat="server" /></p>
-        <p><a href="RegistrationProtocol.aspx">RegistrationProtocol</a></p>
+        <p><a href="registrationprotocol.aspx">RegistrationProtocol</a></p>
         <asp:ImageButton ID="btn_register" runat="server" AlternateText="Register" OnClick="btn_register_Click" />
     </form>
 </body>

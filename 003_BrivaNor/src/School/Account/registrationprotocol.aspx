@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="registrationprotocol.aspx.cs" Inherits="BrivaNor.School.Account.RegistrationProtocol" %>
+<%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -6,6 +7,7 @@
     <title></title>
 </head>
 <body>
+    <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <asp:Label ID="l_RegisterReadMe" runat="server" />
 </body>
 </html>

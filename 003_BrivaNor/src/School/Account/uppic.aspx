@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="uppic.aspx.cs" Inherits="BrivaNor.School.Account.UpPic" %>
+<%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
 <%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
 <!DOCTYPE html>
 <html>
@@ -7,6 +8,7 @@
     <title></title>
 </head>
 <body>
+    <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <form id="form1" runat="server" enctype="multipart/form-data">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
         <asp:Image ID="img_logo" runat="server" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Profile.aspx.cs" Inherits="BrivaNor.School.Account.Profile" %>
+<%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
 <%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
 <%@ Register Src="~/UC/Ctrls/PopDivSelecter.ascx" TagPrefix="uc" TagName="PopDivSelecter" %>
 <!DOCTYPE html>
@@ -8,6 +9,7 @@
     <title></title>
 </head>
 <body>
+    <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <form id="form1" runat="server">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
         <p>Name: <asp:TextBox ID="t_SchoolName" runat="server" />

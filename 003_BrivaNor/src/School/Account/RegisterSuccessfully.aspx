@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="registersuccessfully.aspx.cs" Inherits="BrivaNor.School.Account.RegisterSuccessfully" %>
+<%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -6,6 +7,7 @@
     <title></title>
 </head>
 <body>
-    <p>OK. <a href="Profile.aspx">Profile</a> <a href="Default.aspx">Default</a></p>
+    <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
+    <p>OK. <a href="profile.aspx">Profile</a> <a href="Default.aspx">Default</a></p>
 </body>
 </html>
