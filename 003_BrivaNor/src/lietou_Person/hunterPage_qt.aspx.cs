@@ -25,7 +25,7 @@ namespace BrivaNor.lietou_Person
             {
                 //返回猎头信息
                 string id = c1.q("id");
-                if (id == "")
+                if (string.IsNullOrEmpty(id))
                 {
                     c1.JsonWrite(-1, "额，好像路径有问题哦，你能告诉我怎么进来的吗");
                 }

@@ -32,11 +32,11 @@ namespace BrivaNor.lietou_Person
                 string startTime = c1.q("startTime");
                 string endTime = c1.q("endTime");
                 string conditions = "";
-                if (startTime != "")
+                if (!string.IsNullOrEmpty(startTime))
                 {
                     conditions += " and addgoldtime>='" + SqlText(startTime) + "' ";
                 }
-                if (endTime != "")
+                if (!string.IsNullOrEmpty(endTime))
                 {
                     conditions += " and addgoldtime<='" + SqlText(endTime) + "' ";
                 }

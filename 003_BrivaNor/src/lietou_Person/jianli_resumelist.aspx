@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="jianli_resumelist.aspx.cs" Inherits="BrivaNor.lietou_Person.jianli_resumelist" MasterPageFile="~/lietou_Person/Site1.Master" %>
+<%@ Register Src="~/lietou_Person/ascx/jianli_child_dh.ascx" TagPrefix="uc" TagName="jianli_child_dh" %>
+
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc:jianli_child_dh ID="jianli_child_dh" runat="server" />
+    <asp:Repeater ID="resumeList" runat="server">
+        <ItemTemplate>
+        </ItemTemplate>
+    </asp:Repeater>
+    <div>
+    <%= paging %>
+    </div>
+</asp:Content>

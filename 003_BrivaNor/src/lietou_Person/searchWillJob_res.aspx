@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="searchWillJob_res.aspx.cs" Inherits="BrivaNor.lietou_Person.searchWillJob_res" MasterPageFile="~/lietou_Person/Site1.Master" %>
+
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:Repeater ID="willjobList" runat="server">
+        <ItemTemplate>
+        </ItemTemplate>
+    </asp:Repeater>
+    <div>
+    <%= keys %>
+    <%= company %>
+    <%= jobtxt %>
+    <%= citytxt %>
+    <%= paging %>
+    <%= quanwenKey %>
+    </div>
+</asp:Content>

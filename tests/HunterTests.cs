@@ -1,0 +1,136 @@
+using System.Text.RegularExpressions;
+using Microsoft.Data.SqlClient;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>Issue 12: the headhunter consultant's back office (H01–H07).</summary>
+[Collection("site")]
+public class HunterTests
+{
+    readonly Site site;
+    public HunterTests(Site site) { this.site = site; }
+
+    static string Json(Page p) => Regex.Unescape(p.Html);
+    static int Items(Page p) => p.Doc.QuerySelectorAll(".item").Length;
+    static Dictionary<string, string> F(params string[] kv) => Enumerable.Range(0, kv.Length / 2).ToDictionary(i => kv[2 * i], i => kv[2 * i + 1]);
+
+    void Sql(string sql, params object[] args)
+    {
+        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
+        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
+        con.Open();
+        using var cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+        cmd.ExecuteNonQuery();
+    }
+
+    /// <summary>The code of the last SMS the stand-in wrote to ~/App_Data/sms.txt for this mobile.</summary>
+    string SmsCode(string mobile) => File.ReadAllLines(Path.Combine(site.SiteRoot, "App_Data", "sms.txt"))
+        .Last(l => l.Contains("\t" + mobile + "\t")).Split("#code#=")[1].Substring(0, 6);
+
+    /// <summary>Registers a consultant by mobile and SMS code; the browser is signed in after it.</summary>
+    Browser Hunter(out string mobile)
+    {
+        var b = new Browser(site);
+        mobile = "139" + Random.Shared.Next(10000000, 99999999);
+        Submit(b, "/lietou_Person/login.aspx", "sendYZM", F("user_mobile", mobile));
+        var page = Submit(b, "/lietou_Person/login.aspx", "zhuce", F("user_mobile", mobile, "verifyCode", SmsCode(mobile), "user_pwd", "pw1"));
+        Assert.Contains("注册成功", Json(page));
+        return b;
+    }
+
+    /// <summary>Posts one of the page's plain forms (the one whose action holds <paramref name="action"/>).</summary>
+    Page Submit(Browser b, string url, string action, Dictionary<string, string> values)
+    {
+        var page = b.Get(url);
+        var form = page.Doc.Forms.First(f => (f.GetAttribute("action") ?? "").Contains(action));
+        foreach (var other in page.Doc.Forms.Where(f => f != form).ToList()) other.Remove();
+        return b.Post(page, values);
+    }
+
+    [Fact]
+    public void H01_register_and_sign_in_consultant()
+    {
+        var b = Hunter(out string mobile);
+        Assert.Contains(mobile, b.Get("/lietou_Person/index.aspx").Doc.GetElementById("hunterName").TextContent);
+        Submit(b, "/lietou_Person/login.aspx", "sendYZM", F("user_mobile", mobile));
+        Assert.Contains("手机短信验证不对", Json(Submit(b, "/lietou_Person/login.aspx", "zhuce", F("user_mobile", mobile, "verifyCode", "1", "user_pwd", "pw1"))));
+        Assert.Contains("账号已经存在", Json(Submit(b, "/lietou_Person/login.aspx", "zhuce", F("user_mobile", mobile, "verifyCode", SmsCode(mobile), "user_pwd", "pw1"))));
+        Assert.Contains("手机短信验证没收到", Json(Submit(new Browser(site), "/lietou_Person/login.aspx", "zhuce", F("user_mobile", "13800000000", "verifyCode", "1", "user_pwd", "x"))));
+        b.Get("/lietou_Person/login.aspx?action=out");
+        Assert.EndsWith("/lietou_Person/login.aspx", b.Get("/lietou_Person/index.aspx").Url.AbsolutePath);
+        var page = b.Get("/lietou_Person/login.aspx");
+        b.Get("/ascx/RndNumber.aspx");
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+        foreach (var f in page.Doc.Forms.Skip(1).ToList()) f.Remove();
+        Assert.Contains("用户名或密码错误", Json(b.Post(page, F("user_login", mobile, "user_pwd", "bad", "yzm_input", code))));
+        Assert.Contains("验证码过期", Json(b.Post(page, F("user_login", mobile, "user_pwd", "pw1", "yzm_input", "wrong"))));
+        Assert.Contains("登陆成功", Json(b.Post(page, F("user_login", mobile, "user_pwd", "pw1", "yzm_input", code))));
+        Assert.Contains(mobile, b.Get("/lietou_Person/index.aspx").Html);
+    }
+
+    [Fact]
+    public void H02_dashboard_daily_check_in()
+    {
+        var b = Hunter(out string mobile);
+        Assert.Equal("10", b.Get("/lietou_Person/index.aspx").Doc.GetElementById("gold").TextContent);
+        Assert.Contains("签到过了", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
+        Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
+        Assert.Contains("签到成功", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
+        Assert.Contains("签到过了", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
+        Assert.Equal("15", b.Get("/lietou_Person/index.aspx").Doc.GetElementById("gold").TextContent);
+    }
+
+    [Fact]
+    public void H03_profile_certification_password()
+    {
+        var b = Hunter(out string mobile);
+        Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/editbasic.aspx", "edit", F("h_desc", "About me", "uhc_companyname[]", "A Corp"))));
+        Assert.Contains("About me", b.Get("/lietou_Person/editbasic.aspx").Html);
+        string firm = "Firm" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        Sql("INSERT INTO Hunter_gs_Basemeans (login, pwd, CompanyName) VALUES (@p0, 'x', @p0)", firm);
+        Assert.Contains(firm, Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", firm))));
+        Assert.Contains("无此公司", Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", "nothing" + firm))));
+        Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/certification.aspx", "edit_Company", F("hcompName", firm, "currentTitle", "Partner", "mail", "h@x.test"))));
+        Assert.Contains("company: " + firm, b.Get("/lietou_Person/certification.aspx").Html);
+        var pwd = b.Get("/lietou_Person/editpwd.aspx");
+        foreach (var f in pwd.Doc.Forms.Skip(1).ToList()) f.Remove();
+        Assert.Contains("密码错误", b.Post(pwd, F("oldpwd", "bad", "user_pwd", "n1", "ok_new_password", "n1"), "editPwdButton").Html);
+        Assert.Contains("密码不同", b.Post(pwd, F("oldpwd", "pw1", "user_pwd", "n1", "ok_new_password", "n2"), "editPwdButton").Html);
+        Assert.Contains("修改完成", b.Post(pwd, F("oldpwd", "pw1", "user_pwd", "n1", "ok_new_password", "n1"), "editPwdButton").Html);
+    }
+
+    Page PostJob(Browser b, string title, string close) => Submit(b, "/lietou_Person/addJob.aspx", "button=start", F("hcomp_name", "Client", "Industry", "1",
+        "Industrys", "IT", "hjob_title", title, "joblist", "1", "joblists", "Dev", "icity", "1", "icitys", "Beijing", "hjob_closedate", close,
+        "hjob_salarylow", "10", "hjob_salaryhigh", "20", "detail_agelow", "25", "detail_agehigh", "40", "detail_sex", "不限", "detail_workyears", "3"));
+
+    [Fact]
+    public void H04_post_and_manage_jobs()
+    {
+        var b = Hunter(out _);
+        string close = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd");
+        Assert.Contains("保存草稿成功", Json(PostJob(b, "Job One", close)));
+        Assert.Contains("保存草稿成功", Json(PostJob(b, "Job Two", close)));
+        var list = b.Get("/lietou_Person/JobManage.aspx");
+        Assert.Equal(2, Items(list));
+        string id = Regex.Match(list.Html, @"addJob.aspx\?action=edit&amp;id=(\d+)").Groups[1].Value;
+        Assert.Contains("value=\"Job Two\"", b.Get("/lietou_Person/addJob.aspx?action=edit&id=" + id).Html);
+        Assert.Contains("修改完成", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
+        Sql("UPDATE invite_info SET overtime = dateadd(day, -1, getdate()) WHERE id = @p0", int.Parse(id));
+        Assert.Contains("不能刷新了", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
+    }
+
+    [Fact]
+    public void H07_coins()
+    {
+        var b = Hunter(out string mobile);
+        Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
+        b.Get("/lietou_Person/index.aspx?action=qiandao");
+        var gold = b.Get("/lietou_Person/showGold.aspx");
+        Assert.Equal(2, Items(gold));
+        Assert.Contains("gold: 15", gold.Html);
+        Assert.Equal(0, Items(b.Get("/lietou_Person/showGold.aspx?startTime=" + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"))));
+        Assert.Contains("gold: 15", b.Get("/lietou_Person/buygold.aspx").Html);
+    }
+}
