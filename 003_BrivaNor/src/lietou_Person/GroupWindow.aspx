@@ -9,9 +9,12 @@
 <body>
     <form id="form1" runat="server">
         <asp:Repeater ID="colleagues" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
-        </asp:Repeater>
+        <ItemTemplate><label class="item"><input type="checkbox" name="arr" value="<%# Eval("id") %>" /><%# Eval("UserName") %></label> </ItemTemplate>
+    </asp:Repeater>
+    </form>
+    <form method="post" action="GroupWindow.aspx?action=zf">
+        <input type="text" name="arr" /> <input type="text" name="WillJobID" value="WillJobID=<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["WillJobID"] ?? "") %>" />
+        <input type="submit" value="zf" />
     </form>
 </body>
 </html>

@@ -8,6 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <p><%= model.UserName %> <%= model.address %> <%= model.workingTime %> <%= model.TradeText %> <%= model.JobText %> <%= model.congyeSureText %></p>
     </form>
 </body>
 </html>

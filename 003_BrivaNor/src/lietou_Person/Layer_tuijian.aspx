@@ -10,5 +10,10 @@
     <form id="form1" runat="server">
         <asp:DropDownList ID="tj_ddl" runat="server" />
     </form>
+    <form method="post" action="Layer_tuijian.aspx?action=tj">
+        <input type="text" name="pageID" value="<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["pageID"] ?? "") %>" /> <input type="text" name="pname" />
+        <input type="text" name="ddlID" /> <input type="text" name="ddlval" /> <textarea name="message_context"></textarea>
+        <input type="submit" value="tj" />
+    </form>
 </body>
 </html>

@@ -4,8 +4,7 @@
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:jianli_child_dh ID="jianli_child_dh" runat="server" />
     <asp:Repeater ID="resumeList" runat="server">
-        <ItemTemplate>
-        </ItemTemplate>
+        <ItemTemplate><p class="item"><a href="/PersonHome/Resume.aspx?id=<%# Eval("willjobid") %>"><%# Eval("realname") %></a> <%# Eval("ename") %> <%# workhis() %></p></ItemTemplate>
     </asp:Repeater>
     <div>
     <%= paging %>

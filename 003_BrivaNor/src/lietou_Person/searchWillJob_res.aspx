@@ -2,8 +2,7 @@
 
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:Repeater ID="willjobList" runat="server">
-        <ItemTemplate>
-        </ItemTemplate>
+        <ItemTemplate><p class="item"><a href="/PersonHome/Resume.aspx?id=<%# Eval("id") %>"><%# Eval("realname") %></a> <%# Eval("Professional") %> <%# Eval("SalaryName") %> <%# birthday() %> <%# WorkExperience() %> <a href="index.aspx?action=gz&amp;uid=<%# Eval("id") %>">gz</a></p></ItemTemplate>
     </asp:Repeater>
     <div>
     <%= keys %>
