@@ -133,4 +133,85 @@ public class HunterTests
         Assert.Equal(0, Items(b.Get("/lietou_Person/showGold.aspx?startTime=" + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"))));
         Assert.Contains("gold: 15", b.Get("/lietou_Person/buygold.aspx").Html);
     }
+
+    /// <summary>Two job seekers with a resume each (data of the person role); returns the resume (WillJob) ids.</summary>
+    int[] Seekers(string tag)
+    {
+        Sql("INSERT INTO CanGoWorkStatus (CanGoWorkStatus_ID, name) SELECT 1, N'随时' WHERE NOT EXISTS (SELECT 1 FROM CanGoWorkStatus WHERE CanGoWorkStatus_ID = 1)");
+        var ids = new List<int>();
+        foreach (var n in new[] { "A", "B" })
+        {
+            string pname = "p" + n + tag;
+            Sql("INSERT INTO Person_Login (username, userpwd) VALUES (@p0, 'x');" +
+                "INSERT INTO Person_Basemeans (pname, realname, Professional, workhis, studyhis, EducationTypeID, Birthday, LatestUpdate) VALUES (@p0, @p1, @p2, '', '', 6, '1990-01-01', getdate());" +
+                "INSERT INTO WillJob (pname, status, IsStop, CanGoWorkStatus, ExperienceID, SalaryTypeID, AddTime, LatestUpdate) VALUES (@p0, 0, 0, 1, 1, 1, getdate(), getdate())", pname, "Name" + n + tag, "Prof" + tag);
+            ids.Add(Scalar("SELECT id FROM WillJob WHERE pname = @p0", pname));
+        }
+        return ids.ToArray();
+    }
+
+    int Scalar(string sql, params object[] args)
+    {
+        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
+        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
+        con.Open();
+        using var cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+        return Convert.ToInt32(cmd.ExecuteScalar());
+    }
+
+    /// <summary>Puts resumes into the consultant's talent pool (the rows a resume download leaves).</summary>
+    void Pool(string mobile, int[] willJobs)
+    {
+        foreach (int w in willJobs)
+            Sql("INSERT INTO QyDownWillJob (CompanyPName, WillJobID, DownloadDate, status, type, WillJobClassID) SELECT CAST(id AS nvarchar(20)), @p1, getdate(), 0, 1, 0 FROM Hunter_Person WHERE login = @p0", mobile, w);
+    }
+
+    [Fact]
+    public void H05_search_resumes_and_talent_pool()
+    {
+        var b = Hunter(out string mobile);
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+        int[] seekers = Seekers(tag);
+        Assert.Equal(2, Items(b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=" + tag + "&quanwenKey=")));
+        Assert.Equal(0, Items(b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=none" + tag + "&quanwenKey=")));
+        Assert.Contains("关注成功", Json(b.Get("/lietou_Person/index.aspx?action=gz&uid=" + seekers[0])));
+        Assert.Contains("已经关注过此人了", Json(b.Get("/lietou_Person/index.aspx?action=gz&uid=" + seekers[0])));
+        Assert.Contains("Name" + "A" + tag, b.Get("/lietou_Person/jianli_wodeguanzhulist.aspx").Html);
+        Assert.Contains("success", Json(Submit(b, "/lietou_Person/jianli_wodeguanzhulist.aspx", "action=create", F("name", "Group" + tag))));
+        Assert.Contains("Group" + tag, b.Get("/lietou_Person/jianli_wodeguanzhulist.aspx").Doc.QuerySelector(".group").TextContent);
+        Pool(mobile, seekers);
+        var pool = b.Get("/lietou_Person/jianliList.aspx");
+        Assert.Equal(2, Items(pool));
+        string qid = pool.Doc.QuerySelector(".qid").TextContent;
+        var del = b.Get("/lietou_Person/jianliList.aspx");
+        del.Doc.Forms[0].SetAttribute("action", "jianliList.aspx?action=deljl"); // as the page's script posts it
+        Assert.Contains("已处理", Json(b.Post(del, F("qid", qid))));
+        Assert.Equal(1, Items(b.Get("/lietou_Person/jianliList.aspx")));
+    }
+
+    [Fact]
+    public void H06_recommend_candidates_to_companies()
+    {
+        var b = Hunter(out string mobile);
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+        Sql("INSERT INTO Company_Basemeans (pname, qyname, TradeID) VALUES (@p0, @p1, 1);" +
+            "INSERT INTO invite_info (zpzw, qyname, SalaryTypeID, ispast, addtime, uptime, overtime, zpfromid) VALUES (@p2, @p0, 1, 0, getdate(), getdate(), dateadd(day, 30, getdate()), '1')",
+            "c" + tag, "Company" + tag, "Post" + tag);
+        var jobs = b.Get("/lietou_Person/ztjobList.aspx?jobTitle=Post" + tag);
+        Assert.Equal(1, Items(jobs));
+        string tj = jobs.Doc.QuerySelector(".item a[href*=layer_tjtoCompany]").GetAttribute("href");
+        int[] seekers = Seekers(tag);
+        Pool(mobile, seekers);
+        var layer = b.Get("/lietou_Person/" + tj);
+        Assert.Equal(2, Items(layer));
+        foreach (var f in layer.Doc.Forms.Take(1).ToList()) f.Remove();
+        Assert.Contains("已推荐给该企业", Json(b.Post(layer, F("willjobID", seekers[0].ToString()))));
+        Assert.Contains("已推荐给该企业", Json(b.Post(layer, F("willjobID", seekers[1].ToString()))));
+        Assert.Contains("此人已经重复推荐过了", Json(b.Post(layer, F("willjobID", seekers[0].ToString()))));
+        var mine = b.Get("/lietou_Person/ztMyList.aspx");
+        Assert.Equal(1, Items(mine));
+        Assert.Contains("Post" + tag, mine.Html);
+        Assert.Contains("gold: 20", b.Get("/lietou_Person/showGold.aspx").Html);
+    }
 }
