@@ -15,14 +15,15 @@ public class HunterTests
     static int Items(Page p) => p.Doc.QuerySelectorAll(".item").Length;
     static Dictionary<string, string> F(params string[] kv) => Enumerable.Range(0, kv.Length / 2).ToDictionary(i => kv[2 * i], i => kv[2 * i + 1]);
 
-    void Sql(string sql, params object[] args)
+    /// <summary>Runs SQL (T-SQL, through the stand-in) on the site's database to put in data of other roles; returns the first value.</summary>
+    object Sql(string sql, params object[] args)
     {
         string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
         using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
         con.Open();
         using var cmd = new SqlCommand(sql, con);
         for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-        cmd.ExecuteNonQuery();
+        return cmd.ExecuteScalar();
     }
 
     /// <summary>The code of the last SMS the stand-in wrote to ~/App_Data/sms.txt for this mobile.</summary>
@@ -125,10 +126,14 @@ public class HunterTests
     public void H07_coins()
     {
         var b = Hunter(out string mobile);
+        var gold = b.Get("/lietou_Person/showGold.aspx");
+        Assert.Contains("【新注册猎头】赠送10点金币", gold.Html);
+        int rows = Items(gold);
         Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
         b.Get("/lietou_Person/index.aspx?action=qiandao");
-        var gold = b.Get("/lietou_Person/showGold.aspx");
-        Assert.Equal(2, Items(gold));
+        gold = b.Get("/lietou_Person/showGold.aspx");
+        Assert.Equal(rows + 1, Items(gold));
+        Assert.Contains("签到奖励金币5点", gold.Html);
         Assert.Contains("gold: 15", gold.Html);
         Assert.Equal(0, Items(b.Get("/lietou_Person/showGold.aspx?startTime=" + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"))));
         Assert.Contains("gold: 15", b.Get("/lietou_Person/buygold.aspx").Html);
@@ -145,19 +150,9 @@ public class HunterTests
             Sql("INSERT INTO Person_Login (username, userpwd) VALUES (@p0, 'x');" +
                 "INSERT INTO Person_Basemeans (pname, realname, Professional, workhis, studyhis, EducationTypeID, Birthday, LatestUpdate) VALUES (@p0, @p1, @p2, '', '', 6, '1990-01-01', getdate());" +
                 "INSERT INTO WillJob (pname, status, IsStop, CanGoWorkStatus, ExperienceID, SalaryTypeID, AddTime, LatestUpdate) VALUES (@p0, 0, 0, 1, 1, 1, getdate(), getdate())", pname, "Name" + n + tag, "Prof" + tag);
-            ids.Add(Scalar("SELECT id FROM WillJob WHERE pname = @p0", pname));
+            ids.Add(Convert.ToInt32(Sql("SELECT id FROM WillJob WHERE pname = @p0", pname)));
         }
         return ids.ToArray();
-    }
-
-    int Scalar(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-        return Convert.ToInt32(cmd.ExecuteScalar());
     }
 
     /// <summary>Puts resumes into the consultant's talent pool (the rows a resume download leaves).</summary>

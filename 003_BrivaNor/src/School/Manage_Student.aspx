@@ -1,4 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Manage_Student.cs" Inherits="BrivaNor.School.Manage_Student" %>
+<%@ Register Src="~/ascx/PageTop2.ascx" TagPrefix="uc" TagName="PageTop2" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="PageFooter" %>
 <%@ Register Src="~/School/left_DH.ascx" TagPrefix="uc" TagName="left_DH" %>
 
 <!DOCTYPE html>
@@ -9,10 +11,12 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <uc:PageTop2 ID="PageTop2" runat="server" />
         <uc:left_DH ID="Left_dh" runat="server" />
         <asp:Repeater ID="Repeater1" runat="server">
             <ItemTemplate><p class="item"><a href="/School/student.aspx?id=<%# Eval("id") %>"><%# Eval("name") %></a> <%# Eval("zy") %> <a href="AddStudent.aspx?id=<%# Eval("id") %>">Edit</a> <a href="Manage_Student.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></p></ItemTemplate>
         </asp:Repeater>
+        <uc:PageFooter ID="PageFooter" runat="server" />
     </form>
 </body>
 </html>

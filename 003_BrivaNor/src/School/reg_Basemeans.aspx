@@ -1,4 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="reg_Basemeans.aspx.cs" Inherits="BrivaNor.School.reg_Basemeans" %>
+<%@ Register Src="~/ascx/PageTop2.ascx" TagPrefix="uc" TagName="PageTop2" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="PageFooter" %>
 <%@ Register Src="~/School/left_DH.ascx" TagPrefix="uc" TagName="left_DH" %>
 
 <!DOCTYPE html>
@@ -9,6 +11,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <uc:PageTop2 ID="PageTop2" runat="server" />
         <uc:left_DH ID="Left_dh" runat="server" />
         <asp:TextBox ID="TextBox1" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TextBox1" ErrorMessage="*" />
@@ -29,6 +32,7 @@
         <asp:TextBox ID="TextBox7" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="TextBox7" ErrorMessage="*" />
         <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <uc:PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>
     <%= slnameCookie %>

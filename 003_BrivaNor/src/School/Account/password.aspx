@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="password.aspx.cs" Inherits="BrivaNor.School.Account.Password" %>
 <%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
+<%@ Register Src="~/UC/Common/HotPosts.ascx" TagPrefix="uc" TagName="HotPosts" %>
 <%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
 <!DOCTYPE html>
 <html>
@@ -9,6 +10,7 @@
 </head>
 <body>
     <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
+    <uc:HotPosts ID="HotPosts1" runat="server" />
     <form id="form1" runat="server">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
         <p>User: <asp:Label ID="l_username" runat="server" /></p>

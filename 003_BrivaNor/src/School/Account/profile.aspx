@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Profile.aspx.cs" Inherits="BrivaNor.School.Account.Profile" %>
 <%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
+<%@ Register Src="~/UC/Common/HotPosts.ascx" TagPrefix="uc" TagName="HotPosts" %>
 <%@ Register Src="LeftMenu.ascx" TagPrefix="uc" TagName="LeftMenu" %>
 <%@ Register Src="~/UC/Ctrls/PopDivSelecter.ascx" TagPrefix="uc" TagName="PopDivSelecter" %>
 <!DOCTYPE html>
@@ -10,6 +11,7 @@
 </head>
 <body>
     <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
+    <uc:HotPosts ID="HotPosts1" runat="server" />
     <form id="form1" runat="server">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
         <p>Name: <asp:TextBox ID="t_SchoolName" runat="server" />
