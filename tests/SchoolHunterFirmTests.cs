@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace BrivaNor.Tests;
@@ -13,22 +12,6 @@ public class SchoolHunterFirmTests
 
     static string Uniq() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
-    /// <summary>Consultants of a firm (approved, sure=1) and a job each; data another role makes.</summary>
-    void Seed(string firm, params string[] jobs)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
-        con.Open();
-        foreach (var job in jobs)
-        {
-            using var cmd = new SqlCommand("INSERT INTO Hunter_Person (login, UserName, Company, sure) VALUES (@p0, @p0, @p1, 1);" +
-                "INSERT INTO invite_info (zpzw, jobtitle, qyname, Hunter, ispast, hot, addtime, overtime) VALUES (@p2, @p2, 'q', @@IDENTITY, 0, 0, getdate(), getdate())", con);
-            cmd.Parameters.AddWithValue("@p0", "h" + Uniq());
-            cmd.Parameters.AddWithValue("@p1", firm);
-            cmd.Parameters.AddWithValue("@p2", job);
-            cmd.ExecuteNonQuery();
-        }
-    }
 
     /// <summary>The image code the captcha page keeps in the yzmCookiestr cookie.</summary>
     string Captcha(Browser b)
@@ -203,16 +186,58 @@ public class SchoolHunterFirmTests
         Assert.Contains(">" + sub + "<", accounts.Html);
         Assert.Contains(">" + sub + "b<", accounts.Html);
         Assert.Contains("新猎头公司注册", b.Get("/lietou_Company/moneyList.aspx").Html);
+        var groups = b.Get("/lietou_Company/hmanage.aspx");
+        groups.Doc.Forms[0].SetAttribute("action", "hmanage.aspx?action=add"); // as the page's script posts it
+        Assert.Contains("操作完成", Json(b.Post(groups, new Dictionary<string, string> { ["newtxt"] = "Team " + sub })));
+        Assert.Contains("Team " + sub, b.Get("/lietou_Company/hmanage.aspx").Doc.QuerySelector(".group").TextContent);
+    }
+
+    /// <summary>A consultant (registered by SMS code) who asks to join <paramref name="company"/>.</summary>
+    Browser Consultant(string company)
+    {
+        var b = new Browser(site);
+        string mobile = "137" + Random.Shared.Next(10000000, 99999999);
+        Page Form(string url, string action, Dictionary<string, string> values)
+        {
+            var page = b.Get(url);
+            foreach (var f in page.Doc.Forms.Where(f => !(f.GetAttribute("action") ?? "").Contains(action)).ToList()) f.Remove();
+            return b.Post(page, values);
+        }
+        Form("/lietou_Person/login.aspx", "sendYZM", new Dictionary<string, string> { ["user_mobile"] = mobile });
+        string code = File.ReadAllLines(Path.Combine(site.SiteRoot, "App_Data", "sms.txt")).Last(l => l.Contains(mobile)).Split("#code#=")[1].Substring(0, 6);
+        Form("/lietou_Person/login.aspx", "zhuce", new Dictionary<string, string> { ["user_mobile"] = mobile, ["verifyCode"] = code, ["user_pwd"] = "pw" });
+        Assert.Contains("修改完成", Json(Form("/lietou_Person/certification.aspx", "edit_Company", new Dictionary<string, string> { ["hcompName"] = company })));
+        return b;
     }
 
     [Fact]
     public void F04_review_consultants_jobs()
     {
         var b = Firm(out _, out string company);
-        Seed(company, "Job A", "Job B");
+        var hunter = Consultant(company);
+        Consultant(company);
+        var waiting = b.Get("/lietou_Company/yuangongList.aspx?status=0");
+        Assert.Equal(2, Items(waiting));
+        var ids = waiting.Doc.QuerySelectorAll(".item").Select(r => r.QuerySelector("td").TextContent).ToList();
+        Assert.Contains("操作完成", Json(b.Get("/lietou_Company/yuangongList.aspx?action=guanlian&sure=1&hid=" + ids[0])));
+        Assert.Contains("hunterCount: 1", b.Get("/lietou_Company/_default.aspx").Html);
+        Assert.Contains("都关联了", Json(b.Get("/lietou_Company/yuangongList.aspx?action=guanlianall&arrayid=" + string.Join(",", ids))));
+        Assert.Contains("hunterCount: 2", b.Get("/lietou_Company/_default.aspx").Html);
+        foreach (var title in new[] { "Job A", "Job B" })
+        {
+            var add = hunter.Get("/lietou_Person/addJob.aspx");
+            Assert.Contains("保存草稿成功", Json(hunter.Post(add, new Dictionary<string, string> { ["hcomp_name"] = "Client", ["Industry"] = "1", ["hjob_title"] = title,
+                ["hjob_closedate"] = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), ["hjob_salarylow"] = "10", ["hjob_salaryhigh"] = "20",
+                ["detail_agelow"] = "25", ["detail_agehigh"] = "40", ["detail_workyears"] = "3" })));
+        }
+        Assert.Equal(2, Items(b.Get("/lietou_Company/systemMsg.aspx")));
         var list = b.Get("/lietou_Company/joblist.aspx");
         Assert.Equal(2, Items(list));
         Assert.Single(b.Get("/lietou_Company/joblist.aspx?hjob_title=Job+B").Doc.QuerySelectorAll(".item"));
-        Assert.Contains("hunterCount: 2", b.Get("/lietou_Company/_default.aspx").Html);
+        Assert.Equal(2, Items(b.Get("/lietou_Company/joblist.aspx?status=-4")));
+        var review = b.Get("/lietou_Company/joblist.aspx");
+        review.Doc.Forms[0].SetAttribute("action", "joblist.aspx?action=ispast"); // as the page's script posts it
+        Assert.Contains("修改完成", Json(b.Post(review, new Dictionary<string, string> { ["id"] = Regex.Match(list.Html, @"class=""item""><td>(\d+)<").Groups[1].Value })));
+        Assert.Single(b.Get("/lietou_Company/joblist.aspx?status=-4").Doc.QuerySelectorAll(".item"));
     }
 }
