@@ -208,5 +208,7 @@ public class HunterTests
         Assert.Equal(1, Items(mine));
         Assert.Contains("Post" + tag, mine.Html);
         Assert.Contains("gold: 20", b.Get("/lietou_Person/showGold.aspx").Html);
+        // a job of the consultant's recommended to a job seeker
+        Assert.Contains("推荐完成", Json(Submit(b, "/lietou_Person/Layer_tuijian.aspx?pageID=" + seekers[0], "action=tj", F("ddlID", "1", "ddlval", "Post", "message_context", "Hi"))));
     }
 }
