@@ -152,6 +152,7 @@ public class SchoolHunterFirmTests
         var find = other.Get("/lietou_Company/findpwd.aspx");
         code = Captcha(other);
         Assert.Contains("登录名和公司名不对应", Json(other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = "no", ["rand"] = code })));
+        Assert.Contains("\"code\":0", other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = company, ["rand"] = code }).Html);
         Assert.Contains("非法进入页面请求", other.Get("/lietou_Company/findpwd2.aspx?n=" + login + "&Code=bad").Html);
     }
 
