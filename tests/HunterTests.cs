@@ -100,6 +100,12 @@ public class HunterTests
         Assert.Contains("密码错误", b.Post(pwd, F("oldpwd", "bad", "user_pwd", "n1", "ok_new_password", "n1"), "editPwdButton").Html);
         Assert.Contains("密码不同", b.Post(pwd, F("oldpwd", "pw1", "user_pwd", "n1", "ok_new_password", "n2"), "editPwdButton").Html);
         Assert.Contains("修改完成", b.Post(pwd, F("oldpwd", "pw1", "user_pwd", "n1", "ok_new_password", "n1"), "editPwdButton").Html);
+        string tel = "136" + Random.Shared.Next(10000000, 99999999);
+        Submit(b, "/lietou_Person/editpwd.aspx", "sendyzm", F("newtel", tel));
+        Assert.Contains("手机验证码不对", Json(Submit(b, "/lietou_Person/editpwd.aspx", "editphone", F("pwd", "n1", "newtel", tel, "verifyCode", "1"))));
+        Assert.Contains("修改失败", Json(Submit(b, "/lietou_Person/editpwd.aspx", "editphone", F("pwd", "bad", "newtel", tel, "verifyCode", SmsCode(tel)))));
+        Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/editpwd.aspx", "editphone", F("pwd", "n1", "newtel", tel, "verifyCode", SmsCode(tel)))));
+        Assert.Contains("value=\"" + tel + "\"", b.Get("/lietou_Person/editpwd.aspx").Html);
     }
 
     Page PostJob(Browser b, string title, string close) => Submit(b, "/lietou_Person/addJob.aspx", "button=start", F("hcomp_name", "Client", "Industry", "1",
