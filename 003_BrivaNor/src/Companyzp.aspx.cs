@@ -35,7 +35,11 @@ namespace BrivaNor
                 //根据域名获取分站的分类等级
                 fzclass = Code.Host.host_class(hostV);
                 //根据域名获取分站的标题信息
-                fzName = Code.Host.host_TitleName(hostV);
+                using (SqlDataReader hhdr = Code.Host.host_TitleName(hostV))
+                {
+                    if (hhdr.Read())
+                        fzName = hhdr["Host_CnName"].ToString();
+                }
             }
 
 			s_style=UI.default_style;
@@ -47,11 +51,11 @@ namespace BrivaNor
 
             if (hostV == "www")
             {
-                RP1.DataSource = (System.Data.DataView)ClassLibrary1.Paginator.MyExecutePage("*", "WillJob", "id", "addtime desc", Page1, EndPage1, out PageCount1, out RecordAll1);
+                RP1.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "WillJob", "id", "addtime desc", Page1, EndPage1, out PageCount1, out RecordAll1).DefaultView;
             }
             else
             {
-                RP1.DataSource = (System.Data.DataView)ClassLibrary1.Paginator.MyExecutePage("*", "WillJob", @"JobFrom in (" + fzclass + ")", "id", "addtime desc", Page1, EndPage1, out PageCount1, out RecordAll1);
+                RP1.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "WillJob", @"JobFrom in (" + fzclass + ")", "id", "addtime desc", Page1, EndPage1, out PageCount1, out RecordAll1).DefaultView;
             }
             RP1.DataBind();
             paging.InnerHtml = ClassLibrary1.Paginator.Pagination(Page1, RecordAll1, PageCount1);

@@ -32,7 +32,11 @@ namespace BrivaNor
             if (host != "www")
             {
                 fzclass = (string)BrivaNor.Code.Host.host_class(host);
-                fzName = (string)BrivaNor.Code.Host.host_TitleName(host);
+                using (System.Data.SqlClient.SqlDataReader hhdr = BrivaNor.Code.Host.host_TitleName(host))
+                {
+                    if (hhdr.Read())
+                        fzName = hhdr["Host_CnName"].ToString();
+                }
             }
 
             //公司推荐

@@ -17,5 +17,13 @@ namespace BrivaNor.Code
             }
             return DbHelperSQL.Query(sql + " order by id");
         }
+
+        /// <summary>
+        /// 栏目pid下文章列表的分页链接（链接带上pid）
+        /// </summary>
+        public static string Pagination_ArticleChild(int Page, int PageCount, int RecordCount, int pid)
+        {
+            return ClassLibrary1.Paginator.Pagination(Page, PageCount, RecordCount, "pid", pid.ToString());
+        }
     }
 }

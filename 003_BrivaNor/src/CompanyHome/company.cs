@@ -21,7 +21,7 @@ namespace BrivaNor.CompanyHome
     {
         Class1 c1 = new Class1();
 
-        public Model.Company_Basemeans cb = new Model.Company_Basemeans();
+        public Company_Basemeans cb = new Company_Basemeans();
         public System.Data.DataTable mapdt;
         protected string x = "";
         protected string y = "";

@@ -15,9 +15,9 @@ namespace BrivaNor.CompanyHome
 {
     public class post : System.Web.UI.Page
     {
-        public Model.Invite_Info invite;
+        public Invite_Info invite;
         public Class1 c1 = new Class1();
-        public Model.Company_Basemeans cb = new Model.Company_Basemeans();
+        public Company_Basemeans cb = new Company_Basemeans();
         public System.Data.DataTable mapdt;
         public string x = "";
         public string y = "";
@@ -56,7 +56,7 @@ namespace BrivaNor.CompanyHome
 
                     c1.MysqlExecute("update [Company_Basemeans] set qylookcount=qylookcount+1 where pname='" + sqlPname + "'");
                     int inviteId = int.Parse(c1.q("id"));
-                    invite = new Model.Invite_Info(inviteId);
+                    invite = new Invite_Info(inviteId);
                     cb.GetModel(pname);
 
                     this.otherInviteList.DataSource = invite.GetList("qyname='" + sqlPname + "' and id<>" + inviteId.ToString() + "", 10);

@@ -48,7 +48,7 @@ namespace BrivaNor.JobFair
                 int totalCount = 0;
                 int totalPages = 0;
                 //招聘会列表
-                DataTable dt1 = JobFari.List4Show(CurrentPage, PageSize, out totalCount, out totalPages,1);
+                DataTable dt1 = JobFari.List4Show(CurrentPage, PageSize, out totalCount, out totalPages);
                 if (dt1.Rows.Count == 0 && totalCount>1)
                 {
                     CurrentPage = totalCount / PageSize;
@@ -58,7 +58,7 @@ namespace BrivaNor.JobFair
                         CurrentPage++;
                     
                     }
-                    dt1 = JobFari.List4Show(CurrentPage, PageSize, out totalCount, out totalPages, 1);
+                    dt1 = JobFari.List4Show(CurrentPage, PageSize, out totalCount, out totalPages);
                 }
                 if (dt1.Rows.Count == 0)
                 {

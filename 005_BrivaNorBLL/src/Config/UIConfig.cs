@@ -35,6 +35,12 @@ namespace BrivaNor.BLL.Config
         public string default_qyCount { get { return AppSetting("default_qyCount"); } }
         //首页VIP企业条数
         public string default_qyvipCount { get { return AppSetting("default_qyvipCount"); } }
+        //首页图片企业、紧急招聘、热门人才、推荐简历、人才条数
+        public string default_qyimgCount { get { return AppSetting("default_qyimgCount"); } }
+        public string default_urgentCount { get { return AppSetting("default_urgentCount"); } }
+        public string default_HotrcCount { get { return AppSetting("default_HotrcCount"); } }
+        public string default_HotJL_Count { get { return AppSetting("default_HotJL_Count"); } }
+        public string default_rcCount { get { return AppSetting("default_rcCount"); } }
         //新注册企业可发布的职位数
         public string puMaxZW { get { return AppSetting("puMaxZW"); } }
         //猎头服务联系人、邮箱、电话
