@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="BrivaNor.M.Person.Default" MasterPageFile="~/M/MasterPage/Site.master" %>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <asp:Image ID="img_face" runat="server" />
+    <asp:Label ID="l_username" runat="server" />
+    <asp:Label ID="l_now_account_status" runat="server" />
+    <asp:Label ID="l_now_account_status_operate" runat="server" />
+    <asp:Literal ID="lookCount" runat="server" />
+    <asp:Literal ID="YPcount" runat="server" />
+    <asp:Literal ID="favorite" runat="server" />
+    <div>
+    <%= wzdStr %>
+    </div>
+</asp:Content>

@@ -1,0 +1,6 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="HighSalary.aspx.cs" Inherits="BrivaNor.M.PersonDH.HighSalary" MasterPageFile="~/M/MasterPage/Site.master" %>
+<%@ Register Src="~/M/PersonDH/UC/Job_List.ascx" TagPrefix="uc" TagName="Job_List" %>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <uc:Job_List ID="Job_List" runat="server" />
+</asp:Content>
