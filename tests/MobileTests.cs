@@ -33,8 +33,8 @@ public class MobileTests
     {
         string md5 = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("pw123")));
         Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast) VALUES (@p0, @p2, getdate(), 1);" +
-             "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, up_time, TemplateNum, TradeID) " +
-             "VALUES (@p0, @p1, N'广东', N'简介' + @p1, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, getdate(), 1, 1)", pname, "公司" + pname, md5);
+             "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, up_time, TemplateNum, TradeID, ShoworDisable) " +
+             "VALUES (@p0, @p1, N'广东', N'简介' + @p1, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, getdate(), 1, 1, 's_lxdh,s_email')", pname, "公司" + pname, md5);
         return new[] { "甲", "乙" }.Select(kind => Convert.ToInt32(Seed(
             "INSERT INTO invite_info (zpzwid, zpzw, gztype, zprs, zpsex, zpminyear, zpmaxyear, zpfromid, zpmoney, zpother, qyname, addtime, uptime, overtime, urgent, famous, lookcount, EducationTypeID, ExperienceID, SalaryTypeID, ispast, Hunter, desp) " +
             "VALUES (1, @p0, 1, 2, N'不限', 18, 40, 1, '3000', N'要求', @p1, getdate(), getdate(), dateadd(day, 30, getdate()), 1, '1', 0, 1, 1, 1, 1, 0, N'职位描述');" +
@@ -114,5 +114,161 @@ public class MobileTests
         var taken = Register(new Browser(site), "t" + tag);
         Assert.NotNull(Message(taken));
         Assert.Contains("register", taken.Url.AbsolutePath.ToLower());
+    }
+
+    /// <summary>A registered seeker whose profile, education and work history are filled in (the steps M07 goes
+    /// through), with one resume added on /m/person/willjob/add.aspx; returns the resume id.</summary>
+    int Seeker(Browser b, string user)
+    {
+        Register(b, user);
+        Seed("UPDATE Person_Basemeans SET RealName = @p1, Mobile = '13900000000', Email = @p2, " +
+             "Studyhis = '{\"Items\":[{\"ID\":\"e1\",\"SchoolName\":\"大学\",\"StartDate\":\"2010-09\",\"EndDate\":\"2014-07\",\"EducationType\":1,\"Profession\":\"计算机\"}]}', " +
+             "Workhis = '{\"Items\":[{\"ID\":\"w1\",\"CompanyName\":\"旧公司\",\"StartDate\":\"2014-08\",\"EndDate\":\"2020-01\"}]}' WHERE pname = @p0",
+             user, "姓名" + user, user + "@test.cn");
+        var saved = AddResume(b);
+        Assert.Contains("/m/person/willjob/default.aspx", saved.Url.AbsolutePath.ToLower());
+        return Convert.ToInt32(Seed("SELECT max(id) FROM WillJob WHERE pname = @p0", user));
+    }
+
+    Page AddResume(Browser b, string value = "1") =>
+        b.Post(b.Get("m/person/willjob/add.aspx"), new[] { "DDL_Jobtype", "DDL_SalaryTypeID", "DDL_TradeID", "DDL_JobID",
+            "DDL_CompanyTypeID", "DDL_WorkCityID", "DDL_NeedRoom", "DDL_CanGoWorkStatus" }.ToDictionary(k => k + "$hd_Value", k => value), "btn_add");
+
+    [Fact]
+    public void M02_JobDetailAndQuestion()
+    {
+        var ids = CompanyWithPosts(tag);
+        var b = new Browser(site);
+        var details = b.Get($"m/post/details.aspx?pn={tag}&id={ids[1]}");
+        Assert.Contains("职位乙" + tag, details.Html);
+        Assert.Contains("公司" + tag, details.Html);
+        Assert.Equal("请首先登陆列为个人会员", Message(b.Post(details, new Dictionary<string, string> { ["t_GuestBook_Message"] = "请问还招人吗" }, "btn_write_notebook2")));
+        var company = b.Get("m/post/company.aspx?pn=" + tag);
+        Assert.Contains("简介公司" + tag, company.Html);
+        Assert.Contains("职位甲" + tag, company.Html);
+        Assert.Contains("职位乙" + tag, company.Html);
+        // a signed-in seeker's question reaches the company's guestbook; one that is too short does not
+        Seeker(b, "q" + tag);
+        details = b.Get($"m/post/details.aspx?pn={tag}&id={ids[1]}");
+        Assert.Equal("咨询内容不要少于5个字", Message(b.Post(details, new Dictionary<string, string> { ["t_GuestBook_Message"] = "在吗" }, "btn_write_notebook2")));
+        Assert.Equal("咨询已经发送给企业，请等待企业的回复", Message(b.Post(details, new Dictionary<string, string> { ["t_GuestBook_Message"] = "请问还招人吗？" }, "btn_write_notebook2")));
+        Assert.Contains("请问还招人吗？", b.Get("m/person/guestbook/default.aspx").Html);
+        // an unknown post sends the visitor back to /m
+        Assert.Contains("职位不存在", b.Get($"m/post/details.aspx?pn={tag}&id=999999").Html);
+    }
+
+    [Fact]
+    public void M06_Dashboard()
+    {
+        var b = new Browser(site);
+        Seeker(b, "d" + tag);
+        var home = b.Get("m/person/");
+        Assert.Contains("d" + tag, home.Html);
+        Assert.Contains("/m/person/willjob/default.aspx", home.Html);
+        Assert.DoesNotContain("请完善个人资料", home.Html);
+    }
+
+    [Fact]
+    public void M07_ProfileEducationWork()
+    {
+        var b = new Browser(site);
+        string user = "p" + tag;
+        Register(b, user);
+        var form = b.Get("m/person/profile/default.aspx");
+        var values = new Dictionary<string, string> { ["t_RealName"] = "张" + tag, ["t_ShenGao"] = "", ["t_Birthday"] = "1990-01-02",
+            ["t_Professional"] = "计算机", ["t_School"] = "大学", ["t_Nengli"] = "编程", ["t_Personintro"] = "介绍", ["t_Mobile"] = "13912345678" };
+        foreach (var k in new[] { "DDL_PersonNowStatus", "DDL_PoliticalLandscapeID", "DDL_EducationTypeID", "DDL_Langid", "DDL_WorkYears" }) values[k + "$hd_Value"] = "1";
+        Assert.Equal("请填写身高！", Message(b.Post(form, values, "btn_save")));
+        values["t_ShenGao"] = "175";
+        var saved = b.Post(form, values, "btn_save");
+        Assert.Equal("个人信息已经保存！<br>请完善教育经历", Message(saved));
+        Assert.Contains("张" + tag, b.Get("m/person/profile/default.aspx").Html);
+
+        var edu = b.Get("m/person/profile/educationhistory.aspx");
+        Assert.Contains("还没有填写教育经历", edu.Html);
+        edu = b.Post(edu, null, "btn_add");
+        edu = b.Post(edu, new Dictionary<string, string> { ["t_from"] = "2008-09", ["t_to"] = "2012-07", ["t_school_name"] = "学校" + tag,
+            ["t_Profession"] = "数学", ["ddl_edu$hd_Value"] = "1" }, "btn_save");
+        Assert.Equal("已经保存", Message(edu));
+        Assert.Contains("学校" + tag, b.Get("m/person/profile/educationhistory.aspx").Html);
+
+        var work = b.Post(b.Get("m/person/profile/workhistory.aspx"), null, "btn_add");
+        var w = new Dictionary<string, string> { ["t_from"] = "2012-08", ["t_to"] = "2019-01", ["t_CompanyName"] = "公司" + tag,
+            ["t_Department"] = "研发", ["t_Introduce"] = "开发", ["ddl_CompanyTrade$hd_Value"] = "1", ["ddl_CompanyType$hd_Value"] = "", ["ddl_JobTree$hd_Value"] = "1" };
+        Assert.Equal("请选择公司性质", Message(b.Post(work, w, "btn_save")));
+        w["ddl_CompanyType$hd_Value"] = "1";
+        Assert.Equal("已经保存", Message(b.Post(work, w, "btn_save")));
+        Assert.Contains("公司" + tag, b.Get("m/person/profile/workhistory.aspx").Html);
+        // with profile, education and work done the dashboard asks for a resume next
+        Assert.Equal("请添加求职意向", Message(b.Get("m/person/")));
+    }
+
+    [Fact]
+    public void M08_Resumes()
+    {
+        var b = new Browser(site);
+        int id = Seeker(b, "j" + tag);
+        Assert.Equal("请选择工作性质！", Message(AddResume(b, "")));
+        AddResume(b);
+        var list = b.Get("m/person/willjob/default.aspx");
+        Assert.Contains("RC" + id.ToString("000000"), list.Html);
+        Assert.Contains("RC" + (id + 1).ToString("000000"), list.Html);
+        Assert.Contains("/m/person/willjob/edit.aspx?id=" + id, list.Html);
+        Assert.Equal(2, Regex.Matches(list.Html, @"RC\d{6}").Count);
+        Assert.Single(Regex.Matches(b.Post(list, null, "ctl01$btn_delete").Html, @"RC\d{6}"));
+    }
+
+    [Fact]
+    public void M09_ApplicationsFavouritesInvitations()
+    {
+        var ids = CompanyWithPosts(tag);
+        var b = new Browser(site);
+        string user = "a" + tag;
+        int resume = Seeker(b, user);
+        // whosend holds the name the site writes for each WhoSendType (under Mono, 10 prints as CompanySendInterView)
+        foreach (var (post, who) in new[] { (ids[0], "Person"), (ids[1], "Person"), (ids[0], "Personfavorite"), (ids[1], "CompanySendInterView") })
+            Seed("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, @p1, @p2, @p3, 0, @p4)", user, post, tag, who, resume);
+        var apply = b.Get("m/person/job/apply.aspx");
+        Assert.Contains("职位甲" + tag, apply.Html);
+        Assert.Contains("职位乙" + tag, apply.Html);
+        var fav = b.Get("m/person/job/favorite.aspx");
+        Assert.Contains("职位甲" + tag, fav.Html);
+        Assert.DoesNotContain("职位乙" + tag, fav.Html);
+        var del = b.Post(fav, null, "ctl01$btn_delete");
+        Assert.Contains("还没有收藏职位", del.Html);
+        var inv = b.Get("m/person/job/invitation.aspx");
+        Assert.Contains("职位乙" + tag, inv.Html);
+    }
+
+    [Fact]
+    public void M11_ChangePassword()
+    {
+        var b = new Browser(site);
+        string user = "c" + tag;
+        Register(b, user);
+        var form = b.Get("m/person/account/password.aspx");
+        Assert.Contains(user, form.Html);
+        Assert.Equal("两次填写密码不一致！", Message(b.Post(form, new Dictionary<string, string> { ["t_old_passsword"] = "secret1", ["t_new_passsword"] = "newpw1", ["t_new_passsword2"] = "newpw2" }, "btn_change_password")));
+        Assert.StartsWith("密码修改失败！", Message(b.Post(form, new Dictionary<string, string> { ["t_old_passsword"] = "wrong", ["t_new_passsword"] = "newpw1", ["t_new_passsword2"] = "newpw1" }, "btn_change_password")));
+        Assert.Equal("密码修改成功！", Message(b.Post(form, new Dictionary<string, string> { ["t_old_passsword"] = "secret1", ["t_new_passsword"] = "newpw1", ["t_new_passsword2"] = "newpw1" }, "btn_change_password")));
+        var other = new Browser(site);
+        Assert.Equal("/m/person/", Login(other, user, "newpw1").Url.AbsolutePath.ToLower());
+    }
+
+    [Fact]
+    public void M12_ViewResume()
+    {
+        var b = new Browser(site);
+        string user = "v" + tag;
+        int resume = Seeker(b, user);
+        var own = b.Get("m/personhome/previewresume.aspx?id=" + resume);
+        Assert.Contains("姓名" + user, own.Html);
+        Assert.Contains("大学", own.Html);
+        Assert.Contains("13900000000", own.Html);
+        // a visitor sees the resume without the contact details
+        var visitor = new Browser(site).Get("m/personhome/resume.aspx?id=" + resume);
+        Assert.Contains("姓名" + user, visitor.Html);
+        Assert.DoesNotContain("13900000000", visitor.Html);
+        Assert.Contains("还未填写求职意向", new Browser(site).Get("m/personhome/resume.aspx?id=999999").Html);
     }
 }

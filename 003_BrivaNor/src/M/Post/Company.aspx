@@ -2,14 +2,15 @@
 <%@ Register Src="~/M/PersonDH/UC/Job_List_Template2.ascx" TagPrefix="uc" TagName="Job_List_Template2" %>
 
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <h1><%= company_name %></h1>
     <asp:Repeater ID="rp_company_details" runat="server">
         <ItemTemplate>
+            <div><%# Eval("TradeName") %> <%# Eval("CompanyTypeName") %> <%# Eval("CompanySizeTypeName") %> <%# Eval("qyfrom") %></div>
+            <div><%# Eval("qyjj") %></div>
         </ItemTemplate>
     </asp:Repeater>
+    <div><%= Contact %></div>
+    <div><%= map %></div>
+    <h2>招聘职位</h2>
     <uc:Job_List_Template2 ID="Job_List_Template1" runat="server" />
-    <div>
-    <%= Contact %>
-    <%= map %>
-    <%= company_name %>
-    </div>
 </asp:Content>
