@@ -238,6 +238,27 @@ public class MobileTests
         Assert.Contains("还没有收藏职位", del.Html);
         var inv = b.Get("m/person/job/invitation.aspx");
         Assert.Contains("职位乙" + tag, inv.Html);
+        b.Post(inv, null, "ctl01$btn_agree");
+        Assert.Equal(20, Seed("SELECT isPast FROM Person_YPmanage WHERE PersonSessName = @p0 AND PostID = @p1 AND whosend = 'CompanySendInterView'", user, ids[1]));
+    }
+
+    [Fact]
+    public void M10_GuestbookAndNotices()
+    {
+        var ids = CompanyWithPosts(tag);
+        var b = new Browser(site);
+        string user = "n" + tag;
+        Seeker(b, user);
+        Assert.Contains("还没有留言", b.Get("m/person/guestbook/default.aspx").Html);
+        Seed("INSERT INTO GuestBook (PostID, username, qyname, neirong, huifu) VALUES (@p0, @p1, @p2, N'问题一', N'回复一');" +
+             "INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (@p3, @p1, @p2, N'问题二')", ids[0], user, tag, ids[1]);
+        var book = b.Get("m/person/guestbook/default.aspx");
+        Assert.Contains("回复一", book.Html);
+        Assert.Contains("问题二", book.Html);
+        Seed("INSERT INTO Soldaria (LoginName_gr, LoginName_qy, AddTime) VALUES (@p0, @p1, getdate()); INSERT INTO Soldaria (LoginName_gr, LoginName_qy, AddTime) VALUES (@p0, @p1, getdate())", user, tag);
+        var notices = b.Get("m/person/soldaria/default.aspx");
+        Assert.Equal(2, Regex.Matches(notices.Html, "公司" + tag).Count);
+        Assert.Single(Regex.Matches(b.Post(notices, null, "ctl01$btn_delete").Html, "公司" + tag));
     }
 
     [Fact]
