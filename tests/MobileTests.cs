@@ -93,6 +93,43 @@ public class MobileTests
         Assert.StartsWith("/m/company", company.Url.AbsolutePath.ToLower());
     }
 
+    /// <summary>Signs in through WeChat: /m/weixin/gosignin.aspx sends the browser to the WeChat stand-in, where the
+    /// WeChat user gives an openid; the stand-in sends the browser back to the site's callback.</summary>
+    Page WeixinSignin(Browser b, string openid) => b.Post(b.Get("m/weixin/gosignin.aspx"), new Dictionary<string, string> { ["openid"] = openid });
+
+    [Fact]
+    public void M04_WeixinSignin()
+    {
+        var b = new Browser(site);
+        string openid = "wx" + tag;
+        var choose = WeixinSignin(b, openid);
+        Assert.EndsWith("/createaccount.aspx", choose.Url.AbsolutePath.ToLower());
+        var create = b.Get(choose.Doc.QuerySelector("a[href*='person/register/createbyweixin']").GetAttribute("href"));
+        var home = b.Post(create, new Dictionary<string, string> { ["t_Username"] = "x" + tag, ["T_Email"] = "x" + tag + "@test.cn",
+            ["t_Pwd"] = "secret1", ["t_Pwd2"] = "secret1" }, "btn_register");
+        Assert.Equal("/m/person/", home.Url.AbsolutePath.ToLower());
+        // the next WeChat sign-in of this openid goes straight to the person centre
+        var again = new Browser(site);
+        Assert.Equal("/m/person/", WeixinSignin(again, openid).Url.AbsolutePath.ToLower());
+        Assert.Contains("x" + tag, again.Get("m/person/").Html);
+    }
+
+    [Fact]
+    public void M04_WeixinBindAndRefusals()
+    {
+        var b = new Browser(site);
+        Register(new Browser(site), "y" + tag);
+        var choose = WeixinSignin(b, "wy" + tag);
+        var bind = b.Get(choose.Doc.QuerySelector("a[href*='person/register/bindbyweixin']").GetAttribute("href"));
+        Assert.Equal("密码错误！", Message(b.Post(bind, new Dictionary<string, string> { ["t_Username"] = "y" + tag, ["t_Pwd"] = "wrong" }, "btn_login")));
+        Assert.Equal("/m/person/", b.Post(bind, new Dictionary<string, string> { ["t_Username"] = "y" + tag, ["t_Pwd"] = "secret1" }, "btn_login").Url.AbsolutePath.ToLower());
+        Assert.Equal("/m/person/", WeixinSignin(new Browser(site), "wy" + tag).Url.AbsolutePath.ToLower());
+        // a code WeChat did not give signs nobody in; the bind pages need a known openid
+        var c = new Browser(site);
+        Assert.EndsWith("/signincallback.aspx", c.Get("m/weixin/signincallback.aspx?code=forged&state=get_snsapi_base").Url.AbsolutePath.ToLower());
+        Assert.EndsWith("/m/login.aspx", c.Get("m/person/register/bindbyweixin.aspx?id=unknown" + tag).Url.AbsolutePath.ToLower());
+    }
+
     [Fact]
     public void M05_RegisterOnMobile()
     {

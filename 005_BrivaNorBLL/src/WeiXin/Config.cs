@@ -7,6 +7,10 @@ namespace BrivaNor.BLL.WeiXin
     {
         public string app_id = "";
         public string app_secret = "";
+        /// <summary>WeChat's sign-in page host (https://open.weixin.qq.com); from the WeixinOpenHost setting</summary>
+        public string open_host = System.Configuration.ConfigurationManager.AppSettings["WeixinOpenHost"];
+        /// <summary>WeChat's API host (https://api.weixin.qq.com); from the WeixinApiHost setting</summary>
+        public string api_host = System.Configuration.ConfigurationManager.AppSettings["WeixinApiHost"];
         public Config()
         {
             string path = System.Web.HttpContext.Current.Server.MapPath("~/Config/WeixinLogin.config");

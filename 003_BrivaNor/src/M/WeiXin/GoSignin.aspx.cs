@@ -18,7 +18,7 @@ namespace BrivaNor.M.WeiXin
 
             //https://open.weixin.qq.com/connect/oauth2/authorize? appid=APPID&redirect_uri=REDIRECT_URI&response_type=code&scope=SCOPE#wechat_redirect
             var url =
-                "https://open.weixin.qq.com/connect/oauth2/authorize?appid=" + c.app_id
+                c.open_host + "/connect/oauth2/authorize?appid=" + c.app_id
                 + "&redirect_uri=" + Server.UrlEncode(call_back_url)
                 + "&response_type=code&scope=snsapi_base"
                 + "&state=get_snsapi_base";

@@ -101,7 +101,7 @@ namespace BrivaNor.M.WeiXin
 
             var c = new BrivaNor.BLL.WeiXin.Config();
 
-            var content = WebGet.GetWebContent("https://api.weixin.qq.com/sns/oauth2/access_token?appid=" + c.app_id + "&secret=" + c.app_secret + "&code=" + code + "&grant_type=authorization_code");
+            var content = WebGet.GetWebContent(c.api_host + "/sns/oauth2/access_token?appid=" + c.app_id + "&secret=" + c.app_secret + "&code=" + code + "&grant_type=authorization_code");
 
             // 微信文档中说：如果获取到access_token失败，返回错误码
 

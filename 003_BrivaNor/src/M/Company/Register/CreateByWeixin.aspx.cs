@@ -12,6 +12,7 @@ using System.Text.RegularExpressions;
 
 namespace BrivaNor.M.Company.Register
 {
+    using Login = BrivaNor.BLL.WeiXin.Login;
     public partial class CreateByWeixin : Class1
     {
         protected void Page_Load(object sender, EventArgs e)

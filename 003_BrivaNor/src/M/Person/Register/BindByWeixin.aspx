@@ -3,13 +3,13 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
+            <div>用户名 <asp:TextBox ID="t_Username" runat="server" /></div>
+            <div>密码 <asp:TextBox ID="t_Pwd" runat="server" TextMode="Password" /></div>
+            <asp:Button ID="btn_login" runat="server" Text="绑定微信并登录" OnClick="btn_login_click" />
         </ContentTemplate>
     </asp:UpdatePanel>
-    <asp:TextBox ID="t_Username" runat="server" />
-    <asp:TextBox ID="t_Pwd" runat="server" />
     <asp:UpdateProgress ID="UpdateProgress1" runat="server">
         <ProgressTemplate>
         </ProgressTemplate>
     </asp:UpdateProgress>
-    <asp:Button ID="btn_login" runat="server" Text="btn_login" OnClick="btn_login_click" />
 </asp:Content>
