@@ -329,4 +329,48 @@ public class MobileTests
         Assert.DoesNotContain("13900000000", visitor.Html);
         Assert.Contains("还未填写求职意向", new Browser(site).Get("m/personhome/resume.aspx?id=999999").Html);
     }
+
+    /// <summary>Registers a company through /m/company/register/ (the licence field holds the name of an uploaded file).</summary>
+    Page RegisterCompany(Browser b, string user, string mobile = "13812345678", string licence = "licence.jpg")
+    {
+        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
+        var form = b.Get("m/company/register/default.aspx");
+        return b.Post(form, new Dictionary<string, string> { ["t_Username"] = user, ["t_Pwd"] = "secret1", ["t_Pwd2"] = "secret1",
+            ["t_CompanyName"] = "企业" + user, ["t_qylxr"] = "李四", ["t_qylxmobile"] = mobile, ["t_yyzz_msg"] = licence, ["ucode"] = "abcd" }, "btn_register");
+    }
+
+    [Fact]
+    public void M13_RegisterCompany()
+    {
+        var b = new Browser(site);
+        string user = "co" + tag + "@test.cn";
+        var home = RegisterCompany(b, user);
+        Assert.Equal("/m/company/", home.Url.AbsolutePath.ToLower());
+        Assert.Contains("企业" + user, home.Html);
+    }
+
+    [Fact]
+    public void M13_RegisterRefusals()
+    {
+        var b = new Browser(site);
+        Assert.Equal("联系人手机号码格式不正确！", Message(RegisterCompany(b, "cm" + tag + "@test.cn", "12345")));
+        Assert.Equal("请首先上传营业执照", Message(RegisterCompany(b, "cl" + tag + "@test.cn", licence: "")));
+        Assert.Equal("email格式不正确", Message(RegisterCompany(b, "cn" + tag)));
+        RegisterCompany(new Browser(site), "ct" + tag + "@test.cn");
+        Assert.NotNull(Message(RegisterCompany(new Browser(site), "ct" + tag + "@test.cn")));
+    }
+
+    [Fact]
+    public void M14_CompanyDashboard()
+    {
+        var b = new Browser(site);
+        Assert.EndsWith("/m/login.aspx", b.Get("m/company/").Url.AbsolutePath.ToLower());
+        string user = "cd" + tag + "@test.cn";
+        RegisterCompany(b, user);
+        var home = b.Get("m/company/default.aspx");
+        Assert.Contains("企业" + user, home.Html);
+        Assert.Contains("/m/company/post/publish.aspx", home.Html);
+        b.Get("m/company/signout.aspx");
+        Assert.EndsWith("/m/login.aspx", b.Get("m/company/").Url.AbsolutePath.ToLower());
+    }
 }

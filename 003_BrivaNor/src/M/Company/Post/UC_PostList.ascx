@@ -1,0 +1,17 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UC_PostList.ascx.cs" Inherits="BrivaNor.M.Company.Post.UC_PostList" %>
+<%@ Register Assembly="BrivaNor.BLL" Namespace="BrivaNor.BLL.Ctrls" TagPrefix="cc1" %>
+
+<asp:UpdatePanel ID="UpdatePanel1" runat="server">
+    <ContentTemplate>
+    </ContentTemplate>
+</asp:UpdatePanel>
+<asp:Panel ID="Panel_data" runat="server">
+</asp:Panel>
+<asp:GridView ID="ItemList" runat="server" AutoGenerateColumns="true" OnRowCommand="ItemList_RowCommand" />
+<cc1:MobilePager ID="Pager1" runat="server" />
+<asp:Panel ID="Panel_nodata" runat="server">
+</asp:Panel>
+<asp:UpdateProgress ID="UpdateProgress1" runat="server">
+    <ProgressTemplate>
+    </ProgressTemplate>
+</asp:UpdateProgress>

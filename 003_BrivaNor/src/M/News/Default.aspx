@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="BrivaNor.M.News.Default" MasterPageFile="~/M/MasterPage/Site.master" %>
+<%@ Register Assembly="BrivaNor.BLL" Namespace="BrivaNor.BLL.Ctrls" TagPrefix="cc1" %>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <asp:Panel ID="Panel_data" runat="server">
+    </asp:Panel>
+    <asp:Repeater ID="rp_news" runat="server">
+        <ItemTemplate>
+        </ItemTemplate>
+    </asp:Repeater>
+    <cc1:MobilePager ID="Pager1" runat="server" />
+    <asp:Panel ID="Panel_nodata" runat="server">
+    </asp:Panel>
+    <div>
+    <%= ClassName %>
+    </div>
+</asp:Content>
