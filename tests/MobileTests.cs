@@ -373,4 +373,86 @@ public class MobileTests
         b.Get("m/company/signout.aspx");
         Assert.EndsWith("/m/login.aspx", b.Get("m/company/").Url.AbsolutePath.ToLower());
     }
+
+    [Fact]
+    public void M15_CompanyProfileAndContact()
+    {
+        var b = new Browser(site);
+        string user = "cp" + tag + "@test.cn";
+        RegisterCompany(b, user);
+        var form = b.Get("m/company/profile/default.aspx");
+        var values = new Dictionary<string, string> { ["t_CompanyName"] = "", ["t_RegisterMoney"] = "100", ["t_CompanyStartDate"] = "2001-02-03",
+            ["t_Introduce"] = "介绍" + tag, ["DDL_CompanyTypeID$hd_Value"] = "1", ["DDL_TradeID$hd_Value"] = "1", ["DDL_CityID$hd_Value"] = "1", ["DDL_CompanySizeTypeID$hd_Value"] = "1" };
+        Assert.Equal("请填写企业名称！", Message(b.Post(form, values, "btn_save")));
+        values["t_CompanyName"] = "新名" + tag;
+        Assert.Equal("企业信息已经保存！", Message(b.Post(form, values, "btn_save")));
+        Assert.Contains("介绍" + tag, b.Get("m/company/profile/default.aspx").Html);
+
+        var contact = b.Get("m/company/profile/contact.aspx");
+        Assert.Contains(user, contact.Html);
+        var c = new Dictionary<string, string> { ["t_Contact_Person"] = "王五", ["t_Contact_Mobile"] = "123", ["t_Contact_Fax"] = "0755-1",
+            ["t_Contact_QQ"] = "10001", ["t_Contact_Address"] = "路" + tag, ["t_Contact_WebSite"] = "http://example.com" };
+        Assert.Equal("手机号码格式不正确！", Message(b.Post(contact, c, "btn_save")));
+        c["t_Contact_Mobile"] = "13712345678";
+        Assert.Equal("联系方式已经保存！", Message(b.Post(contact, c, "btn_save")));
+        contact = b.Get("m/company/profile/contact.aspx");
+        Assert.Contains("路" + tag, contact.Html);
+        Assert.Contains(user, contact.Html);
+        Assert.Equal("请选择要上传的图片！", Message(b.Post(b.Get("m/company/profile/logo.aspx"), null, "btn_save")));
+    }
+
+    /// <summary>A company registered on mobile with the departments named.</summary>
+    Browser CompanyWithDepartments(string user, params string[] departments)
+    {
+        var b = new Browser(site);
+        RegisterCompany(b, user);
+        foreach (var d in departments)
+            Assert.Equal("部门已经添加！", Message(b.Post(b.Get("m/company/settings/department.aspx"), new Dictionary<string, string> { ["t_name"] = d }, "btn_add")));
+        return b;
+    }
+
+    [Fact]
+    public void M16_PostJobs()
+    {
+        string user = "cj" + tag + "@test.cn";
+        var b = new Browser(site);
+        RegisterCompany(b, user);
+        Assert.Equal("请先添加部门，然后再添加职位！", Message(b.Get("m/company/post/add.aspx")));
+        b = CompanyWithDepartments("ck" + tag + "@test.cn", "技术部");
+        var form = b.Get("m/company/post/add.aspx");
+        var values = new[] { "DDL_JobTree", "DDL_JobType", "DDL_Edu", "DDL_Exp", "DDL_WorkCity", "DDL_SalaryType" }.ToDictionary(k => k + "$hd_Value", k => "1");
+        values["DDL_Bumen$hd_Value"] = "技术部"; values["DDL_Bumen$hd_Text"] = "技术部";
+        values["t_PersonNum"] = "3"; values["t_AgeMin"] = "20"; values["t_AgeMax"] = "40"; values["t_Other"] = "要求";
+        values["DDL_SalaryType$hd_Value"] = "";
+        values["t_PostName"] = "工程师" + tag;
+        Assert.Equal("请选择月薪！", Message(b.Post(form, values, "btn_add")));
+        values["DDL_SalaryType$hd_Value"] = "1";
+        var publish = b.Post(form, values, "btn_add");
+        Assert.Contains("/m/company/post/publish.aspx", publish.Url.AbsolutePath.ToLower());
+        Assert.Contains("工程师" + tag, publish.Html);
+        values["t_PostName"] = "销售" + tag;
+        b.Post(b.Get("m/company/post/add.aspx"), values, "btn_add");
+        var list = b.Get("m/company/post/default.aspx");
+        Assert.Contains("工程师" + tag, list.Html);
+        Assert.Contains("销售" + tag, list.Html);
+    }
+
+    [Fact]
+    public void M19_DepartmentsAndPassword()
+    {
+        string user = "cs" + tag + "@test.cn";
+        var b = CompanyWithDepartments(user, "技术部", "销售部");
+        var page = b.Get("m/company/settings/department.aspx");
+        Assert.Contains("技术部", page.Html);
+        Assert.Contains("销售部", page.Html);
+        Assert.Equal("请填写部门名称！", Message(b.Post(page, new Dictionary<string, string> { ["t_name"] = "" }, "btn_add")));
+        var edit = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = page.Doc.QuerySelector("a[href*='lb_edit']").GetAttribute("href").Split('\'')[1] });
+        var saved = b.Post(edit, new Dictionary<string, string> { ["t_Name"] = "市场部", ["__EVENTTARGET"] = edit.Doc.QuerySelector("a[href*='lb_save']").GetAttribute("href").Split('\'')[1] });
+        Assert.Contains("市场部", saved.Html);
+
+        var pw = b.Get("m/company/account/password.aspx");
+        Assert.StartsWith("密码修改失败！", Message(b.Post(pw, new Dictionary<string, string> { ["t_old_passsword"] = "wrong", ["t_new_passsword"] = "newpw1" }, "btn_change_password")));
+        Assert.Equal("密码修改成功！", Message(b.Post(pw, new Dictionary<string, string> { ["t_old_passsword"] = "secret1", ["t_new_passsword"] = "newpw1" }, "btn_change_password")));
+        Assert.StartsWith("/m/company", Login(new Browser(site), user, "newpw1", "企业").Url.AbsolutePath.ToLower());
+    }
 }

@@ -62,7 +62,7 @@ namespace BrivaNor.M.Company.Profile
                 return;
             }
 
-            BLL.Company.Company.UpdateContact(username, qylxr, qymail, qyphone, qylxmobile,qycz, qyqq, qydizhi, qyhttp);
+            BLL.Company.Company.UpdateContact(username, qylxr, qymail, qyphone, qylxmobile,qycz, qyqq, l_Contact_Email.Text, qydizhi, qyhttp);
             Js.JsWindows4Mobile(this, "联系方式已经保存！");
 
             FillData();
