@@ -4,6 +4,7 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <asp:Repeater ID="rp_students" runat="server">
         <ItemTemplate>
+            <div><a href="/m/school/student.aspx?id=<%# Eval("id") %>"><%# Eval("name") %></a> <%# Eval("sex") %> <%# Eval("zy") %> <%# Eval("slname") %></div>
         </ItemTemplate>
     </asp:Repeater>
     <cc1:MobilePager ID="Pager1" runat="server" />

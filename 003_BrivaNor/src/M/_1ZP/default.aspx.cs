@@ -103,7 +103,7 @@ namespace BrivaNor.M._1ZP
         }
         protected void btn_search_Click(object sender, EventArgs e)
         {
-            Response.Redirect("~/m/1zp/default.aspx?key=" + this.t_key.Text.Trim());
+            Response.Redirect("~/m/_1zp/default.aspx?key=" + this.t_key.Text.Trim());
         }
 
         

@@ -2,16 +2,18 @@
 <%@ Register Assembly="BrivaNor.BLL" Namespace="BrivaNor.BLL.Ctrls" TagPrefix="cc1" %>
 
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <div>留言簿 <asp:Label ID="l_Status" runat="server" />
+    <asp:Button ID="btn_open" runat="server" Text="启用" OnClick="btn_open_Click" />
+    <asp:Button ID="btn_close" runat="server" Text="关闭" OnClick="btn_close_Click" /></div>
     <asp:Panel ID="Panel_data" runat="server">
-    </asp:Panel>
     <asp:Repeater ID="rp_Data" runat="server">
         <ItemTemplate>
+            <div><%# Eval("PersonTrueName") %> <%# Eval("PostName") %> <%# Eval("AddTime", "{0:yyyy-MM-dd}") %>
+                <div>问：<%# Eval("NeiRong") %></div>
+                <div>答：<%# Eval("HuiFu") %> <a href="/m/company/guestbook/reply.aspx?id=<%# Eval("ID") %>">回复</a></div></div>
         </ItemTemplate>
     </asp:Repeater>
     <cc1:MobilePager ID="Pager1" runat="server" />
-    <asp:Panel ID="Panel_nodata" runat="server">
     </asp:Panel>
-    <asp:Label ID="l_Status" runat="server" />
-    <asp:Button ID="btn_open" runat="server" Text="btn_open" OnClick="btn_open_Click" />
-    <asp:Button ID="btn_close" runat="server" Text="btn_close" OnClick="btn_close_Click" />
+    <asp:Panel ID="Panel_nodata" runat="server">还没有留言</asp:Panel>
 </asp:Content>

@@ -1,10 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Reply.aspx.cs" Inherits="BrivaNor.M.Company.GuestBook.Reply" MasterPageFile="~/M/MasterPage/Site.master" %>
 
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
-    <asp:Label ID="l_Person" runat="server" />
-    <asp:Label ID="l_AddTime" runat="server" />
-    <asp:Label ID="l_neirong" runat="server" />
-    <asp:TextBox ID="t_reply" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" />
-    <asp:Button ID="btn_reply" runat="server" Text="btn_reply" />
+    <div><asp:Label ID="l_Person" runat="server" /> <asp:Label ID="l_AddTime" runat="server" /></div>
+    <div>问：<asp:Label ID="l_neirong" runat="server" /></div>
+    <div>回复 <asp:TextBox ID="t_reply" runat="server" TextMode="MultiLine" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="t_reply" ErrorMessage="请填写回复内容" Display="Dynamic" /></div>
+    <asp:Button ID="btn_reply" runat="server" Text="回复" OnClick="btn_open_Click" />
 </asp:Content>
