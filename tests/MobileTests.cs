@@ -455,4 +455,124 @@ public class MobileTests
         Assert.Equal("密码修改成功！", Message(b.Post(pw, new Dictionary<string, string> { ["t_old_passsword"] = "secret1", ["t_new_passsword"] = "newpw1" }, "btn_change_password")));
         Assert.StartsWith("/m/company", Login(new Browser(site), user, "newpw1", "企业").Url.AbsolutePath.ToLower());
     }
+
+    [Fact]
+    public void M17_CompanyRecruitment()
+    {
+        string company = "cr" + tag + "@test.cn", user = "s" + tag;
+        var c = new Browser(site);
+        RegisterCompany(c, company);
+        int resume = Seeker(new Browser(site), user);
+        // whosend as the site writes it: the company's received list reads 10 (CompanySendInterView under Mono)
+        int apply = Convert.ToInt32(Seed("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'CompanySendInterView', 0, @p2);" +
+            "INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Companyfavorite', 0, @p2); SELECT min(id) FROM Person_YPmanage WHERE CompanySessName = @p1", user, company, resume));
+        var list = c.Get("m/company/recruitment/applyjob.aspx");
+        Assert.Contains("姓名" + user, list.Html);
+        Assert.Contains("/m/personhome/resume.aspx?id=" + resume, list.Html);
+        Assert.Contains("姓名" + user, c.Get("m/company/recruitment/favoriteresumes.aspx").Html);
+        var agree = c.Get(list.Doc.QuerySelector("a[href*='applyjobagree.aspx']").GetAttribute("href"));
+        Assert.Contains("姓名" + user, agree.Html);
+        Assert.Equal("面试通知已经发送！", Message(c.Post(agree, new Dictionary<string, string> { ["t_Time"] = "2030-01-02", ["t_Address"] = "会议室" + tag }, "btn_save")));
+        Assert.Contains("会议室" + tag, (string)Seed("SELECT CompanyMsg FROM Person_YPmanage WHERE id = @p0", apply));
+        // another company's id sends back to the list
+        Assert.EndsWith("/applyjob.aspx", RegisterCompanyAndGet("cx" + tag + "@test.cn", "m/company/recruitment/applyjobagree.aspx?id=" + apply).Url.AbsolutePath.ToLower());
+        Assert.Contains("没有下载的简历", c.Get("m/company/recruitment/downloadedresumes.aspx").Html);
+    }
+
+    Page RegisterCompanyAndGet(string user, string url)
+    {
+        var b = new Browser(site);
+        RegisterCompany(b, user);
+        return b.Get(url);
+    }
+
+    [Fact]
+    public void M18_CompanyGuestbook()
+    {
+        string company = "cg" + tag + "@test.cn";
+        var c = new Browser(site);
+        RegisterCompany(c, company);
+        Assert.Contains("还没有留言", c.Get("m/company/guestbook/default.aspx").Html);
+        string user = "g" + tag;
+        Seeker(new Browser(site), user);
+        int id = Convert.ToInt32(Seed("INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题甲'); INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题乙'); SELECT @@IDENTITY", user, company));
+        var book = c.Get("m/company/guestbook/default.aspx");
+        Assert.Contains("问题甲", book.Html);
+        Assert.Contains("问题乙", book.Html);
+        var reply = c.Get("m/company/guestbook/reply.aspx?id=" + id);
+        Assert.Contains("问题乙", reply.Html);
+        Assert.Contains("请填写回复内容！", c.Post(reply, new Dictionary<string, string> { ["t_reply"] = "" }, "btn_reply").Html);
+        Assert.Equal("已经回复！", Message(c.Post(reply, new Dictionary<string, string> { ["t_reply"] = "回复" + tag }, "btn_reply")));
+        Assert.Contains("回复" + tag, c.Get("m/company/guestbook/default.aspx").Html);
+    }
+
+    [Fact]
+    public void M20_News()
+    {
+        int cls = Convert.ToInt32(Seed("INSERT INTO Article_Class (Article_Class_Name, pid) VALUES (@p0, 0); SELECT @@IDENTITY", "类" + tag));
+        int first = Convert.ToInt32(Seed("INSERT INTO Article_Content (pid, title, Content, AddTime, LookCount, ArticleFrom) VALUES (@p0, @p1, N'正文一', getdate(), 0, -1); INSERT INTO Article_Content (pid, title, Content, AddTime, LookCount, ArticleFrom) VALUES (@p0, @p2, N'正文二', getdate(), 0, -1); SELECT @@IDENTITY", cls, "新闻甲" + tag, "新闻乙" + tag)) - 1;
+        var b = new Browser(site);
+        var list = b.Get("m/news/list.aspx?id=" + cls);
+        Assert.Contains("类" + tag, list.Html);
+        Assert.Contains("新闻甲" + tag, list.Html);
+        Assert.Contains("新闻乙" + tag, list.Html);
+        var news = b.Get("m/news/news.aspx?id=" + first);
+        Assert.Contains("正文一", news.Html);
+        Assert.Equal(1, Seed("SELECT LookCount FROM Article_Content WHERE id = @p0", first));
+        Assert.Equal("/m/", b.Get("m/news/news.aspx?id=999999").Url.AbsolutePath.ToLower());
+    }
+
+    [Fact]
+    public void M21_JobFairs()
+    {
+        int fair = Convert.ToInt32(Seed("INSERT INTO JobFair (title, StartDate, EndDate, address, isPast) VALUES (@p0, dateadd(day, 1, getdate()), dateadd(day, 2, getdate()), N'会展中心', 1); SELECT @@IDENTITY", "招聘会" + tag));
+        Seed("INSERT INTO JobFair_Company (zwid, ccid, ccname, qyName, lxr, mobile, zpzw, isPast) VALUES ('000', @p0, @p1, @p2, N'赵', '1', N'文员', 1);" +
+             "INSERT INTO JobFair_Company (zwid, ccid, ccname, qyName, lxr, mobile, zpzw, isPast) VALUES ('000', @p0, @p1, @p3, N'钱', '2', N'会计', 1);" +
+             "INSERT INTO JobFair_Company (zwid, ccid, ccname, qyName, lxr, mobile, zpzw, isPast) VALUES ('000', @p0, @p1, @p4, N'孙', '3', N'司机', 0)", fair, "招聘会" + tag, "甲企" + tag, "乙企" + tag, "未审" + tag);
+        var b = new Browser(site);
+        Assert.Contains("招聘会" + tag, b.Get("m/jobfair/default.aspx").Html);
+        var companies = b.Get("m/jobfair/companys.aspx?jid=" + fair);
+        Assert.Contains("甲企" + tag, companies.Html);
+        Assert.Contains("乙企" + tag, companies.Html);
+        Assert.DoesNotContain("未审" + tag, companies.Html);
+    }
+
+    [Fact]
+    public void M22_Campus()
+    {
+        string school = "sc" + tag;
+        int sid = Convert.ToInt32(Seed("INSERT INTO School_Basemeans (sllogname, slname, sljj, logTime, slcltime) VALUES (@p0, @p1, N'简介', getdate(), '1950-09-01'); INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate()); SELECT @@IDENTITY", school, "学校" + tag));
+        int mid = Convert.ToInt32(Seed("INSERT INTO School_Message (slname, sl_title, sl_Content, sl_time) VALUES (@p0, @p1, N'通知正文', getdate()); SELECT @@IDENTITY", school, "通知" + tag));
+        int stu = Convert.ToInt32(Seed("INSERT INTO School_Student (slname, name, sex, zy, addTime) VALUES (@p0, @p1, N'男', N'机械', getdate()); INSERT INTO School_Student (slname, name, sex, zy, addTime) VALUES (@p0, @p2, N'女', N'会计', getdate()); SELECT @@IDENTITY", school, "学生甲" + tag, "学生乙" + tag));
+        var b = new Browser(site);
+        var home = b.Get("m/school/default.aspx");
+        Assert.Contains("通知" + tag, home.Html);
+        Assert.Contains("/m/school/school.aspx?id=" + sid, b.Get("m/school/schools.aspx").Html);
+        var page = b.Get("m/school/school.aspx?id=" + sid);
+        Assert.Contains("学生甲" + tag, page.Html);
+        Assert.Contains("学生乙" + tag, page.Html);
+        Assert.Contains("通知正文", b.Get("m/school/message.aspx?id=" + mid).Html);
+        Assert.Contains("学生乙" + tag, b.Get("m/school/student.aspx?id=" + stu).Html);
+        Assert.Contains("学生甲" + tag, b.Get("m/school/students.aspx").Html);
+    }
+
+    [Fact]
+    public void M23_OneFoldAds()
+    {
+        var b = new Browser(site);
+        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
+        var page = b.Get("m/_1zp/default.aspx");
+        var ad = new Dictionary<string, string> { ["zw_text"] = "保安" + tag, ["pCount_text"] = "2", ["yaoqiu_text"] = "要求", ["company"] = "公司" + tag,
+            ["mobile_text"] = "13800000000", ["lxr_text"] = "周", ["dizhi_text"] = "街道", ["yzm_text"] = "zzzz" };
+        Assert.Equal("验证码不正确！", Message(b.Post(page, ad, "btn_save")));
+        ad["yzm_text"] = "ABCD"; ad["pCount_text"] = "两";
+        Assert.Equal("招聘人数请输入数字！", Message(b.Post(page, ad, "btn_save")));
+        ad["pCount_text"] = "2";
+        Assert.Equal("职位已经发布！", Message(b.Post(page, ad, "btn_save")));
+        ad["zw_text"] = "厨师" + tag;
+        b.Post(page, ad, "btn_save");
+        var found = b.Post(b.Get("m/_1zp/default.aspx"), new Dictionary<string, string> { ["t_key"] = tag }, "btn_search");
+        Assert.Contains("保安" + tag, found.Html);
+        Assert.Contains("厨师" + tag, found.Html);
+    }
 }

@@ -4,7 +4,7 @@
     <div><a href="/m/school/schools.aspx">学校</a> <a href="/m/school/messages.aspx">校园招聘信息</a> <a href="/m/school/students.aspx">毕业生</a></div>
     <asp:Repeater ID="rp_logos" runat="server">
         <ItemTemplate>
-            <a href="/m/school/school.aspx?id=<%# Eval("id") %>"><%# Eval("slname") %></a> 
+            <img src="<%# Eval("slimg") %>" alt="<%# Eval("slname") %>" /> 
         </ItemTemplate>
     </asp:Repeater>
     <asp:Repeater ID="rp_news" runat="server">

@@ -4,7 +4,7 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <asp:Repeater ID="rp_school" runat="server">
         <ItemTemplate>
-            <div><a href="/m/school/school.aspx?id=<%# Eval("id") %>"><%# Eval("slname") %></a> <%# Eval("slfromName") %></div>
+            <div><a href="/m/school/school.aspx?id=<%# Eval("school_id") %>"><%# Eval("slname") %></a> <%# Eval("slfromName") %></div>
         </ItemTemplate>
     </asp:Repeater>
     <cc1:MobilePager ID="Pager1" runat="server" />
