@@ -1,4 +1,5 @@
 <%@ Application Language="C#" %>
+<%@ Import Namespace="System.IO" %>
 <script runat="server">
     // The pages read the site settings as Application[...] values (PageTitle, PageUrl, sitekey ...);
     // they are kept in web.config's appSettings.
@@ -10,22 +11,34 @@
         }
     }
 
-    // The code links in lower case (/m/person/...) to folders named M/Person/...; Mono finds such a file only after
-    // it was once asked for in its own case, so the path is matched to the files here, one part at a time.
+    // The code links its pages in any case (/login.aspx, /Login.aspx, /html/ashx/...); Mono finds a file only in
+    // the case it has on disk, so a request for a path that does not exist is pointed at the file whose path
+    // matches it ignoring case.
+    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> realPaths =
+        new System.Collections.Concurrent.ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
     void Application_BeginRequest(object sender, EventArgs e)
     {
-        string path = Request.Path;
-        if (System.IO.File.Exists(Request.PhysicalPath) || System.IO.Directory.Exists(Request.PhysicalPath)) return;
-        string dir = Request.PhysicalApplicationPath, real = "";
-        foreach (string part in path.Substring(Request.ApplicationPath.TrimEnd('/').Length).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+        string physical = Request.PhysicalPath;
+        if (File.Exists(physical) || Directory.Exists(physical)) return;
+        string relative = Request.AppRelativeCurrentExecutionFilePath.Substring(2);
+        string real = realPaths.GetOrAdd(relative, r => Match(Request.PhysicalApplicationPath, r.TrimEnd('/').Split('/'), 0));
+        if (!string.IsNullOrEmpty(real))
+            Context.RewritePath("~/" + real + (relative.EndsWith("/") ? "/" : ""), Request.PathInfo, Request.QueryString.ToString());
+    }
+
+    static string Match(string dir, string[] parts, int i)
+    {
+        if (i == parts.Length) return "";
+        if (!Directory.Exists(dir)) return null;
+        foreach (string entry in Directory.GetFileSystemEntries(dir))
         {
-            if (!System.IO.Directory.Exists(dir)) return;
-            string found = System.Linq.Enumerable.FirstOrDefault(System.IO.Directory.GetFileSystemEntries(dir),
-                x => string.Equals(System.IO.Path.GetFileName(x), part, StringComparison.OrdinalIgnoreCase));
-            if (found == null) return;
-            dir = found;
-            real += "/" + System.IO.Path.GetFileName(found);
+            string name = Path.GetFileName(entry);
+            if (!string.Equals(name, parts[i], StringComparison.OrdinalIgnoreCase)) continue;
+            if (i == parts.Length - 1) return name;
+            string rest = Match(entry, parts, i + 1);
+            if (rest != null) return rest == "" ? name : name + "/" + rest;
         }
-        if (real != "" && real != path) Context.RewritePath(real + (path.EndsWith("/") ? "/" : ""), "", Request.QueryString.ToString(), false);
+        return null;
     }
 </script>
