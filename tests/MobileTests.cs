@@ -430,6 +430,7 @@ public class MobileTests
         var publish = b.Post(form, values, "btn_add");
         Assert.Contains("/m/company/post/publish.aspx", publish.Url.AbsolutePath.ToLower());
         Assert.Contains("工程师" + tag, publish.Html);
+        Assert.Equal("发布结束时间不能小于开始时间！", Message(b.Post(publish, new Dictionary<string, string> { ["t_addtime"] = "2030-02-01", ["t_overtime"] = "2030-01-01" }, "btn_publish")));
         values["t_PostName"] = "销售" + tag;
         b.Post(b.Get("m/company/post/add.aspx"), values, "btn_add");
         var list = b.Get("m/company/post/default.aspx");
@@ -518,6 +519,8 @@ public class MobileTests
         Assert.Contains("新闻乙" + tag, list.Html);
         var news = b.Get("m/news/news.aspx?id=" + first);
         Assert.Contains("正文一", news.Html);
+        // the next-article link opens the second one
+        Assert.Contains("正文二", b.Get(news.Doc.QuerySelector("a[title='新闻乙" + tag + "']").GetAttribute("href").TrimStart('/')).Html);
         Assert.Equal(1, Seed("SELECT LookCount FROM Article_Content WHERE id = @p0", first));
         Assert.Equal("/m/", b.Get("m/news/news.aspx?id=999999").Url.AbsolutePath.ToLower());
     }

@@ -48,12 +48,12 @@ namespace BrivaNor.M.News
             DataTable upTb = this.MyDataSet(string.Concat(new object[] { "select top 1 [id],[title] from [Article_Content] where id < '", id, "' order by id desc" }), "upNews").Tables[0];
             if (upTb.Rows.Count > 0)
             {
-                this.upNews = string.Format("<a href=\"/m/news/news.aspx?id={0}.html\" title=\"{1}\">上一篇：{1}</a>", upTb.Rows[0]["id"].ToString(), upTb.Rows[0]["title"].ToString());
+                this.upNews = string.Format("<a href=\"/m/news/news.aspx?id={0}\" title=\"{1}\">上一篇：{1}</a>", upTb.Rows[0]["id"].ToString(), upTb.Rows[0]["title"].ToString());
             }
             DataTable nextTb = this.MyDataSet(string.Concat(new object[] { "select top 1 [id],[title] from [Article_Content] where id > '", id, "' order by id asc" }), "nextNews").Tables[0];
             if (nextTb.Rows.Count > 0)
             {
-                this.NextNews = string.Format("<a href=\"/m/news/news.aspx?id={0}.html\" title=\"{1}\">下一篇：{1}</a>", nextTb.Rows[0]["id"].ToString(), nextTb.Rows[0]["title"].ToString());
+                this.NextNews = string.Format("<a href=\"/m/news/news.aspx?id={0}\" title=\"{1}\">下一篇：{1}</a>", nextTb.Rows[0]["id"].ToString(), nextTb.Rows[0]["title"].ToString());
             }
             SearchKey searchKey = new SearchKey();
             searchKey.NewsClasID = new int?(classid);
