@@ -112,6 +112,18 @@ public class MobileTests
         var again = new Browser(site);
         Assert.Equal("/m/person/", WeixinSignin(again, openid).Url.AbsolutePath.ToLower());
         Assert.Contains("x" + tag, again.Get("m/person/").Html);
+        // a company account made from WeChat: the next sign-in lands in the company centre
+        var c = new Browser(site);
+        var cchoose = WeixinSignin(c, "wc" + tag);
+        var ccreate = c.Get(cchoose.Doc.QuerySelector("a[href*='company/register/createbyweixin']").GetAttribute("href"));
+        var cvalues = new Dictionary<string, string> { ["t_Username"] = "wc" + tag + "@test.cn", ["t_Pwd"] = "secret1", ["t_Pwd2"] = "secret1",
+            ["t_CompanyName"] = "微企" + tag, ["t_qylxr"] = "吴", ["t_qylxmobile"] = "139", ["t_yyzz_msg"] = "licence.jpg" };
+        Assert.Equal("联系人手机号码格式不正确！", Message(c.Post(ccreate, cvalues, "btn_register")));
+        cvalues["t_qylxmobile"] = "13912345678";
+        Assert.Equal("/m/company/", c.Post(ccreate, cvalues, "btn_register").Url.AbsolutePath.ToLower());
+        var cagain = WeixinSignin(new Browser(site), "wc" + tag);
+        Assert.Equal("/m/company/", cagain.Url.AbsolutePath.ToLower());
+        Assert.Contains("微企" + tag, cagain.Html);
     }
 
     [Fact]
