@@ -340,6 +340,14 @@ public class MobileTests
         Assert.Contains("姓名" + user, visitor.Html);
         Assert.DoesNotContain("13900000000", visitor.Html);
         Assert.Contains("还未填写求职意向", new Browser(site).Get("m/personhome/resume.aspx?id=999999").Html);
+        // a signed-in company opens it (the seeker gets a notice) and downloads it free within its package's days
+        var c = new Browser(site);
+        string company = "cv" + tag + "@test.cn";
+        RegisterCompany(c, company);
+        var view = c.Get("m/personhome/resume.aspx?id=" + resume);
+        Assert.DoesNotContain("13900000000", view.Html);
+        Assert.Contains("13900000000", c.Post(view, null, "btn_look_contact_by_download").Html);
+        Assert.Contains("企业" + company, b.Get("m/person/soldaria/default.aspx").Html);
     }
 
     /// <summary>Registers a company through /m/company/register/ (the licence field holds the name of an uploaded file).</summary>
