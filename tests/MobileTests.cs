@@ -72,6 +72,11 @@ public class MobileTests
         Assert.Contains("职位乙" + tag, list.Html);
         Assert.Contains($"/m/post/details.aspx?pn={tag}&id={ids[0]}", list.Html);
         Assert.Contains("没有找到", b.Get("m/persondh/latest.aspx?key=none" + tag).Html);
+        // the site's home sends a phone's browser here
+        using var phone = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+        var req = new HttpRequestMessage(HttpMethod.Get, site.Url + "/default.aspx");
+        req.Headers.TryAddWithoutValidation("User-Agent", "Mozilla/5.0 (iPhone; CPU iPhone OS 16_0 like Mac OS X) Mobile/15E148");
+        Assert.EndsWith("/m/", phone.Send(req).Headers.Location.ToString());
         // the keyword is kept in the search history the search page reads
         Assert.Contains(tag, b.Get("m/ajax/simple_search_job_data.aspx?op=gethistory").Html);
     }
