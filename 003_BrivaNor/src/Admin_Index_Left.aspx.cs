@@ -39,7 +39,7 @@ public partial class Admin_Admin_Index_Left : ClassLibrary1.Class1
             doc.Load(MyPath);
             this.my_Version = doc.SelectSingleNode("appSettings/add[@key='Version']").Attributes["value"].Value;
 
-            string gfpath = "http://www.update.example" + "/Config/Version.xml";
+            string gfpath = Application["PageUrl"] + "/Config/Version.xml";
             try
             {
                 XmlReaderSettings settings = new XmlReaderSettings();

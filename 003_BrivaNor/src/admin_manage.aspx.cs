@@ -145,7 +145,7 @@ namespace BrivaNor
                 return;
             }
             string id = AddID.Text;
-            string pwd = FormsAuthentication.HashPasswordForStoringInConfigFile(AddPWD.Text, "MD5").Replace("-", "");
+            string pwd = md5(md5(AddPWD.Text)).Replace("-", "");
             string name = AddName.Text;
             string qq = AddQQ.Text;
             string email = AddEMail.Text;
@@ -186,7 +186,7 @@ namespace BrivaNor
             string id = q("id");
             if (Page.IsValid)
             {
-                string EditPWD1 = FormsAuthentication.HashPasswordForStoringInConfigFile(EditPWD.Text, "MD5");
+                string EditPWD1 = md5(md5(EditPWD.Text));
                 string EditDDL2 = EditDDL1.SelectedValue;
                 string zw = EditDDL1.SelectedItem.Text.Trim();
                 string qq = EditQQ.Text.Trim();
@@ -203,7 +203,7 @@ namespace BrivaNor
                     else
                     {
                         DataRow dr = MyDataSet("select [LoginPwd],[Purview],[loginfrom] from Admin_Login where loginname='" + Sql(session) + "'", "tb").Tables[0].Rows[0];
-                        if (FormsAuthentication.HashPasswordForStoringInConfigFile(OldEditPwd.Text, "MD5") != dr[0].ToString())
+                        if (md5(md5(OldEditPwd.Text)) != dr[0].ToString())
                         {
                             EditLabel1.Text = "原始密码不正确";
                         }
@@ -225,7 +225,7 @@ namespace BrivaNor
                     else
                     {
                         DataRow dr = MyDataSet("select [LoginPwd],[Purview],[loginfrom] from Admin_Login where id=" + SqlId(id), "tb").Tables[0].Rows[0];
-                        if (FormsAuthentication.HashPasswordForStoringInConfigFile(OldEditPwd.Text, "MD5") != dr[0].ToString())
+                        if (md5(md5(OldEditPwd.Text)) != dr[0].ToString())
                         {
                             EditLabel1.Text = "原始密码不正确";
                         }

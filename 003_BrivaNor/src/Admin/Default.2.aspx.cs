@@ -15,14 +15,14 @@ using BrivaNor.BLL.System;
 
 namespace BrivaNor.Admin
 {
-    public partial class Default : Class1
+    public partial class Admin_Index : Class1
     {
         protected void Page_Load(object sender, EventArgs e)
         {
             HH hh = new HH();
             string fromurl = Request.UrlReferrer == null ? null : Request.UrlReferrer.ToString();
             this.SignOut();
-            if (Request.Cookies["PwdFalseTime"] != null)//先判断cookies内是否登陆失败三次
+            if (Request.Cookies["PwdFalseTime"] != null && Convert.ToInt32(Request.Cookies["PwdFalseTime"]["count"]) >= 3)//先判断cookies内是否登陆失败三次
             {
                 if (DateTime.Now.ToString("yyyyMMdd") == Request.Cookies["PwdFalseTime"].Values["time"])
                 {

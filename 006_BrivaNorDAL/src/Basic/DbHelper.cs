@@ -85,10 +85,11 @@ namespace BrivaNor.DAL.Basic
             using (SqlConnection conn = new SqlConnection(ConnectionString))
             {
                 SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(cmd).Fill(dt);
+                // 表属于一个DataSet：调用者经 .DataSet 取多条语句的各个结果集
+                DataSet ds = new DataSet();
+                new SqlDataAdapter(cmd).Fill(ds);
                 cmd.Parameters.Clear();
-                return dt;
+                return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
             }
         }
 

@@ -80,7 +80,7 @@ namespace BrivaNor.Admin.Company
                 int totalItems;
                 int totalPages;
 
-                System.Data.DataView myDataView = ClassLibrary1.Paginator.MyExecutePage("*", "[Team]", "id", "id asc", currentPage, PageSize, out totalItems, out totalPages);
+                System.Data.DataView myDataView = ClassLibrary1.Paginator.MyExecutePage("*", "[Team]", "id", "id asc", currentPage, PageSize, out totalItems, out totalPages).DefaultView;
 
                 Manage_Team.DataSource = myDataView;
                 Manage_Team.DataBind();

@@ -1,0 +1,19 @@
+namespace BrivaNor.Admin
+{
+    public partial class Admin_Company_Reg
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Panel Manage;
+        protected global::System.Web.UI.WebControls.TextBox searchText;
+        protected global::System.Web.UI.WebControls.Repeater RP1;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl paging;
+        protected global::System.Web.UI.WebControls.Button del_Button;
+        protected global::System.Web.UI.WebControls.Panel EditPwd;
+        protected global::System.Web.UI.WebControls.Label Label1;
+        protected global::System.Web.UI.WebControls.Label Label2;
+        protected global::System.Web.UI.WebControls.TextBox tb_question;
+        protected global::System.Web.UI.WebControls.TextBox answer;
+        protected global::System.Web.UI.WebControls.TextBox TextBox2;
+        protected global::System.Web.UI.WebControls.Button Button2;
+    }
+}

@@ -1,0 +1,54 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Company_info.aspx.cs" Inherits="BrivaNor.Admin.Admin_Company_info" %>
+
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Panel ID="Manage" runat="server">
+            <asp:TextBox ID="searchText" runat="server" />
+            <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <asp:Repeater ID="RP1" runat="server">
+                <ItemTemplate>
+                </ItemTemplate>
+            </asp:Repeater>
+            <asp:Button ID="ungent_Yes" runat="server" Text="ungent_Yes" OnClick="ungent_Yes_Click" />
+            <asp:Button ID="ungent_No" runat="server" Text="ungent_No" OnClick="ungent_No_Click" />
+            <asp:Button ID="height_Yes" runat="server" Text="height_Yes" OnClick="height_Yes_Click" />
+            <asp:Button ID="height_No" runat="server" Text="height_No" OnClick="height_No_Click" />
+            <asp:Button ID="hot_Yes" runat="server" Text="hot_Yes" OnClick="hot_Yes_Click" />
+            <asp:Button ID="hot_No" runat="server" Text="hot_No" OnClick="hot_No_Click" />
+            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <div id="paging" runat="server"></div>
+        </asp:Panel>
+        <asp:Panel ID="Add" runat="server" Visible="false">
+            <asp:Label ID="zpzw_Lable" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList1" runat="server" />
+            <asp:TextBox ID="TextBox1" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList2" runat="server" />
+            <asp:TextBox ID="TextBox2" runat="server" />
+            <asp:TextBox ID="TextBox3" runat="server" />
+            <asp:TextBox ID="TextBox4" runat="server" />
+            <asp:DropDownList ID="DropDownList2" runat="server" />
+            <asp:DropDownList ID="DropDownList3" runat="server" />
+            <asp:DropDownList ID="DropDownList4" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList3" runat="server" />
+            <asp:DropDownList ID="DropDownList5" runat="server" />
+            <asp:TextBox ID="TextBox5" runat="server" />
+            <asp:Label ID="dq_Lable" runat="server" />
+            <asp:DropDownList ID="DropDownList7" runat="server" />
+            <asp:TextBox ID="TextBox6" runat="server" />
+            <asp:TextBox ID="TextBox7" runat="server" />
+            <asp:TextBox ID="TextBox8" runat="server" />
+            <asp:TextBox ID="TextBox9" runat="server" />
+            <asp:TextBox ID="TextBox10" runat="server" />
+            <asp:TextBox ID="TextBox11" runat="server" />
+            <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+            <asp:Label ID="Label1" runat="server" />
+        </asp:Panel>
+    </form>
+</body>
+</html>

@@ -1,0 +1,29 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_SchoolReg.aspx.cs" Inherits="BrivaNor.Admin.Admin_SchoolReg" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Panel ID="Manage" runat="server">
+            <asp:TextBox ID="searchText" runat="server" />
+            <asp:Repeater ID="RP1" runat="server">
+                <ItemTemplate>
+                </ItemTemplate>
+            </asp:Repeater>
+            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <div id="paging" runat="server"></div>
+        </asp:Panel>
+        <asp:Panel ID="EditPwd" runat="server" Visible="false">
+            <asp:Label ID="Label1" runat="server" />
+            <asp:TextBox ID="TextBox1" runat="server" />
+            <asp:TextBox ID="TextBox2" runat="server" />
+            <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="TextBox2" ControlToCompare="TextBox1" ErrorMessage="*" />
+            <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+        </asp:Panel>
+    </form>
+</body>
+</html>

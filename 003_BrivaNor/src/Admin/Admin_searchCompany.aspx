@@ -1,0 +1,103 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../Admin_Admin_searchCompany.aspx.cs" Inherits="BrivaNor.Admin_Admin_searchCompany" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Panel ID="manage" runat="server">
+            <asp:TextBox ID="searchText" runat="server" />
+            <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <asp:Repeater ID="RP1" runat="server">
+                <ItemTemplate>
+                </ItemTemplate>
+            </asp:Repeater>
+            <asp:Button ID="isPast_Yes" runat="server" Text="isPast_Yes" OnClick="isPast_Yes_Click" />
+            <asp:Button ID="isPast_No" runat="server" Text="isPast_No" OnClick="isPast_No_Click" />
+            <asp:Button ID="smsSendAll" runat="server" Text="smsSendAll" OnClick="smsSendAll_Click" />
+            <asp:Button ID="del_Button" runat="server" Text="del_Button" OnClick="del_Button_Click" />
+            <div id="paging" runat="server"></div>
+        </asp:Panel>
+        <asp:Panel ID="zwCountPanel" runat="server" Visible="false">
+            <asp:TextBox ID="zwCountText" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="zwCountText" ErrorMessage="*" />
+            <asp:TextBox ID="SMSCount" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="SMSCount" ErrorMessage="*" />
+            <asp:Button ID="zwCountButton" runat="server" Text="zwCountButton" OnClick="zwCountButton_Click" />
+        </asp:Panel>
+        <asp:Panel ID="Addgold" runat="server" Visible="false">
+            <asp:TextBox ID="goldshow" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="goldshow" ErrorMessage="*" />
+            <asp:TextBox ID="addgolddl" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="addgolddl" ErrorMessage="*" />
+            <asp:Button ID="AddGold_Button" runat="server" Text="AddGold_Button" OnClick="AddGold_Button_Click" />
+            <asp:Button ID="Back_Button" runat="server" Text="Back_Button" OnClick="Back_Button_Click" />
+            <asp:Repeater ID="addgoldList" runat="server">
+                <ItemTemplate>
+                </ItemTemplate>
+            </asp:Repeater>
+        </asp:Panel>
+        <asp:Panel ID="Team_Panel" runat="server" Visible="false">
+            <asp:RadioButtonList ID="Team_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Team_DDL_SelectedIndexChanged" />
+            <asp:TextBox ID="start_time" runat="server" />
+            <asp:TextBox ID="end_time" runat="server" />
+            <asp:Button ID="Team_Button" runat="server" Text="Team_Button" OnClick="Team_Button_Click" />
+            <asp:Button ID="Team_Button_Back" runat="server" Text="Team_Button_Back" />
+        </asp:Panel>
+        <asp:Panel ID="EditPwd" runat="server" Visible="false">
+            <asp:Label ID="Label1" runat="server" />
+            <asp:Label ID="Label2" runat="server" />
+            <asp:Label ID="Label3" runat="server" />
+            <asp:Label ID="Label4" runat="server" />
+            <asp:TextBox ID="TextBox1" runat="server" />
+            <asp:TextBox ID="TextBox2" runat="server" />
+            <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="TextBox2" ControlToCompare="TextBox1" ErrorMessage="*" />
+            <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+        </asp:Panel>
+        <asp:Panel ID="EditMessage" runat="server" Visible="false">
+            <asp:TextBox ID="TextBox3" runat="server" />
+            <asp:DropDownList ID="ddl_color" runat="server" />
+            <asp:TextBox ID="TextBox4" runat="server" />
+            <asp:TextBox ID="TextBox5" runat="server" />
+            <asp:DropDownList ID="DropDownList1" runat="server" />
+            <asp:DropDownList ID="DropDownList2" runat="server" />
+            <asp:DropDownList ID="DropDownList3" runat="server" />
+            <asp:TextBox ID="TextBox6" runat="server" />
+            <asp:TextBox ID="TextBox7" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList1" runat="server" />
+            <asp:TextBox ID="TextBox8" runat="server" />
+            <asp:TextBox ID="TextBox9" runat="server" />
+            <asp:TextBox ID="TextBox10" runat="server" />
+            <asp:TextBox ID="TextBox11" runat="server" />
+            <asp:TextBox ID="TextBox12" runat="server" />
+            <asp:TextBox ID="TextBox13" runat="server" />
+            <asp:TextBox ID="TextBox14" runat="server" />
+            <asp:TextBox ID="TextBox15" runat="server" />
+            <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="TextBox15" ErrorMessage="*" />
+            <asp:TextBox ID="TextBox16" runat="server" />
+            <asp:TextBox ID="TextBox17" runat="server" />
+            <asp:TextBox ID="TextBox18" runat="server" />
+            <asp:Button ID="EditMessageButton" runat="server" Text="EditMessageButton" OnClick="EditMessageButton_Click" />
+        </asp:Panel>
+        <asp:Panel ID="mb" runat="server" Visible="false">
+            <asp:Repeater ID="Repeater1" runat="server">
+                <ItemTemplate>
+                </ItemTemplate>
+            </asp:Repeater>
+        </asp:Panel>
+    </form>
+    <div>
+    <%= usergold %>
+    <%= qyname %>
+    <%= pname %>
+    <%= qyGold %>
+    <%= isPast %>
+    <%= piczp %>
+    <%= famous %>
+    <%= baotimetype %>
+    </div>
+</body>
+</html>

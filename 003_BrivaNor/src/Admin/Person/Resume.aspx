@@ -1,0 +1,35 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Resume.aspx.cs" Inherits="BrivaNor.Admin.Person.Resume" %>
+
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:TextBox ID="searchText" runat="server" />
+        <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+        <asp:Panel ID="Manage" runat="server">
+            <asp:Repeater ID="RP1" runat="server">
+                <ItemTemplate>
+                </ItemTemplate>
+            </asp:Repeater>
+            <asp:Button ID="status_Yes" runat="server" Text="status_Yes" />
+            <asp:Button ID="status_No" runat="server" Text="status_No" />
+            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <div id="paging" runat="server"></div>
+        </asp:Panel>
+        <asp:Panel ID="Add" runat="server" Visible="false">
+            <asp:DropDownList ID="DropDownList1" runat="server" />
+            <asp:DropDownList ID="DropDownList2" runat="server" />
+            <asp:DropDownList ID="DropDownList3" runat="server" />
+            <asp:DropDownList ID="DropDownList4" runat="server" />
+            <asp:TextBox ID="TextBox1" runat="server" />
+            <asp:TextBox ID="TextBox2" runat="server" />
+            <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+            <asp:Label ID="Label1" runat="server" />
+        </asp:Panel>
+    </form>
+</body>
+</html>
