@@ -41,6 +41,27 @@ public class AdminTests
         return b;
     }
 
+
+    /// <summary>An administrator with only the given permission codes (after the area code -1), signed in.</summary>
+    Browser LimitedAdmin(string codes)
+    {
+        string name = Unique("lim"), pw = "pw" + name;
+        static string Md5(string v) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(v)));
+        Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, @p1, @p0, @p2)", name, Md5(Md5(pw)), "-1," + codes);
+        var b = new Browser(site);
+        Assert.EndsWith("/Admin/main.aspx", SignIn(b, name, pw).Url.AbsolutePath);
+        return b;
+    }
+
+    /// <summary>A company account with its profile; returns its user name (pname).</summary>
+    string Company()
+    {
+        string pname = Unique("co");
+        Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
+            "INSERT INTO Company_Basemeans (pname, qyname, qyfromid, isPast, famous, piczp, agent, up_time) VALUES (@p0, @p1, 1, 1, 0, 0, 0, getdate())", pname, "公司" + pname);
+        return pname;
+    }
+
     [Fact]
     public void AD01_SignInAndSeeDashboard()
     {
@@ -97,5 +118,69 @@ public class AdminTests
         var other = new Browser(site);
         Assert.EndsWith("/Admin/main.aspx", SignIn(other, name, "pw123456").Url.AbsolutePath);
         Assert.Contains("普通管理员", other.Get("Admin/Admin_Index_Left.aspx").Html);
+    }
+
+    [Fact]
+    public void AD03_ReviewCompaniesAndSignInAsOne()
+    {
+        string a = Company(), c = Company();
+        var b = Admin();
+        var list = b.Get("Admin/Company/Profiles.aspx");
+        Assert.Contains(a, list.Doc.GetElementById("companies").TextContent);
+        Assert.Contains(c, list.Doc.GetElementById("companies").TextContent);
+        string id = Sql("SELECT id FROM Company_Basemeans WHERE pname=@p0", a).ToString();
+        Assert.Equal("修改成功", b.Post(list, new Dictionary<string, string> { ["checkbox"] = id }, "isPast_No").Alert);
+        Assert.Equal(0, Sql("SELECT isPast FROM Company_Login WHERE qyname=@p0", a));
+        Assert.Equal("审核提交成功", b.Get("Admin/Company/Profiles.aspx?Action=isPast&pname=" + a).Alert);
+        Assert.Equal(1, Sql("SELECT isPast FROM Company_Basemeans WHERE pname=@p0", a));
+
+        Assert.Contains("申请代理该企业", b.Get("Admin/Company/Profiles.aspx?Action=dl&pn=" + c).Alert);
+        Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
+    }
+
+    [Fact]
+    public void AD03_AdminWithoutCompanyRightsIsRefused()
+    {
+        Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("17").Get("Admin/Company/Profiles.aspx").Alert);
+    }
+
+    [Fact]
+    public void AD04_ConfigureServicePackages()
+    {
+        var b = Admin();
+        string name = Unique("组");
+        var add = b.Get("Admin/Company/Team.aspx?Action=Add");
+        var fields = new Dictionary<string, string> { ["TeamName"] = name, ["RBL_famous"] = "知企", ["RadioButtonList1"] = "包月会员",
+            ["Up_Money"] = "300", ["Up_Time"] = "30", ["Look_lxfs"] = "50", ["zpCount"] = "10", ["dayoran"] = "天内", ["song_tj"] = "1" };
+        Assert.Equal("操作完成", b.Post(add, fields, "Button1").Alert);
+        var list = b.Get("Admin/Company/Team.aspx").Doc.GetElementById("teams").TextContent;
+        Assert.Contains(name, list);
+        Assert.Contains("普通服务", list);
+        Assert.Equal(1, Sql("SELECT tj FROM Team WHERE team_name=@p0", name));
+        Assert.Equal("用户组已经存在", b.Post(b.Get("Admin/Company/Team.aspx?Action=Add"), fields, "Button1").Alert);
+    }
+
+    int Post(string pname, string title, int urgent, int days) => Convert.ToInt32(Sql(
+        "INSERT INTO invite_info (zpzwid, zpzw, qyname, zpfromid, addtime, uptime, overtime, urgent, hot, Height) " +
+        "VALUES (1, @p0, @p1, 1, getdate(), getdate(), dateadd(day, @p3, getdate()), @p2, 0, 0); SELECT @@IDENTITY", title, pname, urgent, days));
+
+    [Fact]
+    public void AD05_ReviewJobPosts()
+    {
+        string pname = Company();
+        int a = Post(pname, "职位甲" + pname, 1, 30), c = Post(pname, "职位乙" + pname, 1, 30), old = Post(pname, "过期" + pname, 1, -1);
+        var b = Admin();
+        var list = b.Get("Admin/Company/Posts.aspx");
+        string text = list.Doc.GetElementById("posts").TextContent;
+        Assert.Contains("职位甲" + pname, text);
+        Assert.Contains("职位乙" + pname, text);
+        Assert.Equal("修改成功！", b.Post(list, new Dictionary<string, string> { ["checkbox"] = a + "," + c }, "ungent_Yes").Alert);
+        Assert.Equal(2, Sql("SELECT urgent FROM invite_info WHERE id=@p0", c));
+
+        Assert.Equal("该职位已到期，不能转换为紧急职位。", b.Get("Admin/Company/Posts.aspx?Action=urgent&Sure=1&id=" + old).Alert);
+        Assert.Equal(0, Sql("SELECT urgent FROM invite_info WHERE id=@p0", old));
+
+        b.Get("Admin/Company/Posts.aspx?Action=Del&id=" + a);
+        Assert.Equal(0, Sql("SELECT count(*) FROM invite_info WHERE id=@p0", a));
     }
 }

@@ -11,18 +11,23 @@
         <asp:Panel ID="Manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
             <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <table id="posts">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("zpzw") %></td><td><%# Eval("CompanyName") %></td><td><%# urgentHtml() %></td><td><%# hotHtml() %></td><td><%# HeightHtml() %></td><td><a href="Posts.aspx?Action=Edit&amp;postid=<%# Eval("id") %>&amp;pname=<%# Eval("CompanyPName") %>">修改</a> <a href="Posts.aspx?Action=urgent&amp;Sure=1&amp;id=<%# Eval("id") %>">紧急</a> <a href="Posts.aspx?Action=Hot&amp;Sure=1&amp;id=<%# Eval("id") %>">热门</a> <a href="Posts.aspx?Action=Height&amp;Sure=1&amp;id=<%# Eval("id") %>">高薪</a> <a href="Posts.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
             <asp:Button ID="ungent_Yes" runat="server" Text="ungent_Yes" OnClick="ungent_Yes_Click" />
             <asp:Button ID="ungent_No" runat="server" Text="ungent_No" OnClick="ungent_No_Click" />
             <asp:Button ID="height_Yes" runat="server" Text="height_Yes" OnClick="height_Yes_Click" />
             <asp:Button ID="height_No" runat="server" Text="height_No" OnClick="height_No_Click" />
+            <asp:Button ID="hot_Yes" runat="server" Text="热门通过" OnClick="hot_Yes_Click" />
+            <asp:Button ID="hot_No" runat="server" Text="热门不通过" OnClick="hot_No_Click" />
             <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
-        <asp:Panel ID="Add" runat="server">
+        <asp:Panel ID="Add" runat="server" Visible="false">
             <asp:Label ID="zpzw_Lable" runat="server" />
             <asp:RadioButtonList ID="RadioButtonList1" runat="server" />
             <asp:TextBox ID="TextBox1" runat="server" />
