@@ -183,4 +183,71 @@ public class AdminTests
         b.Get("Admin/Company/Posts.aspx?Action=Del&id=" + a);
         Assert.Equal(0, Sql("SELECT count(*) FROM invite_info WHERE id=@p0", a));
     }
+
+    string Person()
+    {
+        string pname = Unique("pe");
+        Sql("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
+            "INSERT INTO Person_Basemeans (pname, realname, Sex, status, addtime) VALUES (@p0, @p1, N'男', 0, getdate())", pname, "姓名" + pname);
+        return pname;
+    }
+
+    [Fact]
+    public void AD06_ManageJobSeekers()
+    {
+        string a = Person(), c = Person();
+        Sql("INSERT INTO WillJob (pname) VALUES (@p0)", a);
+        var b = Admin();
+        string text = b.Get("Admin/Person/Profile.aspx").Doc.GetElementById("persons").TextContent;
+        Assert.Contains(a, text);
+        Assert.Contains(c, text);
+        Assert.Equal("状态已修改为推荐", b.Get("Admin/Person/Profile.aspx?Action=status&sure=1&pn=" + a).Alert);
+        Assert.Equal("该用户未投递任何一份简历，不能设置为高级会员。", b.Get("Admin/Person/Profile.aspx?Action=status&sure=1&pn=" + c).Alert);
+        Assert.NotEqual(Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", a), Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", c));
+
+        Assert.Contains("申请代理该会员", b.Get("Admin/Person/Profile.aspx?Action=dl&pn=" + c).Alert);
+        Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
+    }
+
+    [Fact]
+    public void AD07_ReviewSchools()
+    {
+        string[] names = { Unique("sc"), Unique("sc") };
+        foreach (string n in names)
+            Sql("INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate());" +
+                "INSERT INTO School_Basemeans (sllogname, slname, slemail) VALUES (@p0, @p1, 'a@example.com')", n, "学校" + n);
+        var b = Admin();
+        string text = b.Get("Admin/Admin_SchoolReg.aspx").Doc.GetElementById("schools").TextContent;
+        Assert.Contains(names[0], text);
+        Assert.Contains(names[1], text);
+        string id = Sql("SELECT id FROM School_Login WHERE slname=@p0", names[0]).ToString();
+        var edit = b.Get("Admin/Admin_SchoolReg.aspx?Action=Edit&id=" + id);
+        Assert.Equal(names[0], edit.Doc.GetElementById("Label1").TextContent);
+        Assert.Equal("修改成功", b.Post(edit, new Dictionary<string, string> { ["TextBox1"] = "newpw1", ["TextBox2"] = "newpw1" }, "Button2").Alert);
+        Assert.NotEqual("x", Sql("SELECT slpwd FROM School_Login WHERE id=@p0", int.Parse(id)));
+
+        Assert.Contains("代理成功", b.Get("Admin/Admin_School_Basemeans.aspx?Action=dl&slname=" + names[1]).Alert);
+        Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
+    }
+
+    [Fact]
+    public void AD08_ManageHeadhuntingRequests()
+    {
+        string pname = Company();
+        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(Sql(
+            "INSERT INTO Hunter_Manage (pname, jobtitle, isPast) VALUES (@p0, @p1, N'申请猎头'); SELECT @@IDENTITY", pname, "猎头职位" + t + pname))).ToArray();
+        var b = Admin();
+        var list = b.Get("Admin/Hunter_Manage.aspx");
+        Assert.Contains("猎头职位甲" + pname, list.Doc.GetElementById("hunts").TextContent);
+        Assert.Contains("猎头职位乙" + pname, list.Doc.GetElementById("hunts").TextContent);
+        b.Get("Admin/Hunter_Manage.aspx?Action=hunter&id=" + ids[0]);
+        Assert.Equal("猎头中..", Sql("SELECT isPast FROM Hunter_Manage WHERE id=@p0", ids[0]));
+        var applied = b.Post(b.Get("Admin/Hunter_Manage.aspx"), new Dictionary<string, string> { ["RB1"] = "申请猎头" }).Doc.GetElementById("hunts").TextContent;
+        Assert.Contains("猎头职位乙" + pname, applied);
+        Assert.DoesNotContain("猎头职位甲" + pname, applied);
+        b.Get("Admin/Hunter_Manage.aspx?Action=hunter&id=" + ids[0]);
+        Assert.Equal("申请猎头", Sql("SELECT isPast FROM Hunter_Manage WHERE id=@p0", ids[0]));
+        b.Get("Admin/Hunter_Manage.aspx?Action=Del&id=" + ids[1]);
+        Assert.Equal(0, Sql("SELECT count(*) FROM Hunter_Manage WHERE id=@p0", ids[1]));
+    }
 }

@@ -10,10 +10,13 @@
     <form id="form1" runat="server">
         <asp:Panel ID="Manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
+            <table id="list">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("qyname") %></td><td><%# showsj() %></td><td><a href="Admin_Company_Reg.aspx?Action=Edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Admin_Company_Reg.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
             <div id="paging" runat="server"></div>
             <asp:Button ID="del_Button" runat="server" Text="del_Button" OnClick="del_Button_Click" />
         </asp:Panel>

@@ -11,10 +11,13 @@
         <asp:Panel ID="Manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
             <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <table id="list">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("zpzw") %></td><td><%# Eval("qyname") %></td><td><%# Eval("urgent") %></td><td><a href="Admin_Company_info.aspx?Action=Edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Admin_Company_info.aspx?Action=urgent&amp;Sure=1&amp;id=<%# Eval("id") %>">紧急</a> <a href="Admin_Company_info.aspx?Action=Hot&amp;Sure=1&amp;id=<%# Eval("id") %>">热门</a> <a href="Admin_Company_info.aspx?Action=Height&amp;Sure=1&amp;id=<%# Eval("id") %>">高薪</a> <a href="Admin_Company_info.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
             <asp:Button ID="ungent_Yes" runat="server" Text="ungent_Yes" OnClick="ungent_Yes_Click" />
             <asp:Button ID="ungent_No" runat="server" Text="ungent_No" OnClick="ungent_No_Click" />
             <asp:Button ID="height_Yes" runat="server" Text="height_Yes" OnClick="height_Yes_Click" />

@@ -57,10 +57,10 @@
             <label><input id="person2" runat="server" type="checkbox" value="10" />person2</label>
             <label><input id="person3" runat="server" type="checkbox" value="11" />person3</label>
             <label><input id="person4" runat="server" type="checkbox" value="12" />person4</label>
-            <label><input id="person5" runat="server" type="checkbox" />person5</label>
-            <label><input id="school1" runat="server" type="checkbox" />school1</label>
-            <label><input id="school2" runat="server" type="checkbox" />school2</label>
-            <label><input id="school3" runat="server" type="checkbox" />school3</label>
+            <label><input id="person5" runat="server" type="checkbox" value="personPromote" />person5</label>
+            <label><input id="school1" runat="server" type="checkbox" value="LookSchool" />school1</label>
+            <label><input id="school2" runat="server" type="checkbox" value="EditSchool" />school2</label>
+            <label><input id="school3" runat="server" type="checkbox" value="DelSchool" />school3</label>
             <label><input id="company1" runat="server" type="checkbox" value="13" />company1</label>
             <label><input id="company2" runat="server" type="checkbox" value="14" />company2</label>
             <label><input id="company3" runat="server" type="checkbox" value="15" />company3</label>
@@ -71,10 +71,10 @@
             <label><input id="company8" runat="server" type="checkbox" value="16_3" />company8</label>
             <label><input id="company9" runat="server" type="checkbox" value="16_4" />company9</label>
             <label><input id="company10" runat="server" type="checkbox" />company10</label>
-            <label><input id="zh1" runat="server" type="checkbox" value="14_1" />zh1</label>
-            <label><input id="zh2" runat="server" type="checkbox" value="14_2" />zh2</label>
-            <label><input id="zh3" runat="server" type="checkbox" value="14_3" />zh3</label>
-            <label><input id="zh4" runat="server" type="checkbox" value="14_4" />zh4</label>
+            <label><input id="zh1" runat="server" type="checkbox" value="zhLook" />zh1</label>
+            <label><input id="zh2" runat="server" type="checkbox" value="zhAdd" />zh2</label>
+            <label><input id="zh3" runat="server" type="checkbox" value="zhEdit" />zh3</label>
+            <label><input id="zh4" runat="server" type="checkbox" value="zhDel" />zh4</label>
             <label><input id="admin1" runat="server" type="checkbox" value="17" />admin1</label>
             <label><input id="admin2" runat="server" type="checkbox" value="18" />admin2</label>
             <label><input id="admin3" runat="server" type="checkbox" value="19" />admin3</label>
@@ -105,9 +105,9 @@
             <label><input id="ChildHost1" runat="server" type="checkbox" />ChildHost1</label>
             <label><input id="ChildHost2" runat="server" type="checkbox" />ChildHost2</label>
             <label><input id="ChildHost3" runat="server" type="checkbox" />ChildHost3</label>
-            <label><input id="Video1" runat="server" type="checkbox" />Video1</label>
-            <label><input id="Video2" runat="server" type="checkbox" />Video2</label>
-            <label><input id="Video3" runat="server" type="checkbox" />Video3</label>
+            <label><input id="Video1" runat="server" type="checkbox" value="LookVideo" />Video1</label>
+            <label><input id="Video2" runat="server" type="checkbox" value="EditVideo" />Video2</label>
+            <label><input id="Video3" runat="server" type="checkbox" value="DelVideo" />Video3</label>
             <br />
             <asp:Button ID="Button1" runat="server" Text="添加" OnClick="Button1_Click" />
             <asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />

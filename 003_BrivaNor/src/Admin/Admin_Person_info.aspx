@@ -11,10 +11,13 @@
         <asp:TextBox ID="searchText" runat="server" />
         <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
         <asp:Panel ID="Manage" runat="server">
+            <table id="list">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("pname") %></td><td><%# Eval("prealname") %></td><td><%# Eval("status") %></td><td><a href="Admin_Person_info.aspx?Action=Edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Admin_Person_info.aspx?Action=status&amp;Sure=1&amp;id=<%# Eval("id") %>">推荐</a> <a href="Admin_Person_info.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
             <asp:Button ID="status_Yes" runat="server" Text="status_Yes" />
             <asp:Button ID="status_No" runat="server" Text="status_No" />
             <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />

@@ -10,10 +10,13 @@
     <form id="form1" runat="server">
         <asp:Panel ID="Manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
+            <table id="schools">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("slname") %></td><td><%# Eval("slemail") %></td><td><%# showsj() %></td><td><a href="Admin_SchoolReg.aspx?Action=Edit&amp;id=<%# Eval("id") %>">改密码</a> <a href="Admin_School_Basemeans.aspx?Action=dl&amp;slname=<%# Server.UrlEncode(Eval("slname").ToString()) %>">登录</a> <a href="Admin_SchoolReg.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
             <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>

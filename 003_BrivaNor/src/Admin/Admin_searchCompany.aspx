@@ -11,10 +11,13 @@
         <asp:Panel ID="manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
             <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <table id="list">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("pname") %></td><td><%# Eval("qyname") %></td><td><%# Eval("isPast") %></td><td><a href="Admin_searchCompany.aspx?Action=isPast&amp;pname=<%# Eval("pname") %>">审核</a> <a href="Admin_searchCompany.aspx?Action=dl&amp;pn=<%# Server.UrlEncode(Eval("pname").ToString()) %>">登录</a> <a href="Admin_searchCompany.aspx?Action=EditPwd&amp;pname=<%# Eval("pname") %>">密码</a> <a href="Admin_searchCompany.aspx?Action=Addgold&amp;pname=<%# Eval("pname") %>">充值</a> <a href="Admin_searchCompany.aspx?Action=Team&amp;pname=<%# Eval("pname") %>">套餐</a> <a href="Admin_searchCompany.aspx?Action=EditMessage&amp;id=<%# Eval("id") %>">资料</a> <a href="Admin_searchCompany.aspx?Action=Del&amp;pn=<%# Eval("pname") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
             <asp:Button ID="isPast_Yes" runat="server" Text="isPast_Yes" OnClick="isPast_Yes_Click" />
             <asp:Button ID="isPast_No" runat="server" Text="isPast_No" OnClick="isPast_No_Click" />
             <asp:Button ID="smsSendAll" runat="server" Text="smsSendAll" OnClick="smsSendAll_Click" />
@@ -35,10 +38,13 @@
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="addgolddl" ErrorMessage="*" />
             <asp:Button ID="AddGold_Button" runat="server" Text="AddGold_Button" OnClick="AddGold_Button_Click" />
             <asp:Button ID="Back_Button" runat="server" Text="Back_Button" OnClick="Back_Button_Click" />
+            <table>
             <asp:Repeater ID="addgoldList" runat="server">
                 <ItemTemplate>
+                    <tr><td><%# Eval("qyname") %></td><td><%# Eval("Amount") %></td><td><%# Eval("goldshow") %></td><td><%# Eval("addgoldtime") %></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
         </asp:Panel>
         <asp:Panel ID="Team_Panel" runat="server" Visible="false">
             <asp:RadioButtonList ID="Team_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Team_DDL_SelectedIndexChanged" />
@@ -83,10 +89,13 @@
             <asp:Button ID="EditMessageButton" runat="server" Text="EditMessageButton" OnClick="EditMessageButton_Click" />
         </asp:Panel>
         <asp:Panel ID="mb" runat="server" Visible="false">
+            <ul>
             <asp:Repeater ID="Repeater1" runat="server">
                 <ItemTemplate>
+                    <li><%# Eval("Title") %> <a href="Admin_searchCompany.aspx?Action=mb&amp;id=<%# Request["id"] %>&amp;setskin=<%# Eval("SkinID") %>">使用</a></li>
                 </ItemTemplate>
             </asp:Repeater>
+            </ul>
         </asp:Panel>
     </form>
     <div>

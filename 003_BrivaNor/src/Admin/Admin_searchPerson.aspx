@@ -11,10 +11,13 @@
         <asp:Panel ID="Manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
             <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <table id="list">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("pname") %></td><td><%# Eval("realname") %></td><td><%# Eval("status") %></td><td><a href="Admin_searchPerson.aspx?Action=status&amp;sure=1&amp;pn=<%# Server.UrlEncode(Eval("pname").ToString()) %>">推荐</a> <a href="Admin_searchPerson.aspx?Action=dl&amp;pn=<%# Server.UrlEncode(Eval("pname").ToString()) %>">登录</a> <a href="Admin_searchPerson.aspx?Action=EditMessage&amp;id=<%# Eval("id") %>">资料</a> <a href="Admin_searchPerson.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
+            </table>
             <asp:Button ID="ungent_Yes" runat="server" Text="ungent_Yes" OnClick="ungent_Yes_Click" />
             <asp:Button ID="ungent_No" runat="server" Text="ungent_No" OnClick="ungent_No_Click" />
             <asp:Button ID="smsSendAll" runat="server" Text="smsSendAll" OnClick="smsSendAll_Click" />

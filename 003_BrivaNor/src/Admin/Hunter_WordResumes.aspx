@@ -8,9 +8,11 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:RadioButtonList ID="RB1" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RB1_SelectedIndexChanged" />
+        <asp:RadioButtonList ID="RB1" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RB1_SelectedIndexChanged" RepeatDirection="Horizontal"><asp:ListItem Value="-1" Selected="True">全部</asp:ListItem><asp:ListItem Value="1">未读</asp:ListItem><asp:ListItem Value="2">已读</asp:ListItem></asp:RadioButtonList>
         <asp:Panel ID="Panel_havedata" runat="server" Visible="false">
-            <asp:GridView ID="ItemList" runat="server" AutoGenerateColumns="true" OnRowCommand="ItemList_RowCommand" />
+            <asp:GridView ID="ItemList" runat="server" AutoGenerateColumns="true" OnRowCommand="ItemList_RowCommand">
+                <Columns><asp:TemplateField><ItemTemplate><asp:LinkButton ID="del" runat="server" CommandName="_delete" CommandArgument='<%# Eval("Hunter_WordResume_ID") %>' Text="删除" /> <asp:LinkButton ID="read" runat="server" CommandName="_readed" CommandArgument='<%# Eval("Hunter_WordResume_ID") %>' Text="已读" /></ItemTemplate></asp:TemplateField></Columns>
+            </asp:GridView>
             <asp:Label ID="LbRecord" runat="server" />
             <asp:Label ID="CurrentPage" runat="server" />
             <asp:Label ID="TotalPage" runat="server" />
@@ -21,6 +23,7 @@
             <asp:HyperLink ID="LinkFoot" runat="server" />
         </asp:Panel>
         <asp:Panel ID="Panel_nodata" runat="server" Visible="false">
+            暂无数据
         </asp:Panel>
     </form>
 </body>

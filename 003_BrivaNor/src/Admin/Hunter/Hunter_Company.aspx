@@ -8,10 +8,13 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <table id="list">
         <asp:Repeater ID="Repeater1" runat="server">
             <ItemTemplate>
+                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("login") %></td><td><a href="Hunter_Company.aspx?action=shenhe&amp;id=<%# Eval("id") %>">审核</a> <a href="Hunter_Company.aspx?action=dl&amp;id=<%# Eval("id") %>">登录</a> <a href="Hunter_Company.aspx?action=edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Hunter_Company.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
+        </table>
         <asp:Button ID="Button1" runat="server" Text="Button1" />
     </form>
     <div>

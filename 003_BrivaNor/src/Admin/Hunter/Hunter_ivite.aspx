@@ -8,10 +8,13 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <table id="list">
         <asp:Repeater ID="Repeater1" runat="server">
             <ItemTemplate>
+                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("zpzw") %></td><td><%# Eval("ispast") %></td><td><a href="Hunter_ivite.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
+        </table>
         <asp:Button ID="Button1" runat="server" Text="Button1" />
     </form>
     <div>

@@ -8,10 +8,13 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <table id="list">
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <tr><td><%# Eval("id") %></td><td><%# Eval("pname") %></td><td><%# Eval("realname") %></td><td><%# Eval("EducationTypeName") %></td><td><a href="Profile.aspx?Action=EditMessage&amp;id=<%# Eval("id") %>">资料</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
+        </table>
         <div id="paging" runat="server"></div>
     </form>
 </body>
