@@ -21,7 +21,7 @@ STANDIN=stubs/SqlServer/bin/Release/net10.0/SqlServer.dll
 mkdir -p "$RUN/data" "$RUN/log" "$RUN/nginx" "$SITE"
 cp -a -u "$SRC/." "$SITE/"
 sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
-       -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://127.0.0.1:$SITE_PORT\"#" "$SITE/web.config"
+       -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://localhost:$SITE_PORT\"#" "$SITE/web.config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
     host/nginx.conf > "$RUN/nginx/nginx.conf"
 
@@ -49,7 +49,9 @@ dotnet "$STANDIN" --port "$DB_PORT" --data "$RUN/data" --init "BrivaNor=$SRC/MSS
 pids+=($!)
 wait_for "SQL Server stand-in" $! "grep -q 'listening on' '$RUN/log/sqlserver.log'"
 
-MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/log/fastcgi.log" 2>&1 &
+# No file watching: Mono unloads the application at once when web.config changes, killing the request that wrote
+# it (the installer's step 3 writes web.config, then creates the tables); the site reads web.config on its next start.
+MONO_IOMAP=all MONO_MANAGED_WATCHER=disabled fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/log/fastcgi.log" 2>&1 &
 pids+=($!)
 wait_for fastcgi-mono-server4 $! "port_open $FCGI_PORT"
 
@@ -57,7 +59,8 @@ nginx -p "$RUN/nginx" -c "$RUN/nginx/nginx.conf" >"$RUN/log/nginx.log" 2>&1 &
 pids+=($!)
 wait_for nginx $! "port_open $SITE_PORT"
 
-echo "Site: http://127.0.0.1:$SITE_PORT/  (Ctrl-C stops it)"
+# localhost: the sub-site logic (BLL SubSites.Host) reads a dotted host such as 127.0.0.1 as sub-site "127".
+echo "Site: http://localhost:$SITE_PORT/  (Ctrl-C stops it)"
 wait -n "${pids[@]}" || true
 echo "a server stopped; see $RUN/log" >&2
 exit 1
