@@ -250,4 +250,94 @@ public class AdminTests
         b.Get("Admin/Hunter_Manage.aspx?Action=Del&id=" + ids[1]);
         Assert.Equal(0, Sql("SELECT count(*) FROM Hunter_Manage WHERE id=@p0", ids[1]));
     }
+
+    [Fact]
+    public void AD09_PointsLedgerAndPaymentSettings()
+    {
+        string pname = Company(), other = Company();
+        foreach (var (who, add, amount) in new[] { (pname, 1, 100), (pname, 0, 30), (other, 1, 50) })
+            Sql("INSERT INTO qygoldmanage (qyname, IsAddMoney, Amount, goldshow, addgoldtime) VALUES (@p0, @p1, @p2, N'记录', getdate())", who, add, amount);
+        var b = Admin();
+        var all = b.Get("Admin/Money/CompanyGoldManage.aspx");
+        Assert.True(decimal.Parse(all.Doc.GetElementById("l_add_amount_total").TextContent) >= 150);
+        Assert.Contains(other, all.Doc.GetElementById("ledger").TextContent);
+        var mine = b.Get("Admin/Money/CompanyGoldManage.aspx?pname=" + pname).Doc.GetElementById("ledger");
+        Assert.Equal(2, mine.QuerySelectorAll("tr").Length);
+        Assert.DoesNotContain(other, mine.TextContent);
+
+        var bank = b.Get("Admin/ChinaBank.aspx");
+        Assert.Equal("pay@example.com", bank.Doc.QuerySelector("#zfbID").GetAttribute("value"));
+        Assert.Equal("接口设置成功", b.Post(bank, new Dictionary<string, string> { ["zfbID"] = "shop@example.com", ["mchID"] = "m100", ["zfb_Check"] = null }, "ChinaBank_Button").Alert);
+        Assert.Equal("2088000000000000,shop@example.com,1", Sql("SELECT BankSH FROM interBank WHERE BankName=N'支付宝'"));
+        Assert.Equal(0, Sql("SELECT Passed FROM interBank WHERE BankName=N'支付宝'"));
+        Assert.Contains("m100", File.ReadAllText(Path.Combine(site.SiteRoot, "Config", "Pay.config")));
+    }
+
+    [Fact]
+    public void AD11_ManageAdZones()
+    {
+        string tag = Unique("z");
+        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(Sql(
+            "INSERT INTO AdZone (ChannelID, ZoneName, ZoneJsName, ZoneType, ZoneTypeText, ZoneWidth, ZoneHeight, ZoneAction, ShowType) " +
+            "VALUES (1, @p0, @p1, 1, N'矩形横幅', '760', '90', N'√', '1'); SELECT @@IDENTITY", "版位" + t + tag, "202612/" + t + tag + ".js"))).ToArray();
+        var b = Admin();
+        string text = b.Get("Admin/Advertise_AddZone_Manage.aspx").Doc.GetElementById("zones").TextContent;
+        Assert.Contains("版位甲" + tag, text);
+        Assert.Contains("版位乙" + tag, text);
+
+        b.Get("Admin/Advertise_AddZone_Manage.aspx?Action=CreateJSZone&ZoneID=" + ids[0]);
+        Assert.Contains("var Zone = ", File.ReadAllText(Path.Combine(site.SiteRoot, "AD", "202612", "甲" + tag + ".js")));
+
+        b.Get("Admin/Advertise_AddZone_Manage.aspx?Action=SetZoneActive&ZoneID=" + ids[1]);
+        Assert.Equal("×", Sql("SELECT ZoneAction FROM AdZone WHERE id=@p0", ids[1]));
+        Assert.Contains("版位处于非活动状态", b.Get("Admin/Advertise_AddZone_Manage.aspx?Action=CreateJSZone&ZoneID=" + ids[1]).Alert);
+    }
+
+    [Fact]
+    public void AD14_ModerateGuestbook()
+    {
+        string tag = Unique("gb");
+        int[] ids = new[] { "一", "二", "三" }.Select(t => Convert.ToInt32(Sql(
+            "INSERT INTO GuestBook (username, qyname, neirong, addtime) VALUES ('u', 'c', @p0, getdate()); SELECT @@IDENTITY", "留言" + t + tag))).ToArray();
+        var b = Admin();
+        var list = b.Get("Admin/Admin_GuestBook.aspx");
+        Assert.Contains("留言一" + tag, list.Doc.GetElementById("messages").TextContent);
+        Assert.Null(b.Post(list, null, "Button1").Alert);
+        Assert.Equal(3, Sql("SELECT count(*) FROM GuestBook WHERE neirong LIKE @p0", "%" + tag));
+        Assert.Equal("删除成功", b.Post(list, new Dictionary<string, string> { ["Checkbox"] = ids[0] + "," + ids[1] }, "Button1").Alert);
+        Assert.Equal("删除成功", b.Get("Admin/Admin_GuestBook.aspx?Action=Del&Checkbox=" + ids[2]).Alert);
+        Assert.Equal(0, Sql("SELECT count(*) FROM GuestBook WHERE neirong LIKE @p0", "%" + tag));
+    }
+
+    [Fact]
+    public void AD16_ModerateVideos()
+    {
+        string person = Person(), tag = Unique("v");
+        int[] ids = new[] { "一", "二" }.Select(t => Convert.ToInt32(Sql(
+            "INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj, Approved) VALUES (@p0, N'个人', '1', @p1, 0, 0); SELECT @@IDENTITY", person, "视频" + t + tag + ".flv"))).ToArray();
+        var b = Admin();
+        string text = b.Get("Admin/VideoManage.aspx").Doc.GetElementById("videos").TextContent;
+        Assert.Contains("视频一" + tag, text);
+        Assert.Contains("视频二" + tag, text);
+        Assert.Equal("已经审核", b.Get("Admin/VideoManage.aspx?Action=approve&id=" + ids[0]).Alert);
+        Assert.Equal(true, Sql("SELECT Approved FROM Video WHERE id=@p0", ids[0]));
+        Assert.Equal("该视频已经被设置为推荐模式", b.Get("Admin/VideoManage.aspx?Action=tj&id=" + ids[1]).Alert);
+        Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("LookVideo").Get("Admin/VideoManage.aspx?Action=Del&id=" + ids[1]).Alert);
+        Assert.Equal(1, Sql("SELECT count(*) FROM Video WHERE id=@p0", ids[1]));
+    }
+
+    [Fact]
+    public void AD13_FindStaleCompaniesAndMailThem()
+    {
+        string[] names = { Company(), Company() };
+        foreach (string n in names) Sql("UPDATE Company_Basemeans SET qyemail=@p1, up_time=dateadd(day, -400, getdate()) WHERE pname=@p0", n, n + "@example.com");
+        var b = Admin();
+        var page = b.Get("Admin/Admin_Email.aspx");
+        Assert.Equal("请输入数字", b.Post(page, new Dictionary<string, string> { ["select_time"] = "" }, "recover_outtime").Alert);
+        var found = b.Post(page, new Dictionary<string, string> { ["select_time"] = "365" }, "recover_outtime");
+        string to = found.Doc.GetElementById("TextBox1").TextContent;
+        Assert.Contains(names[0] + "@example.com", to);
+        Assert.Contains(names[1] + "@example.com", to);
+        Assert.Equal("发送成功", b.Post(found, new Dictionary<string, string> { ["Single_SendText"] = "通知", ["FreeTextBox2"] = "请更新资料" }, "Single_Button2").Alert);
+    }
 }

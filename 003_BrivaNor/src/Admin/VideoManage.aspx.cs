@@ -55,7 +55,7 @@ namespace BrivaNor.Admin
             #region // 前台不允许使用的方法
             if (!this.IsPostBack)
             {
-                string pageurl = Request.UrlReferrer.ToString();
+                string pageurl = Convert.ToString(Request.UrlReferrer);
                 if (action == "tj")
                 {
                     string id_tj = SafeId(q("id"));

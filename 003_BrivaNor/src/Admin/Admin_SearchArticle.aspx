@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_SearchArticle.aspx.cs" Inherits="BrivaNor.Admin.Admin_SearchArticle" %>
+
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:TextBox ID="searchArticle" runat="server" />
+        <asp:Button ID="Search_Button" runat="server" Text="Search_Button" OnClick="Search_Button_Click" />
+        <asp:Repeater ID="Manage_News" runat="server">
+            <ItemTemplate>
+            </ItemTemplate>
+        </asp:Repeater>
+        <asp:Button ID="DelNews_Button" runat="server" Text="DelNews_Button" OnClick="DelNews_Button_Click" />
+        <div id="paging" runat="server"></div>
+    </form>
+    <div>
+    <%= s_cook %>
+    </div>
+</body>
+</html>

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GoldManage.aspx.cs" Inherits="BrivaNor.Admin.Money.GoldManage" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Label ID="l_add_amount_total" runat="server" />
+        <asp:Label ID="l_cost_amount_total" runat="server" />
+        <asp:Label ID="l_remain_amount_total" runat="server" />
+        <asp:Repeater ID="qygoldList" runat="server">
+            <ItemTemplate>
+            </ItemTemplate>
+        </asp:Repeater>
+        <div id="paging" runat="server"></div>
+    </form>
+    <div>
+    <%= adminlogName %>
+    </div>
+</body>
+</html>

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="qyGoldManage.aspx.cs" Inherits="BrivaNor.Admin.qyGoldManage" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Repeater ID="qygoldList" runat="server">
+            <ItemTemplate>
+            </ItemTemplate>
+        </asp:Repeater>
+        <div id="paging" runat="server"></div>
+    </form>
+    <div>
+    <%= adminlogName %>
+    </div>
+</body>
+</html>
