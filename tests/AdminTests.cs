@@ -340,4 +340,33 @@ public class AdminTests
         Assert.Contains(names[1] + "@example.com", to);
         Assert.Equal("发送成功", b.Post(found, new Dictionary<string, string> { ["Single_SendText"] = "通知", ["FreeTextBox2"] = "请更新资料" }, "Single_Button2").Alert);
     }
+
+    [Fact]
+    public void AD15_JobFairsAndBooths()
+    {
+        string title = Unique("招聘会");
+        var b = Admin();
+        var add = b.Get("Admin/JobFair_Add.aspx");
+        var fields = new Dictionary<string, string> { ["TextBox1"] = title, ["editor_GG"] = "<p>介绍</p>", ["start_time"] = "2030-05-01",
+            ["end_time"] = "2030-05-02", ["time"] = "9:00-16:00", ["TextBox2"] = "会展中心", ["TextBox3"] = "1路" };
+        Assert.Equal("添加成功", b.Post(add, fields, "LookCode_Button").Alert);
+        int fair = Convert.ToInt32(Sql("SELECT id FROM JobFair WHERE title=@p0", title));
+        Assert.Equal("会展中心", Sql("SELECT address FROM JobFair WHERE id=@p0", fair));
+
+        foreach (string booth in new[] { "A1", "A2" })
+        {
+            var form = b.Get("Admin/JobFair_AddCompany.aspx?type=" + fair);
+            Assert.Equal("操作完成", b.Post(form, new Dictionary<string, string> { ["TextBox1"] = booth, ["DropDownList1"] = fair.ToString(),
+                ["TextBox4"] = "企业" + booth + title, ["TextBox6"] = "张三", ["TextBox7"] = "13800000000", ["TextBox2"] = "销售" }, "LookCode_Button").Alert);
+        }
+        var list = b.Get("Admin/JobFair_Company.aspx?id=" + fair).Doc.GetElementById("booths").TextContent;
+        Assert.Contains("企业A1" + title, list);
+        Assert.Contains("企业A2" + title, list);
+
+        var edit = b.Get("Admin/JobFair_Add.aspx?Action=Edit&id=" + fair);
+        Assert.Equal(title, edit.Doc.QuerySelector("#TextBox1").GetAttribute("value"));
+        Assert.Contains("success", b.Get("Admin/showzw.aspx?action=upjson&id=" + fair + "&newjson=%5B%22A1%22%5D&qyname=" + Uri.EscapeDataString("企业A1" + title) + "&zwid=A1").Html);
+        Assert.Contains("A1", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
+        Assert.Equal(1, Sql("SELECT isPast FROM JobFair_Company WHERE qyName=@p0", "企业A1" + title));
+    }
 }

@@ -8,19 +8,19 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:TextBox ID="TextBox1" runat="server" />
+        展位号：<asp:TextBox ID="TextBox1" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TextBox1" ErrorMessage="*" />
-        <asp:DropDownList ID="DropDownList1" runat="server" />
-        <asp:TextBox ID="TextBox4" runat="server" />
+        招聘会：<asp:DropDownList ID="DropDownList1" runat="server" DataTextField="title" DataValueField="id" />
+        企业名称：<asp:TextBox ID="TextBox4" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TextBox4" ErrorMessage="*" />
-        <asp:TextBox ID="TextBox6" runat="server" />
+        联系人：<asp:TextBox ID="TextBox6" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="TextBox6" ErrorMessage="*" />
-        <asp:TextBox ID="TextBox7" runat="server" />
+        手机：<asp:TextBox ID="TextBox7" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="TextBox7" ErrorMessage="*" />
-        <asp:TextBox ID="TextBox2" runat="server" />
+        招聘职位：<asp:TextBox ID="TextBox2" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="TextBox2" ErrorMessage="*" />
-        <input id="Checkbox1" runat="server" type="checkbox" />
-        <asp:Button ID="LookCode_Button" runat="server" Text="LookCode_Button" OnClick="LookCode_Button_Click" />
+        <label><input id="Checkbox1" runat="server" type="checkbox" />已安排展位</label>
+        <asp:Button ID="LookCode_Button" runat="server" Text="保存" OnClick="LookCode_Button_Click" />
     </form>
 </body>
 </html>

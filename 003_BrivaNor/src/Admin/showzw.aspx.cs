@@ -35,10 +35,10 @@ namespace BrivaNor.Admin
                 {
                     //修改已安排企业预定信息
                     string zwid = Request["zwid"];
-                    JobFair_Company Jcom = new JobFair_Company();
+                    Code.JobFair_Company Jcom = new Code.JobFair_Company();
                     System.Data.DataTable dt = Jcom.GetList("ccid=" + id + " and qyname='" + qyname.Replace("'", "''") + "'").Tables[0];
                     int qyid = int.Parse(dt.Rows[0]["id"].ToString());
-                    Jcom = new JobFair_Company(qyid);
+                    Jcom = new Code.JobFair_Company(qyid);
                     Jcom.isPast = 1;
                     Jcom.zwid = zwid;
                     Jcom.Update();
