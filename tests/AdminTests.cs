@@ -369,4 +369,24 @@ public class AdminTests
         Assert.Contains("A1", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
         Assert.Equal(1, Sql("SELECT isPast FROM JobFair_Company WHERE qyName=@p0", "企业A1" + title));
     }
+
+    [Fact]
+    public void AD10_PublishArticles()
+    {
+        string tag = Unique("文");
+        var b = Admin();
+        foreach (string t in new[] { "甲", "乙" })
+        {
+            var add = b.Get("Admin/Admin_Article.aspx?Action=Add");
+            Assert.Equal("提交新闻成功！", b.Post(add, new Dictionary<string, string> { ["Add_DDL"] = "2", ["Add_Title"] = "标题" + t + tag,
+                ["Article_Text"] = "<p>正文" + t + "</p>" }, "Button1").Alert);
+        }
+        string list = b.Get("Admin/Admin_Article.aspx").Doc.GetElementById("articles").TextContent;
+        Assert.Contains("标题甲" + tag, list);
+        Assert.Contains("标题乙" + tag, list);
+        Assert.Equal(2, Sql("SELECT pid FROM Article_Content WHERE title=@p0", "标题甲" + tag));
+        var again = b.Get("Admin/Admin_Article.aspx?Action=Add");
+        Assert.Equal("该文章已经存在，请勿重复添加或修改标题。", b.Post(again, new Dictionary<string, string> { ["Add_Title"] = "标题甲" + tag, ["Article_Text"] = "x" }, "Button1").Alert);
+        Assert.Equal(1, Sql("SELECT count(*) FROM Article_Content WHERE title=@p0", "标题甲" + tag));
+    }
 }

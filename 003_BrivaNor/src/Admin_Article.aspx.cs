@@ -171,7 +171,7 @@ public partial class Admin_Admin_Article : ClassLibrary1.Class1
             #region 新闻类别
             if (q("Action") == "Add" || q("Action") == "Edit")//如果是添加新闻和编辑新闻
             {
-                Session["url"] = Request.UrlReferrer.AbsoluteUri;
+                Session["url"] = Convert.ToString(Request.UrlReferrer);
                 DataRow dr = MyDataSet("select [Purview] from [Admin_Login] where LoginName='" + SqlText(session) + "'", "dqdrowtb").Tables[0].Rows[0];
                 if (!dr[0].ToString().Contains("-1"))
                 {
