@@ -389,4 +389,21 @@ public class AdminTests
         Assert.Equal("该文章已经存在，请勿重复添加或修改标题。", b.Post(again, new Dictionary<string, string> { ["Add_Title"] = "标题甲" + tag, ["Article_Text"] = "x" }, "Button1").Alert);
         Assert.Equal(1, Sql("SELECT count(*) FROM Article_Content WHERE title=@p0", "标题甲" + tag));
     }
+
+    [Fact]
+    public void AD12_CollectArticlesFromAnotherSite()
+    {
+        string tag = Unique("cj");
+        Directory.CreateDirectory(Path.Combine(site.SiteRoot, tag));
+        for (int i = 0; i <= 2; i++)
+            File.WriteAllText(Path.Combine(site.SiteRoot, tag, i == 0 ? "a" : "a" + i), "<html><h1>采集标题" + i + tag + "</h1><div id=\"b\">采集正文" + i + "</div></html>");
+        int id = Convert.ToInt32(Sql("INSERT INTO collection (PageName, type, PageUrl, NumStart, NumCount, TitleStart, TitleEnd, BodyStart, BodyEnd, replace, Coding, article_class) " +
+            "VALUES (@p0, 'a', @p1, 1, 3, '<h1>', '</h1>', '<div id=\"b\">', '</div>', '', 'utf-8', 2); SELECT @@IDENTITY", "规则" + tag, site.Url + "/" + tag + "/a"));
+        var b = Admin();
+        Assert.Contains("规则" + tag, b.Get("Admin/Admin_Collection.aspx").Doc.GetElementById("rules").TextContent);
+        Assert.Contains("采集正文0", b.Get("Admin/Admin_Collection.aspx?Action=bate&id=" + id).Doc.GetElementById("BateHTML").TextContent);
+        Assert.Equal("采集完成，本次采集需完成3条数据，共完成2条数据。", b.Get("Admin/Admin_Collection.aspx?Action=go&id=" + id).Alert);
+        Assert.Equal(2, Sql("SELECT count(*) FROM Article_Content WHERE title LIKE @p0", "采集标题%" + tag));
+        Assert.Equal(4, Sql("SELECT NumStart FROM collection WHERE id=@p0", id));
+    }
 }

@@ -32,7 +32,8 @@ namespace BrivaNor
             string Str = "采集完成，请进入企业管理页面查看结果";
             try
             {
-                MAA.Collection_Company();
+                string msg = null;
+                MAA.Collection_Company(ref msg);
             }
             catch(Exception ex)
             {

@@ -355,7 +355,7 @@ namespace BrivaNor.Admin
                     //开始对数据进行过滤
                     try
                     {
-                        BrivaNor.Code.Invite_Info ivModel = new BrivaNor.Code.Invite_Info();
+                        BrivaNor.Invite_Info ivModel = new BrivaNor.Invite_Info();
                         using (SqlDataReader zwreader = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select zpzw from invite_info where qyname=@qyname and zpzw=@zpzw", new DbParameter[] { new SqlParameter("@qyname", username), new SqlParameter("@zpzw", zwName) }))
                         {
                             if (!zwreader.Read())

@@ -25,7 +25,8 @@ namespace BrivaNor.Admin
             string str = "采集完成，请进入企业管理页面查看结果";
             try
             {
-                this.MAA.Collection_Company();
+                string msg = null;
+                this.MAA.Collection_Company(ref msg);
                 
             }
             catch (Exception ex)

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="WebService1.cs" Class="BrivaNor.WebService1" %>
