@@ -8,10 +8,13 @@
 </head>
 <body>
     <form id="myform" runat="server">
+        <p><a href="Advertise.aspx?Action=AddAD&amp;ZoneID=<%= Request["ZoneID"] %>">添加广告</a></p><table id="ads">
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <tr><td><asp:CheckBox ID="CheckBox1" runat="server" ToolTip='<%# Eval("id") %>' /></td><td><%# Eval("id") %></td><td><%# Eval("ADName") %></td><td><%# Eval("ADTypeText") %></td><td><%# Eval("ZoneID") %></td><td><%# Eval("Passed") %></td><td><a href="Advertise.aspx?Action=ModifyAD&amp;ADID=<%# Eval("id") %>">修改</a> <a href="Advertise_AddAD_Manage.aspx?Action=SetADPassed&amp;ADID=<%# Eval("id") %>">审核</a> <a href="Advertise_AddAD_Manage.aspx?Action=DelAD&amp;ADID=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
+        </table>
         <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
         <asp:Label ID="LbRecord" runat="server" />
         <asp:Label ID="CurrentPage" runat="server" />

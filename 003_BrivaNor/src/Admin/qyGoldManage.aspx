@@ -8,10 +8,13 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <table id="ledger">
         <asp:Repeater ID="qygoldList" runat="server">
             <ItemTemplate>
+                <tr><td><%# Eval("id") %></td><td><%# Eval("t2qyname") %></td><td><%# Eval("qyname") %></td><td><%# Eval("qygold") %></td><td><%# Eval("goldshow") %></td><td><%# Eval("addgoldtime") %></td></tr>
             </ItemTemplate>
         </asp:Repeater>
+        </table>
         <div id="paging" runat="server"></div>
     </form>
     <div>

@@ -11,10 +11,13 @@
         <asp:Label ID="l_add_amount_total" runat="server" />
         <asp:Label ID="l_cost_amount_total" runat="server" />
         <asp:Label ID="l_remain_amount_total" runat="server" />
+        <table id="ledger">
         <asp:Repeater ID="qygoldList" runat="server">
             <ItemTemplate>
+                <tr><td><%# Eval("id") %></td><td><%# Eval("qyname") %></td><td><%# Eval("IsAddMoney") %></td><td><%# Eval("Amount") %></td><td><%# Eval("goldshow") %></td><td><%# Eval("addgoldtime") %></td></tr>
             </ItemTemplate>
         </asp:Repeater>
+        </table>
         <div id="paging" runat="server"></div>
     </form>
     <div>
