@@ -205,6 +205,7 @@ public class AdminTests
         Assert.Equal("该用户未投递任何一份简历，不能设置为高级会员。", b.Get("Admin/Person/Profile.aspx?Action=status&sure=1&pn=" + c).Alert);
         Assert.NotEqual(Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", a), Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", c));
 
+        Assert.Contains(c, b.Get("Admin/Person/Account.aspx").Doc.GetElementById("accounts").TextContent);
         Assert.Contains("申请代理该会员", b.Get("Admin/Person/Profile.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
     }

@@ -38,6 +38,10 @@ namespace BrivaNor.Code
         public string token { get; set; }
         public int? status { get; set; }
         public string promoteUser { get; set; }
+        /// <summary>
+        /// 审核状态（后台账号管理设置）
+        /// </summary>
+        public int? audit { get; set; }
 
         /// <summary>
         /// 取用户名为username的账号
@@ -66,6 +70,7 @@ namespace BrivaNor.Code
             token = row["token"].ToString();
             status = row["status"] == DBNull.Value ? (int?)null : Convert.ToInt32(row["status"]);
             promoteUser = row["promoteUser"].ToString();
+            audit = row["audit"] == DBNull.Value ? (int?)null : Convert.ToInt32(row["audit"]);
         }
 
         private SqlParameter[] Parameters()
@@ -76,7 +81,7 @@ namespace BrivaNor.Code
                 new SqlParameter("@answer", (object)answer ?? DBNull.Value), new SqlParameter("@IPAdd", (object)IPAdd ?? DBNull.Value),
                 new SqlParameter("@LoginTime", LoginTime), new SqlParameter("@token", (object)token ?? DBNull.Value),
                 new SqlParameter("@status", (object)status ?? DBNull.Value), new SqlParameter("@promoteUser", (object)promoteUser ?? DBNull.Value),
-                new SqlParameter("@id", id) };
+                new SqlParameter("@audit", (object)audit ?? DBNull.Value), new SqlParameter("@id", id) };
         }
 
         public int Add()
@@ -87,7 +92,7 @@ namespace BrivaNor.Code
 
         public bool Update()
         {
-            return DbHelperSQL.ExecuteSql("update Person_Login set username=@username,userpwd=@userpwd,regtime=@regtime,question=@question,answer=@answer,IPAdd=@IPAdd,LoginTime=@LoginTime,token=@token,status=@status,promoteUser=@promoteUser where id=@id", Parameters()) > 0;
+            return DbHelperSQL.ExecuteSql("update Person_Login set username=@username,userpwd=@userpwd,regtime=@regtime,question=@question,answer=@answer,IPAdd=@IPAdd,LoginTime=@LoginTime,token=@token,status=@status,promoteUser=@promoteUser,audit=@audit where id=@id", Parameters()) > 0;
         }
 
         public DataSet GetList(string strWhere)
