@@ -292,6 +292,13 @@ public class AdminTests
         b.Get("Admin/Advertise_AddZone_Manage.aspx?Action=SetZoneActive&ZoneID=" + ids[1]);
         Assert.Equal("×", Sql("SELECT ZoneAction FROM AdZone WHERE id=@p0", ids[1]));
         Assert.Contains("版位处于非活动状态", b.Get("Admin/Advertise_AddZone_Manage.aspx?Action=CreateJSZone&ZoneID=" + ids[1]).Alert);
+
+        var form = b.Get("Admin/Advertise_AddZone.aspx");
+        var zone = new Dictionary<string, string> { ["ZoneName"] = "新版位" + tag, ["ZoneWidth"] = "300", ["ZoneHeight"] = "100", ["ChannelID"] = "1" };
+        Assert.Contains("请选择子目录", b.Post(form, zone, "Button1").Doc.Body.TextContent);
+        zone["ChannelID"] = "2";
+        Assert.Equal("添加成功！", b.Post(form, zone, "Button1").Alert);
+        Assert.Equal("矩形横幅", Sql("SELECT ZoneTypeText FROM AdZone WHERE ZoneName LIKE @p0", "%新版位" + tag));
     }
 
     [Fact]
