@@ -13,7 +13,7 @@
         <asp:DropDownList ID="coll_from" runat="server" />
         <asp:DropDownList ID="Trade_ddl" runat="server" />
         <asp:TextBox ID="PageUrlAll" runat="server" />
-        <asp:RadioButtonList ID="Coding" runat="server" />
+        <asp:RadioButtonList ID="Coding" runat="server" RepeatDirection="Horizontal"><asp:ListItem Selected="True">utf-8</asp:ListItem><asp:ListItem>gb2312</asp:ListItem><asp:ListItem>gbk</asp:ListItem></asp:RadioButtonList>
         <asp:TextBox ID="TitleStart" runat="server" />
         <asp:TextBox ID="TitleEnd" runat="server" />
         <asp:TextBox ID="guolv" runat="server" />

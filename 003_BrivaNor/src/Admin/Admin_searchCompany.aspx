@@ -65,15 +65,15 @@
         </asp:Panel>
         <asp:Panel ID="EditMessage" runat="server" Visible="false">
             <asp:TextBox ID="TextBox3" runat="server" />
-            <asp:DropDownList ID="ddl_color" runat="server" />
+            <asp:DropDownList ID="ddl_color" runat="server"><asp:ListItem Value="">默认</asp:ListItem><asp:ListItem Value="red">红色</asp:ListItem><asp:ListItem Value="blue">蓝色</asp:ListItem></asp:DropDownList>
             <asp:TextBox ID="TextBox4" runat="server" />
             <asp:TextBox ID="TextBox5" runat="server" />
-            <asp:DropDownList ID="DropDownList1" runat="server" />
+            <asp:DropDownList ID="DropDownList1" runat="server"><asp:ListItem Value=""></asp:ListItem><asp:ListItem>国有企业</asp:ListItem><asp:ListItem>外资企业</asp:ListItem><asp:ListItem>合资企业</asp:ListItem><asp:ListItem>股份制企业</asp:ListItem><asp:ListItem>上市公司</asp:ListItem><asp:ListItem>事业单位</asp:ListItem><asp:ListItem>民营企业</asp:ListItem><asp:ListItem>政府机关</asp:ListItem><asp:ListItem>社会团体</asp:ListItem><asp:ListItem>私营企业</asp:ListItem></asp:DropDownList>
             <asp:DropDownList ID="DropDownList2" runat="server" />
             <asp:DropDownList ID="DropDownList3" runat="server" />
             <asp:TextBox ID="TextBox6" runat="server" />
             <asp:TextBox ID="TextBox7" runat="server" />
-            <asp:RadioButtonList ID="RadioButtonList1" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList1" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value=""></asp:ListItem><asp:ListItem>20人以下</asp:ListItem><asp:ListItem>20-99人</asp:ListItem><asp:ListItem>100-499人</asp:ListItem><asp:ListItem>500人以上</asp:ListItem></asp:RadioButtonList>
             <asp:TextBox ID="TextBox8" runat="server" />
             <asp:TextBox ID="TextBox9" runat="server" />
             <asp:TextBox ID="TextBox10" runat="server" />
