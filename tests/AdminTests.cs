@@ -414,4 +414,21 @@ public class AdminTests
         Assert.Equal(2, Sql("SELECT count(*) FROM Article_Content WHERE title LIKE @p0", "采集标题%" + tag));
         Assert.Equal(4, Sql("SELECT NumStart FROM collection WHERE id=@p0", id));
     }
+
+    [Fact]
+    public void AD08_ReviewHeadhuntingFirms()
+    {
+        string tag = Unique("hf");
+        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(Sql(
+            "INSERT INTO Hunter_gs_Basemeans (cid, login, pwd, CompanyName, addressID, status, addtime) VALUES (0, @p0, 'x', @p1, '2', 0, getdate()); SELECT @@IDENTITY",
+            t + tag, "猎头公司" + t + tag))).ToArray();
+        var b = Admin();
+        var list = b.Get("Admin/Hunter/Hunter_Company.aspx");
+        Assert.Contains("猎头公司甲" + tag, list.Doc.GetElementById("list").TextContent);
+        Assert.Contains("猎头公司乙" + tag, list.Doc.GetElementById("list").TextContent);
+        Assert.Equal("以改变审核状态", System.Text.Json.JsonDocument.Parse(b.Post(list, new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Html).RootElement.GetProperty("msg").GetString());
+        Assert.Equal(1, Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
+        b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]);
+        Assert.Equal(ids[1].ToString(), b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
+    }
 }

@@ -11,12 +11,13 @@
         <table id="list">
         <asp:Repeater ID="Repeater1" runat="server">
             <ItemTemplate>
-                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("login") %></td><td><a href="Hunter_Company.aspx?action=shenhe&amp;id=<%# Eval("id") %>">审核</a> <a href="Hunter_Company.aspx?action=dl&amp;id=<%# Eval("id") %>">登录</a> <a href="Hunter_Company.aspx?action=edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Hunter_Company.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
+                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("login") %></td><td><%# Eval("CompanyName") %></td><td><%# Eval("status") %></td><td><a href="javascript:post('Hunter_Company.aspx?action=shenhe', 'status=1&amp;id=<%# Eval("id") %>')">审核</a> <a href="Hunter_Company.aspx?action=dl&amp;cid=<%# Eval("id") %>">登录</a> <a href="Hunter_Company.aspx?action=edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Hunter_Company.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
         </table>
         <asp:Button ID="Button1" runat="server" Text="Button1" />
     </form>
+    <script type="text/javascript">function post(u, d) { var x = new XMLHttpRequest(); x.open("POST", u); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onload = function () { alert(x.responseText); location.reload(); }; x.send(d); }</script>
     <div>
     <%= paging %>
     </div>
