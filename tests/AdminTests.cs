@@ -121,6 +121,21 @@ public class AdminTests
     }
 
     [Fact]
+    public void AD02_PasswordChangeNeedsTheOldPassword()
+    {
+        string name = Unique("adm");
+        static string Md5(string v) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(v)));
+        int id = Convert.ToInt32(Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, @p1, @p0, '-1,17'); SELECT @@IDENTITY", name, Md5(Md5("old12345"))));
+        var b = Admin();
+        var change = new Dictionary<string, string> { ["OldEditPwd"] = "wrong", ["EditPWD"] = "new12345", ["EditPwd2"] = "new12345" };
+        var page = b.Post(b.Get("Admin/Admin_Manage.aspx?Action=Edit&id=" + id), change, "Button2");
+        Assert.Equal("原始密码不正确", page.Doc.GetElementById("EditLabel1").TextContent);
+        change["OldEditPwd"] = "old12345";
+        Assert.Equal("修改成功！", b.Post(b.Get("Admin/Admin_Manage.aspx?Action=Edit&id=" + id), change, "Button2").Alert);
+        Assert.EndsWith("/Admin/main.aspx", SignIn(new Browser(site), name, "new12345").Url.AbsolutePath);
+    }
+
+    [Fact]
     public void AD03_ReviewCompaniesAndSignInAsOne()
     {
         string a = Company(), c = Company();
