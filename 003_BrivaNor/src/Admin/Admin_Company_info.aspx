@@ -1,0 +1,57 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Company_info.aspx.cs" Inherits="BrivaNor.Admin.Admin_Company_info" %>
+
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Panel ID="Manage" runat="server">
+            <asp:TextBox ID="searchText" runat="server" />
+            <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <table id="list">
+            <asp:Repeater ID="RP1" runat="server">
+                <ItemTemplate>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("zpzw") %></td><td><%# Eval("qyname") %></td><td><%# Eval("urgent") %></td><td><a href="Admin_Company_info.aspx?Action=Edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Admin_Company_info.aspx?Action=urgent&amp;Sure=1&amp;id=<%# Eval("id") %>">紧急</a> <a href="Admin_Company_info.aspx?Action=Hot&amp;Sure=1&amp;id=<%# Eval("id") %>">热门</a> <a href="Admin_Company_info.aspx?Action=Height&amp;Sure=1&amp;id=<%# Eval("id") %>">高薪</a> <a href="Admin_Company_info.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
+                </ItemTemplate>
+            </asp:Repeater>
+            </table>
+            <asp:Button ID="ungent_Yes" runat="server" Text="ungent_Yes" OnClick="ungent_Yes_Click" />
+            <asp:Button ID="ungent_No" runat="server" Text="ungent_No" OnClick="ungent_No_Click" />
+            <asp:Button ID="height_Yes" runat="server" Text="height_Yes" OnClick="height_Yes_Click" />
+            <asp:Button ID="height_No" runat="server" Text="height_No" OnClick="height_No_Click" />
+            <asp:Button ID="hot_Yes" runat="server" Text="hot_Yes" OnClick="hot_Yes_Click" />
+            <asp:Button ID="hot_No" runat="server" Text="hot_No" OnClick="hot_No_Click" />
+            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <div id="paging" runat="server"></div>
+        </asp:Panel>
+        <asp:Panel ID="Add" runat="server" Visible="false">
+            <asp:Label ID="zpzw_Lable" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList1" runat="server" />
+            <asp:TextBox ID="TextBox1" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList2" runat="server" />
+            <asp:TextBox ID="TextBox2" runat="server" />
+            <asp:TextBox ID="TextBox3" runat="server" />
+            <asp:TextBox ID="TextBox4" runat="server" />
+            <asp:DropDownList ID="DropDownList2" runat="server" />
+            <asp:DropDownList ID="DropDownList3" runat="server" />
+            <asp:DropDownList ID="DropDownList4" runat="server" />
+            <asp:RadioButtonList ID="RadioButtonList3" runat="server" />
+            <asp:DropDownList ID="DropDownList5" runat="server" />
+            <asp:TextBox ID="TextBox5" runat="server" />
+            <asp:Label ID="dq_Lable" runat="server" />
+            <asp:DropDownList ID="DropDownList7" runat="server" />
+            <asp:TextBox ID="TextBox6" runat="server" />
+            <asp:TextBox ID="TextBox7" runat="server" />
+            <asp:TextBox ID="TextBox8" runat="server" />
+            <asp:TextBox ID="TextBox9" runat="server" />
+            <asp:TextBox ID="TextBox10" runat="server" />
+            <asp:TextBox ID="TextBox11" runat="server" />
+            <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+            <asp:Label ID="Label1" runat="server" />
+        </asp:Panel>
+    </form>
+</body>
+</html>
