@@ -563,6 +563,13 @@ public class MobileTests
         Assert.Contains("甲企" + tag, companies.Html);
         Assert.Contains("乙企" + tag, companies.Html);
         Assert.DoesNotContain("未审" + tag, companies.Html);
+        // a company signs up for a booth from the fair's page; it waits for the admin
+        var details = b.Get("m/jobfair/details.aspx?id=" + fair);
+        Assert.Contains("招聘会" + tag, details.Html);
+        Assert.Equal("提交成功，等待管理员审核", Message(b.Post(details, new Dictionary<string, string> { ["t_CompanyName"] = "报名" + tag,
+            ["t_ContactPerson"] = "李", ["t_Contact"] = "13800000000", ["t_PostName"] = "文员" }, "btn_save")));
+        Assert.Equal(0, Seed("SELECT isPast FROM JobFair_Company WHERE qyName = @p0 AND ccid = @p1", "报名" + tag, fair));
+        Assert.DoesNotContain("报名" + tag, b.Get("m/jobfair/companys.aspx?jid=" + fair).Html);
     }
 
     [Fact]
