@@ -279,8 +279,8 @@ public class MobileTests
         var b = new Browser(site);
         string user = "a" + tag;
         int resume = Seeker(b, user);
-        // whosend holds the name the site writes for each WhoSendType (under Mono, 10 prints as CompanySendInterView)
-        foreach (var (post, who) in new[] { (ids[0], "Person"), (ids[1], "Person"), (ids[0], "Personfavorite"), (ids[1], "CompanySendInterView") })
+        // whosend holds the name the site writes for each WhoSendType
+        foreach (var (post, who) in new[] { (ids[0], "Person"), (ids[1], "Person"), (ids[0], "Personfavorite"), (ids[1], "Company") })
             Seed("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, @p1, @p2, @p3, 0, @p4)", user, post, tag, who, resume);
         var apply = b.Get("m/person/job/apply.aspx");
         Assert.Contains("职位甲" + tag, apply.Html);
@@ -293,7 +293,7 @@ public class MobileTests
         var inv = b.Get("m/person/job/invitation.aspx");
         Assert.Contains("职位乙" + tag, inv.Html);
         b.Post(inv, null, "ctl01$btn_agree");
-        Assert.Equal(20, Seed("SELECT isPast FROM Person_YPmanage WHERE PersonSessName = @p0 AND PostID = @p1 AND whosend = 'CompanySendInterView'", user, ids[1]));
+        Assert.Equal(20, Seed("SELECT isPast FROM Person_YPmanage WHERE PersonSessName = @p0 AND PostID = @p1 AND whosend = 'Company'", user, ids[1]));
     }
 
     [Fact]
@@ -489,8 +489,8 @@ public class MobileTests
         var c = new Browser(site);
         RegisterCompany(c, company);
         int resume = Seeker(new Browser(site), user);
-        // whosend as the site writes it: the company's received list reads 10 (CompanySendInterView under Mono)
-        int apply = Convert.ToInt32(Seed("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'CompanySendInterView', 0, @p2);" +
+        // whosend as the site writes it: the company's received list reads 10 (Company)
+        int apply = Convert.ToInt32(Seed("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Company', 0, @p2);" +
             "INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Companyfavorite', 0, @p2); SELECT min(id) FROM Person_YPmanage WHERE CompanySessName = @p1", user, company, resume));
         var list = c.Get("m/company/recruitment/applyjob.aspx");
         Assert.Contains("姓名" + user, list.Html);
