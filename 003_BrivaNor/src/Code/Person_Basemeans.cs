@@ -129,8 +129,17 @@ namespace BrivaNor.Code
 
         public int Add()
         {
+            // 新行同Profile.CreateDefaultDetails：未填的编号、身高为-1，状态为0，文字为空
+            SqlParameter[] param = Parameters();
+            foreach (SqlParameter p in param)
+            {
+                if (p.Value == DBNull.Value && p.ParameterName != "@Birthday")
+                {
+                    p.Value = p.ParameterName == "@status" ? 0 : "@langid,@EducationTypeID,@WorkYears,@PoliticalLandscapeID,@PersonNowStatus,@ShenGao".Contains(p.ParameterName) ? (object)(-1) : "";
+                }
+            }
             object obj = DbHelperSQL.GetSingle("insert into Person_Basemeans (pname,realname,Sex,huji,xianjudi,Idcode,Race,picture,lang,langid,langlevel,school,nengli,workhis,personintro,address,mobile,oicq,email,status,EducationTypeID,Birthday,WorkYears,Professional,PoliticalLandscapeID,PersonNowStatus,ShenGao,Education_Pic,IDCode_Pic)"
-                + " values (@pname,@realname,@Sex,@huji,@xianjudi,@Idcode,@Race,@picture,@lang,@langid,@langlevel,@school,@nengli,@workhis,@personintro,@address,@mobile,@oicq,@email,@status,@EducationTypeID,@Birthday,@WorkYears,@Professional,@PoliticalLandscapeID,@PersonNowStatus,@ShenGao,@Education_Pic,@IDCode_Pic);select @@IDENTITY", Parameters());
+                + " values (@pname,@realname,@Sex,@huji,@xianjudi,@Idcode,@Race,@picture,@lang,@langid,@langlevel,@school,@nengli,@workhis,@personintro,@address,@mobile,@oicq,@email,@status,@EducationTypeID,@Birthday,@WorkYears,@Professional,@PoliticalLandscapeID,@PersonNowStatus,@ShenGao,@Education_Pic,@IDCode_Pic);select @@IDENTITY", param);
             return obj == null ? 0 : Convert.ToInt32(obj);
         }
 

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Education.aspx.cs" Inherits="BrivaNor.Person.Register.Education" %>
+<%@ Register Src="~/UC/Common/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
+<%@ Register Src="~/UC/Common/HotPosts.ascx" TagPrefix="uc" TagName="HotPosts" %>
+<%@ Register Src="~/Person/Profile/UC_EducationHistory.ascx" TagPrefix="uc" TagName="UC_EducationHistory" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:Nav ID="Nav2" runat="server" />
+        <uc:HotPosts ID="HotPosts1" runat="server" />
+        <uc:UC_EducationHistory ID="UC_EducationHistory1" runat="server" />
+        <asp:ImageButton ID="btn_save" runat="server" OnClick="btn_save_Click1" />
+    </form>
+</body>
+</html>

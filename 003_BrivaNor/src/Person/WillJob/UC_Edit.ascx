@@ -1,0 +1,25 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UC_Edit.ascx.cs" Inherits="BrivaNor.Person.WillJob.UC_Edit" %>
+<%@ Register Src="~/UC/Ctrls/DropDownList.ascx" TagPrefix="uc" TagName="DropDownList" %>
+<%@ Register Src="~/UC/Ctrls/PopDivSelecter.ascx" TagPrefix="uc" TagName="PopDivSelecter" %>
+
+<asp:Label ID="l_ID" runat="server" />
+<uc:DropDownList ID="DDL_Jobtype" runat="server" />
+<uc:DropDownList ID="DDL_SalaryTypeID" runat="server" />
+<uc:PopDivSelecter ID="DDL_TradeID" runat="server" />
+<uc:PopDivSelecter ID="DDL_JobID" runat="server" />
+<uc:DropDownList ID="DDL_CompanyTypeID" runat="server" />
+<uc:PopDivSelecter ID="DDL_WorkCityID" runat="server" />
+<asp:RadioButtonList ID="rb_NeedRoom" runat="server" />
+<uc:DropDownList ID="DDL_CanGoWorkStatus" runat="server" />
+<asp:Label ID="l_IsStop" runat="server" />
+<asp:Button ID="btn_cancel_stop" runat="server" Text="btn_cancel_stop" OnClick="btn_cancel_stop_Click" />
+<asp:Button ID="btn_stop" runat="server" Text="btn_stop" OnClick="btn_stop_Click" />
+<asp:Label ID="l_Status" runat="server" />
+<asp:Button ID="btn_apply_recommand" runat="server" Text="btn_apply_recommand" OnClick="btn_apply_recommand_Click" />
+<asp:Button ID="btn_cancel_apply_recommand" runat="server" Text="btn_cancel_apply_recommand" OnClick="btn_cancel_apply_recommand_Click" />
+<asp:Button ID="btn_cancel_recommand" runat="server" Text="btn_cancel_recommand" OnClick="btn_cancel_recommand_Click" />
+<asp:Label ID="l_DefaultResume" runat="server" />
+<asp:Button ID="btn_set_default_resume" runat="server" Text="btn_set_default_resume" OnClick="btn_set_default_resume_Click" />
+<asp:Label ID="l_AddTime" runat="server" />
+<asp:Label ID="l_LatestUpdate" runat="server" />
+<asp:ImageButton ID="btn_save" runat="server" OnClick="btn_save_Click" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="HotPosts.ascx.cs" Inherits="BrivaNor.UC.Common.HotPosts" %>
+

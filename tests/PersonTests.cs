@@ -1,0 +1,124 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>The job seeker's jobs (P01–P18, A02, A03): each test registers its own seeker through the wizard.</summary>
+[Collection("site")]
+public class PersonTests
+{
+    readonly Site site;
+    public PersonTests(Site site) => this.site = site;
+
+    static string Unique(string prefix) => prefix + Random.Shared.Next(100000, 999999);
+    static string Mobile() => "139" + Random.Shared.Next(10000000, 99999999);
+
+    /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
+    string Ajax(Browser b, string url, params (string, string)[] form)
+    {
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(site.Url + "/") };
+        return http.PostAsync(url, new FormUrlEncodedContent(form.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2)))).Result.Content.ReadAsStringAsync().Result;
+    }
+
+    /// <summary>The control name a LinkButton with this text posts back as (its __doPostBack target).</summary>
+    static string Target(Page page, string text) =>
+        Regex.Match(page.Doc.QuerySelectorAll("a").First(a => a.TextContent.Trim() == text).GetAttribute("href"), @"__doPostBack\('([^']+)'").Groups[1].Value;
+
+    /// <summary>Posts the page's form as a browser does when it holds a file input (multipart/form-data, an empty
+    /// part for each file input); <paramref name="values"/> as in Browser.Post, by full name or last part.</summary>
+    Page PostMultipart(Browser b, Page page, IDictionary<string, string> values)
+    {
+        var form = page.Doc.Forms.First(f => f.QuerySelector("input[name=__VIEWSTATE]") != null);
+        var content = new MultipartFormDataContent();
+        var set = new HashSet<string>();
+        foreach (var kv in values)
+        {
+            string name = form.Elements.Select(e => e.GetAttribute("name")).FirstOrDefault(n => n != null && (n == kv.Key || n.EndsWith("$" + kv.Key))) ?? kv.Key;
+            set.Add(name);
+            content.Add(new StringContent(kv.Value), name);
+        }
+        foreach (var e in form.Elements.Where(e => e.HasAttribute("name") && !set.Contains(e.GetAttribute("name"))))
+        {
+            string name = e.GetAttribute("name"), type = e.GetAttribute("type") ?? "";
+            if (type == "file")
+            {
+                var part = new ByteArrayContent(Array.Empty<byte>());
+                part.Headers.ContentDisposition = new("form-data") { Name = "\"" + name + "\"", FileName = "\"\"" };
+                part.Headers.ContentType = new("application/octet-stream");
+                content.Add(part);
+            }
+            else if (e is AngleSharp.Html.Dom.IHtmlInputElement i && type is not ("submit" or "image" or "button" or "checkbox" or "radio")) content.Add(new StringContent(i.Value), name);
+            else if (e is AngleSharp.Html.Dom.IHtmlInputElement r && type is "checkbox" or "radio" && r.IsChecked) content.Add(new StringContent(r.Value), name);
+            else if (e is AngleSharp.Html.Dom.IHtmlTextAreaElement t) content.Add(new StringContent(t.Value), name);
+        }
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies });
+        var response = http.PostAsync(new Uri(page.Url, form.GetAttribute("action") ?? ""), content).Result;
+        string html = response.Content.ReadAsStringAsync().Result;
+        return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
+    }
+
+    static Dictionary<string, string> Image(string name) => new() { [name + ".x"] = "1", [name + ".y"] = "1" };
+
+    /// <summary>The SMS code the stand-in wrote last for this number (~/App_Data/sms.txt).</summary>
+    string SmsCode(string mobile) =>
+        Regex.Matches(File.ReadAllText(Path.Combine(site.SiteRoot, "App_Data", "sms.txt")), mobile + @"\t\d+\t#code#=(\d+)").Last().Groups[1].Value;
+
+    /// <summary>P01's phone step: SMS code, check it, create the account (signed in as the mobile number).</summary>
+    Browser Register(string mobile, string pwd = "abc123")
+    {
+        var b = new Browser(site);
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", pwd)));
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", SmsCode(mobile))));
+        var page = b.Get("Person/Register/Register.aspx");
+        Assert.Equal(mobile, page.Doc.QuerySelector("input[name=phone]").GetAttribute("value"));
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=phoneReg", ("username", mobile), ("pwd", pwd)));
+        return b;
+    }
+
+    [Fact]
+    public void P01_register_wizard_phone_profile_education_willjob()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Get("Person/Register/Profile.aspx");
+        var profile = new Dictionary<string, string>
+        {
+            ["t_RealName"] = "张三", ["DDL_Sex"] = "男", ["t_ShenGao"] = "175", ["t_Birthday"] = "1990-01-02",
+            ["DDL_PersonNowStatus$hd_Value"] = "1", ["DDL_PoliticalLandscapeID$hd_Value"] = "1", ["DDL_EducationTypeID$hd_Value"] = "6",
+            ["DDL_Langid$hd_Value"] = "1", ["DDL_WorkYears$hd_Value"] = "1", ["DDL_Langlevel"] = "良好", ["t_School"] = "北京大学",
+            ["t_Professional"] = "计算机", ["t_Nengli"] = "编程", ["t_Mobile"] = mobile, ["pEmail"] = mobile + "@example.com",
+        };
+        // A harmless mistake: no height; the page says so and stays.
+        var bad = PostMultipart(b, page, new Dictionary<string, string>(profile) { ["t_ShenGao"] = "" }.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.Contains("请填写身高", bad.Html);
+        page = PostMultipart(b, page, profile.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.EndsWith("/Person/Register/Education.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        // Two schools, then on to the resume.
+        foreach (var school in new[] { "第一中学", "北京大学" })
+        {
+            page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加教育经历") });
+            page = b.Post(page, new Dictionary<string, string> { ["t_from"] = "2008-09", ["t_to"] = "2012-07", ["t_school_name"] = school, ["t_Profession"] = "计算机",
+                ["ddl_edu$hd_Value"] = "6", ["ddl_edu$hd_Text"] = "本科", ["__EVENTTARGET"] = Target(page, "保存") });
+        }
+        Assert.Contains("第一中学", page.Html);
+        Assert.Contains("北京大学", page.Html);
+        page = b.Post(page, Image("btn_save"));
+        Assert.EndsWith("/CreateResumeSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        page = b.Get("Person/Register/AddWillJob.aspx");
+        page = b.Post(page, new Dictionary<string, string> { ["DDL_Jobtype$hd_Value"] = "1", ["DDL_SalaryTypeID$hd_Value"] = "1", ["DDL_TradeID$hd_Value"] = "1",
+            ["DDL_JobID$hd_Value"] = "1", ["DDL_CompanyTypeID$hd_Value"] = "1", ["DDL_CanGoWorkStatus$hd_Value"] = "1" }.Concat(Image("btn_save")).ToDictionary());
+        Assert.EndsWith("/AddWillJobSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void P01_sms_code_wrong_or_number_taken_is_refused()
+    {
+        string mobile = Mobile();
+        var b = new Browser(site);
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
+        Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", "x" + SmsCode(mobile))));
+        Register(mobile);
+        Assert.Contains("\"code\":-1", Ajax(new Browser(site), "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
+    }
+}
