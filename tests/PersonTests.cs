@@ -121,4 +121,87 @@ public class PersonTests
         Register(mobile);
         Assert.Contains("\"code\":-1", Ajax(new Browser(site), "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
     }
+
+    static Dictionary<string, string> Profile(string mobile) => new()
+    {
+        ["t_RealName"] = "张三", ["DDL_Sex"] = "男", ["t_ShenGao"] = "175", ["t_Birthday"] = "1990-01-02",
+        ["DDL_PersonNowStatus$hd_Value"] = "1", ["DDL_PoliticalLandscapeID$hd_Value"] = "1", ["DDL_EducationTypeID$hd_Value"] = "6",
+        ["DDL_Langid$hd_Value"] = "1", ["DDL_WorkYears$hd_Value"] = "1", ["DDL_Langlevel"] = "良好", ["t_School"] = "北京大学",
+        ["t_Professional"] = "计算机", ["t_Nengli"] = "编程", ["t_Mobile"] = mobile, ["pEmail"] = mobile + "@example.com",
+    };
+
+    static Dictionary<string, string> WillJob(string job) => new Dictionary<string, string> { ["DDL_Jobtype$hd_Value"] = "1", ["DDL_SalaryTypeID$hd_Value"] = "1",
+        ["DDL_TradeID$hd_Value"] = "1", ["DDL_JobID$hd_Value"] = job, ["DDL_CompanyTypeID$hd_Value"] = "1", ["DDL_CanGoWorkStatus$hd_Value"] = "1" };
+
+    [Fact]
+    public void P03_back_office_shows_the_signed_in_seeker()
+    {
+        string mobile = Mobile();
+        var page = Register(mobile).Get("Person/Default.aspx");
+        Assert.Equal(HttpStatusCode.OK, page.Status);
+        Assert.Contains(mobile, page.Html);
+        // Signed out, the back office sends to the login page.
+        Assert.Contains("/login.aspx", new Browser(site).Get("Person/Profile/Default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void P04_edit_profile_saves_and_shows_it_again()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Get("Person/Profile/Default.aspx");
+        var bad = PostMultipart(b, page, new Dictionary<string, string>(Profile(mobile)) { ["t_Birthday"] = "not a date" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.Contains("生日格式不正确", bad.Html);
+        page = PostMultipart(b, page, new Dictionary<string, string>(Profile(mobile)) { ["t_RealName"] = "李四" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.Contains("个人信息已经保存", page.Html);
+        page = b.Get("Person/Profile/Default.aspx");
+        Assert.Equal("李四", page.Doc.QuerySelector("input[name$=t_RealName]").GetAttribute("value"));
+        Assert.Equal("175", page.Doc.QuerySelector("input[name$=t_ShenGao]").GetAttribute("value"));
+    }
+
+    [Fact]
+    public void P05_education_and_work_history()
+    {
+        var b = Register(Mobile());
+        var page = b.Get("Person/Profile/EducationHistory.aspx");
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加教育经历") });
+        page = b.Post(page, new Dictionary<string, string> { ["t_from"] = "2008-09", ["t_to"] = "2012-07", ["t_school_name"] = "北京大学", ["t_Profession"] = "数学",
+            ["ddl_edu$hd_Value"] = "6", ["ddl_edu$hd_Text"] = "本科", ["__EVENTTARGET"] = Target(page, "保存") });
+        Assert.Contains("北京大学", b.Get("Person/Profile/EducationHistory.aspx").Html);
+        page = b.Get("Person/Profile/WorkHistory.aspx");
+        var work = new Dictionary<string, string> { ["t_from"] = "2012-08", ["t_to"] = "2015-01", ["t_CompanyName"] = "甲公司", ["t_Department"] = "研发部",
+            ["t_Introduce"] = "写代码", ["ddl_CompanyTrade$hd_Value"] = "1", ["ddl_CompanyTrade$hd_Text"] = "IT", ["ddl_CompanyType$hd_Value"] = "1",
+            ["ddl_CompanyType$hd_Text"] = "民营", ["ddl_JobTree$hd_Value"] = "1", ["ddl_JobTree$hd_Text"] = "程序员" };
+        foreach (var company in new[] { "甲公司", "乙公司" })
+        {
+            page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加工作经历") });
+            page = b.Post(page, new Dictionary<string, string>(work) { ["t_CompanyName"] = company, ["__EVENTTARGET"] = Target(page, "保存") });
+        }
+        // A harmless mistake: no trade chosen; nothing is saved.
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加工作经历") });
+        page = b.Post(page, new Dictionary<string, string>(work) { ["t_CompanyName"] = "丙公司", ["ddl_CompanyTrade$hd_Value"] = "", ["__EVENTTARGET"] = Target(page, "保存") });
+        Assert.Contains("请选择公司所属行业", page.Html);
+        page = b.Get("Person/Profile/WorkHistory.aspx");
+        Assert.Contains("甲公司", page.Html);
+        Assert.Contains("乙公司", page.Html);
+        Assert.DoesNotContain("丙公司", page.Html);
+    }
+
+    [Fact]
+    public void P07_P08_resumes_add_list_and_preview()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Get("Person/WillJob/Add.aspx");
+        var bad = b.Post(page, new Dictionary<string, string>(WillJob("1")) { ["DDL_Jobtype$hd_Value"] = "" }.Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        Assert.Contains("请选择工作性质", bad.Html);
+        b.Post(page, WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("2").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        Assert.EndsWith("/person/willjob/default.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.resume").Length);
+        page = b.Get("Person/Profile/GoPreview.aspx");
+        Assert.Contains("/PersonHome/PreviewResume.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Equal(2, page.Doc.QuerySelectorAll("div.willjob").Length);
+        Assert.Contains(mobile, page.Doc.QuerySelector("div.contact").TextContent);
+    }
 }

@@ -81,6 +81,11 @@ namespace BrivaNor.Code
 
         public int Add()
         {
+            // 新账号同DAL.Person.Account.CreateAccount：状态为1（正常）
+            if (status == null)
+            {
+                status = 1;
+            }
             object obj = DbHelperSQL.GetSingle("insert into Person_Login (username,userpwd,regtime,question,answer,IPAdd,LoginTime,token,status,promoteUser) values (@username,@userpwd,@regtime,@question,@answer,@IPAdd,@LoginTime,@token,@status,@promoteUser);select @@IDENTITY", Parameters());
             return obj == null ? 0 : Convert.ToInt32(obj);
         }

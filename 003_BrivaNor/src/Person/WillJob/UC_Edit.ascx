@@ -9,7 +9,7 @@
 <uc:PopDivSelecter ID="DDL_JobID" runat="server" />
 <uc:DropDownList ID="DDL_CompanyTypeID" runat="server" />
 <uc:PopDivSelecter ID="DDL_WorkCityID" runat="server" />
-<asp:RadioButtonList ID="rb_NeedRoom" runat="server" />
+<asp:RadioButtonList ID="rb_NeedRoom" runat="server" RepeatLayout="Flow"><asp:ListItem Value="1">需要住房</asp:ListItem><asp:ListItem Value="0" Selected="True">不需要住房</asp:ListItem></asp:RadioButtonList>
 <uc:DropDownList ID="DDL_CanGoWorkStatus" runat="server" />
 <asp:Label ID="l_IsStop" runat="server" />
 <asp:Button ID="btn_cancel_stop" runat="server" Text="btn_cancel_stop" OnClick="btn_cancel_stop_Click" />

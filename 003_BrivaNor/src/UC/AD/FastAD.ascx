@@ -4,6 +4,3 @@
     <ItemTemplate>
     </ItemTemplate>
 </asp:Repeater>
-<div>
-<%= ClassName %>
-</div>

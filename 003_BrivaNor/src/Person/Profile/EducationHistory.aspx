@@ -1,0 +1,6 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EducationHistory.aspx.cs" Inherits="BrivaNor.Person.Profile.EducationHistory" MasterPageFile="~/Person/Default.Master" %>
+<%@ Register Src="~/Person/Profile/UC_EducationHistory.ascx" TagPrefix="uc" TagName="UC_EducationHistory" %>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <uc:UC_EducationHistory ID="UC_EducationHistory1" runat="server" />
+</asp:Content>

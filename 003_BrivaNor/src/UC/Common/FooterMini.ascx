@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="FooterMini.ascx.cs" Inherits="BrivaNor.UC.Common.FooterMini" %>
+
