@@ -1,4 +1,5 @@
 using System.Net;
+using Microsoft.Data.SqlClient;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -14,6 +15,20 @@ public class PersonTests
     static string Unique(string prefix) => prefix + Random.Shared.Next(100000, 999999);
     static string Mobile() => "139" + Random.Shared.Next(10000000, 99999999);
 
+    /// <summary>Seeds a company and one open job (invite_info) of it straight into the site's database; returns the job's id.</summary>
+    int SeedPost(string company, string job)
+    {
+        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
+        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
+        con.Open();
+        using var cmd = new SqlCommand("if not exists (select 1 from Company_Basemeans where pname=@p0) insert into Company_Basemeans (pname, qyname) values (@p0, @p1);" +
+            "insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (@p2, @p0, '', dateadd(day, 30, getdate()), getdate()); select @@IDENTITY", con);
+        cmd.Parameters.AddWithValue("@p0", company);
+        cmd.Parameters.AddWithValue("@p1", company + "有限公司");
+        cmd.Parameters.AddWithValue("@p2", job);
+        return Convert.ToInt32(cmd.ExecuteScalar());
+    }
+
     /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
     string Ajax(Browser b, string url, params (string, string)[] form)
     {
@@ -27,7 +42,7 @@ public class PersonTests
 
     /// <summary>Posts the page's form as a browser does when it holds a file input (multipart/form-data, an empty
     /// part for each file input); <paramref name="values"/> as in Browser.Post, by full name or last part.</summary>
-    Page PostMultipart(Browser b, Page page, IDictionary<string, string> values)
+    Page PostMultipart(Browser b, Page page, IDictionary<string, string> values, string fileInput = null, string fileName = "", byte[] file = null)
     {
         var form = page.Doc.Forms.First(f => f.QuerySelector("input[name=__VIEWSTATE]") != null);
         var content = new MultipartFormDataContent();
@@ -43,9 +58,10 @@ public class PersonTests
             string name = e.GetAttribute("name"), type = e.GetAttribute("type") ?? "";
             if (type == "file")
             {
-                var part = new ByteArrayContent(Array.Empty<byte>());
-                part.Headers.ContentDisposition = new("form-data") { Name = "\"" + name + "\"", FileName = "\"\"" };
-                part.Headers.ContentType = new("application/octet-stream");
+                bool chosen = fileInput != null && name.EndsWith(fileInput);
+                var part = new ByteArrayContent(chosen ? file : Array.Empty<byte>());
+                part.Headers.ContentDisposition = new("form-data") { Name = "\"" + name + "\"", FileName = "\"" + (chosen ? fileName : "") + "\"" };
+                part.Headers.ContentType = new(chosen ? "image/png" : "application/octet-stream");
                 content.Add(part);
             }
             else if (e is AngleSharp.Html.Dom.IHtmlInputElement i && type is not ("submit" or "image" or "button" or "checkbox" or "radio")) content.Add(new StringContent(i.Value), name);
@@ -203,5 +219,42 @@ public class PersonTests
         Assert.Contains("/PersonHome/PreviewResume.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Equal(2, page.Doc.QuerySelectorAll("div.willjob").Length);
         Assert.Contains(mobile, page.Doc.QuerySelector("div.contact").TextContent);
+    }
+
+    /// <summary>A 1x1 PNG.</summary>
+    static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
+
+    [Fact]
+    public void P06_upload_photo()
+    {
+        var b = Register(Mobile());
+        var page = b.Get("Person/Profile/Photo.aspx");
+        Assert.Contains("请选择要上传的照片", PostMultipart(b, page, Image("ctl00$MainContent$btn_save")).Html);
+        page = PostMultipart(b, page, Image("ctl00$MainContent$btn_save"), "file_Picture", "me.png", Png);
+        Assert.Contains("照片已经上传", page.Html);
+        string src = page.Doc.QuerySelector("img[id$=img_face]").GetAttribute("src");
+        Assert.DoesNotContain("default_face", src);
+        Assert.Equal(HttpStatusCode.OK, b.Get(src.TrimStart('/')).Status);
+    }
+
+    [Fact]
+    public void P09_apply_for_jobs_and_track_them()
+    {
+        var b = Register(Mobile());
+        string company = Unique("co");
+        int job1 = SeedPost(company, "会计"), job2 = SeedPost(company, "出纳");
+        Assert.Contains("您还没填写求职意向", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=1").Html);
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        Assert.Contains("您的简历已经提交成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=" + wid).Html);
+        Assert.Contains("您已经发送过该记录了", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=" + wid).Html);
+        Assert.Contains("您的简历已经提交成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job2 + "&type=send&wid=" + wid).Html);
+        page = b.Get("Person/Job/Apply.aspx");
+        var rows = page.Doc.QuerySelectorAll("span.apply").Select(x => x.TextContent).ToList();
+        Assert.Equal(2, rows.Count);
+        Assert.Contains(rows, r => r.Contains("会计") && r.Contains(company + "有限公司"));
+        Assert.Contains(rows, r => r.Contains("出纳"));
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
+        Assert.Single(page.Doc.QuerySelectorAll("span.apply"));
     }
 }
