@@ -15,19 +15,23 @@ public class PersonTests
     static string Unique(string prefix) => prefix + Random.Shared.Next(100000, 999999);
     static string Mobile() => "139" + Random.Shared.Next(10000000, 99999999);
 
-    /// <summary>Seeds a company and one open job (invite_info) of it straight into the site's database; returns the job's id.</summary>
-    int SeedPost(string company, string job)
+    /// <summary>Runs SQL on the site's database (values as @p0, @p1 ...): the company side's rows the seeker's jobs need
+    /// (a company, its open jobs, its invitations and views), which the company pages write; returns the first value.</summary>
+    object Sql(string sql, params object[] args)
     {
         string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
         using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
         con.Open();
-        using var cmd = new SqlCommand("if not exists (select 1 from Company_Basemeans where pname=@p0) insert into Company_Basemeans (pname, qyname) values (@p0, @p1);" +
-            "insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (@p2, @p0, '', dateadd(day, 30, getdate()), getdate()); select @@IDENTITY", con);
-        cmd.Parameters.AddWithValue("@p0", company);
-        cmd.Parameters.AddWithValue("@p1", company + "有限公司");
-        cmd.Parameters.AddWithValue("@p2", job);
-        return Convert.ToInt32(cmd.ExecuteScalar());
+        using var cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+        return cmd.ExecuteScalar();
     }
+
+    /// <summary>A company and one open job of it; returns the job's id.</summary>
+    int SeedPost(string company, string job) => Convert.ToInt32(Sql(
+        "if not exists (select 1 from Company_Basemeans where pname=@p0) insert into Company_Basemeans (pname, qyname) values (@p0, @p1);" +
+        "insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (@p2, @p0, '', dateadd(day, 30, getdate()), getdate()); select @@IDENTITY",
+        company, company + "有限公司", job));
 
     /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
     string Ajax(Browser b, string url, params (string, string)[] form)
@@ -37,8 +41,8 @@ public class PersonTests
     }
 
     /// <summary>The control name a LinkButton with this text posts back as (its __doPostBack target).</summary>
-    static string Target(Page page, string text) =>
-        Regex.Match(page.Doc.QuerySelectorAll("a").First(a => a.TextContent.Trim() == text).GetAttribute("href"), @"__doPostBack\('([^']+)'").Groups[1].Value;
+    static string Target(Page page, string text, int index = 0) =>
+        Regex.Match(page.Doc.QuerySelectorAll("a").Where(a => a.TextContent.Trim() == text).ElementAt(index).GetAttribute("href"), @"__doPostBack\('([^']+)'").Groups[1].Value;
 
     /// <summary>Posts the page's form as a browser does when it holds a file input (multipart/form-data, an empty
     /// part for each file input); <paramref name="values"/> as in Browser.Post, by full name or last part.</summary>
@@ -256,5 +260,58 @@ public class PersonTests
         Assert.Contains(rows, r => r.Contains("出纳"));
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.apply"));
+    }
+
+    [Fact]
+    public void P10_favourite_jobs()
+    {
+        var b = Register(Mobile());
+        string company = Unique("co");
+        int job1 = SeedPost(company, "司机"), job2 = SeedPost(company, "厨师");
+        b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        Assert.Contains("收藏企业资料成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=favorite").Html);
+        Assert.Contains("您已经收藏过该记录了", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=favorite").Html);
+        Assert.Contains("收藏企业资料成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job2 + "&type=favorite").Html);
+        var page = b.Get("Person/Job/Favorite.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.favorite").Length);
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
+        Assert.Single(page.Doc.QuerySelectorAll("span.favorite"));
+    }
+
+    [Fact]
+    public void P11_answer_interview_invitations()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        int wid = int.Parse(Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value);
+        string company = Unique("co");
+        foreach (var job in new[] { "保安", "保洁" })
+            Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID, CompanyMsg) values (@p0, @p1, @p2, 'Company', 30, @p3, @p4)",
+                mobile, SeedPost(company, job), company, wid, "请来面试" + job);
+        page = b.Get("Person/Job/Invitation.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.invitation").Length);
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "接受面试") });
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "拒绝邀请", 1) });
+        var rows = page.Doc.QuerySelectorAll("span.invitation").Select(x => x.TextContent).ToList();
+        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+20\s"));
+        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+21\s"));
+    }
+
+    [Fact]
+    public void P14_change_password_and_sign_out()
+    {
+        var b = Register(Mobile(), "abc123");
+        var page = b.Get("Person/Account/password.aspx");
+        var form = new Dictionary<string, string> { ["t_old_passsword"] = "wrong1", ["t_new_passsword"] = "xyz789", ["t_new_passsword2"] = "xyz789" };
+        Assert.Contains("密码修改失败", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        form["t_old_passsword"] = "abc123";
+        Assert.Contains("密码修改成功", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        // The old password no longer passes; the new one does.
+        Assert.Contains("密码修改失败", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        form["t_old_passsword"] = "xyz789";
+        Assert.Contains("密码修改成功", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        b.Get("Person/Login_Out.aspx");
+        Assert.Contains("/login.aspx", b.Get("Person/Default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
 }

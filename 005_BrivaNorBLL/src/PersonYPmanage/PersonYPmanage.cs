@@ -26,7 +26,7 @@ namespace BrivaNor.BLL.PersonYPmanage
         public static void Add_PersonFavPost(string PersonPName, int PostID, string CompanyPName)
         {
             int WillJobID = -1;
-            WhoSendType WhoSendType = WhoSendType.FavPost4Person;
+            WhoSendType WhoSendType = WhoSendType.Personfavorite;
             PersonYPmanageStatus Status = PersonYPmanageStatus.ReceivedButNotAction;
             Add(WillJobID, PersonPName, PostID, CompanyPName, WhoSendType, Status);
         }
@@ -55,7 +55,7 @@ namespace BrivaNor.BLL.PersonYPmanage
         /// <param name="WillJobID">投递的简历ID</param>
         public static void Add_PersonPostResume(string PersonPName, int PostID, string CompanyPName, int WillJobID)
         {
-            WhoSendType WhoSendType = WhoSendType.PersonPostResume;
+            WhoSendType WhoSendType = WhoSendType.Person;
             PersonYPmanageStatus Status = PersonYPmanageStatus.ReceivedButNotAction;
             Add(WillJobID, PersonPName, PostID, CompanyPName, WhoSendType, Status);
         }
@@ -87,7 +87,7 @@ namespace BrivaNor.BLL.PersonYPmanage
         public static void Add_CompanyFavResume(int WillJobID, string PersonPName, string CompanyPName)
         {
             int PostID = -1;
-            WhoSendType WhoSendType = WhoSendType.CompanyFavResume;
+            WhoSendType WhoSendType = WhoSendType.Companyfavorite;
             PersonYPmanageStatus Status = PersonYPmanageStatus.ReceivedButNotAction;
             Add(WillJobID, PersonPName, PostID, CompanyPName, WhoSendType, Status);
         }
@@ -117,7 +117,7 @@ namespace BrivaNor.BLL.PersonYPmanage
         {
             int WillJobID = -1;
             int PostID = -1;
-            WhoSendType WhoSendType = WhoSendType.CompanySendInterView;
+            WhoSendType WhoSendType = WhoSendType.Company;
             PersonYPmanageStatus Status = PersonYPmanageStatus.CompanySend;
             Add(WillJobID, PersonPName, PostID, CompanyPName, WhoSendType, Status);
         }
@@ -191,7 +191,7 @@ namespace BrivaNor.BLL.PersonYPmanage
                     ID = Convert.ToInt32(dr["ID"]),
                     PersonId = Convert.ToInt32(dr["PersonId"]),
                     CompanyId = Convert.ToInt32(dr["CompanyId"]),
-                    WillJobID = Convert.ToInt32(dr["WillJobID"]),
+                    WillJobID = dr["WillJobID"] is DBNull ? 0 : Convert.ToInt32(dr["WillJobID"]),
                     PostID = Convert.ToInt32(dr["PostID"]),
                     WhoSend = (WhoSendType)DAL.Basic.EnumHelper.GetEnumByName(typeof(WhoSendType), dr["WhoSend"].ToString()),
                     Status = (PersonYPmanageStatus)Convert.ToInt32(dr["Status"]),
@@ -225,7 +225,7 @@ namespace BrivaNor.BLL.PersonYPmanage
                     ID = Convert.ToInt32(dr["ID"]),
                     PersonId = Convert.ToInt32(dr["PersonId"]),
                     CompanyId = Convert.ToInt32(dr["CompanyId"]),
-                    WillJobID = Convert.ToInt32(dr["WillJobID"]),
+                    WillJobID = dr["WillJobID"] is DBNull ? 0 : Convert.ToInt32(dr["WillJobID"]),
                     PostID = Convert.ToInt32(dr["PostID"]),
                     WhoSend = (WhoSendType)DAL.Basic.EnumHelper.GetEnumByName(typeof(WhoSendType), dr["WhoSend"].ToString()),
                     Status = (PersonYPmanageStatus)Convert.ToInt32(dr["Status"]),

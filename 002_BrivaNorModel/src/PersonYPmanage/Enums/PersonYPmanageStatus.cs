@@ -91,11 +91,6 @@ namespace BrivaNor.Model.PersonYPmanage.Enums
         /// <summary>
         /// A member without a Description attribute, so any label lookup has no text for it.
         /// </summary>
-        hunter=22,
-        // other names the callers use for the values above
-        FavPost4Person = Personfavorite,
-        PersonPostResume = Person,
-        CompanyFavResume = Companyfavorite,
-        CompanySendInterView = Company
+        hunter=22
     }
 }
