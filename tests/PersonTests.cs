@@ -239,6 +239,15 @@ public class PersonTests
         string src = page.Doc.QuerySelector("img[id$=img_face]").GetAttribute("src");
         Assert.DoesNotContain("default_face", src);
         Assert.Equal(HttpStatusCode.OK, b.Get(src.TrimStart('/')).Status);
+        // The video CV: the upload handler stores the file, the page records its path (1 = added, 2 = replaced).
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(site.Url + "/") };
+        var video = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 0, 0, 0, 24, 102, 116, 121, 112 }), "Filedata", "cv.mp4" } };
+        string name = http.PostAsync("js/uploadify/Handler1.ashx?folder=/Person/UpVideo", video).Result.Content.ReadAsStringAsync().Result;
+        Assert.EndsWith(".mp4", name);
+        Assert.Equal("1", b.Get("Person/Profile/VCR.aspx?action=addvcr&path=/Person/UpVideo/" + name).Html.Trim());
+        Assert.Equal("2", b.Get("Person/Profile/VCR.aspx?action=addvcr&path=/Person/UpVideo/" + name).Html.Trim());
+        Assert.Equal("/Person/UpVideo/" + name, b.Get("Person/Profile/VCR.aspx").Doc.QuerySelector("video").GetAttribute("src"));
+        Assert.Equal(HttpStatusCode.OK, b.Get("Person/UpVideo/" + name).Status);
     }
 
     [Fact]

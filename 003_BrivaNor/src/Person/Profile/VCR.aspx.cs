@@ -13,7 +13,7 @@ namespace BrivaNor.Person.Profile
     public class VCR : System.Web.UI.Page
     {
         Class1 c1 = new Class1();
-        Video ModelVideo = new Video();
+        Code.Video ModelVideo = new Code.Video();
 
         public string videoPath; //视频地址
 
@@ -40,7 +40,7 @@ namespace BrivaNor.Person.Profile
                         Response.End();
                     } else {
                         //更新
-                        ModelVideo = new Video(int.Parse(dt.Rows[0]["id"].ToString()));
+                        ModelVideo = new Code.Video(int.Parse(dt.Rows[0]["id"].ToString()));
                         ModelVideo.Approved = false;
                         ModelVideo.VideoUrl = Request["path"];
                         ModelVideo.Update();
