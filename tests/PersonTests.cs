@@ -323,4 +323,26 @@ public class PersonTests
         b.Get("Person/Login_Out.aspx");
         Assert.Contains("/login.aspx", b.Get("Person/Default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
+
+    [Fact]
+    public void P02_old_pages_sign_in_and_fill_basic_data()
+    {
+        string mobile = Mobile();
+        Register(mobile, "abc123");
+        var b = new Browser(site);
+        var page = b.Get("Person/reg.aspx");
+        Assert.Contains("reg_Basemeans.aspx", page.Html);
+        // The old login box (PageTop): a wrong password is refused; the right one writes the "User" cookie and sends
+        // the browser to the host's /Person/Default.aspx (port 80: not followed here).
+        Assert.Contains("用户名或密码错误", b.Post(page, new Dictionary<string, string> { ["P_Name"] = mobile, ["P_Pwd"] = "nope" }, "P_Button").Html);
+        try { b.Post(page, new Dictionary<string, string> { ["P_Name"] = mobile, ["P_Pwd"] = "abc123" }, "P_Button"); } catch (HttpRequestException) { }
+        Assert.Equal(mobile, b.Cookies.GetCookies(new Uri(site.Url))["User"]?.Value.Replace("name=", ""));
+        page = b.Get("Person/reg_Basemeans.aspx");
+        page = PostMultipart(b, page, new Dictionary<string, string> { ["TextBox1"] = "王五", ["RadioButtonList3"] = "女", ["TextBox17"] = mobile + "@example.com",
+            ["TextBox8"] = "清华大学", ["Button2"] = "保存" });
+        Assert.Contains("个人基本资料修改完成", page.Html);
+        page = b.Get("Person/reg_Basemeans.aspx");
+        Assert.Equal("王五", page.Doc.QuerySelector("input[name$=TextBox1]").GetAttribute("value"));
+        Assert.Equal("清华大学", page.Doc.QuerySelector("input[name$=TextBox8]").GetAttribute("value"));
+    }
 }

@@ -11,7 +11,8 @@
 <body>
     <form id="form1" runat="server">
         <uc:ascx_PageTop ID="PageTop" runat="server" />
-        <asp:TextBox ID="TextBox1" runat="server" />
+        <asp:TextBox ID="TextBox1" runat="server" TextMode="MultiLine" />
+        <a href="reg_Basemeans.aspx">填写个人基本资料</a>
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
 </body>
