@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="sendypapp_manage_No.aspx.cs" Inherits="BrivaNor.Person.sendypapp_manage_No" %>
-<%@ Register Src="~/ascx_PageTop2.ascx" TagPrefix="uc" TagName="ascx_PageTop2" %>
+<%@ Register Src="~/ascx/PageTop2.ascx" TagPrefix="uc" TagName="ascx_PageTop2" %>
 <%@ Register Src="~/Person/LeftDH.ascx" TagPrefix="uc" TagName="LeftDH" %>
-<%@ Register Src="~/ascx_PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
 
 <!DOCTYPE html>
 <html>
