@@ -345,4 +345,27 @@ public class PersonTests
         Assert.Equal("王五", page.Doc.QuerySelector("input[name$=TextBox1]").GetAttribute("value"));
         Assert.Equal("清华大学", page.Doc.QuerySelector("input[name$=TextBox8]").GetAttribute("value"));
     }
+
+    [Fact]
+    public void P12_P13_companies_that_viewed_the_resume_and_their_guestbook_answers()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        string company = Unique("co");
+        int post = SeedPost(company, "文员");
+        Sql("insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate());" +
+            "insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate())", mobile, company);
+        var page = b.Get("Person/Soldaria/Default.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.soldaria").Length);
+        Assert.Contains(company + "有限公司", page.Doc.QuerySelector("span.soldaria").TextContent);
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
+        Assert.Single(page.Doc.QuerySelectorAll("span.soldaria"));
+
+        Sql("insert into GuestBook (PostID, username, qyname, neirong, huifu, addtime) values (@p0, @p1, @p2, '还招人吗', '招', getdate());" +
+            "insert into GuestBook (PostID, username, qyname, neirong, addtime) values (@p0, @p1, @p2, '工资多少', getdate())", post, mobile, company);
+        var notes = b.Get("Person/GuestBook/Default.aspx").Doc.QuerySelectorAll("div.guestbook").Select(d => d.TextContent).ToList();
+        Assert.Equal(2, notes.Count);
+        Assert.Contains(notes, n => n.Contains("还招人吗") && n.Contains("招") && n.Contains("文员"));
+        Assert.Contains(notes, n => n.Contains("工资多少"));
+    }
 }
