@@ -368,4 +368,27 @@ public class PersonTests
         Assert.Contains(notes, n => n.Contains("还招人吗") && n.Contains("招") && n.Contains("文员"));
         Assert.Contains(notes, n => n.Contains("工资多少"));
     }
+
+    [Fact]
+    public void P15_take_a_headhunter_recommendation()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        // A headhunter (id 7) recommends two of its jobs (rows a headhunter's page writes).
+        int post = SeedPost(Unique("co"), "销售经理");
+        var yp = new List<int>();
+        foreach (var job in new[] { post, SeedPost(Unique("co"), "区域经理") })
+            yp.Add(Convert.ToInt32(Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, PersonMsg) values (@p0, @p1, '7', 'hunter', 0, @p2); select @@IDENTITY",
+                mobile, job, "猎头向您推荐了一个不错的岗位" + job)));
+        page = b.Get("Person/Job/HunterSendJob.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("div.hunterjob").Length);
+        string accept = "Person/Job/HunterSendJob.aspx?action=ypjob&jobid=" + wid + "&hid=7&h_jobID=" + post + "&YPID=" + yp[0];
+        Assert.Contains("\"code\":0", b.Get(accept).Html);
+        Assert.Contains("\"code\":-1", b.Get(accept).Html);
+        var states = b.Get("Person/Job/HunterSendJob.aspx").Doc.QuerySelectorAll("span.state").Select(x => x.TextContent).ToList();
+        Assert.Contains("已接收", states);
+        Assert.Contains("未处理", states);
+    }
 }

@@ -86,5 +86,17 @@ namespace BrivaNor
             }
             return DbHelperSQL.Query(sql);
         }
+
+        public class Enum
+        {
+            /// <summary>
+            /// 猎头推荐职位（whosend=hunter）的处理状态：新推荐为0，求职者接收推荐后为1
+            /// </summary>
+            public enum isPast
+            {
+                未处理 = 0,
+                已接收 = 1
+            }
+        }
     }
 }
