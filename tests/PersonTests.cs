@@ -78,6 +78,9 @@ public class PersonTests
         return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
     }
 
+    /// <summary>The msg of a page's JSON answer ({"code":..,"msg":..}).</summary>
+    static string Msg(string json) => System.Text.Json.JsonDocument.Parse(json).RootElement.GetProperty("msg").GetString();
+
     static Dictionary<string, string> Image(string name) => new() { [name + ".x"] = "1", [name + ".y"] = "1" };
 
     /// <summary>The SMS code the stand-in wrote last for this number (~/App_Data/sms.txt).</summary>
@@ -390,5 +393,18 @@ public class PersonTests
         var states = b.Get("Person/Job/HunterSendJob.aspx").Doc.QuerySelectorAll("span.state").Select(x => x.TextContent).ToList();
         Assert.Contains("已接收", states);
         Assert.Contains("未处理", states);
+    }
+
+    [Fact]
+    public void P16_referral_points_and_cash_out_request()
+    {
+        var b = Register(Mobile());
+        Assert.Contains("action=promote", b.Get("Person/Default.aspx").Html);
+        var page = b.Get("Person/Pay.aspx");
+        Assert.Equal("0", page.Doc.QuerySelector("#integral").TextContent);
+        Assert.Contains("积分不够", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "0"), ("alipay", "a@example.com"))));
+        Assert.Contains("已提交申请", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "5"), ("alipay", "a@example.com"))));
+        Assert.Contains("已经申请了提现", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "5"), ("alipay", "a@example.com"))));
+        Assert.Contains("a@example.com", b.Get("Person/Pay.aspx").Doc.QuerySelector("div.tixian").TextContent);
     }
 }

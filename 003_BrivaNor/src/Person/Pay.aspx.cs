@@ -24,7 +24,7 @@ namespace BrivaNor.Person
             promote = new promote(int.Parse(pid));
             ALLintegral = promote.integral(int.Parse(pid));
             payMoney = ALLintegral / 10;
-            var tx = promote.GetList("pid='" + pid + "' and status=" + (int)promote.ptype.未支付 + "").Tables[0];
+            var tx = promote.GetList("pid='" + pid + "' and status=" + (int)promote.Enum_status.apply + "").Tables[0];
             txRP.DataSource = tx;
             txRP.DataBind();
 
@@ -43,7 +43,7 @@ namespace BrivaNor.Person
                     {
                         c1.JsonWrite(-1, "已经申请了提现，请勿重复申请");
                     }
-                    promote.status=(int)promote.ptype.未支付;
+                    promote.status=(int)promote.Enum_status.apply;
                     promote.tixianMsg= Request["alipay"];
                     promote.Add();
                     c1.JsonWrite(0, "已提交申请，等待管理员进行转账");
