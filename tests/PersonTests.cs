@@ -407,4 +407,19 @@ public class PersonTests
         Assert.Contains("已经申请了提现", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "5"), ("alipay", "a@example.com"))));
         Assert.Contains("a@example.com", b.Get("Person/Pay.aspx").Doc.QuerySelector("div.tixian").TextContent);
     }
+
+    [Fact]
+    public void P17_match_jobs_by_name()
+    {
+        string job = Unique("职位");
+        string c1 = Unique("co"), c2 = Unique("co");
+        SeedPost(c1, job);
+        SeedPost(c2, job);
+        var b = Register(Mobile());
+        var page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job));
+        Assert.Contains(c2, page.Doc.QuerySelector("div.pipei").TextContent);
+        page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job) + "&Page=2");
+        Assert.Contains(c1, page.Doc.QuerySelector("div.pipei").TextContent);
+        Assert.Empty(b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job + "x")).Doc.QuerySelectorAll("div.pipei"));
+    }
 }

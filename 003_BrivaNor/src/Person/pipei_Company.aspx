@@ -15,6 +15,7 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <div class="pipei"><a href="/companyhome/post.aspx?pn=<%# Eval("qyname") %>&amp;id=<%# Eval("id") %>"><%# Eval("zpzw") %></a> <%# Eval("qyname") %> <%# Eval("zpmoney") %> <%# Eval("uptime") %></div>
             </ItemTemplate>
         </asp:Repeater>
         <div id="paging" runat="server"></div>
