@@ -33,6 +33,14 @@ public class PersonTests
         "insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (@p2, @p0, '', dateadd(day, 30, getdate()), getdate()); select @@IDENTITY",
         company, company + "有限公司", job));
 
+    /// <summary>Signs in through the old pages' login box (PageTop on /Person/reg.aspx): it writes the "User" cookie and
+    /// sends the browser to the host's /Person/Default.aspx without the port, which is not followed here.</summary>
+    void OldSignIn(Browser b, string name, string pwd)
+    {
+        try { b.Post(b.Get("Person/reg.aspx"), new Dictionary<string, string> { ["P_Name"] = name, ["P_Pwd"] = pwd }, "P_Button"); } catch (HttpRequestException) { }
+        Assert.Equal("name=" + name, b.Cookies.GetCookies(new Uri(site.Url))["User"]?.Value);
+    }
+
     /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
     string Ajax(Browser b, string url, params (string, string)[] form)
     {
@@ -335,11 +343,8 @@ public class PersonTests
         var b = new Browser(site);
         var page = b.Get("Person/reg.aspx");
         Assert.Contains("reg_Basemeans.aspx", page.Html);
-        // The old login box (PageTop): a wrong password is refused; the right one writes the "User" cookie and sends
-        // the browser to the host's /Person/Default.aspx (port 80: not followed here).
         Assert.Contains("用户名或密码错误", b.Post(page, new Dictionary<string, string> { ["P_Name"] = mobile, ["P_Pwd"] = "nope" }, "P_Button").Html);
-        try { b.Post(page, new Dictionary<string, string> { ["P_Name"] = mobile, ["P_Pwd"] = "abc123" }, "P_Button"); } catch (HttpRequestException) { }
-        Assert.Equal(mobile, b.Cookies.GetCookies(new Uri(site.Url))["User"]?.Value.Replace("name=", ""));
+        OldSignIn(b, mobile, "abc123");
         page = b.Get("Person/reg_Basemeans.aspx");
         page = PostMultipart(b, page, new Dictionary<string, string> { ["TextBox1"] = "王五", ["RadioButtonList3"] = "女", ["TextBox17"] = mobile + "@example.com",
             ["TextBox8"] = "清华大学", ["Button2"] = "保存" });
@@ -421,5 +426,20 @@ public class PersonTests
         page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job) + "&Page=2");
         Assert.Contains(c1, page.Doc.QuerySelector("div.pipei").TextContent);
         Assert.Empty(b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job + "x")).Doc.QuerySelectorAll("div.pipei"));
+    }
+
+    [Fact]
+    public void P18_career_test_needs_the_old_sign_in()
+    {
+        string mobile = Mobile();
+        Register(mobile, "abc123");
+        var b = new Browser(site);
+        Assert.Contains("请登录后在进行评测", b.Get("PersonDH/Test_Index.aspx").Alert);
+        OldSignIn(b, mobile, "abc123");
+        var page = b.Get("PersonDH/Test_Index.aspx");
+        Assert.NotNull(page.Doc.QuerySelector("#pingceTB a[href='Test_Index.aspx?id=1']"));
+        page = b.Get("PersonDH/Test_Index.aspx?id=1");
+        Assert.Null(page.Doc.QuerySelector("#pingceTB"));
+        Assert.Equal("Test.aspx?id=1", page.Doc.QuerySelector("#pingceDIV iframe").GetAttribute("src"));
     }
 }
