@@ -41,6 +41,36 @@ public class PersonTests
         Assert.Equal("name=" + name, b.Cookies.GetCookies(new Uri(site.Url))["User"]?.Value);
     }
 
+    /// <summary>GETs <paramref name="url"/> with the browser's cookies without following a redirect; returns where it points.</summary>
+    static string Location(Browser b, string url)
+    {
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies, AllowAutoRedirect = false });
+        return http.GetAsync(url).Result.Headers.Location?.ToString();
+    }
+
+    /// <summary>Starts the QQ sign-in stand-in on a free port and points the site's Config/QQLogin.config at it.</summary>
+    System.Net.HttpListener QQ()
+    {
+        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        string config = Path.Combine(site.SiteRoot, "Config", "QQLogin.config");
+        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<Url>[^<]*</Url>", "<Url>http://127.0.0.1:" + port + "</Url>"));
+        return QQLogin.Server.Start(port);
+    }
+
+    /// <summary>A QQ round trip as the browser makes it: the page sends to QQ, the user (QQ number uin) allows it, QQ sends
+    /// back to the page's callback with a code. The pages name their callback on the host without the port, so the
+    /// callback's path and query are asked of the site here.</summary>
+    string QQRoundTrip(Browser b, string start, string uin)
+    {
+        string authorize = Location(b, site.Url + "/" + start);
+        Assert.StartsWith("http://127.0.0.1:", authorize);
+        var back = new Uri(Location(b, authorize + "&uin=" + uin));
+        return back.PathAndQuery.TrimStart('/');
+    }
+
     /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
     string Ajax(Browser b, string url, params (string, string)[] form)
     {
@@ -441,5 +471,29 @@ public class PersonTests
         page = b.Get("PersonDH/Test_Index.aspx?id=1");
         Assert.Null(page.Doc.QuerySelector("#pingceTB"));
         Assert.Equal("Test.aspx?id=1", page.Doc.QuerySelector("#pingceDIV iframe").GetAttribute("src"));
+    }
+
+    [Fact]
+    public void A02_bind_QQ_then_sign_in_with_it()
+    {
+        using var qq = QQ();
+        string mobile = Mobile(), uin = Random.Shared.Next(10000, 99999999).ToString();
+        var b = Register(mobile);
+        var page = b.Get(QQRoundTrip(b, "Person/updateQQ.aspx", uin));
+        Assert.Equal("重新绑定QQ成功", page.Alert);
+
+        var fresh = new Browser(site);
+        string landing = Location(fresh, site.Url + "/" + QQRoundTrip(fresh, "InterLogin.aspx", uin));
+        // The landing page signs in by the QQ token; under Mono the new cookie is not seen by the same request's
+        // login check, which sends to the login page; the cookie is set, so the back office opens next.
+        fresh.Get(new Uri(landing).PathAndQuery.TrimStart('/'));
+        page = fresh.Get("Person/Default.aspx");
+        Assert.Equal("/Person/Default.aspx", page.Url.AbsolutePath, ignoreCase: true);
+        Assert.Contains(mobile, page.Html);
+
+        // A QQ number that no seeker bound: the back office says so.
+        var stranger = new Browser(site);
+        landing = Location(stranger, site.Url + "/" + QQRoundTrip(stranger, "InterLogin.aspx", uin + "1"));
+        Assert.Contains("您还未注册个人用户", stranger.Get(new Uri(landing).PathAndQuery.TrimStart('/')).Html);
     }
 }

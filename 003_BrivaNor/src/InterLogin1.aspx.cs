@@ -38,7 +38,7 @@ namespace BrivaNor
             string redirect_uri =  "http://" + Request.Url.Host +"/Person/Default.aspx" ;
             //回调地址
             string qcode = Request.QueryString["code"];
-            string myurl = "https://graph.qq.com/oauth2.0/token?grant_type=" + grant_type + "&client_id=" + APPID + "&client_secret=" + key + "&code=" + qcode + "&redirect_uri=" + redirect_uri;
+            string myurl = doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/token?grant_type=" + grant_type + "&client_id=" + APPID + "&client_secret=" + key + "&code=" + qcode + "&redirect_uri=" + redirect_uri;
             WebClient myWebClient = new WebClient();
             StreamReader sr = new StreamReader(myWebClient.OpenRead(myurl), System.Text.Encoding.Default);
             //注意这方法只能返回GET方法的url
@@ -48,7 +48,7 @@ namespace BrivaNor
             {
                 strHtml = strHtml.Substring(13, 32);
             }
-            StreamReader openid = new StreamReader(myWebClient.OpenRead("https://graph.qq.com/oauth2.0/me?access_token=" + strHtml), System.Text.Encoding.Default);
+            StreamReader openid = new StreamReader(myWebClient.OpenRead(doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/me?access_token=" + strHtml), System.Text.Encoding.Default);
             //注意这方法只能返回GET方法的url
             strHtml = openid.ReadToEnd();
             openid.Close();

@@ -29,7 +29,7 @@ namespace BrivaNor.Person
             //登录成功后回调的地址，及自己申请appkey时填的“网站回调域”
             string redirect_uri = "http://" + Request.Url.Host + "/Person/Default.aspx";
             string code = Request.QueryString["code"];//QQ服务器返还的code
-            string token_url = "https://graph.qq.com/oauth2.0/token?grant_type=" + grant_type + "&client_id=" + client_id + "&client_secret=" + client_secret + "&code=" + code + "&redirect_uri=" + redirect_uri;
+            string token_url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/token?grant_type=" + grant_type + "&client_id=" + client_id + "&client_secret=" + client_secret + "&code=" + code + "&redirect_uri=" + redirect_uri;
             //向token_url发送  //https请求，QQ服务器返回token
            
 
@@ -45,7 +45,7 @@ namespace BrivaNor.Person
 
                 strHtml = token;
                 //向openid_url发送https请求，QQ服务器回返回openid
-                string openid_url = "https://graph.qq.com/oauth2.0/me?access_token=" + strHtml;
+                string openid_url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/me?access_token=" + strHtml;
                 MyReader = new StreamReader(webClient.OpenRead(openid_url), System.Text.Encoding.Default);
                 strHtml = MyReader.ReadToEnd();
                 MyReader.Close();

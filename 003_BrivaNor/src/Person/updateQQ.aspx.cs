@@ -20,7 +20,7 @@ namespace BrivaNor.Person
             //你注册时的appID
             string redirect_uri = "http://" + Request.Url.Host + "/Person/updateQQ1.aspx";
 
-            string url = "https://graph.qq.com/oauth2.0/authorize?response_type=" + client_id + "&client_id=" + client_secret + "&redirect_uri=" + redirect_uri;
+            string url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/authorize?response_type=" + client_id + "&client_id=" + client_secret + "&redirect_uri=" + redirect_uri;
 
             Response.Redirect(url, true);
         }
