@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text;
 using Microsoft.Data.SqlClient;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -69,6 +70,21 @@ public class PersonTests
         Assert.StartsWith("http://127.0.0.1:", authorize);
         var back = new Uri(Location(b, authorize + "&uin=" + uin));
         return back.PathAndQuery.TrimStart('/');
+    }
+
+    /// <summary>Starts the mail server stand-in on a free port and points the site's Config/Email.Config at it; returns
+    /// the folder its messages go to.</summary>
+    string Mail(out System.Net.Sockets.TcpListener server)
+    {
+        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        string config = Path.Combine(site.SiteRoot, "Config", "Email.Config");
+        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<SMTP_POST>[^<]*</SMTP_POST>", "<SMTP_POST>" + port + "</SMTP_POST>"));
+        string folder = Path.Combine(site.Dir, "mail-" + port);
+        server = Smtp.Server.Start(port, folder);
+        return folder;
     }
 
     /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
@@ -496,4 +512,39 @@ public class PersonTests
         landing = Location(stranger, site.Url + "/" + QQRoundTrip(stranger, "InterLogin.aspx", uin + "1"));
         Assert.Contains("您还未注册个人用户", stranger.Get(new Uri(landing).PathAndQuery.TrimStart('/')).Html);
     }
+
+    [Fact]
+    public void A03_recover_a_forgotten_password_by_email()
+    {
+        // A seeker registered through the account form (/person/register/default.aspx) with the e-mail as user name.
+        string email = Unique("a03") + "@example.com";
+        var b = new Browser(site);
+        var page = b.Get("Person/Register/Default.aspx");
+        page = b.Post(page, new Dictionary<string, string> { ["t_Username"] = email, ["t_Pwd"] = "old123", ["t_Pwd2"] = "old123", ["T_Email"] = email,
+            ["T_mobile"] = Mobile(), ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
+        Assert.EndsWith("/CreateAccountSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+
+        string folder = Mail(out var smtp);
+        using var stop = new Disposer(smtp.Stop);
+        var m = new Browser(site);
+        page = m.Get("m/GetPwd.aspx");
+        Assert.Contains("Email格式不正确", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "nobody" }, "btn_get_password").Html);
+        Assert.Contains("用户不存在", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "x" + email }, "btn_get_password").Html);
+        Assert.Contains("找回密码邮件已发送", m.Post(page, new Dictionary<string, string> { ["t_Username"] = email }, "btn_get_password").Html);
+        string mail = Directory.GetFiles(folder).Select(File.ReadAllText).Single();
+        string body = Regex.Replace(mail, "=\r?\n", "").Replace("=3D", "=");
+        foreach (Match part in Regex.Matches(mail, @"^([A-Za-z0-9+/=]{40,}\r?\n)+", RegexOptions.Multiline))
+            body += Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(part.Value, @"\s", "")));
+        string code = Regex.Match(body, @"/m/GetPwd\.aspx\?code=([0-9A-F]{32})", RegexOptions.IgnoreCase).Groups[1].Value;
+        Assert.NotEmpty(code);
+
+        Assert.NotNull(m.Get("m/GetPwd.aspx?code=0000").Doc.QuerySelector("#p_email_link_error"));
+        page = m.Get("m/GetPwd.aspx?code=" + code);
+        Assert.Null(page.Doc.QuerySelector("#p_step1"));
+        Assert.Contains("两次填写密码不一致", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new457" }, "btn_change_password").Html);
+        Assert.Contains("您的密码已经修改", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new456" }, "btn_change_password").Html);
+        OldSignIn(new Browser(site), email, "new456");
+    }
+
+    sealed class Disposer(Action action) : IDisposable { public void Dispose() => action(); }
 }
