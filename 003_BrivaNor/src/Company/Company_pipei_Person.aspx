@@ -15,10 +15,12 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:Repeater ID="Child_RP1" runat="server">
             <ItemTemplate>
+                <div class="willjob"><a href="/PersonHome/Resume.aspx?id=<%# Eval("id") %>"><%# Eval("pname") %></a> <%# Eval("JobPostText") %> <%# Eval("AddTime") %></div>
             </ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <div class="willjob"><a href="/PersonHome/Resume.aspx?id=<%# Eval("id") %>"><%# Eval("pname") %></a> <%# Eval("JobPostText") %> <%# Eval("AddTime") %></div>
             </ItemTemplate>
         </asp:Repeater>
         <div id="paging" runat="server"></div>

@@ -16,6 +16,7 @@
         <asp:Literal ID="favorite" runat="server" />
         <asp:DataList ID="DataList1" runat="server">
             <ItemTemplate>
+                <div class="news"><a href="<%# Eval("AddHTMLUrl") %>"><%# Eval("Title") %></a></div>
             </ItemTemplate>
         </asp:DataList>
     </form>

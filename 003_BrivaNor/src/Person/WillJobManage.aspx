@@ -15,6 +15,7 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <div class="willjob">简历 <%# Eval("id") %> <%# Eval("JobPostText") %> <%# Eval("AddTime") %> <%# GetHtml() %> <a href="?Action=qz&amp;id=<%# Eval("id") %>">求职</a> <a href="?Action=Visible&amp;id=<%# Eval("id") %>">停止/恢复</a> <a href="?Action=Del&amp;id=<%# Eval("id") %>">删除</a></div>
             </ItemTemplate>
         </asp:Repeater>
         <div id="paging" runat="server"></div>

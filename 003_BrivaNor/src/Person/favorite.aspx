@@ -15,6 +15,7 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <div class="favorite"><a href="/companyhome/post.aspx?pn=<%# Eval("CompanySessName") %>&amp;id=<%# Eval("PostID") %>">职位 <%# Eval("PostID") %></a> <%# Eval("CompanySessName") %> <%# Eval("AddTime") %> <a href="/Company/Lookzl_sendapp.aspx?id=<%# Eval("PostID") %>&amp;type=send">申请</a> <a href="?Action=Del&amp;id=<%# Eval("id") %>">删除</a></div>
             </ItemTemplate>
         </asp:Repeater>
         <asp:Label ID="LbRecord" runat="server" />

@@ -15,6 +15,7 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <div class="soldaria"><%# Eval("LoginName_qy") %> <%# Eval("content") %> <%# Eval("AddTime") %></div>
             </ItemTemplate>
         </asp:Repeater>
         <div id="paging" runat="server"></div>

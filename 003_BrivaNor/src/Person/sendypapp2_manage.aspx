@@ -15,6 +15,7 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <div class="yp"><input type="checkbox" name="Checkbox" value="<%# Eval("id") %>" /> <a href="/companyhome/post.aspx?pn=<%# Eval("CompanySessName") %>&amp;id=<%# Eval("PostID") %>">职位 <%# Eval("PostID") %></a> <a href="/companyhome/company.aspx?pn=<%# Eval("CompanySessName") %>"><%# Eval("CompanySessName") %></a> <%# Eval("AddTime") %> <%# isPast() %> <a href="?Action=Del&amp;id=<%# Eval("id") %>">删除</a></div>
             </ItemTemplate>
         </asp:Repeater>
         <asp:Label ID="LbRecord" runat="server" />

@@ -15,9 +15,11 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
+                <div class="yp"><input type="checkbox" name="Checkbox" value="<%# Eval("id") %>" /> <a href="/companyhome/post.aspx?pn=<%# Eval("CompanySessName") %>&amp;id=<%# Eval("PostID") %>">职位 <%# Eval("PostID") %></a> <a href="/companyhome/company.aspx?pn=<%# Eval("CompanySessName") %>"><%# Eval("CompanySessName") %></a> <%# Eval("AddTime") %> <%# isPast() %> <%# PersonMsg() %> <a href="?Action=Del&amp;id=<%# Eval("id") %>">删除</a></div>
             </ItemTemplate>
         </asp:Repeater>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        拒绝理由：<textarea name="jujueText"></textarea>
+        <asp:Button ID="Button1" runat="server" Text="发送拒绝通知" OnClick="Button1_Click" />
         <div id="paging" runat="server"></div>
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
