@@ -444,6 +444,16 @@ public class PersonTests
         var states = b.Get("Person/Job/HunterSendJob.aspx").Doc.QuerySelectorAll("span.state").Select(x => x.TextContent).ToList();
         Assert.Contains("已接收", states);
         Assert.Contains("未处理", states);
+
+        // The headhunter's own job page: the seeker sends a resume to the headhunter, once.
+        int hunter = Convert.ToInt32(Sql("insert into Hunter_Person (login, UserName, Company) values (@p0, '王猎头', '猎头公司'); select @@IDENTITY", Unique("h")));
+        Sql("update invite_info set Hunter=@p0, desp='年薪面议' where id=@p1", hunter, post);
+        page = b.Get("lietou_Person/lookJob_qt.aspx?id=" + post);
+        Assert.Equal("销售经理", page.Doc.QuerySelector("h1.job").TextContent);
+        Assert.Contains("王猎头", page.Doc.QuerySelector("div.hunter").TextContent);
+        string send = "lietou_Person/lookJob_qt.aspx?action=sendhunter&pageID=" + post + "&hid=" + hunter + "&ddlID=" + wid + "&ddltxt=" + wid;
+        Assert.Equal("操作完成", Msg(b.Get(send).Html));
+        Assert.Equal("已经发送过了", Msg(b.Get(send).Html));
     }
 
     [Fact]
