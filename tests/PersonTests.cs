@@ -497,6 +497,11 @@ public class PersonTests
         page = b.Get("PersonDH/Test_Index.aspx?id=1");
         Assert.Null(page.Doc.QuerySelector("#pingceTB"));
         Assert.Equal("Test.aspx?id=1", page.Doc.QuerySelector("#pingceDIV iframe").GetAttribute("src"));
+        // The test page itself (new UI): the list, then the chosen test in place of the list.
+        Assert.NotNull(b.Get("PersonDH/Test.aspx").Doc.QuerySelector("a[href='Test.aspx?id=2']"));
+        page = b.Get("PersonDH/Test.aspx?id=1");
+        Assert.Null(page.Doc.QuerySelector("a[href='Test.aspx?id=2']"));
+        Assert.Contains("职业测评 1", page.Doc.QuerySelector("div.test").TextContent);
     }
 
     [Fact]
