@@ -382,6 +382,23 @@ public class PersonTests
     }
 
     [Fact]
+    public void P14_old_page_changes_password_and_safety_question()
+    {
+        string mobile = Mobile();
+        Register(mobile, "abc123");
+        var b = new Browser(site);
+        OldSignIn(b, mobile, "abc123");
+        var page = b.Get("Person/EditPwds.aspx");
+        Assert.Equal(mobile, page.Doc.QuerySelector("input[name$=TextBox1]").GetAttribute("value"));
+        var form = new Dictionary<string, string> { ["TextBox2"] = "我的小学", ["TextBox3"] = "一小", ["TextBox4"] = "wrong1", ["TextBox5"] = "new789", ["TextBox6"] = "new789" };
+        Assert.Equal("旧密码错误，修改未成功！", b.Post(page, form, "Button1").Alert);
+        form["TextBox4"] = "abc123";
+        Assert.Equal("修改成功！", b.Post(page, form, "Button1").Alert);
+        Assert.Equal("我的小学", b.Get("Person/EditPwds.aspx").Doc.QuerySelector("input[name$=TextBox2]").GetAttribute("value"));
+        OldSignIn(new Browser(site), mobile, "new789");
+    }
+
+    [Fact]
     public void P02_old_pages_sign_in_and_fill_basic_data()
     {
         string mobile = Mobile();

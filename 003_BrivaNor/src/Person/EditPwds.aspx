@@ -13,14 +13,14 @@
     <form id="form1" runat="server">
         <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
         <uc:LeftDH ID="LeftPage" runat="server" />
-        <asp:TextBox ID="TextBox1" runat="server" />
-        <asp:TextBox ID="TextBox2" runat="server" />
-        <asp:TextBox ID="TextBox3" runat="server" />
-        <asp:TextBox ID="TextBox4" runat="server" />
-        <asp:TextBox ID="TextBox5" runat="server" />
-        <asp:TextBox ID="TextBox6" runat="server" />
+        用户名：<asp:TextBox ID="TextBox1" runat="server" ReadOnly="true" />
+        密码问题：<asp:TextBox ID="TextBox2" runat="server" />
+        答案：<asp:TextBox ID="TextBox3" runat="server" />
+        旧密码：<asp:TextBox ID="TextBox4" runat="server" TextMode="Password" />
+        新密码：<asp:TextBox ID="TextBox5" runat="server" TextMode="Password" />
+        确认新密码：<asp:TextBox ID="TextBox6" runat="server" TextMode="Password" />
         <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="TextBox6" ControlToCompare="TextBox5" ErrorMessage="*" Display="Dynamic" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="修改" OnClick="Button1_Click" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
 </body>
