@@ -276,6 +276,11 @@ public class PersonTests
         page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("2").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
         Assert.EndsWith("/person/willjob/default.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Equal(2, page.Doc.QuerySelectorAll("span.resume").Length);
+        // Edit the first resume: another job; a harmless mistake (no job chosen) is refused first.
+        string id = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        var edit = b.Get("Person/WillJob/Edit.aspx?id=" + id);
+        Assert.Contains("请选择期望职位", b.Post(edit, new Dictionary<string, string>(WillJob("3")) { ["DDL_JobID$hd_Value"] = "" }.Concat(Image("ctl00$MainContent$UC_Edit1$btn_save")).ToDictionary()).Html);
+        Assert.Contains("求职简历已经保存", b.Post(edit, WillJob("3").Concat(Image("ctl00$MainContent$UC_Edit1$btn_save")).ToDictionary()).Html);
         page = b.Get("Person/Profile/GoPreview.aspx");
         Assert.Contains("/PersonHome/PreviewResume.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Equal(2, page.Doc.QuerySelectorAll("div.willjob").Length);

@@ -18,9 +18,9 @@
             </ItemTemplate>
         </asp:Repeater>
         <h2>教育经历</h2>
-        <% foreach (var item in EducationHistory) { %><div class="edu"><%= item.StartDate %> - <%= item.EndDate %> <%= item.SchoolName %> <%= item.Profession %> <%= item.EducationTypeName %></div><% } %>
+        <% if (EducationHistory != null) foreach (var item in EducationHistory) { %><div class="edu"><%= item.StartDate %> - <%= item.EndDate %> <%= item.SchoolName %> <%= item.Profession %> <%= item.EducationTypeName %></div><% } %>
         <h2>工作经历</h2>
-        <% foreach (var item in WorkHistory) { %><div class="work"><%= item.StartDate %> - <%= item.EndDate %> <%= item.CompanyName %> <%= item.Department %> <%= item.JobTreeName %> <%= item.Introduce %></div><% } %>
+        <% if (WorkHistory != null) foreach (var item in WorkHistory) { %><div class="work"><%= item.StartDate %> - <%= item.EndDate %> <%= item.CompanyName %> <%= item.Department %> <%= item.JobTreeName %> <%= item.Introduce %></div><% } %>
         <h2>求职意向</h2>
         <div>更新时间：<%= resume_add_time %></div>
         <asp:Repeater ID="qzyx" runat="server">
