@@ -159,13 +159,7 @@ public class PersonTests
         string mobile = Mobile();
         var b = Register(mobile);
         var page = b.Get("Person/Register/Profile.aspx");
-        var profile = new Dictionary<string, string>
-        {
-            ["t_RealName"] = "张三", ["DDL_Sex"] = "男", ["t_ShenGao"] = "175", ["t_Birthday"] = "1990-01-02",
-            ["DDL_PersonNowStatus$hd_Value"] = "1", ["DDL_PoliticalLandscapeID$hd_Value"] = "1", ["DDL_EducationTypeID$hd_Value"] = "6",
-            ["DDL_Langid$hd_Value"] = "1", ["DDL_WorkYears$hd_Value"] = "1", ["DDL_Langlevel"] = "良好", ["t_School"] = "北京大学",
-            ["t_Professional"] = "计算机", ["t_Nengli"] = "编程", ["t_Mobile"] = mobile, ["pEmail"] = mobile + "@example.com",
-        };
+        var profile = Profile(mobile);
         // A harmless mistake: no height; the page says so and stays.
         var bad = PostMultipart(b, page, new Dictionary<string, string>(profile) { ["t_ShenGao"] = "" }.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
         Assert.Contains("请填写身高", bad.Html);
@@ -183,8 +177,7 @@ public class PersonTests
         page = b.Post(page, Image("btn_save"));
         Assert.EndsWith("/CreateResumeSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         page = b.Get("Person/Register/AddWillJob.aspx");
-        page = b.Post(page, new Dictionary<string, string> { ["DDL_Jobtype$hd_Value"] = "1", ["DDL_SalaryTypeID$hd_Value"] = "1", ["DDL_TradeID$hd_Value"] = "1",
-            ["DDL_JobID$hd_Value"] = "1", ["DDL_CompanyTypeID$hd_Value"] = "1", ["DDL_CanGoWorkStatus$hd_Value"] = "1" }.Concat(Image("btn_save")).ToDictionary());
+        page = b.Post(page, WillJob("1").Concat(Image("btn_save")).ToDictionary());
         Assert.EndsWith("/AddWillJobSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
 
