@@ -1,0 +1,580 @@
+using System.Net;
+using System.Text;
+using Microsoft.Data.SqlClient;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>The job seeker's jobs (P01–P18, A02, A03): each test registers its own seeker through the wizard.</summary>
+[Collection("site")]
+public class PersonTests
+{
+    readonly Site site;
+    public PersonTests(Site site) => this.site = site;
+
+    static string Unique(string prefix) => prefix + Random.Shared.Next(100000, 999999);
+    static string Mobile() => "139" + Random.Shared.Next(10000000, 99999999);
+
+    /// <summary>Runs SQL on the site's database (values as @p0, @p1 ...): the company side's rows the seeker's jobs need
+    /// (a company, its open jobs, its invitations and views), which the company pages write; returns the first value.</summary>
+    object Sql(string sql, params object[] args)
+    {
+        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
+        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
+        con.Open();
+        using var cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+        return cmd.ExecuteScalar();
+    }
+
+    /// <summary>A company and one open job of it; returns the job's id.</summary>
+    int SeedPost(string company, string job) => Convert.ToInt32(Sql(
+        "if not exists (select 1 from Company_Basemeans where pname=@p0) insert into Company_Basemeans (pname, qyname) values (@p0, @p1);" +
+        "insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (@p2, @p0, '', dateadd(day, 30, getdate()), getdate()); select @@IDENTITY",
+        company, company + "有限公司", job));
+
+    /// <summary>Signs in through the old pages' login box (PageTop on /Person/reg.aspx): it writes the "User" cookie and
+    /// sends the browser to the host's /Person/Default.aspx without the port, which is not followed here.</summary>
+    void OldSignIn(Browser b, string name, string pwd)
+    {
+        try { b.Post(b.Get("Person/reg.aspx"), new Dictionary<string, string> { ["P_Name"] = name, ["P_Pwd"] = pwd }, "P_Button"); } catch (HttpRequestException) { }
+        Assert.Equal("name=" + name, b.Cookies.GetCookies(new Uri(site.Url))["User"]?.Value);
+    }
+
+    /// <summary>GETs <paramref name="url"/> with the browser's cookies without following a redirect; returns where it points.</summary>
+    static string Location(Browser b, string url)
+    {
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies, AllowAutoRedirect = false });
+        return http.GetAsync(url).Result.Headers.Location?.ToString();
+    }
+
+    /// <summary>Starts the QQ sign-in stand-in on a free port and points the site's Config/QQLogin.config at it.</summary>
+    System.Net.HttpListener QQ()
+    {
+        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        string config = Path.Combine(site.SiteRoot, "Config", "QQLogin.config");
+        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<Url>[^<]*</Url>", "<Url>http://127.0.0.1:" + port + "</Url>"));
+        return QQLogin.Server.Start(port);
+    }
+
+    /// <summary>A QQ round trip as the browser makes it: the page sends to QQ, the user (QQ number uin) allows it, QQ sends
+    /// back to the page's callback with a code. The pages name their callback on the host without the port, so the
+    /// callback's path and query are asked of the site here.</summary>
+    string QQRoundTrip(Browser b, string start, string uin)
+    {
+        string authorize = Location(b, site.Url + "/" + start);
+        Assert.StartsWith("http://127.0.0.1:", authorize);
+        var back = new Uri(Location(b, authorize + "&uin=" + uin));
+        return back.PathAndQuery.TrimStart('/');
+    }
+
+    /// <summary>Starts the mail server stand-in on a free port and points the site's Config/Email.Config at it; returns
+    /// the folder its messages go to.</summary>
+    string Mail(out System.Net.Sockets.TcpListener server)
+    {
+        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        string config = Path.Combine(site.SiteRoot, "Config", "Email.Config");
+        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<SMTP_POST>[^<]*</SMTP_POST>", "<SMTP_POST>" + port + "</SMTP_POST>"));
+        string folder = Path.Combine(site.Dir, "mail-" + port);
+        server = Smtp.Server.Start(port, folder);
+        return folder;
+    }
+
+    /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
+    string Ajax(Browser b, string url, params (string, string)[] form)
+    {
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(site.Url + "/") };
+        return http.PostAsync(url, new FormUrlEncodedContent(form.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2)))).Result.Content.ReadAsStringAsync().Result;
+    }
+
+    /// <summary>The control name a LinkButton with this text posts back as (its __doPostBack target).</summary>
+    static string Target(Page page, string text, int index = 0) =>
+        Regex.Match(page.Doc.QuerySelectorAll("a").Where(a => a.TextContent.Trim() == text).ElementAt(index).GetAttribute("href"), @"__doPostBack\('([^']+)'").Groups[1].Value;
+
+    /// <summary>Posts the page's form as a browser does when it holds a file input (multipart/form-data, an empty
+    /// part for each file input); <paramref name="values"/> as in Browser.Post, by full name or last part.</summary>
+    Page PostMultipart(Browser b, Page page, IDictionary<string, string> values, string fileInput = null, string fileName = "", byte[] file = null)
+    {
+        var form = page.Doc.Forms.First(f => f.QuerySelector("input[name=__VIEWSTATE]") != null);
+        var content = new MultipartFormDataContent();
+        var set = new HashSet<string>();
+        foreach (var kv in values)
+        {
+            string name = form.Elements.Select(e => e.GetAttribute("name")).FirstOrDefault(n => n != null && (n == kv.Key || n.EndsWith("$" + kv.Key))) ?? kv.Key;
+            set.Add(name);
+            content.Add(new StringContent(kv.Value), name);
+        }
+        foreach (var e in form.Elements.Where(e => e.HasAttribute("name") && !set.Contains(e.GetAttribute("name"))))
+        {
+            string name = e.GetAttribute("name"), type = e.GetAttribute("type") ?? "";
+            if (type == "file")
+            {
+                bool chosen = fileInput != null && name.EndsWith(fileInput);
+                var part = new ByteArrayContent(chosen ? file : Array.Empty<byte>());
+                part.Headers.ContentDisposition = new("form-data") { Name = "\"" + name + "\"", FileName = "\"" + (chosen ? fileName : "") + "\"" };
+                part.Headers.ContentType = new(chosen ? "image/png" : "application/octet-stream");
+                content.Add(part);
+            }
+            else if (e is AngleSharp.Html.Dom.IHtmlInputElement i && type is not ("submit" or "image" or "button" or "checkbox" or "radio")) content.Add(new StringContent(i.Value), name);
+            else if (e is AngleSharp.Html.Dom.IHtmlInputElement r && type is "checkbox" or "radio" && r.IsChecked) content.Add(new StringContent(r.Value), name);
+            else if (e is AngleSharp.Html.Dom.IHtmlTextAreaElement t) content.Add(new StringContent(t.Value), name);
+        }
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies });
+        var response = http.PostAsync(new Uri(page.Url, form.GetAttribute("action") ?? ""), content).Result;
+        string html = response.Content.ReadAsStringAsync().Result;
+        return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
+    }
+
+    /// <summary>The msg of a page's JSON answer ({"code":..,"msg":..}).</summary>
+    static string Msg(string json) => System.Text.Json.JsonDocument.Parse(json).RootElement.GetProperty("msg").GetString();
+
+    static Dictionary<string, string> Image(string name) => new() { [name + ".x"] = "1", [name + ".y"] = "1" };
+
+    /// <summary>The SMS code the stand-in wrote last for this number (~/App_Data/sms.txt).</summary>
+    string SmsCode(string mobile) =>
+        Regex.Matches(File.ReadAllText(Path.Combine(site.SiteRoot, "App_Data", "sms.txt")), mobile + @"\t\d+\t#code#=(\d+)").Last().Groups[1].Value;
+
+    /// <summary>P01's phone step: SMS code, check it, create the account (signed in as the mobile number).</summary>
+    Browser Register(string mobile, string pwd = "abc123")
+    {
+        var b = new Browser(site);
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", pwd)));
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", SmsCode(mobile))));
+        var page = b.Get("Person/Register/Register.aspx");
+        Assert.Equal(mobile, page.Doc.QuerySelector("input[name=phone]").GetAttribute("value"));
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=phoneReg", ("username", mobile), ("pwd", pwd)));
+        return b;
+    }
+
+    [Fact]
+    public void P01_register_wizard_phone_profile_education_willjob()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Get("Person/Register/Profile.aspx");
+        var profile = Profile(mobile);
+        // A harmless mistake: no height; the page says so and stays.
+        var bad = PostMultipart(b, page, new Dictionary<string, string>(profile) { ["t_ShenGao"] = "" }.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.Contains("请填写身高", bad.Html);
+        page = PostMultipart(b, page, profile.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.EndsWith("/Person/Register/Education.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        // Two schools, then on to the resume.
+        foreach (var school in new[] { "第一中学", "北京大学" })
+        {
+            page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加教育经历") });
+            page = b.Post(page, new Dictionary<string, string> { ["t_from"] = "2008-09", ["t_to"] = "2012-07", ["t_school_name"] = school, ["t_Profession"] = "计算机",
+                ["ddl_edu$hd_Value"] = "6", ["ddl_edu$hd_Text"] = "本科", ["__EVENTTARGET"] = Target(page, "保存") });
+        }
+        Assert.Contains("第一中学", page.Html);
+        Assert.Contains("北京大学", page.Html);
+        page = b.Post(page, Image("btn_save"));
+        Assert.EndsWith("/CreateResumeSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        page = b.Get("Person/Register/AddWillJob.aspx");
+        page = b.Post(page, WillJob("1").Concat(Image("btn_save")).ToDictionary());
+        Assert.EndsWith("/AddWillJobSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void P01_sms_code_wrong_or_number_taken_is_refused()
+    {
+        string mobile = Mobile();
+        var b = new Browser(site);
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
+        Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", "x" + SmsCode(mobile))));
+        Register(mobile);
+        Assert.Contains("\"code\":-1", Ajax(new Browser(site), "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
+    }
+
+    static Dictionary<string, string> Profile(string mobile) => new()
+    {
+        ["t_RealName"] = "张三", ["DDL_Sex"] = "男", ["t_ShenGao"] = "175", ["t_Birthday"] = "1990-01-02",
+        ["DDL_PersonNowStatus$hd_Value"] = "1", ["DDL_PoliticalLandscapeID$hd_Value"] = "1", ["DDL_EducationTypeID$hd_Value"] = "6",
+        ["DDL_Langid$hd_Value"] = "1", ["DDL_WorkYears$hd_Value"] = "1", ["DDL_Langlevel"] = "良好", ["t_School"] = "北京大学",
+        ["t_Professional"] = "计算机", ["t_Nengli"] = "编程", ["t_Mobile"] = mobile, ["pEmail"] = mobile + "@example.com",
+    };
+
+    static Dictionary<string, string> WillJob(string job) => new Dictionary<string, string> { ["DDL_Jobtype$hd_Value"] = "1", ["DDL_SalaryTypeID$hd_Value"] = "1",
+        ["DDL_TradeID$hd_Value"] = "1", ["DDL_JobID$hd_Value"] = job, ["DDL_CompanyTypeID$hd_Value"] = "1", ["DDL_CanGoWorkStatus$hd_Value"] = "1" };
+
+    [Fact]
+    public void P03_back_office_shows_the_signed_in_seeker()
+    {
+        string mobile = Mobile();
+        var page = Register(mobile).Get("Person/Default.aspx");
+        Assert.Equal(HttpStatusCode.OK, page.Status);
+        Assert.Contains(mobile, page.Html);
+        // Signed out, the back office sends to the login page.
+        Assert.Contains("/login.aspx", new Browser(site).Get("Person/Profile/Default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void P04_edit_profile_saves_and_shows_it_again()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Get("Person/Profile/Default.aspx");
+        var bad = PostMultipart(b, page, new Dictionary<string, string>(Profile(mobile)) { ["t_Birthday"] = "not a date" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.Contains("生日格式不正确", bad.Html);
+        page = PostMultipart(b, page, new Dictionary<string, string>(Profile(mobile)) { ["t_RealName"] = "李四" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
+        Assert.Contains("个人信息已经保存", page.Html);
+        page = b.Get("Person/Profile/Default.aspx");
+        Assert.Equal("李四", page.Doc.QuerySelector("input[name$=t_RealName]").GetAttribute("value"));
+        Assert.Equal("175", page.Doc.QuerySelector("input[name$=t_ShenGao]").GetAttribute("value"));
+    }
+
+    [Fact]
+    public void P05_education_and_work_history()
+    {
+        var b = Register(Mobile());
+        var page = b.Get("Person/Profile/EducationHistory.aspx");
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加教育经历") });
+        page = b.Post(page, new Dictionary<string, string> { ["t_from"] = "2008-09", ["t_to"] = "2012-07", ["t_school_name"] = "北京大学", ["t_Profession"] = "数学",
+            ["ddl_edu$hd_Value"] = "6", ["ddl_edu$hd_Text"] = "本科", ["__EVENTTARGET"] = Target(page, "保存") });
+        Assert.Contains("北京大学", b.Get("Person/Profile/EducationHistory.aspx").Html);
+        page = b.Get("Person/Profile/WorkHistory.aspx");
+        var work = new Dictionary<string, string> { ["t_from"] = "2012-08", ["t_to"] = "2015-01", ["t_CompanyName"] = "甲公司", ["t_Department"] = "研发部",
+            ["t_Introduce"] = "写代码", ["ddl_CompanyTrade$hd_Value"] = "1", ["ddl_CompanyTrade$hd_Text"] = "IT", ["ddl_CompanyType$hd_Value"] = "1",
+            ["ddl_CompanyType$hd_Text"] = "民营", ["ddl_JobTree$hd_Value"] = "1", ["ddl_JobTree$hd_Text"] = "程序员" };
+        foreach (var company in new[] { "甲公司", "乙公司" })
+        {
+            page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加工作经历") });
+            page = b.Post(page, new Dictionary<string, string>(work) { ["t_CompanyName"] = company, ["__EVENTTARGET"] = Target(page, "保存") });
+        }
+        // A harmless mistake: no trade chosen; nothing is saved.
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "添加工作经历") });
+        page = b.Post(page, new Dictionary<string, string>(work) { ["t_CompanyName"] = "丙公司", ["ddl_CompanyTrade$hd_Value"] = "", ["__EVENTTARGET"] = Target(page, "保存") });
+        Assert.Contains("请选择公司所属行业", page.Html);
+        page = b.Get("Person/Profile/WorkHistory.aspx");
+        Assert.Contains("甲公司", page.Html);
+        Assert.Contains("乙公司", page.Html);
+        Assert.DoesNotContain("丙公司", page.Html);
+    }
+
+    [Fact]
+    public void P07_P08_resumes_add_list_and_preview()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Get("Person/WillJob/Add.aspx");
+        var bad = b.Post(page, new Dictionary<string, string>(WillJob("1")) { ["DDL_Jobtype$hd_Value"] = "" }.Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        Assert.Contains("请选择工作性质", bad.Html);
+        b.Post(page, WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("2").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        Assert.EndsWith("/person/willjob/default.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.resume").Length);
+        // Edit the first resume: another job; a harmless mistake (no job chosen) is refused first.
+        string id = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        var edit = b.Get("Person/WillJob/Edit.aspx?id=" + id);
+        Assert.Contains("请选择期望职位", b.Post(edit, new Dictionary<string, string>(WillJob("3")) { ["DDL_JobID$hd_Value"] = "" }.Concat(Image("ctl00$MainContent$UC_Edit1$btn_save")).ToDictionary()).Html);
+        Assert.Contains("求职简历已经保存", b.Post(edit, WillJob("3").Concat(Image("ctl00$MainContent$UC_Edit1$btn_save")).ToDictionary()).Html);
+        page = b.Get("Person/Profile/GoPreview.aspx");
+        Assert.Contains("/PersonHome/PreviewResume.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Equal(2, page.Doc.QuerySelectorAll("div.willjob").Length);
+        Assert.Contains(mobile, page.Doc.QuerySelector("div.contact").TextContent);
+    }
+
+    /// <summary>A 1x1 PNG.</summary>
+    static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
+
+    [Fact]
+    public void P06_upload_photo()
+    {
+        var b = Register(Mobile());
+        var page = b.Get("Person/Profile/Photo.aspx");
+        Assert.Contains("请选择要上传的照片", PostMultipart(b, page, Image("ctl00$MainContent$btn_save")).Html);
+        page = PostMultipart(b, page, Image("ctl00$MainContent$btn_save"), "file_Picture", "me.png", Png);
+        Assert.Contains("照片已经上传", page.Html);
+        string src = page.Doc.QuerySelector("img[id$=img_face]").GetAttribute("src");
+        Assert.DoesNotContain("default_face", src);
+        Assert.Equal(HttpStatusCode.OK, b.Get(src.TrimStart('/')).Status);
+        // The video CV: the upload handler stores the file, the page records its path (1 = added, 2 = replaced).
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(site.Url + "/") };
+        var video = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 0, 0, 0, 24, 102, 116, 121, 112 }), "Filedata", "cv.mp4" } };
+        string name = http.PostAsync("js/uploadify/Handler1.ashx?folder=/Person/UpVideo", video).Result.Content.ReadAsStringAsync().Result;
+        Assert.EndsWith(".mp4", name);
+        Assert.Equal("1", b.Get("Person/Profile/VCR.aspx?action=addvcr&path=/Person/UpVideo/" + name).Html.Trim());
+        Assert.Equal("2", b.Get("Person/Profile/VCR.aspx?action=addvcr&path=/Person/UpVideo/" + name).Html.Trim());
+        Assert.Equal("/Person/UpVideo/" + name, b.Get("Person/Profile/VCR.aspx").Doc.QuerySelector("video").GetAttribute("src"));
+        Assert.Equal(HttpStatusCode.OK, b.Get("Person/UpVideo/" + name).Status);
+    }
+
+    [Fact]
+    public void P09_apply_for_jobs_and_track_them()
+    {
+        var b = Register(Mobile());
+        string company = Unique("co");
+        int job1 = SeedPost(company, "会计"), job2 = SeedPost(company, "出纳");
+        Assert.Contains("您还没填写求职意向", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=1").Html);
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        Assert.Contains("您的简历已经提交成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=" + wid).Html);
+        Assert.Contains("您已经发送过该记录了", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=" + wid).Html);
+        Assert.Contains("您的简历已经提交成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job2 + "&type=send&wid=" + wid).Html);
+        page = b.Get("Person/Job/Apply.aspx");
+        var rows = page.Doc.QuerySelectorAll("span.apply").Select(x => x.TextContent).ToList();
+        Assert.Equal(2, rows.Count);
+        Assert.Contains(rows, r => r.Contains("会计") && r.Contains(company + "有限公司"));
+        Assert.Contains(rows, r => r.Contains("出纳"));
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
+        Assert.Single(page.Doc.QuerySelectorAll("span.apply"));
+    }
+
+    [Fact]
+    public void P10_favourite_jobs()
+    {
+        var b = Register(Mobile());
+        string company = Unique("co");
+        int job1 = SeedPost(company, "司机"), job2 = SeedPost(company, "厨师");
+        b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        Assert.Contains("收藏企业资料成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=favorite").Html);
+        Assert.Contains("您已经收藏过该记录了", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=favorite").Html);
+        Assert.Contains("收藏企业资料成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job2 + "&type=favorite").Html);
+        var page = b.Get("Person/Job/Favorite.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.favorite").Length);
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
+        Assert.Single(page.Doc.QuerySelectorAll("span.favorite"));
+    }
+
+    [Fact]
+    public void P11_answer_interview_invitations()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        int wid = int.Parse(Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value);
+        string company = Unique("co");
+        foreach (var job in new[] { "保安", "保洁" })
+            Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID, CompanyMsg) values (@p0, @p1, @p2, 'Company', 30, @p3, @p4)",
+                mobile, SeedPost(company, job), company, wid, "请来面试" + job);
+        page = b.Get("Person/Job/Invitation.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.invitation").Length);
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "接受面试") });
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "拒绝邀请", 1) });
+        var rows = page.Doc.QuerySelectorAll("span.invitation").Select(x => x.TextContent).ToList();
+        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+20\s"));
+        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+21\s"));
+    }
+
+    [Fact]
+    public void P14_change_password_and_sign_out()
+    {
+        var b = Register(Mobile(), "abc123");
+        var page = b.Get("Person/Account/password.aspx");
+        var form = new Dictionary<string, string> { ["t_old_passsword"] = "wrong1", ["t_new_passsword"] = "xyz789", ["t_new_passsword2"] = "xyz789" };
+        Assert.Contains("密码修改失败", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        form["t_old_passsword"] = "abc123";
+        Assert.Contains("密码修改成功", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        // The old password no longer passes; the new one does.
+        Assert.Contains("密码修改失败", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        form["t_old_passsword"] = "xyz789";
+        Assert.Contains("密码修改成功", b.Post(page, form.Concat(Image("ctl00$MainContent$btn_save")).ToDictionary()).Html);
+        b.Get("Person/Login_Out.aspx");
+        Assert.Contains("/login.aspx", b.Get("Person/Default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void P14_old_page_changes_password_and_safety_question()
+    {
+        string mobile = Mobile();
+        Register(mobile, "abc123");
+        var b = new Browser(site);
+        OldSignIn(b, mobile, "abc123");
+        var page = b.Get("Person/EditPwds.aspx");
+        Assert.Equal(mobile, page.Doc.QuerySelector("input[name$=TextBox1]").GetAttribute("value"));
+        var form = new Dictionary<string, string> { ["TextBox2"] = "我的小学", ["TextBox3"] = "一小", ["TextBox4"] = "wrong1", ["TextBox5"] = "new789", ["TextBox6"] = "new789" };
+        Assert.Equal("旧密码错误，修改未成功！", b.Post(page, form, "Button1").Alert);
+        form["TextBox4"] = "abc123";
+        Assert.Equal("修改成功！", b.Post(page, form, "Button1").Alert);
+        Assert.Equal("我的小学", b.Get("Person/EditPwds.aspx").Doc.QuerySelector("input[name$=TextBox2]").GetAttribute("value"));
+        OldSignIn(new Browser(site), mobile, "new789");
+    }
+
+    [Fact]
+    public void P02_old_pages_sign_in_and_fill_basic_data()
+    {
+        string mobile = Mobile();
+        Register(mobile, "abc123");
+        var b = new Browser(site);
+        var page = b.Get("Person/reg.aspx");
+        Assert.Contains("reg_Basemeans.aspx", page.Html);
+        Assert.Contains("用户名或密码错误", b.Post(page, new Dictionary<string, string> { ["P_Name"] = mobile, ["P_Pwd"] = "nope" }, "P_Button").Html);
+        OldSignIn(b, mobile, "abc123");
+        page = b.Get("Person/reg_Basemeans.aspx");
+        page = PostMultipart(b, page, new Dictionary<string, string> { ["TextBox1"] = "王五", ["RadioButtonList3"] = "女", ["TextBox17"] = mobile + "@example.com",
+            ["TextBox8"] = "清华大学", ["Button2"] = "保存" });
+        Assert.Contains("个人基本资料修改完成", page.Html);
+        page = b.Get("Person/reg_Basemeans.aspx");
+        Assert.Equal("王五", page.Doc.QuerySelector("input[name$=TextBox1]").GetAttribute("value"));
+        Assert.Equal("清华大学", page.Doc.QuerySelector("input[name$=TextBox8]").GetAttribute("value"));
+    }
+
+    [Fact]
+    public void P12_P13_companies_that_viewed_the_resume_and_their_guestbook_answers()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        string company = Unique("co");
+        int post = SeedPost(company, "文员");
+        Sql("insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate());" +
+            "insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate())", mobile, company);
+        var page = b.Get("Person/Soldaria/Default.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("span.soldaria").Length);
+        Assert.Contains(company + "有限公司", page.Doc.QuerySelector("span.soldaria").TextContent);
+        page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
+        Assert.Single(page.Doc.QuerySelectorAll("span.soldaria"));
+
+        Sql("insert into GuestBook (PostID, username, qyname, neirong, huifu, addtime) values (@p0, @p1, @p2, '还招人吗', '招', getdate());" +
+            "insert into GuestBook (PostID, username, qyname, neirong, addtime) values (@p0, @p1, @p2, '工资多少', getdate())", post, mobile, company);
+        var notes = b.Get("Person/GuestBook/Default.aspx").Doc.QuerySelectorAll("div.guestbook").Select(d => d.TextContent).ToList();
+        Assert.Equal(2, notes.Count);
+        Assert.Contains(notes, n => n.Contains("还招人吗") && n.Contains("招") && n.Contains("文员"));
+        Assert.Contains(notes, n => n.Contains("工资多少"));
+    }
+
+    [Fact]
+    public void P15_take_a_headhunter_recommendation()
+    {
+        string mobile = Mobile();
+        var b = Register(mobile);
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        // A headhunter (id 7) recommends two of its jobs (rows a headhunter's page writes).
+        int post = SeedPost(Unique("co"), "销售经理");
+        var yp = new List<int>();
+        foreach (var job in new[] { post, SeedPost(Unique("co"), "区域经理") })
+            yp.Add(Convert.ToInt32(Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, PersonMsg) values (@p0, @p1, '7', 'hunter', 0, @p2); select @@IDENTITY",
+                mobile, job, "猎头向您推荐了一个不错的岗位" + job)));
+        page = b.Get("Person/Job/HunterSendJob.aspx");
+        Assert.Equal(2, page.Doc.QuerySelectorAll("div.hunterjob").Length);
+        string accept = "Person/Job/HunterSendJob.aspx?action=ypjob&jobid=" + wid + "&hid=7&h_jobID=" + post + "&YPID=" + yp[0];
+        Assert.Contains("\"code\":0", b.Get(accept).Html);
+        Assert.Contains("\"code\":-1", b.Get(accept).Html);
+        var states = b.Get("Person/Job/HunterSendJob.aspx").Doc.QuerySelectorAll("span.state").Select(x => x.TextContent).ToList();
+        Assert.Contains("已接收", states);
+        Assert.Contains("未处理", states);
+
+        // The headhunter's own job page: the seeker sends a resume to the headhunter, once.
+        int hunter = Convert.ToInt32(Sql("insert into Hunter_Person (login, UserName, Company) values (@p0, '王猎头', '猎头公司'); select @@IDENTITY", Unique("h")));
+        Sql("update invite_info set Hunter=@p0, desp='年薪面议' where id=@p1", hunter, post);
+        page = b.Get("lietou_Person/lookJob_qt.aspx?id=" + post);
+        Assert.Equal("销售经理", page.Doc.QuerySelector("h1.job").TextContent);
+        Assert.Contains("王猎头", page.Doc.QuerySelector("div.hunter").TextContent);
+        string send = "lietou_Person/lookJob_qt.aspx?action=sendhunter&pageID=" + post + "&hid=" + hunter + "&ddlID=" + wid + "&ddltxt=" + wid;
+        Assert.Equal("操作完成", Msg(b.Get(send).Html));
+        Assert.Equal("已经发送过了", Msg(b.Get(send).Html));
+    }
+
+    [Fact]
+    public void P16_referral_points_and_cash_out_request()
+    {
+        var b = Register(Mobile());
+        Assert.Contains("action=promote", b.Get("Person/Default.aspx").Html);
+        var page = b.Get("Person/Pay.aspx");
+        Assert.Equal("0", page.Doc.QuerySelector("#integral").TextContent);
+        Assert.Contains("积分不够", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "0"), ("alipay", "a@example.com"))));
+        Assert.Contains("已提交申请", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "5"), ("alipay", "a@example.com"))));
+        Assert.Contains("已经申请了提现", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "5"), ("alipay", "a@example.com"))));
+        Assert.Contains("a@example.com", b.Get("Person/Pay.aspx").Doc.QuerySelector("div.tixian").TextContent);
+    }
+
+    [Fact]
+    public void P17_match_jobs_by_name()
+    {
+        string job = Unique("职位");
+        string c1 = Unique("co"), c2 = Unique("co");
+        SeedPost(c1, job);
+        SeedPost(c2, job);
+        var b = Register(Mobile());
+        var page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job));
+        Assert.Contains(c2, page.Doc.QuerySelector("div.pipei").TextContent);
+        page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job) + "&Page=2");
+        Assert.Contains(c1, page.Doc.QuerySelector("div.pipei").TextContent);
+        Assert.Empty(b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job + "x")).Doc.QuerySelectorAll("div.pipei"));
+    }
+
+    [Fact]
+    public void P18_career_test_needs_the_old_sign_in()
+    {
+        string mobile = Mobile();
+        Register(mobile, "abc123");
+        var b = new Browser(site);
+        Assert.Contains("请登录后在进行评测", b.Get("PersonDH/Test_Index.aspx").Alert);
+        OldSignIn(b, mobile, "abc123");
+        var page = b.Get("PersonDH/Test_Index.aspx");
+        Assert.NotNull(page.Doc.QuerySelector("#pingceTB a[href='Test_Index.aspx?id=1']"));
+        page = b.Get("PersonDH/Test_Index.aspx?id=1");
+        Assert.Null(page.Doc.QuerySelector("#pingceTB"));
+        Assert.Equal("Test.aspx?id=1", page.Doc.QuerySelector("#pingceDIV iframe").GetAttribute("src"));
+        // The test page itself (new UI): the list, then the chosen test in place of the list.
+        Assert.NotNull(b.Get("PersonDH/Test.aspx").Doc.QuerySelector("a[href='Test.aspx?id=2']"));
+        page = b.Get("PersonDH/Test.aspx?id=1");
+        Assert.Null(page.Doc.QuerySelector("a[href='Test.aspx?id=2']"));
+        Assert.Contains("职业测评 1", page.Doc.QuerySelector("div.test").TextContent);
+    }
+
+    [Fact]
+    public void A02_bind_QQ_then_sign_in_with_it()
+    {
+        using var qq = QQ();
+        string mobile = Mobile(), uin = Random.Shared.Next(10000, 99999999).ToString();
+        var b = Register(mobile);
+        var page = b.Get(QQRoundTrip(b, "Person/updateQQ.aspx", uin));
+        Assert.Equal("重新绑定QQ成功", page.Alert);
+
+        var fresh = new Browser(site);
+        string landing = Location(fresh, site.Url + "/" + QQRoundTrip(fresh, "InterLogin.aspx", uin));
+        // The landing page signs in by the QQ token; under Mono the new cookie is not seen by the same request's
+        // login check, which sends to the login page; the cookie is set, so the back office opens next.
+        fresh.Get(new Uri(landing).PathAndQuery.TrimStart('/'));
+        page = fresh.Get("Person/Default.aspx");
+        Assert.Equal("/Person/Default.aspx", page.Url.AbsolutePath, ignoreCase: true);
+        Assert.Contains(mobile, page.Html);
+
+        // A QQ number that no seeker bound: the back office says so.
+        var stranger = new Browser(site);
+        landing = Location(stranger, site.Url + "/" + QQRoundTrip(stranger, "InterLogin.aspx", uin + "1"));
+        Assert.Contains("您还未注册个人用户", stranger.Get(new Uri(landing).PathAndQuery.TrimStart('/')).Html);
+    }
+
+    [Fact]
+    public void A03_recover_a_forgotten_password_by_email()
+    {
+        // A seeker registered through the account form (/person/register/default.aspx) with the e-mail as user name.
+        string email = Unique("a03") + "@example.com";
+        var b = new Browser(site);
+        var page = b.Get("Person/Register/Default.aspx");
+        page = b.Post(page, new Dictionary<string, string> { ["t_Username"] = email, ["t_Pwd"] = "old123", ["t_Pwd2"] = "old123", ["T_Email"] = email,
+            ["T_mobile"] = Mobile(), ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
+        Assert.EndsWith("/CreateAccountSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+
+        string folder = Mail(out var smtp);
+        using var stop = new Disposer(smtp.Stop);
+        var m = new Browser(site);
+        page = m.Get("m/GetPwd.aspx");
+        Assert.Contains("Email格式不正确", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "nobody" }, "btn_get_password").Html);
+        Assert.Contains("用户不存在", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "x" + email }, "btn_get_password").Html);
+        Assert.Contains("找回密码邮件已发送", m.Post(page, new Dictionary<string, string> { ["t_Username"] = email }, "btn_get_password").Html);
+        string mail = Directory.GetFiles(folder).Select(File.ReadAllText).Single();
+        string body = Regex.Replace(mail, "=\r?\n", "").Replace("=3D", "=");
+        foreach (Match part in Regex.Matches(mail, @"^([A-Za-z0-9+/=]{40,}\r?\n)+", RegexOptions.Multiline))
+            body += Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(part.Value, @"\s", "")));
+        string code = Regex.Match(body, @"/m/GetPwd\.aspx\?code=([0-9A-F]{32})", RegexOptions.IgnoreCase).Groups[1].Value;
+        Assert.NotEmpty(code);
+
+        Assert.NotNull(m.Get("m/GetPwd.aspx?code=0000").Doc.QuerySelector("#p_email_link_error"));
+        page = m.Get("m/GetPwd.aspx?code=" + code);
+        Assert.Null(page.Doc.QuerySelector("#p_step1"));
+        Assert.Contains("两次填写密码不一致", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new457" }, "btn_change_password").Html);
+        Assert.Contains("您的密码已经修改", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new456" }, "btn_change_password").Html);
+        OldSignIn(new Browser(site), email, "new456");
+    }
+
+    sealed class Disposer(Action action) : IDisposable { public void Dispose() => action(); }
+}
