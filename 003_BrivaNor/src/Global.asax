@@ -23,7 +23,9 @@
         if (File.Exists(physical) || Directory.Exists(physical)) return;
         string relative = Request.AppRelativeCurrentExecutionFilePath.Substring(2);
         string real = realPaths.GetOrAdd(relative, r => Match(Request.PhysicalApplicationPath, r.TrimEnd('/').Split('/'), 0));
-        if (!string.IsNullOrEmpty(real))
+        if (!string.IsNullOrEmpty(real) && !relative.EndsWith("/") && Directory.Exists(Path.Combine(Request.PhysicalApplicationPath, real)))
+            Response.Redirect(Request.Path + "/" + Request.Url.Query);  // a folder, as a server answers it: with its slash
+        else if (!string.IsNullOrEmpty(real))
             Context.RewritePath("~/" + real + (relative.EndsWith("/") ? "/" : ""), Request.PathInfo, Request.QueryString.ToString());
     }
 
