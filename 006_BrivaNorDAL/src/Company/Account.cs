@@ -181,6 +181,18 @@ namespace BrivaNor.DAL.Company
             return true;
         }
 
+        /// <summary>
+        /// 联系人手机是否已被注册
+        /// </summary>
+        public static bool PhoneExist(string Mobile)
+        {
+            SqlParameter[] parameter ={
+                                  new SqlParameter("@Mobile",Mobile)
+                                  };
+            DataTable dt = DbHelper.ExecuteTable(CommandType.Text, "select top 1 * from Company_Basemeans where qylxmobile=@Mobile", parameter);
+            return dt.Rows.Count > 0;
+        }
+
         //检查雇主是否有效
         public static bool IsPassed(string UserName)
         {

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="LeftDH.ascx.cs" Inherits="BrivaNor.Company.LeftDH" %>
+

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UploadHandler.ashx.cs" Class="BrivaNor.Company.Profile.UploadHandler" %>
