@@ -225,8 +225,8 @@ namespace BrivaNor.DAL.Company
                                   new SqlParameter("@ispast",ispast),
                                   new SqlParameter("@baoCount",baoCount),
                                   new SqlParameter("@email",username),  //账户注册邮箱                                
-                                  new SqlParameter("@piczp",0),  //普通企业
-                                  new SqlParameter("@famous",0)   // 0 = 合格会员   1 = 知名企业
+                                  new SqlParameter("@piczp",(object)0),  //普通企业
+                                  new SqlParameter("@famous",(object)0)   // 0 = 合格会员   1 = 知名企业
                                   };
             DbHelper.ExecuteNonQuery(CommandType.Text, @"insert into [Company_Login] (qyname, qypwd, regtime, question, answer, isPast, IPAdd, baoTimeType, baoTime, baoCount, HostName, HostClass, serverTime)
             values (@username,@userpwd,getdate(),@question,@answer,@ispast,@IPAdd,'普通服务','1',@baoCount,'','',getdate());

@@ -6,5 +6,6 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
+    <h3>联系方式</h3>
     <uc:UC_Contact ID="UC_Contact1" runat="server" />
 </asp:Content>

@@ -6,5 +6,6 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
+    <h3>企业资料</h3>
     <uc:UC_CompanyDetails ID="UC_CompanyDetails1" runat="server" />
 </asp:Content>

@@ -43,7 +43,7 @@ namespace BrivaNor.Company.Recruitment {
 
             SearchKey key = new SearchKey();
             key.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
-            key.WhoSend = WhoSendType.Person;
+            key.WhoSend = WhoSendType.Company;
 
             // When s is present, its integer is cast straight to PersonYPmanageStatus, so ?s=2
             // filters by the enum member whose value is 2. When s is absent, Status keeps the

@@ -39,8 +39,8 @@ namespace BrivaNor.Company.Recruitment
 
             #region 搜索条件
             SearchKey s = new SearchKey();
-            s.CompanyPName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();//自己发出的申请
-            s.WhoSend = WhoSendType.Company;
+            s.CompanyPName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();//收到的申请
+            s.WhoSend = WhoSendType.Person;
             int? status = UrlParam.GetCanNullParam_Int("s", Request, Server);
             if (status.HasValue)
                 s.Status = (PersonYPmanageStatus)status.Value;
