@@ -6,5 +6,6 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
+    <h3>急聘职位</h3> <a href="/company/post/add.aspx">发布新职位</a> <a href="/company/post/publishing.aspx">发布中</a> <a href="/company/post/stop.aspx">已暂停</a>
     <uc:UC_PostList ID="UC_PostList1" runat="server" />
 </asp:Content>
