@@ -5,14 +5,17 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
-    <asp:Label ID="l_status" runat="server" />
-    <asp:Label ID="l_Person" runat="server" />
-    <asp:Label ID="l_AddTime" runat="server" />
-    <asp:Label ID="l_Post" runat="server" />
-    <asp:TextBox ID="t_Time" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" />
-    <asp:TextBox ID="t_Address" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" />
-    <asp:TextBox ID="t_Doc" runat="server" />
-    <asp:Button ID="btn_save" runat="server" Text="btn_save" OnClick="btn_save_Click" />
+    <h3>通知面试</h3>
+    <table>
+        <tr><td>求职者：</td><td><asp:Label ID="l_Person" runat="server" /></td></tr>
+        <tr><td>时间：</td><td><asp:Label ID="l_AddTime" runat="server" /></td></tr>
+        <tr><td>应聘职位：</td><td><asp:Label ID="l_Post" runat="server" /></td></tr>
+        <tr><td>状态：</td><td><asp:Label ID="l_status" runat="server" /></td></tr>
+        <tr><td>面试时间：</td><td><asp:TextBox ID="t_Time" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="t_Time" ErrorMessage="请填写面试时间" Display="Dynamic" /></td></tr>
+        <tr><td>面试地点：</td><td><asp:TextBox ID="t_Address" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="t_Address" ErrorMessage="请填写面试地点" Display="Dynamic" /></td></tr>
+        <tr><td>携带资料：</td><td><asp:TextBox ID="t_Doc" runat="server" /></td></tr>
+    </table>
+    <asp:Button ID="btn_save" runat="server" Text="发送面试通知" OnClick="btn_save_Click" />
 </asp:Content>
