@@ -5,7 +5,8 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
-    <asp:Image ID="img_face" runat="server" />
-    <asp:FileUpload ID="file_Picture" runat="server" />
-    <asp:ImageButton ID="btn_save" runat="server" OnClick="btn_save_Click1" />
+    <h3>营业执照</h3>
+    <asp:Image ID="img_face" runat="server" AlternateText="营业执照" />
+    <p>营业执照（gif、jpg、png、bmp）：<asp:FileUpload ID="file_Picture" runat="server" /></p>
+    <asp:ImageButton ID="btn_save" runat="server" AlternateText="上传" OnClick="btn_save_Click1" />
 </asp:Content>

@@ -5,9 +5,8 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
-    <input id="mapkey_Text" runat="server" type="text" />
-    <asp:ImageButton ID="btn_save" runat="server" OnClick="btn_save_Click1" />
-    <div>
-    <%= mapkey %>
-    </div>
+    <h3>电子地图标注</h3>
+    <p>当前位置：<%= mapkey %></p>
+    <p>地图坐标（经度,纬度）：<input id="mapkey_Text" runat="server" type="text" /></p>
+    <asp:ImageButton ID="btn_save" runat="server" AlternateText="保存" OnClick="btn_save_Click1" />
 </asp:Content>

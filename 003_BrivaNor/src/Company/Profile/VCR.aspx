@@ -5,15 +5,10 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
-    <asp:Panel ID="p_no_video" runat="server">
-    </asp:Panel>
-    <asp:Panel ID="p_video" runat="server">
-    </asp:Panel>
-    <asp:Label ID="l_video" runat="server" />
-    <asp:TextBox ID="t_VideoUrl" runat="server" />
-    <asp:Label ID="l_video_status" runat="server" />
-    <asp:ImageButton ID="btn_save" runat="server" OnClick="btn_save_Click" />
-    <div>
-    <%= FlvSize2 %>
-    </div>
+    <h3>企业视频</h3>
+    <asp:Panel ID="p_no_video" runat="server">您还没有企业视频。</asp:Panel>
+    <asp:Panel ID="p_video" runat="server"><asp:Label ID="l_video" runat="server" /></asp:Panel>
+    <p><asp:Label ID="l_video_status" runat="server" /></p>
+    <p>视频地址：<asp:TextBox ID="t_VideoUrl" runat="server" />（留空则删除视频；上传的视频不超过<%= FlvSize2 %>M）</p>
+    <asp:ImageButton ID="btn_save" runat="server" AlternateText="保存" OnClick="btn_save_Click" />
 </asp:Content>
