@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../Company_receiveypapp_manage.aspx.cs" Inherits="BrivaNor.Company_receiveypapp_manage" %>
+<%@ Register Src="~/ascx/PageTop2.ascx" TagPrefix="uc" TagName="ascx_PageTop2" %>
+<%@ Register Src="~/Company/LeftDH.ascx" TagPrefix="uc" TagName="LeftDH" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
+        <uc:LeftDH ID="LeftPage" runat="server" />
+        <asp:Repeater ID="RP1" runat="server">
+            <ItemTemplate>
+            </ItemTemplate>
+        </asp:Repeater>
+        <div id="paging" runat="server"></div>
+        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+        <uc:ascx_PageFooter ID="PageFooter" runat="server" />
+    </form>
+    <div>
+    <%= _from %>
+    <%= _qylxr %>
+    <%= _qylxmobile %>
+    <%= _date %>
+    </div>
+</body>
+</html>
