@@ -82,7 +82,7 @@ namespace BrivaNor.Company.Profile
         protected void btn_save_Click1(object sender, ImageClickEventArgs e)
         {
             mapkey = mapkey_Text.Value;
-            if (string.IsNullOrEmpty(mapkey))
+            if (string.IsNullOrEmpty(mapkey_Text.Value))
             {
                 Js.RichJsWindows(this, "请标注地图位置！");
                 return;

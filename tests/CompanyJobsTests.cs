@@ -1,0 +1,274 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>The company back office: register, dashboard, profile, logo/licence/map, jobs, departments,
+/// applications and invitations (C01-C09).</summary>
+[Collection("site")]
+public class CompanyJobsTests
+{
+    readonly Site site;
+    public CompanyJobsTests(Site site) { this.site = site; }
+
+    static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+    static string Mobile() => "139" + Random.Shared.Next(10000000, 99999999);
+    static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
+    static Dictionary<string, string> V(params string[] kv) =>
+        Enumerable.Range(0, kv.Length / 2).ToDictionary(i => kv[2 * i], i => kv[2 * i + 1]);
+    static void Says(Page page, string message) => Assert.Contains("'" + message, page.Html);
+
+    /// <summary>Posts a form with a file (multipart) as a browser would: the page's hidden fields, the file, the clicked image button.</summary>
+    Page Upload(Browser b, string url, string fileField, Page page = null, string button = null)
+    {
+        using var http = new HttpClient(new SocketsHttpHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(site.Url + "/") };
+        var content = new MultipartFormDataContent();
+        foreach (var i in page?.Doc.QuerySelectorAll("input[type=hidden][name]") ?? Enumerable.Empty<AngleSharp.Dom.IElement>())
+            content.Add(new StringContent(i.GetAttribute("value") ?? ""), i.GetAttribute("name"));
+        string name = page?.Doc.QuerySelector($"input[type=file][name$={fileField}]")?.GetAttribute("name") ?? fileField;
+        content.Add(new ByteArrayContent(Png) { Headers = { { "Content-Type", "image/png" } } }, name, "a.png");
+        if (button != null)
+        {
+            string bn = page.Doc.QuerySelector($"input[name$={button}]").GetAttribute("name");
+            content.Add(new StringContent("1"), bn + ".x");
+            content.Add(new StringContent("1"), bn + ".y");
+        }
+        using var response = http.PostAsync(page?.Url ?? new Uri(site.Url + url), content).Result;
+        string html = response.Content.ReadAsStringAsync().Result;
+        return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
+    }
+
+    /// <summary>C01's first step: licence upload, captcha, account form. Returns the page it lands on.</summary>
+    Page Register(Browser b, string user, string mobile, bool rightCode = true)
+    {
+        string licence = Upload(b, "/company/register/UploadZhiZhao.aspx", "file_upload").Html;
+        Assert.StartsWith("1|", licence);
+        b.Get("/ascx/RndNumber.aspx");
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+        return b.Post(b.Get("/company/register/register.aspx"), V("t_Username", user, "T_Email", user + "@example.com", "t_Pwd", "secret1",
+            "t_Pwd2", "secret1", "t_CompanyName", "公司" + user, "t_qylxr", "张三", "t_qylxmobile", mobile,
+            "t_yyzz_msg", licence.Substring(2), "ucode", rightCode ? code : "wrong1"), "btn_register");
+    }
+
+    /// <summary>A signed-in company registered through C01.</summary>
+    Browser NewCompany(out string user)
+    {
+        var b = new Browser(site);
+        user = Unique("co");
+        Assert.EndsWith("/Profile.aspx", Register(b, user, Mobile()).Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        return b;
+    }
+
+    /// <summary>Job seekers and their rows in Person_YPmanage for the company (applications: whosend Person; invitations: Company).</summary>
+    string[] Seed(string company, string whosend, int status, params string[] names)
+    {
+        var pnames = names.Select(n => Unique("pp")).ToArray();
+        for (int i = 0; i < names.Length; i++)
+        {
+            site.Db("insert into Person_Basemeans (pname, realname) values (@p0, @p1)", pnames[i], names[i]);
+            site.Db("insert into Person_YPmanage (PersonSessName, PostID, AddTime, CompanySessName, whosend, isPast, WillJobID) values (@p0, 0, @p1, @p2, @p3, @p4, 0)",
+                pnames[i], Site.Date(), company, whosend, status);
+        }
+        return pnames;
+    }
+
+    [Fact]
+    public void C01_Register_AccountLicenceProfileContact()
+    {
+        var b = new Browser(site);
+        string user = Unique("c01");
+        var profile = Register(b, user, Mobile());
+        Assert.EndsWith("/Company/Register/Profile.aspx", profile.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
+        Assert.Equal("公司" + user, profile.Doc.QuerySelector("input[name$=t_CompanyName]").GetAttribute("value"));
+
+        var contact = b.Post(profile, V("DDL_CompanyTypeID$hd_Value", "1", "DDL_TradeID$hd_Value", "1", "DDL_CityID$hd_Value", "1", "t_RegisterMoney", "100",
+            "DDL_CompanySizeTypeID$hd_Value", "1", "t_CompanyStartDate", "2010-01-01", "cb_Fuli$1", "年终奖", "t_Introduce", "介绍" + user), "btn_next_step");
+        Assert.EndsWith("/Company/Register/Contact.aspx", contact.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Contains(user, contact.Html);
+        Assert.Equal("张三", contact.Doc.QuerySelector("input[name$=t_Contact_Person]").GetAttribute("value"));
+        // The fixed-line number is checked before anything is saved.
+        Says(b.Post(contact, V("t_Contact_Fax", "12"), "btn_next_step"), "固话号码格式不正确");
+
+        var details = b.Get("/company/profile/default.aspx");
+        Assert.Equal("介绍" + user, details.Doc.QuerySelector("textarea[name$=t_Introduce]").TextContent);
+        Assert.True(details.Doc.QuerySelector("input[name$='cb_Fuli$1']").HasAttribute("checked"));
+    }
+
+    [Fact]
+    public void C01_Register_RefusesWrongCodeTakenNameAndTakenMobile()
+    {
+        string user = Unique("c01e"), mobile = Mobile();
+        var first = new Browser(site);
+        var wrong = Register(first, user, mobile, rightCode: false);
+        Assert.Contains("验证码错误", wrong.Html);
+        Assert.Null(first.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
+        Assert.EndsWith("/Profile.aspx", Register(first, user, mobile).Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+
+        Assert.Equal("手机已被注册，请换一个吧", Register(new Browser(site), Unique("c01f"), mobile).Alert);
+        Assert.Equal("用户名已经存在！请更改用户名！", Register(new Browser(site), user, Mobile()).Alert);
+    }
+
+    [Fact]
+    public void C03_Dashboard_ShowsAccountCountsAndMissingDetails()
+    {
+        var b = NewCompany(out string user);
+        Seed(user, "Person", 0, "申请人甲", "申请人乙");
+        Seed(user, "Company", 30, "受邀人");
+        var home = b.Get("/company/");
+        Assert.Equal(HttpStatusCode.OK, home.Status);
+        Assert.Contains("公司" + user, home.Doc.QuerySelector("[id$=l_CompanyName]").TextContent);
+        Assert.Equal("2", home.Doc.QuerySelector("[id$=l_ApplyJobNum]").TextContent);
+        Assert.Equal("1", home.Doc.QuerySelector("[id$=l_InvitationNum]").TextContent);
+        Assert.Contains("申请人甲", home.Html);
+        Assert.Contains("受邀人", home.Html);
+        Assert.Contains("普通服务", home.Doc.QuerySelector("[id$=l_account_status_BaoType]").TextContent);
+        Assert.Contains("/company/profile/logo.aspx", home.Html);
+        // Upgrading to a package the balance can't pay for sends to the top-up page.
+        var upgrade = home.Doc.QuerySelectorAll("a[id*=lb_upgrade]").Last().GetAttribute("href");
+        var paid = b.Post(home, V("__EVENTTARGET", Regex.Match(upgrade, @"'([^']+)'").Groups[1].Value));
+        Assert.Equal("点卡不够，不能转换身份，请充值!", paid.Alert);
+        // Signed out: the back office sends to the login page.
+        Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void C04_EditProfileAndContact()
+    {
+        var b = NewCompany(out string user);
+        var page = b.Get("/company/profile/default.aspx");
+        page = b.Post(page, V("t_CompanyName", "新名" + user, "DDL_CompanyTypeID$hd_Value", "2", "DDL_TradeID$hd_Value", "2", "DDL_CityID$hd_Value", "2",
+            "t_RegisterMoney", "500", "DDL_CompanySizeTypeID$hd_Value", "2", "t_CompanyStartDate", "2012-05-06", "t_Introduce", "新介绍"), "btn_save");
+        Says(page, "企业信息已经保存");
+        Assert.Equal("新名" + user, b.Get("/company/profile/default.aspx").Doc.QuerySelector("input[name$=t_CompanyName]").GetAttribute("value"));
+        Says(b.Post(page, V("t_RegisterMoney", "12.5"), "btn_save"), "企业注册资金格式必须是数字");
+
+        var contact = b.Get("/company/profile/contact.aspx");
+        Says(b.Post(contact, V("t_Contact_Fax", "0571-88886666", "t_Contact_Mobile", "123"), "btn_save"), "手机号码格式不正确");
+        var saved = b.Post(contact, V("t_Contact_Fax", "0571-88886666", "t_Contact_Mobile", "13812345678", "t_Contact_Address", "杭州路1号"), "btn_save");
+        Says(saved, "联系方式已经保存");
+        contact = b.Get("/company/profile/contact.aspx");
+        Assert.Equal("杭州路1号", contact.Doc.QuerySelector("input[name$=t_Contact_Address]").GetAttribute("value"));
+        Assert.Equal("13812345678", contact.Doc.QuerySelector("input[name$=t_Contact_Mobile]").GetAttribute("value"));
+    }
+
+    [Fact]
+    public void C05_LogoLicenceAndMap()
+    {
+        var b = NewCompany(out string user);
+        var logo = b.Get("/company/profile/logo.aspx");
+        Says(b.Post(logo, null, "btn_save"), "请选择要上传的图片");
+        Says(Upload(b, null, "file_Picture", logo, "btn_save"), "Logo已经上传");
+        Assert.DoesNotContain("/company/profile/logo.aspx", b.Get("/company/").Html);
+
+        var licence = b.Get("/company/profile/businesslicense.aspx");
+        Says(Upload(b, null, "file_Picture", licence, "btn_save"), "营业执照已经上传");
+
+        var map = b.Get("/company/profile/map.aspx");
+        Says(b.Post(map, V("mapkey_Text", ""), "btn_save"), "请标注地图位置");
+        Says(b.Post(map, V("mapkey_Text", "120.15,30.28"), "btn_save"), "标注地图位置已经保存");
+        Assert.DoesNotContain("/company/profile/map.aspx'", b.Get("/company/").Html);
+    }
+
+    [Fact]
+    public void C06_PostPublishListAndStopJobs()
+    {
+        var b = NewCompany(out string user);
+        // A job needs a department first.
+        Assert.Equal("请先添加部门，然后再添加职位！", b.Get("/company/post/add.aspx").Alert);
+        b.Post(b.Get("/company/settings/department.aspx"), V("t_name", "人事部"), "btn_save");
+
+        string[] titles = { "会计" + user, "出纳" + user };
+        Page publish = null;
+        foreach (var t in titles)
+            publish = b.Post(b.Get("/company/post/add.aspx"), V("t_PostName", t, "DDL_JobTree$hd_Value", "1", "DDL_JobType$hd_Value", "1", "t_PersonNum", "2",
+                "t_AgeMin", "20", "t_AgeMax", "40", "DDL_Edu$hd_Value", "1", "DDL_Exp$hd_Value", "1", "DDL_WorkCity$hd_Value", "1",
+                "DDL_SalaryType$hd_Value", "1", "t_Other", "负责账务"), "btn_save");
+        Assert.EndsWith("/company/post/publish.aspx", publish.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Contains(titles[1], publish.Html);
+
+        // New accounts hold 10 points at 1 point a day: 30 days is refused, 5 days is charged.
+        string day(int n) => DateTime.Today.AddDays(n).ToString("yyyy-MM-dd");
+        Says(b.Post(publish, V("t_addtime", day(0), "t_overtime", day(30)), "btn_save"), "您的点余额不足，请充值");
+        var done = b.Post(publish, V("t_addtime", day(0), "t_overtime", day(5)), "btn_save");
+        Says(done, "职位已经发布");
+        Assert.Equal("5", done.Doc.QuerySelector("[id$=l_RemainAmount]").TextContent);
+
+        var list = b.Get("/company/post/default.aspx");
+        Assert.Contains(titles[0], list.Html);
+        Assert.Contains(titles[1], list.Html);
+        // Only the published job can be stopped; stopped, it stays listed without the link.
+        var stop = Assert.Single(list.Doc.QuerySelectorAll("a[id*=lb_stop]")).GetAttribute("href");
+        list = b.Post(list, V("__EVENTTARGET", Regex.Match(stop, @"'([^']+)'").Groups[1].Value));
+        Assert.Contains(titles[1], list.Html);
+        Assert.Empty(list.Doc.QuerySelectorAll("a[id*=lb_stop]"));
+    }
+
+    [Fact]
+    public void C07_Departments_AddRenameDelete()
+    {
+        var b = NewCompany(out string user);
+        var page = b.Get("/company/settings/department.aspx");
+        Assert.Contains("还没有部门", page.Html);
+        Says(b.Post(page, V("t_name", ""), "btn_save"), "请填写部门名称");
+        page = b.Post(page, V("t_name", "人事部"), "btn_save");
+        page = b.Post(page, V("t_name", "技术部"), "btn_save");
+        Says(page, "部门已经添加");
+        Assert.Contains("人事部", page.Html);
+        Assert.Contains("技术部", page.Html);
+
+        string target(Page p, string id, int row) => Regex.Match(p.Doc.QuerySelectorAll($"a[id*={id}]").ElementAt(row).GetAttribute("href"), @"'([^']+)'").Groups[1].Value;
+        page = b.Post(page, V("__EVENTTARGET", target(page, "lb_edit", 0)));
+        page = b.Post(page, V("t_Name", "研发部", "__EVENTTARGET", target(page, "lb_save", 0)));
+        page = b.Get("/company/settings/department.aspx");
+        Assert.Contains("研发部", page.Html);
+        page = b.Post(page, V("__EVENTTARGET", target(page, "lb_delete", 1)));
+        page = b.Get("/company/settings/department.aspx");
+        Assert.Contains("研发部", page.Html);
+        Assert.DoesNotContain("人事部", page.Html);
+    }
+
+    [Fact]
+    public void C08_Applications_AgreeAndReject()
+    {
+        var b = NewCompany(out string user);
+        Seed(user, "Person", 0, "应聘甲", "应聘乙");
+        Seed(user, "Company", 30, "不在此列");
+        var list = b.Get("/company/recruitment/");
+        Assert.EndsWith("/applyjob.aspx", list.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Contains("应聘甲", list.Html);
+        Assert.Contains("应聘乙", list.Html);
+        Assert.DoesNotContain("不在此列", list.Html);
+        var ids = new[] { "应聘甲", "应聘乙" }.Select(n => Regex.Match(list.Html, n + @"</a>.*?applyjobagree.aspx\?id=(\d+)", RegexOptions.Singleline).Groups[1].Value).ToArray();
+
+        var agree = b.Get("/company/recruitment/applyjobagree.aspx?id=" + ids[0]);
+        agree = b.Post(agree, V("t_Time", "周一上午", "t_Address", "会议室"), "btn_save");
+        Says(agree, "面试通知已经发送");
+        Assert.Equal("同意面试申请", agree.Doc.QuerySelector("[id$=l_status]").TextContent);
+        Says(b.Post(b.Get("/company/recruitment/ApplyJobReject.aspx?id=" + ids[1]), V("t_RejectMessage", "不合适"), "btn_save"), "已经拒绝面试");
+
+        Assert.Contains("应聘乙", b.Get("/company/recruitment/applyjob.aspx?s=32").Html);
+        Assert.DoesNotContain("应聘乙", b.Get("/company/recruitment/applyjob.aspx?s=31").Html);
+        // Another company's row can't be opened.
+        var other = NewCompany(out _);
+        Assert.Equal("/", other.Get("/company/recruitment/applyjobagree.aspx?id=" + ids[0]).Url.AbsolutePath);
+    }
+
+    [Fact]
+    public void C09_Invitations_ListAndResend()
+    {
+        var b = NewCompany(out string user);
+        Seed(user, "Company", 30, "受邀甲", "受邀乙");
+        Seed(user, "Person", 0, "应聘者");
+        var list = b.Get("/company/recruitment/invitation.aspx");
+        Assert.Contains("受邀甲", list.Html);
+        Assert.Contains("受邀乙", list.Html);
+        Assert.DoesNotContain("应聘者", list.Html);
+        string id = Regex.Match(list.Html, @"InvitationEdit.aspx\?id=(\d+)").Groups[1].Value;
+        var edit = b.Post(b.Get("/company/recruitment/InvitationEdit.aspx?id=" + id), V("t_Msg", "请周三来面试"), "btn_save");
+        Says(edit, "面试邀请已经重新发送");
+        Assert.Contains("请周三来面试", b.Get("/company/").Html);
+        Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/recruitment/InvitationEdit.aspx?id=" + id).Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+}
