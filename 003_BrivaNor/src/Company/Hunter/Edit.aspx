@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Edit.aspx.cs" Inherits="BrivaNor.Company.Hunter.Edit" MasterPageFile="~/Company/Master.Master" %>
+<%@ Register Src="~/Company/UserControls/Nav.ascx" TagPrefix="uc" TagName="Nav" %>
+<%@ Register Src="~/Company/Hunter/Menu.ascx" TagPrefix="uc" TagName="Menu" %>
+<%@ Register Src="~/Company/Hunter/UC_PostEdit.ascx" TagPrefix="uc" TagName="UC_PostEdit" %>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <uc:Nav ID="Nav2" runat="server" />
+    <uc:Menu ID="Menu1" runat="server" />
+    <uc:UC_PostEdit ID="UC_PostEdit" runat="server" />
+</asp:Content>
