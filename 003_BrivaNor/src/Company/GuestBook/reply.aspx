@@ -5,10 +5,14 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
-    <asp:Label ID="l_Person" runat="server" />
-    <asp:Label ID="l_AddTime" runat="server" />
-    <asp:Label ID="l_neirong" runat="server" />
-    <asp:TextBox ID="t_reply" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" />
-    <asp:ImageButton ID="btn_save" runat="server" OnClick="btn_save_Click1" />
+    <h3>回复留言</h3>
+    <table>
+        <tr><td>留言人：</td><td><asp:Label ID="l_Person" runat="server" /></td></tr>
+        <tr><td>时间：</td><td><asp:Label ID="l_AddTime" runat="server" /></td></tr>
+        <tr><td>内容：</td><td><asp:Label ID="l_neirong" runat="server" /></td></tr>
+        <tr><td>回复：</td><td><asp:TextBox ID="t_reply" runat="server" TextMode="MultiLine" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="t_reply" ErrorMessage="请填写回复内容" Display="Dynamic" /></td></tr>
+    </table>
+    <asp:ImageButton ID="btn_save" runat="server" AlternateText="回复" OnClick="btn_save_Click1" />
+    <p><a href="default.aspx">返回留言列表</a></p>
 </asp:Content>

@@ -46,7 +46,7 @@ namespace BrivaNor.Company.Recruitment {
 
             Model.PersonYPmanage.Models.SearchKey key = new Model.PersonYPmanage.Models.SearchKey();
             key.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
-            key.WhoSend = Model.PersonYPmanage.Enums.WhoSendType.Company;
+            key.WhoSend = Model.PersonYPmanage.Enums.WhoSendType.Companyfavorite;
 
             List<Model.PersonYPmanage.Models.ListItem> list = BLL.PersonYPmanage.PersonYPmanage.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
 

@@ -5,14 +5,16 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
-    <asp:Image ID="Image_Template" runat="server" />
-    <asp:Label ID="Label_Current_Skin_Name" runat="server" />
+    <h3>企业主页风格</h3>
+    <p>当前皮肤：<asp:Label ID="Label_Current_Skin_Name" runat="server" /></p>
+    <asp:Image ID="Image_Template" runat="server" AlternateText="当前皮肤" />
     <asp:Panel ID="Panel_CanSetSkin" runat="server">
+        <asp:Repeater ID="RP1" runat="server">
+            <ItemTemplate>
+                <div><img src="<%# Eval("TemplateFloder") %>/cover.jpg" alt="<%# Eval("Title") %>" /> <%# Eval("Title") %>
+                    <a href="skin.aspx?setskin=<%# Eval("SkinID") %>">使用此皮肤</a></div>
+            </ItemTemplate>
+        </asp:Repeater>
     </asp:Panel>
-    <asp:Repeater ID="RP1" runat="server">
-        <ItemTemplate>
-        </ItemTemplate>
-    </asp:Repeater>
-    <asp:Panel ID="Panel_CanNotSetSkin" runat="server">
-    </asp:Panel>
+    <asp:Panel ID="Panel_CanNotSetSkin" runat="server">知企招聘企业才能更换企业主页皮肤。</asp:Panel>
 </asp:Content>
