@@ -6,5 +6,6 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
+    <h3>猎头服务</h3>
     <uc:UC_PostEdit ID="UC_PostEdit" runat="server" />
 </asp:Content>

@@ -5,4 +5,7 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <uc:Nav ID="Nav2" runat="server" />
     <uc:Menu ID="Menu1" runat="server" />
+    <h3>在线充值</h3>
+    <p><a href="/company/money/default.aspx">财务记录</a></p>
+    <p>请选择支付方式：<a href="/InternetBank.aspx">网银在线</a></p>
 </asp:Content>
