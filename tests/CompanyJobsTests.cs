@@ -271,4 +271,99 @@ public class CompanyJobsTests
         Assert.Contains("请周三来面试", b.Get("/company/").Html);
         Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/recruitment/InvitationEdit.aspx?id=" + id).Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
+    [Fact]
+    public void C10_FavouriteAndDownloadedResumes()
+    {
+        var b = NewCompany(out string user);
+        Seed(user, "Companyfavorite", 0, "收藏甲", "收藏乙");
+        Seed(user, "Company", 30, "受邀者");
+        var fav = b.Get("/company/recruitment/favoriteresumes.aspx");
+        Assert.Contains("收藏甲", fav.Html);
+        Assert.Contains("收藏乙", fav.Html);
+        Assert.DoesNotContain("受邀者", fav.Html);
+        var del = fav.Doc.QuerySelectorAll("a[id*=lb_delete]").First().GetAttribute("href");
+        fav = b.Post(fav, V("__EVENTTARGET", Regex.Match(del, @"'([^']+)'").Groups[1].Value));
+        Assert.Single(fav.Doc.QuerySelectorAll("a[id*=lb_delete]"));
+        Assert.Contains("还没有下载简历", b.Get("/company/recruitment/downloadedresumes.aspx").Html);
+    }
+
+    [Fact]
+    public void C12_GuestBook_CloseOpenAndReply()
+    {
+        var b = NewCompany(out string user);
+        var people = Seed(user, "Person", 0, "留言甲", "留言乙");
+        foreach (var p in people)
+            site.Db("insert into GuestBook (PostID, username, qyname, neirong, addtime) values (0, @p0, @p1, @p2, @p3)", p, user, "你好" + p, Site.Date());
+        var page = b.Get("/company/guestbook/default.aspx");
+        Assert.Contains("你好" + people[0], page.Html);
+        Assert.Contains("你好" + people[1], page.Html);
+        page = b.Post(page, null, page.Doc.QuerySelector("input[name$=btn_open]") != null ? "btn_open" : "btn_close");
+        string state = page.Doc.QuerySelector("[id$=l_Status]").TextContent;
+        page = b.Post(page, null, state == "留言簿已经启用" ? "btn_close" : "btn_open");
+        Assert.NotEqual(state, page.Doc.QuerySelector("[id$=l_Status]").TextContent);
+
+        string id = Regex.Match(page.Html, @"reply.aspx\?id=(\d+)").Groups[1].Value;
+        var reply = b.Get("/company/guestbook/reply.aspx?id=" + id);
+        Says(b.Post(reply, V("t_reply", ""), "btn_save"), "请填写回复内容");
+        Says(b.Post(reply, V("t_reply", "欢迎来面试"), "btn_save"), "已经回复");
+        Assert.Contains("欢迎来面试", b.Get("/company/guestbook/default.aspx").Html);
+    }
+
+    [Fact]
+    public void C13_C14_SkinNeedsFamousAccount_SmsSettingsKept()
+    {
+        var b = NewCompany(out string user);
+        var skin = b.Get("/company/settings/skin.aspx");
+        Assert.Contains("默认皮肤", skin.Html);
+        Assert.Contains("知企招聘企业才能更换企业主页皮肤", skin.Html);
+
+        var sms = b.Get("/company/settings/sms.aspx");
+        Says(b.Post(sms, V("CheckBoxList1$1", "f"), "btn_save"), "已经保存");
+        sms = b.Get("/company/settings/sms.aspx");
+        Assert.False(sms.Doc.QuerySelector("input[name$='CheckBoxList1$0']").HasAttribute("checked"));
+        Assert.True(sms.Doc.QuerySelector("input[name$='CheckBoxList1$1']").HasAttribute("checked"));
+    }
+
+    [Fact]
+    public void C15_ChangePasswordAndSignOut()
+    {
+        var b = NewCompany(out string user);
+        var page = b.Get("/company/account/password.aspx");
+        Assert.Equal(user, page.Doc.QuerySelector("[id$=l_username]").TextContent);
+        Says(b.Post(page, V("t_old_passsword", "wrong1", "t_new_passsword", "newpass1", "t_new_passsword2", "newpass1"), "btn_save"), "密码修改失败");
+        Says(b.Post(page, V("t_old_passsword", "secret1", "t_new_passsword", "newpass1", "t_new_passsword2", "newpass1"), "btn_save"), "密码修改成功");
+
+        Assert.EndsWith("/login.aspx", b.Get("/company/signout.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.EndsWith("/login.aspx", b.Get("/company/default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        var login = b.Post(b.Get("/login.aspx"), V("t_login_p_uid_company", user, "t_login_p_psw_company", "newpass1"), "btn_company_signin");
+        Assert.Equal("/Company/Default.aspx", login.Url.AbsolutePath, ignoreCase: true);
+    }
+
+    [Fact]
+    public void C16_BillingRecordsAndRecharge()
+    {
+        var b = NewCompany(out string user);
+        var all = b.Get("/company/money/default.aspx");
+        Assert.Equal("10", all.Doc.QuerySelector("[id$=l_RemainAmount]").TextContent);
+        Assert.Contains("新用户注册", all.Html);
+        Assert.Contains("新用户注册", b.Get("/company/money/add.aspx").Html);
+        Assert.Contains("还没有记录", b.Get("/company/money/cost.aspx").Html);
+        Assert.Contains("/InternetBank.aspx", b.Get("/company/money/checkout.aspx").Html);
+    }
+
+    [Fact]
+    public void C17_EntrustPositionToHeadhunters()
+    {
+        var b = NewCompany(out string user);
+        var add = b.Get("/company/hunter/add.aspx");
+        var fields = V("DDL_JobTree$hd_Value", "1", "T_Postname", "猎头" + user, "DDL_WorkCity$hd_Value", "1", "JobMan", "3", "DDL_WorkExperience$hd_Value", "1",
+            "DDL_Salary$hd_Value", "1", "DDL_Education$hd_Value", "1", "DDL_JobType$hd_Value", "1", "TextBox_Requirements", "要求", "TextBox_Contacts", "张三");
+        fields["DDL_Salary$hd_Value"] = "";
+        Says(b.Post(add, fields, "btn_save"), "请选择月薪");
+        fields["DDL_Salary$hd_Value"] = "1";
+        Says(b.Post(add, fields, "btn_save"), "猎头申请已经提交");
+        var list = b.Get("/company/hunter/default.aspx");
+        Assert.Contains("猎头" + user, list.Html);
+        Assert.Contains("/company/hunter/edit.aspx?id=", list.Html);
+    }
 }
