@@ -366,4 +366,21 @@ public class CompanyJobsTests
         Assert.Contains("猎头" + user, list.Html);
         Assert.Contains("/company/hunter/edit.aspx?id=", list.Html);
     }
+    [Fact]
+    public void C11_SearchTalent_OldPages()
+    {
+        NewCompany(out string user);
+        string name = Unique("才");
+        site.Db("insert into WillJob (pname, prealname, psex, Professional, LatestUpdate) values (@p0, @p1, '女', '会计', @p2)", Unique("pp"), name, Site.Date());
+        var b = new Browser(site);
+        b.Post(b.Get("/login.aspx"), V("username", user, "password", "secret1", "RadioButtonList1", "company"), "ImageButton1");
+        Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["qyUser"]);
+        var search = b.Get("/company/search_person.aspx");
+        var found = b.Post(search, V("TextBox1", name), "Button2");
+        Assert.EndsWith("/search_Personzl.aspx", found.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Contains(name, found.Html);
+        Assert.DoesNotContain(name, b.Post(search, V("TextBox1", "无此人" + name), "Button2").Html);
+        // Signed out: the old pages send to the login page.
+        Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/search_person.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
 }
