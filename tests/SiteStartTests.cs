@@ -19,8 +19,8 @@ public class SiteStartTests
             pname, name, isPast, Site.Date(), Site.Date(30));
 
     void Job(string pname, string title) =>
-        site.Db("insert into invite_info (zpzw, qyname, ExperienceID, SalaryTypeID, EducationTypeID, zpfromid, addtime, uptime, overtime, ispast) " +
-                "values (@p0, @p1, 1, 2, 3, '2', @p2, @p2, @p3, 1)", title, pname, Site.Date(), Site.Date(30));
+        site.Db("insert into invite_info (zpzw, qyname, zpzwid, ExperienceID, SalaryTypeID, EducationTypeID, zpfromid, addtime, uptime, overtime, ispast) " +
+                "values (@p0, @p1, 2, 1, 2, 3, '2', @p2, @p2, @p3, 1)", title, pname, Site.Date(), Site.Date(30));
 
     [Fact]
     public void V01_HomePage_ShowsLatestJobsNewsAndAds()
@@ -45,8 +45,11 @@ public class SiteStartTests
         // Only companies that passed review show their jobs.
         Assert.DoesNotContain("职位" + hidden, home.Html);
 
-        var ad = new Browser(site).Get("/html/ashx/globla.ashx?action=topad");
-        Assert.Contains("/go/" + c, ad.Html);
+        // The page's script fills the ad and the latest companies from the home handler.
+        Assert.Contains("globla.ashx?action=", home.Html);
+        var b = new Browser(site);
+        Assert.Contains("/go/" + c, b.Get("/html/ashx/globla.ashx?action=topad").Html);
+        Assert.Contains("\"CompanyPname\":\"" + c + "\"", b.Get("/html/ashx/globla.ashx?action=newzp").Html);
     }
 
     [Fact]
@@ -61,6 +64,7 @@ public class SiteStartTests
         var page = person.Post(person.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = p, ["t_login_p_psw_person"] = "secret1" }, "btn_person_signin");
         Assert.Equal("/Person/Default.aspx", page.Url.AbsolutePath, ignoreCase: true);
         Assert.NotNull(person.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
+        Assert.Equal("1", person.Get("/Ajax/js_check_person_login.aspx").Html.Trim());
 
         var company = new Browser(site);
         page = company.Post(company.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = c, ["t_login_p_psw_company"] = "secret2" }, "btn_company_signin");
@@ -110,6 +114,7 @@ public class SiteStartTests
         // Signed-out visitor: the login check answers 0; a search hint without a key answers nothing.
         Assert.Equal("0", b.Get("/Ajax/js_check_person_login.aspx").Html.Trim());
         Assert.Equal("", b.Get("/Ajax/js_auto_fill_dropdownlist.aspx").Html.Trim());
+        Assert.Contains("set_top_search_key('软件工程师')", b.Get("/Ajax/js_auto_fill_dropdownlist.aspx?key=" + Uri.EscapeDataString("软件")).Html);
     }
 
     [Fact]
