@@ -316,6 +316,13 @@ public class CompanyJobsTests
         var skin = b.Get("/company/settings/skin.aspx");
         Assert.Contains("默认皮肤", skin.Html);
         Assert.Contains("知企招聘企业才能更换企业主页皮肤", skin.Html);
+        // A famous company within its service time picks a skin from the list.
+        site.Db("update Company_Basemeans set famous = 1, overtime = @p1 where pname = @p0", user, Site.Date(30));
+        site.Db("insert into Company_Skin (Company_Skin_ID, Title, TemplateFloder) values (@p0, @p1, '/CompanyHome/Template/Company/default')", Random.Shared.Next(1000, 1000000), "皮肤" + user);
+        skin = b.Get("/company/settings/skin.aspx");
+        string set = Regex.Match(skin.Html, "皮肤" + user + @"\s*<a href=""(skin.aspx\?setskin=[0-9.]+)""").Groups[1].Value;
+        Says(b.Get("/company/settings/" + set), "您的主页皮肤已经修改");
+        Assert.Equal("皮肤" + user, b.Get("/company/settings/skin.aspx").Doc.QuerySelector("[id$=Label_Current_Skin_Name]").TextContent);
 
         var sms = b.Get("/company/settings/sms.aspx");
         Says(b.Post(sms, V("CheckBoxList1$1", "f"), "btn_save"), "已经保存");
