@@ -356,6 +356,17 @@ public class CompanyJobsTests
         Assert.Contains("新用户注册", b.Get("/company/money/add.aspx").Html);
         Assert.Contains("还没有记录", b.Get("/company/money/cost.aspx").Html);
         Assert.Contains("/InternetBank.aspx", b.Get("/company/money/checkout.aspx").Html);
+        // The old billing page (old sign-in) lists the same ledger.
+        var old = new Browser(site);
+        old.Post(old.Get("/login.aspx"), V("username", user, "password", "secret1", "RadioButtonList1", "company"), "ImageButton1");
+        Assert.Contains("新用户注册", old.Get("/company/goldManage.aspx").Html);
+        // WeChat Pay: the QR code is drawn; a payment notice is never confirmed, so nothing is credited.
+        using var http = new HttpClient { BaseAddress = new Uri(site.Url + "/") };
+        var qr = http.GetByteArrayAsync("WxPayAPI/MakeQRCode.aspx?data=weixin://pay/" + user).Result;
+        Assert.Equal("PNG", System.Text.Encoding.ASCII.GetString(qr, 1, 3));
+        var notice = http.PostAsync("WxPayAPI/pay/ResultPage.aspx", new StringContent("<xml><return_code>SUCCESS</return_code><attach>" + user + "</attach></xml>")).Result;
+        Assert.Contains("<return_code>FAIL</return_code>", notice.Content.ReadAsStringAsync().Result);
+        Assert.Equal("10", b.Get("/company/money/default.aspx").Doc.QuerySelector("[id$=l_RemainAmount]").TextContent);
     }
 
     [Fact]
