@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UpLoadTemplateImg.aspx.cs" Inherits="BrivaNor.Company.UpLoadTemplateImg" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+</body>
+</html>

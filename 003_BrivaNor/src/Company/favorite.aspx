@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../favorite.aspx.cs" Inherits="BrivaNor.Company_favorite" %>
+<%@ Register Src="~/ascx/PageTop2.ascx" TagPrefix="uc" TagName="ascx_PageTop2" %>
+<%@ Register Src="~/Company/LeftDH.ascx" TagPrefix="uc" TagName="LeftDH" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
+        <uc:LeftDH ID="LeftPage" runat="server" />
+        <asp:Repeater ID="RP1" runat="server">
+            <ItemTemplate>
+            </ItemTemplate>
+        </asp:Repeater>
+        <div id="paging" runat="server"></div>
+        <uc:ascx_PageFooter ID="PageFooter" runat="server" />
+    </form>
+</body>
+</html>
