@@ -401,4 +401,25 @@ public class CompanyJobsTests
         // Signed out: the old pages send to the login page.
         Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/search_person.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
+    [Fact]
+    public void C02_OldRegistrationPages()
+    {
+        var b = new Browser(site);
+        var protocol = b.Get("/company/reg.aspx");
+        Assert.NotNull(protocol.Doc.QuerySelector("a[href='reg1.aspx']"));
+        var reg = b.Get("/company/reg1.aspx");
+        Assert.NotEmpty(reg.Doc.QuerySelectorAll("select[name=PurviewDDL] option"));
+        b.Get("/ascx/RndNumber.aspx");
+        Assert.Equal("验证码错误！", b.Post(reg, V("uname", Unique("old"), "pwd", "secret1", "pwd1", "secret1", "question", "q", "answer", "a",
+            "email", "old@example.com", "ucode", "wrong1"), "Button2").Alert);
+        Assert.Equal("注册名不能包含中文", b.Post(reg, V("uname", "旧企业", "ucode", "x"), "Button2").Alert);
+
+        // Basic data: the old page shows the company's row to its old sign-in (cookie qyUser).
+        NewCompany(out string user);
+        var old = new Browser(site);
+        old.Post(old.Get("/login.aspx"), V("username", user, "password", "secret1", "RadioButtonList1", "company"), "ImageButton1");
+        var basics = old.Get("/company/reg_Basemeans.aspx");
+        Assert.Equal("公司" + user, basics.Doc.QuerySelector("input[name=TextBox1]").GetAttribute("value"));
+        Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/reg_Basemeans.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
 }
