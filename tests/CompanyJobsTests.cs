@@ -422,4 +422,25 @@ public class CompanyJobsTests
         Assert.Equal("公司" + user, basics.Doc.QuerySelector("input[name=TextBox1]").GetAttribute("value"));
         Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/reg_Basemeans.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
+    [Fact]
+    public void C01_RegisterByEmail_SmsCodeAndLicenceFirst()
+    {
+        var b = new Browser(site);
+        string mobile = Mobile(), user = Unique("c01m") + "@example.com";
+        Assert.Contains("\"code\":0", b.Get("/company/register/default.aspx?action=sendYZM&T_mobile=" + mobile).Html);
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["yzm"].Value;
+        Assert.Contains(mobile + "\t1\t#code#=" + code, File.ReadAllText(Path.Combine(site.SiteRoot, "App_Data", "sms.txt")));
+        Assert.Contains("\"code\":-1", b.Get("/company/register/default.aspx?action=sendYZM&T_mobile=").Html);
+
+        var form = b.Get("/company/register/default.aspx");
+        var fields = V("t_Username", user, "t_Pwd", "secret1", "t_Pwd2", "secret1", "t_CompanyName", "公司" + user, "t_qylxr", "李四", "t_qylxmobile", mobile);
+        Assert.Equal("请首先上传营业执照", b.Post(form, fields, "btn_register").Alert);
+        fields["t_yyzz_msg"] = Upload(b, "/company/register/UploadZhiZhao.aspx", "file_upload").Html.Substring(2);
+        fields["t_Username"] = "notanemail";
+        Assert.Equal("email格式不正确", b.Post(form, fields, "btn_register").Alert);
+        fields["t_Username"] = user;
+        var done = b.Post(form, fields, "btn_register");
+        Assert.EndsWith("/successfully.aspx", done.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Contains("公司" + user, b.Get("/company/").Html);
+    }
 }
