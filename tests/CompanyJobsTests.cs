@@ -169,6 +169,12 @@ public class CompanyJobsTests
         Says(b.Post(map, V("mapkey_Text", ""), "btn_save"), "请标注地图位置");
         Says(b.Post(map, V("mapkey_Text", "120.15,30.28"), "btn_save"), "标注地图位置已经保存");
         Assert.DoesNotContain("/company/profile/map.aspx'", b.Get("/company/").Html);
+
+        var vcr = b.Get("/company/profile/vcr.aspx");
+        vcr = b.Post(vcr, V("t_VideoUrl", "http://localhost/" + user + ".flv"), "btn_save");
+        Assert.Equal("你的企业VCR视频已经提交，请等待管理员审核", vcr.Alert);
+        Assert.Contains("正在等待审核", vcr.Html);
+        Assert.Equal("你的企业VCR视频已经删除", b.Post(vcr, V("t_VideoUrl", ""), "btn_save").Alert);
     }
 
     [Fact]
@@ -203,6 +209,11 @@ public class CompanyJobsTests
         list = b.Post(list, V("__EVENTTARGET", Regex.Match(stop, @"'([^']+)'").Groups[1].Value));
         Assert.Contains(titles[1], list.Html);
         Assert.Empty(list.Doc.QuerySelectorAll("a[id*=lb_stop]"));
+        // Promotion: applying for "urgent" waits for review and takes the link away.
+        var urgent = list.Doc.QuerySelectorAll("a[id*=lb_urgent]").First().GetAttribute("href");
+        list = b.Post(list, V("__EVENTTARGET", Regex.Match(urgent, @"'([^']+)'").Groups[1].Value));
+        Says(list, "申请已经提交，请等待审核");
+        Assert.Single(list.Doc.QuerySelectorAll("a[id*=lb_urgent]"));
     }
 
     [Fact]
