@@ -391,9 +391,17 @@ public class CompanyJobsTests
         Says(b.Post(add, fields, "btn_save"), "请选择月薪");
         fields["DDL_Salary$hd_Value"] = "1";
         Says(b.Post(add, fields, "btn_save"), "猎头申请已经提交");
+        // A second request within 30 seconds is refused.
+        Says(b.Post(add, fields, "btn_save"), "请勿重复提交");
         var list = b.Get("/company/hunter/default.aspx");
         Assert.Contains("猎头" + user, list.Html);
-        Assert.Contains("/company/hunter/edit.aspx?id=", list.Html);
+        string edit = Regex.Match(list.Html, @"/company/hunter/edit.aspx\?id=\d+").Value;
+        b.Cookies.GetCookies(new Uri(site.Url))["HunterAdd"].Expired = true;
+        var page = b.Get(edit);
+        Assert.Equal("猎头" + user, page.Doc.QuerySelector("input[name$=T_Postname]").GetAttribute("value"));
+        fields["T_Postname"] = "改名" + user;
+        Says(b.Post(page, fields, "btn_save"), "猎头申请已经提交");
+        Assert.Contains("改名" + user, b.Get("/company/hunter/default.aspx").Html);
     }
     [Fact]
     public void C11_SearchTalent_OldPages()
