@@ -20,12 +20,10 @@
         <div id="famousdiv" runat="server"></div>
         <div id="changediv" runat="server"></div>
         <asp:Repeater ID="RP_Team" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><div><%# Eval("team_name") %>：<%# Eval("up_money") %>点/<%# Eval("up_time") %>天 <a href="Default1.aspx?cation=<%# Eval("id") %>">升级</a></div></ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="RP_Team2" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><div><%# Eval("team_name") %>：<%# Eval("up_money") %>点/<%# Eval("up_time") %>天 <a href="Default1.aspx?cation=<%# Eval("id") %>">升级</a></div></ItemTemplate>
         </asp:Repeater>
     </form>
     <div>

@@ -16,10 +16,11 @@
         <asp:Label ID="Label_Current_Skin_Name" runat="server" />
         <asp:Panel ID="Panel_CanSetSkin" runat="server">
         </asp:Panel>
+        <table><tr><th>皮肤</th><th>操作</th></tr>
         <asp:Repeater ID="RP1" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><tr><td><img src="<%# Eval("TemplateFloder") %>/cover.jpg" alt="<%# Eval("Title") %>" /> <%# Eval("Title") %></td><td><a href="Skin.aspx?setskin=<%# Eval("SkinID") %>">使用此皮肤</a></td></tr></ItemTemplate>
         </asp:Repeater>
+        </table>
         <asp:Panel ID="Panel_CanNotSetSkin" runat="server">
         </asp:Panel>
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />

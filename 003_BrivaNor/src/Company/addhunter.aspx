@@ -29,10 +29,11 @@
         <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
         <asp:Panel ID="P2" runat="server">
         </asp:Panel>
+        <table><tr><th>职位</th><th>添加时间</th><th>操作</th></tr>
         <asp:Repeater ID="RP1" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><tr><td><%# Eval("jobclass") %></td><td><%# Eval("addtime") %></td><td><a href="addhunter.aspx?id=<%# Eval("id") %>">修改</a></td></tr></ItemTemplate>
         </asp:Repeater>
+        </table>
         <asp:Label ID="LbRecord" runat="server" />
         <asp:Label ID="CurrentPage" runat="server" />
         <asp:Label ID="TotalPage" runat="server" />

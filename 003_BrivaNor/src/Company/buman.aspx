@@ -13,10 +13,11 @@
     <form id="form1" runat="server">
         <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
         <uc:LeftDH ID="LeftPage" runat="server" />
+        <table><tr><th>部门</th><th>添加时间</th></tr>
         <asp:Repeater ID="RP1" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><tr><td><%# Eval("bumen_name") %></td><td><%# Eval("addtime") %></td></tr></ItemTemplate>
         </asp:Repeater>
+        </table>
         <asp:Button ID="del_Button1" runat="server" Text="del_Button1" OnClick="del_Button1_Click" />
         <div id="paging" runat="server"></div>
         <uc:ascx_PageFooter ID="PageFooter1" runat="server" />

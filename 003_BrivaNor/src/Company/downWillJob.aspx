@@ -13,10 +13,11 @@
     <form id="form1" runat="server">
         <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
         <uc:LeftDH ID="LeftPage" runat="server" />
+        <table><tr><th>简历</th><th>说明</th><th>下载时间</th></tr>
         <asp:Repeater ID="RP1" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><tr><td><a href="/personhome/resume.aspx?id=<%# Eval("WillJobID") %>" target="_blank"><%# Eval("WillJobID") %></a></td><td><%# Eval("msg") %></td><td><%# Eval("DownloadDate") %></td></tr></ItemTemplate>
         </asp:Repeater>
+        </table>
         <div id="paging" runat="server"></div>
         <uc:ascx_PageFooter ID="PageFooter1" runat="server" />
     </form>

@@ -15,10 +15,11 @@
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:RadioButtonList ID="RB1" runat="server" />
         <asp:DropDownList ID="DropDownList1" runat="server" />
+        <table><tr><th>职位</th><th>发布时间</th><th>到期时间</th><th>浏览</th><th>操作</th></tr>
         <asp:Repeater ID="RP1" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><tr><td><a href="/companyhome/post.aspx?id=<%# Eval("id") %>" target="_blank"><%# Eval("zpzw") %></a></td><td><%# Eval("addtime") %></td><td><%# Eval("overtime") %></td><td><%# Eval("lookcount") %></td><td><a href="issuejobManage.aspx?Action=F5&amp;id=<%# Eval("id") %>">刷新</a> <a href="issuejobManage.aspx?Action=Pause&amp;id=<%# Eval("id") %>">暂停/恢复</a> <a href="issuejobManage.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr></ItemTemplate>
         </asp:Repeater>
+        </table>
         <div id="paging" runat="server"></div>
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>

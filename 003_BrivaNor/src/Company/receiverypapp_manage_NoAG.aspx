@@ -13,10 +13,11 @@
     <form id="form1" runat="server">
         <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
         <uc:LeftDH ID="LeftPage" runat="server" />
+        <table><tr><th></th><th>求职者</th><th>应聘时间</th><th>回复</th><th>操作</th></tr>
         <asp:Repeater ID="RP1" runat="server">
-            <ItemTemplate>
-            </ItemTemplate>
+            <ItemTemplate><tr><td><input type="checkbox" name="Checkbox" value="<%# Eval("id") %>" /></td><td><a href="/personhome/resume.aspx?id=<%# Eval("WillJobID") %>" target="_blank"><%# Eval("PersonSessName") %></a></td><td><%# Eval("AddTime") %></td><td><%# Eval("CompanyMsg") %></td><td><a href="receiverypapp_manage_NoAG.aspx?id=<%# Eval("id") %>">删除</a></td></tr></ItemTemplate>
         </asp:Repeater>
+        </table>
         <div id="paging" runat="server"></div>
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
