@@ -367,6 +367,8 @@ public class CompanyJobsTests
         Assert.Contains("新用户注册", b.Get("/company/money/add.aspx").Html);
         Assert.Contains("还没有记录", b.Get("/company/money/cost.aspx").Html);
         Assert.Contains("/InternetBank.aspx", b.Get("/company/money/checkout.aspx").Html);
+        site.Db("insert into agent (name, buy, get_fj, get_fjover) values (@p0, '1000', '10', '20')", "代理" + user);
+        Assert.Contains("代理" + user, b.Get("/company/money/agent.aspx").Html);
         // The old billing page (old sign-in) lists the same ledger.
         var old = new Browser(site);
         old.Post(old.Get("/login.aspx"), V("username", user, "password", "secret1", "RadioButtonList1", "company"), "ImageButton1");
