@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../Company_sendypapp_manage.cs" Inherits="BrivaNor.Company_sendypapp_manage" %>
+<%@ Register Src="~/ascx/PageTop2.ascx" TagPrefix="uc" TagName="ascx_PageTop2" %>
+<%@ Register Src="~/Company/LeftDH.ascx" TagPrefix="uc" TagName="LeftDH" %>
+<%@ Register Src="~/ascx/PageFooter.ascx" TagPrefix="uc" TagName="ascx_PageFooter" %>
+
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
+        <uc:LeftDH ID="LeftPage" runat="server" />
+        <table><tr><th></th><th>求职者</th><th>邀请时间</th><th>邀请内容</th><th>操作</th></tr>
+        <asp:Repeater ID="RP1" runat="server">
+            <ItemTemplate><tr><td><input type="checkbox" name="Checkbox" value="<%# Eval("id") %>" /></td><td><a href="/personhome/resume.aspx?id=<%# Eval("WillJobID") %>" target="_blank"><%# Eval("PersonSessName") %></a></td><td><%# Eval("AddTime") %></td><td><%# Eval("CompanyMsg") %></td><td><a href="sendypapp_manage.aspx?id=<%# Eval("id") %>">删除</a></td></tr></ItemTemplate>
+        </asp:Repeater>
+        </table>
+        <div id="paging" runat="server"></div>
+        <uc:ascx_PageFooter ID="PageFooter" runat="server" />
+    </form>
+</body>
+</html>
