@@ -147,7 +147,7 @@ namespace BrivaNor.BLL.PersonYPmanage
             PersonPName = StrEncode.FormatStr(PersonPName);
             CompanyPName = StrEncode.FormatStr(CompanyPName);
             int iStatus = (int)Status;
-            string strWhoSendType = DAL.Basic.EnumHelper.GetEnumDisplayName(WhoSendType);
+            string strWhoSendType = WhoSendType.ToString();
             BrivaNor.DAL.PersonYPmanage.PersonYPmanage.Add(WillJobID, PersonPName, PostID,
                 CompanyPName, strWhoSendType, iStatus);
         }
@@ -294,7 +294,7 @@ inner join Person_Basemeans p on p.pname=a.PersonSessName
                 strWhere += @" and a.CompanySessName=N'" + EscapeSqlString(Key.CompanyPName) + "' ";
 
             if (Key.WhoSend.HasValue)
-                strWhere += " and a.WhoSend   ='" + DAL.Basic.EnumHelper.GetEnumDisplayName(Key.WhoSend.Value) + "' ";
+                strWhere += " and a.WhoSend   ='" + Key.WhoSend.Value + "' ";
             if (Key.Status.HasValue)
                 strWhere += " and a.isPast  =" + (int)Key.Status.Value + " ";
 
