@@ -1,20 +1,24 @@
 #!/usr/bin/env bash
-# Starts the site on 127.0.0.1: the SQL Server stand-in (stubs/SqlServer), fastcgi-mono-server4 and nginx.
+# Starts the site on 127.0.0.1: the SQL Server stand-in (stubs/SqlServer), the mail server stand-in (stubs/Smtp),
+# fastcgi-mono-server4 and nginx.
 # Prints the URL; Ctrl-C (or SIGTERM) stops them all.
-# Settings from the environment: SITE_PORT (8080), FCGI_PORT (9000), DB_PORT (14330),
-# RUN_DIR (run: logs, nginx files, the database in data/, the served copy of the site in site/),
+# Settings from the environment: SITE_PORT (8080), FCGI_PORT (9000), DB_PORT (14330), SMTP_PORT (2525),
+# RUN_DIR (run: logs, nginx files, the database in data/, the mails sent in mail/, the served copy of the site in site/),
 # SITE_SRC (003_BrivaNor/src, the site root that is copied to $RUN_DIR/site on each start).
 set -euo pipefail
 cd "$(dirname "$0")"
 SITE_PORT=${SITE_PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 DB_PORT=${DB_PORT:-14330}
+SMTP_PORT=${SMTP_PORT:-2525}
 RUN=$(realpath -m "${RUN_DIR:-run}")
 SRC=$(realpath "${SITE_SRC:-003_BrivaNor/src}")
 SITE=$RUN/site
 STANDIN=stubs/SqlServer/bin/Release/net10.0/SqlServer.dll
+SMTP=stubs/Smtp/bin/Release/net10.0/Smtp.dll
 
 [ -f "$STANDIN" ] || dotnet build -c Release stubs/SqlServer/SqlServer.csproj
+[ -f "$SMTP" ] || dotnet build -c Release stubs/Smtp/Smtp.csproj
 [ -f 003_BrivaNor/src/bin/BrivaNor.dll ] || dotnet build BrivaNor.slnx
 
 # The served copy: files newer in the source replace theirs, files the site wrote stay.
@@ -22,6 +26,7 @@ mkdir -p "$RUN/data" "$RUN/log" "$RUN/nginx" "$SITE"
 cp -a -u "$SRC/." "$SITE/"
 sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
        -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://localhost:$SITE_PORT\"#" "$SITE/web.config"
+sed -i -e "s#<SMTP_POST>[0-9]*</SMTP_POST>#<SMTP_POST>$SMTP_PORT</SMTP_POST>#" "$SITE/Config/Email.Config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
     host/nginx.conf > "$RUN/nginx/nginx.conf"
 # The statistics pages (001_ralraTia) are a second application at /ralraTia, with their own root and bin/.
@@ -52,6 +57,10 @@ port_open() { (exec 3<>"/dev/tcp/127.0.0.1/$1"); }
 dotnet "$STANDIN" --port "$DB_PORT" --data "$RUN/data" --init "BrivaNor=$SRC/MSSQL.txt" >"$RUN/log/sqlserver.log" 2>&1 &
 pids+=($!)
 wait_for "SQL Server stand-in" $! "grep -q 'listening on' '$RUN/log/sqlserver.log'"
+
+dotnet "$SMTP" --port "$SMTP_PORT" --mail "$RUN/mail" >"$RUN/log/smtp.log" 2>&1 &
+pids+=($!)
+wait_for "mail server stand-in" $! "grep -q 'listening on' '$RUN/log/smtp.log'"
 
 # No file watching: Mono unloads the application at once when web.config changes, killing the request that wrote
 # it (the installer's step 3 writes web.config, then creates the tables); the site reads web.config on its next start.

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Microsoft.Data.Sqlite;
+using MimeKit;
 using System.Text;
 using Xunit;
 
@@ -17,6 +18,8 @@ public sealed class Site : IDisposable
     public string SiteRoot => Path.Combine(Dir, "site");
     /// <summary>The SQL Server stand-in's port on 127.0.0.1.</summary>
     public int DbPort { get; }
+    /// <summary>Where the mail server stand-in (stubs/Smtp) keeps each mail the site sends, one .eml file a mail.</summary>
+    public string MailDir => Path.Combine(Dir, "mail");
     readonly Process start;
     readonly StringBuilder log = new StringBuilder();
 
@@ -27,11 +30,12 @@ public sealed class Site : IDisposable
         Dir = Directory.CreateTempSubdirectory("brivanor-").FullName;
         var psi = new ProcessStartInfo("bash", Path.Combine(root, "start.sh")) { RedirectStandardOutput = true, RedirectStandardError = true };
         psi.Environment["RUN_DIR"] = Dir;
-        var ports = FreePorts(3);
+        var ports = FreePorts(4);
         psi.Environment["SITE_PORT"] = ports[0].ToString();
         psi.Environment["FCGI_PORT"] = ports[1].ToString();
         psi.Environment["DB_PORT"] = ports[2].ToString();
         DbPort = ports[2];
+        psi.Environment["SMTP_PORT"] = ports[3].ToString();
         start = Process.Start(psi);
         start.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
         start.BeginErrorReadLine();
@@ -64,6 +68,10 @@ public sealed class Site : IDisposable
         for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
         cmd.ExecuteNonQuery();
     }
+
+    /// <summary>The mails sent to <paramref name="to"/> so far, oldest first.</summary>
+    public List<MimeMessage> Mails(string to) => Directory.GetFiles(MailDir, "*.eml").Order().Select(f => MimeMessage.Load(f))
+        .Where(m => m.To.Mailboxes.Any(a => a.Address.Equals(to, StringComparison.OrdinalIgnoreCase))).ToList();
 
     /// <summary>A date as the database keeps it, <paramref name="days"/> from now.</summary>
     public static string Date(double days = 0) => DateTime.Now.AddDays(days).ToString("yyyy-MM-dd HH:mm:ss.fff");
