@@ -58,7 +58,7 @@ dotnet "$STANDIN" --port "$DB_PORT" --data "$RUN/data" --init "BrivaNor=$SRC/MSS
 pids+=($!)
 wait_for "SQL Server stand-in" $! "grep -q 'listening on' '$RUN/log/sqlserver.log'"
 
-dotnet "$SMTP" --port "$SMTP_PORT" --mail "$RUN/mail" >"$RUN/log/smtp.log" 2>&1 &
+dotnet "$SMTP" "$SMTP_PORT" "$RUN/mail" >"$RUN/log/smtp.log" 2>&1 &
 pids+=($!)
 wait_for "mail server stand-in" $! "grep -q 'listening on' '$RUN/log/smtp.log'"
 

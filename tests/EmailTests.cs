@@ -28,14 +28,17 @@ public class EmailTests
         Assert.Contains("\"code\":0", b.Post(reg, new Dictionary<string, string> { ["user_login"] = login, ["hcomp_name"] = company,
             ["user_pwd"] = "p1", ["repassword"] = "p1", ["rand"] = Captcha(b) }).Html);
         b.Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "p1" });
+        // a firm with no e-mail address on file gets no mail
+        var find = b.Get("/lietou_Company/findpwd.aspx");
+        var sendForm = new Page { Url = find.Url, Doc = new HtmlParser().ParseDocument(find.Doc.Forms[1].OuterHtml) };
+        Assert.Contains("邮件发送异常", Regex.Unescape(b.Post(sendForm, new Dictionary<string, string> { ["n"] = login }).Html));
         b.Post(b.Get("/lietou_Company/basic.aspx"), new Dictionary<string, string> { ["icitys"] = "Shanghai", ["title"] = "Boss", ["hdLinkman"] = "Li",
             ["hdTelQh"] = "010", ["hdTelZj"] = "123", ["hdTelFj"] = "9", ["hd_phone"] = "139", ["email"] = email });
 
         var other = new Browser(site);
-        var find = other.Get("/lietou_Company/findpwd.aspx");
-        Assert.Contains(login.Substring(0, 4) + "****", Regex.Unescape(other.Post(find, new Dictionary<string, string> {
+        find = other.Get("/lietou_Company/findpwd.aspx");
+        Assert.Contains(email.Substring(0, 4) + "****", Regex.Unescape(other.Post(find, new Dictionary<string, string> {
             ["login_name"] = login, ["company_name"] = company, ["rand"] = Captcha(other) }).Html));
-        var sendForm = new Page { Url = find.Url, Doc = new HtmlParser().ParseDocument(find.Doc.Forms[1].OuterHtml) };
         Assert.Contains("邮件已发送", Regex.Unescape(other.Post(sendForm, new Dictionary<string, string> { ["n"] = login }).Html));
 
         var mail = Assert.Single(site.Mails(email));
