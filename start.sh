@@ -26,7 +26,6 @@ mkdir -p "$RUN/data" "$RUN/log" "$RUN/nginx" "$SITE"
 cp -a -u "$SRC/." "$SITE/"
 sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
        -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://localhost:$SITE_PORT\"#" "$SITE/web.config"
-sed -i -e "s#<SMTP_POST>[0-9]*</SMTP_POST>#<SMTP_POST>$SMTP_PORT</SMTP_POST>#" "$SITE/Config/Email.Config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
     host/nginx.conf > "$RUN/nginx/nginx.conf"
 # The statistics pages (001_ralraTia) are a second application at /ralraTia, with their own root and bin/.
@@ -58,6 +57,7 @@ dotnet "$STANDIN" --port "$DB_PORT" --data "$RUN/data" --init "BrivaNor=$SRC/MSS
 pids+=($!)
 wait_for "SQL Server stand-in" $! "grep -q 'listening on' '$RUN/log/sqlserver.log'"
 
+sed -i -e "s#<SMTP_POST>[0-9]*</SMTP_POST>#<SMTP_POST>$SMTP_PORT</SMTP_POST>#" "$SITE/Config/Email.Config"
 dotnet "$SMTP" "$SMTP_PORT" "$RUN/mail" >"$RUN/log/smtp.log" 2>&1 &
 pids+=($!)
 wait_for "mail server stand-in" $! "grep -q 'listening on' '$RUN/log/smtp.log'"
