@@ -1,0 +1,456 @@
+using System.Text.RegularExpressions;
+using Microsoft.Data.SqlClient;
+using Xunit;
+
+namespace BrivaNor.Tests;
+
+/// <summary>Visitor jobs V02-V19: the lists and pages a visitor browses. The rows they list are made by other
+/// jobs' pages (a company posts a job...); here they are put in the stand-in directly by <see cref="Seed"/>.</summary>
+[Collection("site")]
+public class VisitorTests
+{
+    readonly Site site;
+    readonly string tag = "v" + Guid.NewGuid().ToString("N").Substring(0, 8);
+    public VisitorTests(Site site) => this.site = site;
+
+    /// <summary>Runs T-SQL with @p0, @p1... on the site's database (the connection string of the served
+    /// web.config); returns the first column of the first row (ids: end the batch with SELECT @@IDENTITY).</summary>
+    object Seed(string sql, params object[] args)
+    {
+        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
+        string cs = Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false";
+        using var con = new SqlConnection(cs);
+        con.Open();
+        using var cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+        return cmd.ExecuteScalar();
+    }
+
+    /// <summary>A company (login, public profile) with two current posts, the first urgent; returns the post ids.</summary>
+    int[] CompanyWithPosts(string pname)
+    {
+        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
+             "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, piczp, qycltime, up_time, TemplateNum, TradeID) " +
+             "VALUES (@p0, @p1, N'广东', N'简介' + @p1, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, '2010-01-01', getdate(), 1, 1)", pname, "公司" + pname);
+        return new[] { "urgent", "plain" }.Select((kind, i) => Convert.ToInt32(Seed(
+            "INSERT INTO invite_info (zpzwid, zpzw, gztype, zprs, zpsex, zpminyear, zpmaxyear, zpfromid, zpmoney, zpother, qyname, addtime, uptime, overtime, urgent, famous, lookcount, EducationTypeID, ExperienceID, SalaryTypeID, ispast, Hunter, desp) " +
+            "VALUES (1, @p0, 1, 2, N'不限', 18, 40, 1, '3000', N'要求', @p1, getdate(), getdate(), dateadd(day, 30, getdate()), @p2, '1', 0, 1, 1, 1, 1, 0, N'职位描述');" +
+            "SELECT @@IDENTITY", "职位" + kind + pname, pname, i == 0 ? 2 : 1))).ToArray();
+    }
+
+    [Fact]
+    public void V02_SearchAndBrowseJobs()
+    {
+        var b = new Browser(site);
+        CompanyWithPosts(tag);
+        var home = b.Get("PersonDH/Default.aspx");
+        Assert.Contains("职位urgent" + tag, home.Html);
+        var latest = b.Get("PersonDH/Latest.aspx?key=" + tag);
+        Assert.Contains("职位urgent" + tag, latest.Html);
+        Assert.Contains("职位plain" + tag, latest.Html);
+        Assert.Contains("/companyhome/post.aspx?pn=" + tag, latest.Html);
+        var urgent = b.Get("PersonDH/Urgent.aspx?key=" + tag);
+        Assert.Contains("职位urgent" + tag, urgent.Html);
+        Assert.DoesNotContain("职位plain" + tag, urgent.Html);
+    }
+
+    [Fact]
+    public void V02_PageOutOfRangeAndNoMatch()
+    {
+        var b = new Browser(site);
+        CompanyWithPosts(tag);
+        // a page past the end is asked again with a page that holds rows; a page below 1 is page 1
+        Assert.Contains("职位plain" + tag, b.Get("PersonDH/Latest.aspx?pagesize=1&page=9&key=" + tag).Html);
+        Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Latest.aspx?page=-3&key=" + tag).Html);
+        Assert.Contains("暂无职位", b.Get("PersonDH/Latest.aspx?key=none" + tag).Html);
+    }
+
+    [Fact]
+    public void V03_OldJobLists()
+    {
+        var b = new Browser(site);
+        CompanyWithPosts(tag);
+        var list = b.Get("Default_search2.aspx?s5=" + tag);
+        Assert.Contains("职位urgent" + tag, list.Html);
+        Assert.Contains("职位plain" + tag, list.Html);
+        // the search button sends the form's keyword back as s5
+        var found = b.Post(list, new Dictionary<string, string> { ["keyword"] = "plain" + tag, ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
+        Assert.Contains("职位plain" + tag, found.Html);
+        Assert.DoesNotContain("职位urgent" + tag, found.Html);
+    }
+
+    [Fact]
+    public void V04_PostAndCompanyHome()
+    {
+        var b = new Browser(site);
+        int[] ids = CompanyWithPosts(tag);
+        var post = b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[0]}");
+        Assert.Contains("<h1>职位urgent" + tag, post.Html);
+        Assert.Contains("职位plain" + tag, post.Html);
+        var home = b.Get("CompanyHome/Company.aspx?pn=" + tag);
+        Assert.Contains("公司" + tag, home.Html);
+    }
+
+    [Fact]
+    public void V04_MissingPostAndGuestBookWithoutSignIn()
+    {
+        var b = new Browser(site);
+        int[] ids = CompanyWithPosts(tag);
+        Assert.Equal("职位不存在", b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[0] + 1000}").Alert);
+        var post = b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[1]}");
+        var sent = b.Post(post, new Dictionary<string, string> { ["t_GuestBook_Message"] = "请问还招人吗", ["btn_write_notebook.x"] = "1", ["btn_write_notebook.y"] = "1" });
+        Assert.Contains("请首先登陆列为个人会员", sent.Html);
+    }
+
+    [Fact]
+    public void V06_ReadNews()
+    {
+        var b = new Browser(site);
+        int first = 0;
+        foreach (var t in new[] { "一", "二" })
+            first = Convert.ToInt32(Seed("INSERT INTO Article_Content (pid, title, Content, UserName, AddTime, ArticleFrom, LookCount, orders, marquee) " +
+                "VALUES (2, @p0, @p1, 'admin', getdate(), -1, 0, 0, 0); SELECT @@IDENTITY", "新闻" + t + tag, "正文" + t + tag));
+        var list = b.Get("News/Default.aspx");
+        Assert.Contains("新闻一" + tag, list.Html);
+        Assert.Contains($"/news/news.aspx?id={first}.html", list.Html);
+        var news = b.Get($"News/News.aspx?id={first}.html");
+        Assert.Contains("正文二" + tag, news.Html);
+        Assert.Contains("新闻一" + tag, news.Html); // the link to the one before
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT LookCount FROM Article_Content WHERE id=@p0", first)));
+        // an article that is not there sends the reader to the home page
+        Assert.EndsWith("/default.aspx", b.Get($"News/News.aspx?id={first + 1000}.html").Url.AbsolutePath);
+    }
+
+    [Fact]
+    public void V07_AboutPages()
+    {
+        var b = new Browser(site);
+        Assert.Contains("<h1>联系我们</h1>", b.Get("About/AboutMe.aspx?Action=Contace").Html);
+        Assert.Contains("<div>服务条款</div>", b.Get("About/AboutMe.aspx?Action=Service").Html);
+        // an unknown section shows About us
+        Assert.Contains("<div>关于我们</div>", b.Get("About/AboutMe.aspx?Action=x").Html);
+    }
+
+    Page FriendLinkForm(Browser b, string name, bool rightCode)
+    {
+        var form = b.Get("FriendSiteReg.aspx");
+        b.Get("ascx/RndNumber.aspx");
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+        return b.Post(form, new Dictionary<string, string> { ["SiteName"] = name, ["SiteUrl"] = "http://" + tag + ".example/", ["SiteAdmin"] = "站长",
+            ["SiteEmail"] = "a@" + tag + ".cn", ["SiteIntro"] = "简介", ["yzmText"] = rightCode ? code : "wrong" }, "Button1");
+    }
+
+    [Fact]
+    public void V08_ApplyForFriendLink()
+    {
+        Assert.Equal("申请成功。", FriendLinkForm(new Browser(site), "友站" + tag, true).Alert);
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM FriendSite WHERE PageName=@p0 AND PageOk='0'", "友站" + tag)));
+    }
+
+    [Fact]
+    public void V08_WrongCodeOrEmptyNameAddsNothing()
+    {
+        Assert.Equal("验证码错误！", FriendLinkForm(new Browser(site), "友站" + tag, false).Alert);
+        var empty = FriendLinkForm(new Browser(site), "", true);
+        Assert.Null(empty.Alert);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM FriendSite WHERE PageUrl=@p0", "http://" + tag + ".example/")));
+    }
+
+    [Fact]
+    public void V09_JobFairsAndBoothSignUp()
+    {
+        var b = new Browser(site);
+        int fair = 0;
+        foreach (var t in new[] { "春季", "秋季" })
+            fair = Convert.ToInt32(Seed("INSERT INTO JobFair (title, content, StartDate, EndDate, address, isPast, addtime) " +
+                "VALUES (@p0, N'介绍', dateadd(day, 5, getdate()), dateadd(day, 6, getdate()), N'会展中心', 1, getdate()); SELECT @@IDENTITY", t + tag));
+        var list = b.Get("JobFair/default.aspx");
+        Assert.Contains("春季" + tag, list.Html);
+        Assert.Contains($"/jobfair/details.aspx?id={fair}", list.Html);
+        var details = b.Get($"JobFair/details.aspx?id={fair}");
+        Assert.Contains("<h1><span id=\"l_Title\">秋季" + tag, details.Html);
+        var sent = b.Post(details, new Dictionary<string, string> { ["t_CompanyName"] = "公司" + tag, ["t_ContactPerson"] = "李四",
+            ["t_Contact"] = "13900000000", ["t_PostName"] = "会计", ["btn_apply.x"] = "1", ["btn_apply.y"] = "1" });
+        Assert.Equal("提交成功，等待管理员审核", sent.Alert);
+        // the booth shows among the fair's companies once the admin passes it
+        Assert.Contains("暂无参会企业", b.Get($"JobFair/companys.aspx?jid={fair}").Html);
+        Seed("UPDATE JobFair_Company SET isPast=1 WHERE qyName=@p0", "公司" + tag);
+        Assert.Contains("公司" + tag, b.Get($"JobFair/companys.aspx?jid={fair}").Html);
+    }
+
+    [Fact]
+    public void V09_UnknownFair()
+    {
+        Assert.Equal("招聘会不存在！", new Browser(site).Get("JobFair/details.aspx?id=x").Alert);
+    }
+
+    [Fact]
+    public void V10_CampusRecruitment()
+    {
+        var b = new Browser(site);
+        int school = 0;
+        foreach (var t in new[] { "甲", "乙" })
+        {
+            string login = "sch" + t + tag;
+            school = Convert.ToInt32(Seed("INSERT INTO School_Basemeans (sllogname, slname, slclass, slnum, slcltime, slfromName, sljj, vipIsPast) " +
+                "VALUES (@p0, @p1, N'大学', '1000', '1950-09-01', N'广州', N'校史', N'通过审核');" +
+                "INSERT INTO School_Message (slname, sl_title, sl_Content, sl_time) VALUES (@p0, @p1 + N'招聘通知', N'内容', getdate());" +
+                "INSERT INTO School_Student (slname, name, sex, xl, zy, addTime) VALUES (@p0, @p1 + N'学生', N'男', N'本科', N'会计', getdate());" +
+                "INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate()); SELECT @@IDENTITY", login, "学校" + t + tag));
+        }
+        var list = b.Get("School/Schools.aspx");
+        Assert.Contains("学校甲" + tag, list.Html);
+        Assert.Contains($"/school/school.aspx?id={school}", list.Html);
+        var page = b.Get($"School/school.aspx?id={school}");
+        Assert.Contains("学校乙" + tag + "招聘通知", page.Html);
+        Assert.Contains("学校乙" + tag + "学生", page.Html);
+        Assert.DoesNotContain("学校甲" + tag + "学生", page.Html);
+    }
+
+    [Fact]
+    public void V10_SchoolSignInWithoutName()
+    {
+        var list = new Browser(site).Get("School/Schools.aspx");
+        var sent = new Browser(site).Post(list, new Dictionary<string, string> { ["t_login_p_uid_school"] = "", ["UCSide1$btn_school_signin.x"] = "1", ["UCSide1$btn_school_signin.y"] = "1" });
+        Assert.Contains("PopMessageBox", sent.Html);
+    }
+
+    [Fact]
+    public void V11_HunterHome()
+    {
+        var b = new Browser(site);
+        CompanyWithPosts(tag);
+        foreach (var t in new[] { "总监", "经理" })
+            Seed("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobfrom, jobtitle, jobyear, jobmoney, jobman, jobxl, jobxz, ispast, addtime) " +
+                 "VALUES (@p0, 2, @p1, N'广州', @p1, N'5年', 1, '1', N'本科', N'全职', N'猎头中..', getdate())", tag, t + tag);
+        Seed("INSERT INTO Hunter_Resumes (Name, Sex, DesirePost, DesirePostDescription, WorkYear, EducationTypeID, SalaryTypeID, NowCity, Hometown, AddDate, UpdateDate, status) " +
+             "VALUES (@p0, 1, 2, N'技术', 5, 5, 1, N'广州', N'湖南', getdate(), getdate(), 3)", "猎才" + tag);
+        var home = b.Get("Hunter/Default.aspx");
+        Assert.Contains("总监" + tag, home.Html);
+        Assert.Contains("经理" + tag, home.Html);
+        Assert.Contains("猎才" + tag, home.Html);
+        var posts = b.Get("Hunter/Posts.aspx?job=1");
+        string link = Regex.Match(posts.Html, @"/hunter/post.aspx\?id=\d+(?="">总监" + tag + ")").Value;
+        Assert.Contains("<h1>总监" + tag, b.Get(link.TrimStart('/')).Html);
+        string resume = Regex.Match(b.Get("Hunter/Resumes.aspx").Html, @"/hunter/resume.aspx\?id=\d+(?="">[^<]*</a> 猎才" + tag + ")").Value;
+        Assert.Contains("猎才" + tag, b.Get(resume.TrimStart('/')).Html);
+    }
+
+    [Fact]
+    public void V11_HiddenOrMissingHunterPost()
+    {
+        CompanyWithPosts(tag);
+        Seed("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobmoney, ispast, addtime) VALUES (@p0, 2, @p1, 1, N'申请猎头', getdate())", tag, "待审" + tag);
+        var b = new Browser(site);
+        Assert.DoesNotContain("待审" + tag, b.Get("Hunter/Posts.aspx").Html);
+        int id = Convert.ToInt32(Seed("SELECT id FROM Hunter_Manage WHERE jobclass=@p0", "待审" + tag));
+        Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id}").Alert);
+        Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id + 1000}").Alert);
+    }
+
+    Dictionary<string, string> HunterResume(string name, string birthday) => new()
+    {
+        ["TextBox_Name"] = name, ["TextBox_Birthday"] = birthday, ["TextBox_Hometown"] = "湖南", ["TextBox_NowCity"] = "广州",
+        ["TextBox_Specialty"] = "会计", ["TextBox_NowPost"] = "主管", ["TextBox_DesireCity"] = "深圳", ["TextBox_DesirePostDescription"] = "财务经理",
+        ["TextBox_Mobile"] = "13800000001", ["TextBox_Email"] = "r@" + tag + ".cn", ["TextBox_GootAt"] = "核算", ["TextBox_Resume"] = "经历",
+        ["DDL_MarriageStatus$hd_Value"] = "1", ["DDL_Edu$hd_Value"] = "5", ["DDL_Exp$hd_Value"] = "1", ["DDL_Salary$hd_Value"] = "1",
+        ["DDL_DesirePost$hd_Value"] = "2", ["btn_submit.x"] = "1", ["btn_submit.y"] = "1",
+    };
+
+    [Fact]
+    public void V12_HandResumeToHunters()
+    {
+        var b = new Browser(site);
+        var sent = b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("求职" + tag, "1990-05-01"));
+        Assert.Contains("简历已经提交！请等待我们的回复！", sent.Html);
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM Hunter_Resumes WHERE Name=@p0 AND DesirePost=2", "求职" + tag)));
+    }
+
+    [Fact]
+    public void V12_BadBirthdayOrRepeatIsRefused()
+    {
+        var b = new Browser(site);
+        Assert.Contains("出生年月时间格式不正确！", b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("错" + tag, "1990-13-45")).Html);
+        b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("一" + tag, "1990-05-01"));
+        Assert.Contains("请勿重复提交新的简历。", b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("二" + tag, "1990-05-01")).Html);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Hunter_Resumes WHERE Name IN (@p0, @p1)", "错" + tag, "二" + tag)));
+    }
+
+    [Fact]
+    public void V13_HRTools()
+    {
+        var tools = new Browser(site).Get("HRTool/Default.aspx");
+        Assert.Contains("职位说明书范本", tools.Html);
+        Assert.Contains("劳动合同范本", tools.Html);
+        var b = PersonSignedIn("hr" + tag);
+        var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_JobTree$hd_Value"] = "2", ["DDL_City$hd_Value"] = "2" }, "btn_save");
+        Assert.Contains("薪酬报告：岗位 2", report.Html);
+    }
+
+    /// <summary>A job seeker signed in through /login.aspx (the salary report is in the person area).</summary>
+    Browser PersonSignedIn(string pname)
+    {
+        Seed("INSERT INTO Person_Login (username, userpwd, regtime, LoginTime, status) VALUES (@p0, @p1, getdate(), getdate(), 1)",
+             pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))));
+        var b = new Browser(site);
+        b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = pname, ["t_login_p_psw_person"] = "pw" }, "btn_person_signin");
+        return b;
+    }
+
+    [Fact]
+    public void V13_SalaryReportWithoutPost()
+    {
+        var b = PersonSignedIn("hq" + tag);
+        var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_City$hd_Value"] = "2" }, "btn_save");
+        Assert.Contains("请选择岗位信息", report.Html);
+        Assert.DoesNotContain("薪酬报告：", report.Html);
+    }
+
+    Page OneFoldForm(Browser b, string post, string count, bool rightCode)
+    {
+        var form = b.Get("_1ZP/Default.aspx");
+        b.Get("ascx/RndNumber.aspx");
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+        return b.Post(form, new Dictionary<string, string> { ["zw_text"] = post, ["pCount_text"] = count, ["yaoqiu_text"] = "勤快",
+            ["company"] = "店" + tag, ["mobile_text"] = "13700000000", ["lxr_text"] = "王五", ["dizhi_text"] = "路口",
+            ["yzm_text"] = rightCode ? code.ToUpper() : "x", ["btn_submit.x"] = "1", ["btn_submit.y"] = "1" });
+    }
+
+    [Fact]
+    public void V14_OneFoldJobAd()
+    {
+        var b = new Browser(site);
+        Assert.Contains("职位已经发布！", OneFoldForm(b, "店员" + tag, "2", true).Html);
+        Assert.Contains("收银" + tag, OneFoldForm(b, "收银" + tag, "1", true).Html);
+        var found = b.Post(b.Get("_1ZP/Default.aspx"), new Dictionary<string, string> { ["key"] = "店员" + tag });
+        Assert.Contains("店员" + tag, found.Html);
+        Assert.DoesNotContain("收银" + tag, found.Html);
+    }
+
+    [Fact]
+    public void V14_WrongCodeOrCountAddsNothing()
+    {
+        var b = new Browser(site);
+        Assert.Contains("验证码不正确！", OneFoldForm(b, "错码" + tag, "2", false).Html);
+        Assert.Contains("招聘人数请输入数字！", OneFoldForm(b, "错数" + tag, "两个", true).Html);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Pgzp WHERE zw IN (@p0, @p1)", "错码" + tag, "错数" + tag)));
+    }
+
+    [Fact]
+    public void V15_Videos()
+    {
+        CompanyWithPosts(tag);
+        foreach (var t in new[] { "甲", "乙" })
+            Seed("INSERT INTO Person_Basemeans (pname, realname, Sex, studylevel, xianjudi, addtime) VALUES (@p0, @p1, N'女', N'本科', N'广州', getdate());" +
+                 "INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'个人', N'个人简介', N'自我介绍', 1)", "vp" + t + tag, "视频人" + t + tag);
+        Seed("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'企业', N'企业简介', N'公司介绍', 1)", tag);
+        var page = new Browser(site).Get("Video/VideoDefault.aspx");
+        Assert.Contains("视频人甲" + tag, page.Html);
+        Assert.Contains("视频人乙" + tag, page.Html);
+        Assert.Contains("公司" + tag, page.Html);
+    }
+
+    [Fact]
+    public void V16_ViewPoll()
+    {
+        Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'3,很好|1,一般')", "调查" + tag);
+        var poll = new Browser(site).Get("LookVote.aspx");
+        Assert.Contains("<h1>调查" + tag, poll.Html);
+        Assert.Matches(@"很好</td><td width=60>3票</td><td><img [^>]*width=75(\.0+)?%>", poll.Html);
+        // a poll nobody voted in yet shows 0% instead of dividing by zero
+        Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'0,很好|0,一般')", "新调查" + tag);
+        Assert.Matches(@"很好</td><td width=60>0票</td><td><img [^>]*width=0(\.0+)?%>", new Browser(site).Get("LookVote.aspx").Html);
+    }
+
+    /// <summary>A job seeker (login, profile, one resume) as the person pages would leave them; returns the resume id.</summary>
+    int Seeker(string pname, string name)
+    {
+        return Convert.ToInt32(Seed("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
+            "INSERT INTO Person_Basemeans (pname, realname, Sex, Birthday, EducationTypeID, WorkYears, Professional, mobile, email, addtime, LatestUpdate, status, lookcount) " +
+            "VALUES (@p0, @p1, N'男', '1990-01-01', 5, 2, N'会计', '13600000000', 's@x.cn', getdate(), getdate(), 1, 0);" +
+            "INSERT INTO WillJob (pname, Jobtype, WorkCityID, TradeID, JobID, SalaryTypeID, AddTime, LatestUpdate, DefaultResume, IsStop) " +
+            "VALUES (@p0, 1, 2, 1, 2, 1, getdate(), getdate(), 1, 0); SELECT @@IDENTITY", pname, name));
+    }
+
+    [Fact]
+    public void V17_BrowseTalent()
+    {
+        var b = new Browser(site);
+        Seeker("ps1" + tag, "人才一" + tag);
+        int id = Seeker("ps2" + tag, "人才二" + tag);
+        Assert.Contains("人才二" + tag, b.Get("CompanyDH/Default.aspx").Html);
+        var latest = b.Get("CompanyDH/Latest.aspx");
+        Assert.Contains("人才一" + tag, latest.Html);
+        Assert.Contains($"/PersonHome/Resume.aspx?id={id}", latest.Html);
+        // a stopped resume is no longer listed
+        Seed("UPDATE WillJob SET IsStop=1 WHERE pname=@p0", "ps1" + tag);
+        Assert.DoesNotContain("人才一" + tag, b.Get("CompanyDH/Latest.aspx").Html);
+    }
+
+    [Fact]
+    public void V18_TalentMap()
+    {
+        var map = new Browser(site).Get("CompanyDH/Map.aspx");
+        Assert.Contains("/companydh/latest.aspx?job=2\">软件工程师", map.Html);
+        Assert.Contains("/companydh/latest.aspx?trade=", map.Html);
+    }
+
+    [Fact]
+    public void V19_OpenResume()
+    {
+        var b = new Browser(site);
+        Seeker("ps3" + tag, "简历人" + tag);
+        int id = Seeker("ps4" + tag, "看简历" + tag);
+        var resume = b.Get($"PersonHome/Resume.aspx?id={id}");
+        Assert.Contains("<h1>看简历" + tag, resume.Html);
+        Assert.Contains("姓名 看简历" + tag, resume.Html);
+        // a visitor who is not signed in as a company sees neither the contact details nor a way to get them
+        Assert.DoesNotContain("13600000000", resume.Html);
+        Assert.DoesNotContain("btn_look_contact", resume.Html);
+        Assert.Equal(1, Convert.ToInt32(Seed("SELECT lookcount FROM Person_Basemeans WHERE pname=@p0", "ps4" + tag)));
+        Assert.Contains("<h1>简历人" + tag, b.Get("PersonHome/Resume.aspx?pname=ps3" + tag).Html);
+    }
+
+    [Fact]
+    public void V19_NoSuchResume()
+    {
+        Assert.Equal("该会员还未填写求职意向", new Browser(site).Get("PersonHome/Resume.aspx?id=99999999").Alert);
+    }
+
+    /// <summary>A company whose service package gives free downloads of resumes newer than <paramref name="baoTime"/> days
+    /// and <paramref name="quota"/> more, signed in through /login.aspx.</summary>
+    Browser CompanySignedIn(string pname, int baoTime, int quota)
+    {
+        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3);" +
+             "INSERT INTO Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous) VALUES (@p0, @p0, N'路1号', N'赵六', 'yz', 1, 1)",
+             pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))), baoTime, quota);
+        var b = new Browser(site);
+        b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = pname, ["t_login_p_psw_company"] = "pw" }, "btn_company_signin");
+        return b;
+    }
+
+    [Fact]
+    public void V19_CompanyDownloadsContact()
+    {
+        int id = Seeker("ps5" + tag, "下载" + tag);
+        var b = CompanySignedIn("cd" + tag, 30, 0);
+        var resume = b.Get($"PersonHome/Resume.aspx?id={id}");
+        Assert.Contains("btn_look_contact_by_download", resume.Html);
+        Assert.DoesNotContain("13600000000", resume.Html);
+        Assert.Contains("13600000000", b.Post(resume, null, "btn_look_contact_by_download").Html);
+        // once downloaded, the contact details show at once
+        Assert.Contains("13600000000", b.Get($"PersonHome/Resume.aspx?id={id}").Html);
+    }
+
+    [Fact]
+    public void V19_QuotaThenBalance()
+    {
+        int first = Seeker("ps6" + tag, "配额" + tag), second = Seeker("ps7" + tag, "余额" + tag);
+        var b = CompanySignedIn("cq" + tag, 0, 1);
+        Assert.Contains("13600000000", b.Post(b.Get($"PersonHome/Resume.aspx?id={first}"), null, "btn_look_contact_by_download").Html);
+        Assert.Equal(0, Convert.ToInt32(Seed("SELECT lxfs_time FROM Company_Login WHERE qyname=@p0", "cq" + tag)));
+        var refused = b.Post(b.Get($"PersonHome/Resume.aspx?id={second}"), null, "btn_look_contact_by_download");
+        Assert.Equal("下载本简历需要支付[1]点，您的余额不足，请充值！", refused.Alert);
+        Assert.DoesNotContain("13600000000", refused.Html);
+    }
+}
