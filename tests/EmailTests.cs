@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 using AngleSharp.Html.Parser;
 using Xunit;
@@ -50,5 +51,67 @@ public class EmailTests
         Assert.Contains("\"code\":0", new Browser(site).Post(other.Get("/lietou_Company/login.aspx"), signIn).Html);
         signIn["user_pwd"] = "p1";
         Assert.Contains("登录失败", Regex.Unescape(new Browser(site).Post(other.Get("/lietou_Company/login.aspx"), signIn).Html));
+    }
+
+    /// <summary>The account mail a registration sends: to the given address, with the name and password.</summary>
+    void AssertAccountMail(string email, string user, string kind)
+    {
+        var mail = Assert.Single(site.Mails(email));
+        Assert.EndsWith("的账号信息。", mail.Subject);
+        Assert.Contains("注册" + kind + "账号", mail.HtmlBody);
+        Assert.Contains("用户名：" + user + "<br />", mail.HtmlBody);
+        Assert.Contains("密码：secret1<br />", mail.HtmlBody);
+    }
+
+    Page MobileRegister(string page, Dictionary<string, string> form)
+    {
+        var b = new Browser(site);
+        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
+        form["ucode"] = "abcd";
+        form["t_Pwd"] = form["t_Pwd2"] = "secret1";
+        return b.Post(b.Get(page), form, "btn_register");
+    }
+
+    [Fact]
+    public void M05_job_seeker_registration_mail()
+    {
+        string user = "u" + Uniq(), email = user + "@mail.test";
+        var form = new Dictionary<string, string> { ["t_Username"] = user, ["T_Email"] = email };
+        Assert.Equal("/m/person/", MobileRegister("m/person/register/default.aspx", form).Url.AbsolutePath.ToLower());
+        AssertAccountMail(email, user, "个人");
+        // a refused registration (the name is taken) sends nothing
+        form["T_Email"] = "x" + email;
+        Assert.NotEqual("/m/person/", MobileRegister("m/person/register/default.aspx", form).Url.AbsolutePath.ToLower());
+        Assert.Single(site.Mails(email));
+        Assert.Empty(site.Mails("x" + email));
+    }
+
+    [Fact]
+    public void M13_company_registration_mail()
+    {
+        string email = "c" + Uniq() + "@mail.test";
+        Assert.Equal("/m/company/", MobileRegister("m/company/register/default.aspx", new Dictionary<string, string> { ["t_Username"] = email,
+            ["t_CompanyName"] = "企业" + email, ["t_qylxr"] = "李四", ["t_qylxmobile"] = "13812345678", ["t_yyzz_msg"] = "licence.jpg" }).Url.AbsolutePath.ToLower());
+        AssertAccountMail(email, email, "企业");
+    }
+
+    [Fact]
+    public void AD13_admin_mail_to_each_address()
+    {
+        var b = new Browser(site);
+        var form = b.Get("Admin/Default.aspx");
+        b.Get("Admin/ValidateCode.ashx");
+        b.Post(form, new Dictionary<string, string> { ["AdminName"] = "admin", ["AdminPassWord"] = "admin888",
+            ["validate"] = b.Cookies.GetCookies(new Uri(site.Url))["AdminLoginCode"].Value });
+        string[] to = { Uniq() + "@mail.test", Uniq() + "@mail.test" };
+        var page = b.Get("Admin/Admin_Email.aspx");
+        Assert.Equal("发送成功", b.Post(page, new Dictionary<string, string> { ["TextBox1"] = string.Join(",", to),
+            ["Single_SendText"] = "通知", ["FreeTextBox2"] = "<p>请更新资料</p>" }, "Single_Button2").Alert);
+        foreach (string a in to)
+        {
+            var mail = Assert.Single(site.Mails(a));
+            Assert.Equal("通知", mail.Subject);
+            Assert.Equal("<p>请更新资料</p>", mail.HtmlBody);
+        }
     }
 }
