@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
 # Starts the site on 127.0.0.1: the SQL Server stand-in (stubs/SqlServer), the mail server stand-in (stubs/Smtp),
-# fastcgi-mono-server4 and nginx.
+# QQ's sign-in stand-in (stubs/QQLogin), fastcgi-mono-server4 and nginx.
 # Prints the URL; Ctrl-C (or SIGTERM) stops them all.
-# Settings from the environment: SITE_PORT (8080), FCGI_PORT (9000), DB_PORT (14330), SMTP_PORT (2525),
+# Settings from the environment: SITE_PORT (8080), FCGI_PORT (9000), DB_PORT (14330), SMTP_PORT (2525), QQ_PORT (8090),
 # RUN_DIR (run: logs, nginx files, the database in data/, the mails sent in mail/, the served copy of the site in site/),
 # SITE_SRC (003_BrivaNor/src, the site root that is copied to $RUN_DIR/site on each start).
 set -euo pipefail
@@ -11,14 +11,17 @@ SITE_PORT=${SITE_PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 DB_PORT=${DB_PORT:-14330}
 SMTP_PORT=${SMTP_PORT:-2525}
+QQ_PORT=${QQ_PORT:-8090}
 RUN=$(realpath -m "${RUN_DIR:-run}")
 SRC=$(realpath "${SITE_SRC:-003_BrivaNor/src}")
 SITE=$RUN/site
 STANDIN=stubs/SqlServer/bin/Release/net10.0/SqlServer.dll
 SMTP=stubs/Smtp/bin/Release/net10.0/Smtp.dll
+QQ=stubs/QQLogin/bin/Release/net10.0/QQLogin.dll
 
 [ -f "$STANDIN" ] || dotnet build -c Release stubs/SqlServer/SqlServer.csproj
 [ -f "$SMTP" ] || dotnet build -c Release stubs/Smtp/Smtp.csproj
+[ -f "$QQ" ] || dotnet build -c Release stubs/QQLogin/QQLogin.csproj
 [ -f 003_BrivaNor/src/bin/BrivaNor.dll ] || dotnet build BrivaNor.slnx
 
 # The served copy: files newer in the source replace theirs, files the site wrote stay.
@@ -62,6 +65,11 @@ sed -i -e "s#<SMTP_POST>[0-9]*</SMTP_POST>#<SMTP_POST>$SMTP_PORT</SMTP_POST>#" "
 dotnet "$SMTP" "$SMTP_PORT" "$RUN/mail" >"$RUN/log/smtp.log" 2>&1 &
 pids+=($!)
 wait_for "mail server stand-in" $! "grep -q 'listening on' '$RUN/log/smtp.log'"
+
+sed -i -e "s#<Url>[^<]*</Url>#<Url>http://127.0.0.1:$QQ_PORT</Url>#" "$SITE/Config/QQLogin.config"
+dotnet "$QQ" "$QQ_PORT" >"$RUN/log/qq.log" 2>&1 &
+pids+=($!)
+wait_for "QQ sign-in stand-in" $! "port_open $QQ_PORT"
 
 # No file watching: Mono unloads the application at once when web.config changes, killing the request that wrote
 # it (the installer's step 3 writes web.config, then creates the tables); the site reads web.config on its next start.

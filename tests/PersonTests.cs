@@ -49,18 +49,6 @@ public class PersonTests
         return http.GetAsync(url).Result.Headers.Location?.ToString();
     }
 
-    /// <summary>Starts the QQ sign-in stand-in on a free port and points the site's Config/QQLogin.config at it.</summary>
-    System.Net.HttpListener QQ()
-    {
-        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        string config = Path.Combine(site.SiteRoot, "Config", "QQLogin.config");
-        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<Url>[^<]*</Url>", "<Url>http://127.0.0.1:" + port + "</Url>"));
-        return QQLogin.Server.Start(port);
-    }
-
     /// <summary>A QQ round trip as the browser makes it: the page sends to QQ, the user (QQ number uin) allows it, QQ sends
     /// back to the page's callback with a code. The pages name their callback on the host without the port, so the
     /// callback's path and query are asked of the site here.</summary>
@@ -70,21 +58,6 @@ public class PersonTests
         Assert.StartsWith("http://127.0.0.1:", authorize);
         var back = new Uri(Location(b, authorize + "&uin=" + uin));
         return back.PathAndQuery.TrimStart('/');
-    }
-
-    /// <summary>Starts the mail server stand-in on a free port and points the site's Config/Email.Config at it; returns
-    /// the folder its messages go to.</summary>
-    string Mail(out System.Net.Sockets.TcpListener server)
-    {
-        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        string config = Path.Combine(site.SiteRoot, "Config", "Email.Config");
-        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<SMTP_POST>[^<]*</SMTP_POST>", "<SMTP_POST>" + port + "</SMTP_POST>"));
-        string folder = Path.Combine(site.Dir, "mail-" + port);
-        server = Smtp.Server.Start(port, folder);
-        return folder;
     }
 
     /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
@@ -522,7 +495,6 @@ public class PersonTests
     [Fact]
     public void A02_bind_QQ_then_sign_in_with_it()
     {
-        using var qq = QQ();
         string mobile = Mobile(), uin = Random.Shared.Next(10000, 99999999).ToString();
         var b = Register(mobile);
         var page = b.Get(QQRoundTrip(b, "Person/updateQQ.aspx", uin));
@@ -554,17 +526,12 @@ public class PersonTests
             ["T_mobile"] = Mobile(), ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
         Assert.EndsWith("/CreateAccountSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
 
-        string folder = Mail(out var smtp);
-        using var stop = new Disposer(smtp.Stop);
         var m = new Browser(site);
         page = m.Get("m/GetPwd.aspx");
         Assert.Contains("Email格式不正确", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "nobody" }, "btn_get_password").Html);
         Assert.Contains("用户不存在", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "x" + email }, "btn_get_password").Html);
         Assert.Contains("找回密码邮件已发送", m.Post(page, new Dictionary<string, string> { ["t_Username"] = email }, "btn_get_password").Html);
-        string mail = Directory.GetFiles(folder).Select(File.ReadAllText).Single();
-        string body = Regex.Replace(mail, "=\r?\n", "").Replace("=3D", "=");
-        foreach (Match part in Regex.Matches(mail, @"^([A-Za-z0-9+/=]{40,}\r?\n)+", RegexOptions.Multiline))
-            body += Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(part.Value, @"\s", "")));
+        string body = Assert.Single(site.Mails(email), mail => mail.Subject.StartsWith("找回您在")).HtmlBody;
         string code = Regex.Match(body, @"/m/GetPwd\.aspx\?code=([0-9A-F]{32})", RegexOptions.IgnoreCase).Groups[1].Value;
         Assert.NotEmpty(code);
 
@@ -576,5 +543,4 @@ public class PersonTests
         OldSignIn(new Browser(site), email, "new456");
     }
 
-    sealed class Disposer(Action action) : IDisposable { public void Dispose() => action(); }
 }

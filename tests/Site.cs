@@ -30,12 +30,13 @@ public sealed class Site : IDisposable
         Dir = Directory.CreateTempSubdirectory("brivanor-").FullName;
         var psi = new ProcessStartInfo("bash", Path.Combine(root, "start.sh")) { RedirectStandardOutput = true, RedirectStandardError = true };
         psi.Environment["RUN_DIR"] = Dir;
-        var ports = FreePorts(4);
+        var ports = FreePorts(5);
         psi.Environment["SITE_PORT"] = ports[0].ToString();
         psi.Environment["FCGI_PORT"] = ports[1].ToString();
         psi.Environment["DB_PORT"] = ports[2].ToString();
         DbPort = ports[2];
         psi.Environment["SMTP_PORT"] = ports[3].ToString();
+        psi.Environment["QQ_PORT"] = ports[4].ToString();
         start = Process.Start(psi);
         start.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
         start.BeginErrorReadLine();
