@@ -149,6 +149,12 @@ public class AdminTests
         Assert.Equal("审核提交成功", b.Get("Admin/Company/Profiles.aspx?Action=isPast&pname=" + a).Alert);
         Assert.Equal(1, Sql("SELECT isPast FROM Company_Basemeans WHERE pname=@p0", a));
 
+        Sql("UPDATE Company_Basemeans SET CompanyTypeID=2, TradeID=1, CompanySizeTypeID=1, qymoney=500, qycltime='2010-01-02', qyjj=N'介绍' WHERE pname=@p0", a);
+        var edit = b.Get("Admin/Company/EditProfile.aspx?pname=" + a);
+        Assert.Equal("公司" + a, edit.Doc.QuerySelector("input[name$=t_CompanyName]").GetAttribute("value"));
+        Assert.Equal("企业信息已经保存！", b.Post(edit, new Dictionary<string, string> { ["t_CompanyName"] = "新名" + a }, "UC_CompanyDetails1$btn_save").Alert);
+        Assert.Equal("新名" + a, Sql("SELECT qyname FROM Company_Basemeans WHERE pname=@p0", a));
+
         Assert.Contains("申请代理该企业", b.Get("Admin/Company/Profiles.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
     }
@@ -207,11 +213,28 @@ public class AdminTests
         return pname;
     }
 
+    /// <summary>Posts the page's form as multipart/form-data, as a browser does when it holds file inputs (each left empty).</summary>
+    Page PostMultipart(Browser b, Page page, IDictionary<string, string> values, string imageButton)
+    {
+        var content = new MultipartFormDataContent();
+        foreach (var e in page.Doc.Forms[0].Elements.OfType<AngleSharp.Html.Dom.IHtmlInputElement>().Where(i => i.Name != null && !values.ContainsKey(i.Name)))
+            if (e.Type == "file")
+                content.Add(new ByteArrayContent(Array.Empty<byte>()) { Headers = { ContentDisposition = new("form-data") { Name = "\"" + e.Name + "\"", FileName = "\"\"" } } });
+            else if (e.Type is "text" or "hidden" or "password" || e.IsChecked) content.Add(new StringContent(e.Value), e.Name);
+        foreach (var t in page.Doc.Forms[0].Elements.OfType<AngleSharp.Html.Dom.IHtmlTextAreaElement>()) content.Add(new StringContent(t.Value), t.Name);
+        foreach (var kv in values.Append(new(imageButton + ".x", "1")).Append(new(imageButton + ".y", "1"))) content.Add(new StringContent(kv.Value), kv.Key);
+        using var http = new HttpClient(new SocketsHttpHandler { CookieContainer = b.Cookies });
+        using var response = http.PostAsync(page.Url, content).Result;
+        string html = response.Content.ReadAsStringAsync().Result;
+        return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
+    }
+
     [Fact]
     public void AD06_ManageJobSeekers()
     {
         string a = Person(), c = Person();
-        Sql("INSERT INTO WillJob (pname) VALUES (@p0)", a);
+        int resume = Convert.ToInt32(Sql("INSERT INTO WillJob (pname, Jobtype, TradeID, JobID, SalaryTypeID, CanGoWorkStatus, NeedRoom, WorkCityID, CompanyTypeID, Status) " +
+            "VALUES (@p0, 1, 1, 1, 1, 1, 0, -1, -1, 0); SELECT @@IDENTITY", a));
         var b = Admin();
         string text = b.Get("Admin/Person/Profile.aspx").Doc.GetElementById("persons").TextContent;
         Assert.Contains(a, text);
@@ -219,6 +242,15 @@ public class AdminTests
         Assert.Equal("状态已修改为推荐", b.Get("Admin/Person/Profile.aspx?Action=status&sure=1&pn=" + a).Alert);
         Assert.Equal("该用户未投递任何一份简历，不能设置为高级会员。", b.Get("Admin/Person/Profile.aspx?Action=status&sure=1&pn=" + c).Alert);
         Assert.NotEqual(Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", a), Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", c));
+
+        Sql("UPDATE Person_Basemeans SET ShenGao=175, Birthday='1990-01-02', PersonNowStatus=1, PoliticalLandscapeID=1, EducationTypeID=1, Langid=1, WorkYears=1, Mobile='13800000000' WHERE pname=@p0", a);
+        var edit = b.Get("Admin/Person/EditProfile.aspx?pname=" + a);
+        Assert.Equal("姓名" + a, edit.Doc.QuerySelector("input[name$=t_RealName]").GetAttribute("value"));
+        Assert.Equal("个人信息已经保存！", PostMultipart(b, edit, new Dictionary<string, string> { ["UC_EditProfile1$t_RealName"] = "新名" + a }, "UC_EditProfile1$btn_save").Alert);
+        Assert.Equal("新名" + a, Sql("SELECT RealName FROM Person_Basemeans WHERE pname=@p0", a));
+        var resumeEdit = b.Get("Admin/Person/EditResume.aspx?id=" + resume);
+        Assert.Contains("求职简历已经保存", b.Post(resumeEdit, new Dictionary<string, string> { ["DDL_SalaryTypeID$hd_Value"] = "3" }, "UC_Edit1$btn_save").Html);
+        Assert.Equal(3, Sql("SELECT SalaryTypeID FROM WillJob WHERE id=@p0", resume));
 
         Assert.Contains(c, b.Get("Admin/Person/Account.aspx").Doc.GetElementById("accounts").TextContent);
         Assert.Contains("申请代理该会员", b.Get("Admin/Person/Profile.aspx?Action=dl&pn=" + c).Alert);
