@@ -2,7 +2,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace BrivaNor.Tests;
@@ -18,22 +17,11 @@ public class AdminSettingsTests
 
     const string NoPurview = "对不起，您没有此项操作的权限！";
 
-    /// <summary>Runs T-SQL with @p0, @p1... on the site's database; returns the first column of the first row.</summary>
-    object Sql(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-        return cmd.ExecuteScalar();
-    }
-
     /// <summary>A browser signed in as <paramref name="name"/>; with <paramref name="purview"/> an administrator of
     /// that purview list is made first (the seeded "admin" holds the numbered purviews).</summary>
     Browser Admin(string name = "admin", string purview = null)
     {
-        if (purview != null) Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, 'x', @p0, @p1)", name, purview);
+        if (purview != null) site.Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, 'x', @p0, @p1)", name, purview);
         string sitekey = Regex.Match(File.ReadAllText(Path.Combine(site.SiteRoot, "web.config")), "key=\"sitekey\" value=\"([^\"]*)\"").Groups[1].Value;
         string key = Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(sitekey), Encoding.UTF8.GetBytes(name)));
         var b = new Browser(site);
@@ -56,8 +44,8 @@ public class AdminSettingsTests
         var list = b.Get("Admin/Vote.aspx?Action=Manage").Html;
         Assert.Contains("投票2" + tag, list);
         Assert.Contains("0,甲|0,乙", list);
-        int first = Convert.ToInt32(Sql("SELECT id FROM vote WHERE vote_title=@p0", "投票1" + tag));
-        int second = Convert.ToInt32(Sql("SELECT id FROM vote WHERE vote_title=@p0", "投票2" + tag));
+        int first = Convert.ToInt32(site.Sql("SELECT id FROM vote WHERE vote_title=@p0", "投票1" + tag));
+        int second = Convert.ToInt32(site.Sql("SELECT id FROM vote WHERE vote_title=@p0", "投票2" + tag));
 
         var edit = b.Get("Admin/Vote.aspx?Action=Edit&id=" + first);
         Assert.Equal("投票1" + tag, edit.Doc.QuerySelector("input[name=TextBox1]").GetAttribute("value"));
@@ -75,7 +63,7 @@ public class AdminSettingsTests
         Assert.Contains("请输入投票标题或者是内容。", b.Post(b.Get("Admin/Vote.aspx"), F("TextBox1", "空" + tag, "TextBox2", ""), "Button1").Html);
         var limited = Admin("m" + tag, "-1,14_1");
         Assert.Equal(NoPurview, limited.Post(limited.Get("Admin/Vote.aspx"), F("TextBox1", "无权" + tag, "TextBox2", "甲"), "Button1").Alert);
-        Assert.Equal(0, Convert.ToInt32(Sql("SELECT count(*) FROM vote WHERE vote_title IN (@p0, @p1)", "空" + tag, "无权" + tag)));
+        Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM vote WHERE vote_title IN (@p0, @p1)", "空" + tag, "无权" + tag)));
         Assert.Equal(NoPurview, Admin("n" + tag, "-1,01").Get("Admin/Vote.aspx?Action=Manage").Alert);
     }
 
@@ -127,7 +115,7 @@ public class AdminSettingsTests
     [Fact]
     public void AD19_AdminEditsAndDeletesOneFoldAds()
     {
-        int[] ids = new[] { 1, 2 }.Select(i => Convert.ToInt32(Sql(
+        int[] ids = new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
             "INSERT INTO pgzp (Zw, Company, PCount, Yaoqiu, Lxr, Mobile, Dizhi) VALUES (@p0, @p1, 2, N'要求', N'李四', '13900000000', N'路1号'); SELECT @@IDENTITY",
             "一折" + i + tag, "公司" + tag))).ToArray();
         var b = Admin("z" + tag, "-1,Look1zp,Manage_Look1zp");
@@ -144,7 +132,7 @@ public class AdminSettingsTests
         Assert.Equal(NoPurview, Admin().Get("Admin/Onezp.aspx").Alert);
         var viewer = Admin("y" + tag, "-1,Look1zp");
         Assert.Equal(NoPurview, viewer.Post(viewer.Get("Admin/Onezp.aspx?Action=Edit&id=" + ids[0]), F("zw", "无权" + tag), "Button1").Alert);
-        Assert.Equal("改一折" + tag, Sql("SELECT Zw FROM pgzp WHERE id=@p0", ids[0]));
+        Assert.Equal("改一折" + tag, site.Sql("SELECT Zw FROM pgzp WHERE id=@p0", ids[0]));
     }
 
     [Fact]
@@ -156,8 +144,8 @@ public class AdminSettingsTests
 
         int[] pids = new[] { 1, 2 }.Select(i =>
         {
-            int pid = Convert.ToInt32(Sql("INSERT INTO Person_Login (username, userpwd, status) VALUES (@p0, 'x', 1); SELECT @@IDENTITY", "tg" + i + tag));
-            Sql("INSERT INTO promote (pid, tgCount, successCount, tixianMsg, status) VALUES (@p0, 30, 30, N'提现10元', 0)", pid);
+            int pid = Convert.ToInt32(site.Sql("INSERT INTO Person_Login (username, userpwd, status) VALUES (@p0, 'x', 1); SELECT @@IDENTITY", "tg" + i + tag));
+            site.Sql("INSERT INTO promote (pid, tgCount, successCount, tixianMsg, status) VALUES (@p0, 30, 30, N'提现10元', 0)", pid);
             return pid;
         }).ToArray();
         var list = b.Get("Admin/Person/tixianPromote.aspx?Action=0").Html;
@@ -168,7 +156,7 @@ public class AdminSettingsTests
         // The transfer (for a member: id is the member's) is answered failed by the stand-in: the page answers
         // nothing; the request is marked handled and logged.
         Assert.Equal("", b.Get("InterBank/alipay/alipaytoPerson.aspx?action=status&id=" + pids[0] + "&money=1&alipay=pay" + tag).Html);
-        Assert.Equal(20, Convert.ToInt32(Sql("SELECT successCount FROM promote WHERE pid=@p0 AND status=1", pids[0])));
+        Assert.Equal(20, Convert.ToInt32(site.Sql("SELECT successCount FROM promote WHERE pid=@p0 AND status=1", pids[0])));
         Assert.Equal("1", b.Get("InterBank/alipay/alipaytoPerson.aspx?action=status&id=" + pids[0] + "&money=1&alipay=pay" + tag).Html);
         list = b.Get("Admin/Person/tixianPromote.aspx?Action=0").Html;
         Assert.DoesNotContain("tg1" + tag, list);
@@ -178,8 +166,8 @@ public class AdminSettingsTests
     [Fact]
     public void AD21_AdminGeneratesSitemap()
     {
-        int article = Convert.ToInt32(Sql("INSERT INTO Article_Content (pid, title, AddTime) VALUES (2, @p0, getdate()); SELECT @@IDENTITY", "图" + tag));
-        Sql("INSERT INTO Company_Basemeans (pname, qyname) VALUES (@p0, @p0), (@p1, @p1)", "s1" + tag, "s2" + tag);
+        int article = Convert.ToInt32(site.Sql("INSERT INTO Article_Content (pid, title, AddTime) VALUES (2, @p0, getdate()); SELECT @@IDENTITY", "图" + tag));
+        site.Sql("INSERT INTO Company_Basemeans (pname, qyname) VALUES (@p0, @p0), (@p1, @p1)", "s1" + tag, "s2" + tag);
         var b = Admin();
         Assert.Equal("生成完成", b.Post(b.Get("Admin/SiteMap.aspx"), F("TextBox1", "1000"), "siteMap_All").Alert);
         string map = Root("sitemap.xml");
@@ -192,9 +180,9 @@ public class AdminSettingsTests
     public void AD22_AdminRunsSqlReadsServerAndHackLogAndUpgrades()
     {
         var b = Admin();
-        Sql("INSERT INTO vote (vote_title) VALUES (@p0)", "sql" + tag);
+        site.Sql("INSERT INTO vote (vote_title) VALUES (@p0)", "sql" + tag);
         Assert.Contains("操作成功", b.Post(b.Get("Admin/SQLText.aspx"), F("TextBox1", "update vote set vote_content='x" + tag + "' where vote_title='sql" + tag + "'"), "Button1").Html);
-        Assert.Equal("x" + tag, Sql("SELECT vote_content FROM vote WHERE vote_title=@p0", "sql" + tag));
+        Assert.Equal("x" + tag, site.Sql("SELECT vote_content FROM vote WHERE vote_title=@p0", "sql" + tag));
         Assert.Contains("操作失败", b.Post(b.Get("Admin/SQLText.aspx"), F("TextBox1", "update nosuchtable set a=1"), "Button1").Html);
 
         Assert.Contains(Environment.MachineName, b.Get("Admin/ServerVariables.aspx").Doc.GetElementById("servername").TextContent);
@@ -210,6 +198,6 @@ public class AdminSettingsTests
         Directory.CreateDirectory(Path.Combine(site.SiteRoot, "upload"));
         File.WriteAllText(Path.Combine(site.SiteRoot, "upload", "upgrade.sql"), "INSERT INTO vote (vote_title) VALUES ('up" + tag + "')");
         Assert.Contains("数据库升级完成", b.Post(upgrade, null, "btnSubmit").Html);
-        Assert.Equal(1, Convert.ToInt32(Sql("SELECT count(*) FROM vote WHERE vote_title=@p0", "up" + tag)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM vote WHERE vote_title=@p0", "up" + tag)));
     }
 }

@@ -1,5 +1,3 @@
-using System.Text.RegularExpressions;
-using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace BrivaNor.Tests;
@@ -13,17 +11,6 @@ public class AdminTests
     public AdminTests(Site site) { this.site = site; }
 
     static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-    /// <summary>Runs SQL on the site's database (values as @p0, @p1 ...); returns the first column of the first row.</summary>
-    object Sql(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-        return cmd.ExecuteScalar();
-    }
 
     /// <summary>Opens the console (/Admin/Default.aspx leads to the sign-in form), fetches the captcha image and signs in.</summary>
     Page SignIn(Browser b, string name = "admin", string password = "admin888", string captcha = null)
@@ -46,8 +33,7 @@ public class AdminTests
     Browser LimitedAdmin(string codes)
     {
         string name = Unique("lim"), pw = "pw" + name;
-        static string Md5(string v) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(v)));
-        Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, @p1, @p0, @p2)", name, Md5(Md5(pw)), "-1," + codes);
+        site.Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, @p1, @p0, @p2)", name, Site.Md5(Site.Md5(pw)), "-1," + codes);
         var b = new Browser(site);
         Assert.EndsWith("/Admin/main.aspx", SignIn(b, name, pw).Url.AbsolutePath);
         return b;
@@ -57,7 +43,7 @@ public class AdminTests
     string Company()
     {
         string pname = Unique("co");
-        Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
+        site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
             "INSERT INTO Company_Basemeans (pname, qyname, qyfromid, isPast, famous, piczp, agent, up_time) VALUES (@p0, @p1, 1, 1, 0, 0, 0, getdate())", pname, "公司" + pname);
         return pname;
     }
@@ -65,7 +51,7 @@ public class AdminTests
     [Fact]
     public void AD01_SignInAndSeeDashboard()
     {
-        for (int i = 0; i < 2; i++) Sql("INSERT INTO Company_Login (qyname, qypwd, regtime) VALUES (@p0, 'x', getdate())", Unique("adc"));
+        for (int i = 0; i < 2; i++) site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime) VALUES (@p0, 'x', getdate())", Unique("adc"));
         var b = new Browser(site);
         var main = SignIn(b);
         Assert.EndsWith("/Admin/main.aspx", main.Url.AbsolutePath);
@@ -110,7 +96,7 @@ public class AdminTests
         var list = b.Get("Admin/Admin_Manage.aspx");
         Assert.Contains(name, list.Html);
         Assert.Contains("admin", list.Doc.GetElementById("admins").TextContent);
-        Assert.Equal("-1,13,17", Sql("SELECT Purview FROM Admin_Login WHERE LoginName=@p0", name));
+        Assert.Equal("-1,13,17", site.Sql("SELECT Purview FROM Admin_Login WHERE LoginName=@p0", name));
 
         var again = b.Post(b.Get("Admin/Admin_Manage.aspx?Action=Add"), fields, "Button1");
         Assert.Contains("已经有此管理者", again.Doc.GetElementById("Label1").TextContent);
@@ -124,8 +110,7 @@ public class AdminTests
     public void AD02_PasswordChangeNeedsTheOldPassword()
     {
         string name = Unique("adm");
-        static string Md5(string v) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(v)));
-        int id = Convert.ToInt32(Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, @p1, @p0, '-1,17'); SELECT @@IDENTITY", name, Md5(Md5("old12345"))));
+        int id = Convert.ToInt32(site.Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, @p1, @p0, '-1,17'); SELECT @@IDENTITY", name, Site.Md5(Site.Md5("old12345"))));
         var b = Admin();
         var change = new Dictionary<string, string> { ["OldEditPwd"] = "wrong", ["EditPWD"] = "new12345", ["EditPwd2"] = "new12345" };
         var page = b.Post(b.Get("Admin/Admin_Manage.aspx?Action=Edit&id=" + id), change, "Button2");
@@ -143,11 +128,11 @@ public class AdminTests
         var list = b.Get("Admin/Company/Profiles.aspx");
         Assert.Contains(a, list.Doc.GetElementById("companies").TextContent);
         Assert.Contains(c, list.Doc.GetElementById("companies").TextContent);
-        string id = Sql("SELECT id FROM Company_Basemeans WHERE pname=@p0", a).ToString();
+        string id = site.Sql("SELECT id FROM Company_Basemeans WHERE pname=@p0", a).ToString();
         Assert.Equal("修改成功", b.Post(list, new Dictionary<string, string> { ["checkbox"] = id }, "isPast_No").Alert);
-        Assert.Equal(0, Sql("SELECT isPast FROM Company_Login WHERE qyname=@p0", a));
+        Assert.Equal(0, site.Sql("SELECT isPast FROM Company_Login WHERE qyname=@p0", a));
         Assert.Equal("审核提交成功", b.Get("Admin/Company/Profiles.aspx?Action=isPast&pname=" + a).Alert);
-        Assert.Equal(1, Sql("SELECT isPast FROM Company_Basemeans WHERE pname=@p0", a));
+        Assert.Equal(1, site.Sql("SELECT isPast FROM Company_Basemeans WHERE pname=@p0", a));
 
         Assert.Contains("申请代理该企业", b.Get("Admin/Company/Profiles.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
@@ -171,11 +156,11 @@ public class AdminTests
         var list = b.Get("Admin/Company/Team.aspx").Doc.GetElementById("teams").TextContent;
         Assert.Contains(name, list);
         Assert.Contains("普通服务", list);
-        Assert.Equal(1, Sql("SELECT tj FROM Team WHERE team_name=@p0", name));
+        Assert.Equal(1, site.Sql("SELECT tj FROM Team WHERE team_name=@p0", name));
         Assert.Equal("用户组已经存在", b.Post(b.Get("Admin/Company/Team.aspx?Action=Add"), fields, "Button1").Alert);
     }
 
-    int Post(string pname, string title, int urgent, int days) => Convert.ToInt32(Sql(
+    int Post(string pname, string title, int urgent, int days) => Convert.ToInt32(site.Sql(
         "INSERT INTO invite_info (zpzwid, zpzw, qyname, zpfromid, addtime, uptime, overtime, urgent, hot, Height) " +
         "VALUES (1, @p0, @p1, 1, getdate(), getdate(), dateadd(day, @p3, getdate()), @p2, 0, 0); SELECT @@IDENTITY", title, pname, urgent, days));
 
@@ -190,19 +175,19 @@ public class AdminTests
         Assert.Contains("职位甲" + pname, text);
         Assert.Contains("职位乙" + pname, text);
         Assert.Equal("修改成功！", b.Post(list, new Dictionary<string, string> { ["checkbox"] = a + "," + c }, "ungent_Yes").Alert);
-        Assert.Equal(2, Sql("SELECT urgent FROM invite_info WHERE id=@p0", c));
+        Assert.Equal(2, site.Sql("SELECT urgent FROM invite_info WHERE id=@p0", c));
 
         Assert.Equal("该职位已到期，不能转换为紧急职位。", b.Get("Admin/Company/Posts.aspx?Action=urgent&Sure=1&id=" + old).Alert);
-        Assert.Equal(0, Sql("SELECT urgent FROM invite_info WHERE id=@p0", old));
+        Assert.Equal(0, site.Sql("SELECT urgent FROM invite_info WHERE id=@p0", old));
 
         b.Get("Admin/Company/Posts.aspx?Action=Del&id=" + a);
-        Assert.Equal(0, Sql("SELECT count(*) FROM invite_info WHERE id=@p0", a));
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM invite_info WHERE id=@p0", a));
     }
 
     string Person()
     {
         string pname = Unique("pe");
-        Sql("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
+        site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
             "INSERT INTO Person_Basemeans (pname, realname, Sex, status, addtime) VALUES (@p0, @p1, N'男', 0, getdate())", pname, "姓名" + pname);
         return pname;
     }
@@ -211,14 +196,14 @@ public class AdminTests
     public void AD06_ManageJobSeekers()
     {
         string a = Person(), c = Person();
-        Sql("INSERT INTO WillJob (pname) VALUES (@p0)", a);
+        site.Sql("INSERT INTO WillJob (pname) VALUES (@p0)", a);
         var b = Admin();
         string text = b.Get("Admin/Person/Profile.aspx").Doc.GetElementById("persons").TextContent;
         Assert.Contains(a, text);
         Assert.Contains(c, text);
         Assert.Equal("状态已修改为推荐", b.Get("Admin/Person/Profile.aspx?Action=status&sure=1&pn=" + a).Alert);
         Assert.Equal("该用户未投递任何一份简历，不能设置为高级会员。", b.Get("Admin/Person/Profile.aspx?Action=status&sure=1&pn=" + c).Alert);
-        Assert.NotEqual(Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", a), Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", c));
+        Assert.NotEqual(site.Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", a), site.Sql("SELECT status FROM Person_Basemeans WHERE pname=@p0", c));
 
         Assert.Contains(c, b.Get("Admin/Person/Account.aspx").Doc.GetElementById("accounts").TextContent);
         Assert.Contains("申请代理该会员", b.Get("Admin/Person/Profile.aspx?Action=dl&pn=" + c).Alert);
@@ -230,17 +215,17 @@ public class AdminTests
     {
         string[] names = { Unique("sc"), Unique("sc") };
         foreach (string n in names)
-            Sql("INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate());" +
+            site.Sql("INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate());" +
                 "INSERT INTO School_Basemeans (sllogname, slname, slemail) VALUES (@p0, @p1, 'a@example.com')", n, "学校" + n);
         var b = Admin();
         string text = b.Get("Admin/Admin_SchoolReg.aspx").Doc.GetElementById("schools").TextContent;
         Assert.Contains(names[0], text);
         Assert.Contains(names[1], text);
-        string id = Sql("SELECT id FROM School_Login WHERE slname=@p0", names[0]).ToString();
+        string id = site.Sql("SELECT id FROM School_Login WHERE slname=@p0", names[0]).ToString();
         var edit = b.Get("Admin/Admin_SchoolReg.aspx?Action=Edit&id=" + id);
         Assert.Equal(names[0], edit.Doc.GetElementById("Label1").TextContent);
         Assert.Equal("修改成功", b.Post(edit, new Dictionary<string, string> { ["TextBox1"] = "newpw1", ["TextBox2"] = "newpw1" }, "Button2").Alert);
-        Assert.NotEqual("x", Sql("SELECT slpwd FROM School_Login WHERE id=@p0", int.Parse(id)));
+        Assert.NotEqual("x", site.Sql("SELECT slpwd FROM School_Login WHERE id=@p0", int.Parse(id)));
 
         Assert.Contains("代理成功", b.Get("Admin/Admin_School_Basemeans.aspx?Action=dl&slname=" + names[1]).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
@@ -250,21 +235,21 @@ public class AdminTests
     public void AD08_ManageHeadhuntingRequests()
     {
         string pname = Company();
-        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(Sql(
+        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(site.Sql(
             "INSERT INTO Hunter_Manage (pname, jobtitle, isPast) VALUES (@p0, @p1, N'申请猎头'); SELECT @@IDENTITY", pname, "猎头职位" + t + pname))).ToArray();
         var b = Admin();
         var list = b.Get("Admin/Hunter_Manage.aspx");
         Assert.Contains("猎头职位甲" + pname, list.Doc.GetElementById("hunts").TextContent);
         Assert.Contains("猎头职位乙" + pname, list.Doc.GetElementById("hunts").TextContent);
         b.Get("Admin/Hunter_Manage.aspx?Action=hunter&id=" + ids[0]);
-        Assert.Equal("猎头中..", Sql("SELECT isPast FROM Hunter_Manage WHERE id=@p0", ids[0]));
+        Assert.Equal("猎头中..", site.Sql("SELECT isPast FROM Hunter_Manage WHERE id=@p0", ids[0]));
         var applied = b.Post(b.Get("Admin/Hunter_Manage.aspx"), new Dictionary<string, string> { ["RB1"] = "申请猎头" }).Doc.GetElementById("hunts").TextContent;
         Assert.Contains("猎头职位乙" + pname, applied);
         Assert.DoesNotContain("猎头职位甲" + pname, applied);
         b.Get("Admin/Hunter_Manage.aspx?Action=hunter&id=" + ids[0]);
-        Assert.Equal("申请猎头", Sql("SELECT isPast FROM Hunter_Manage WHERE id=@p0", ids[0]));
+        Assert.Equal("申请猎头", site.Sql("SELECT isPast FROM Hunter_Manage WHERE id=@p0", ids[0]));
         b.Get("Admin/Hunter_Manage.aspx?Action=Del&id=" + ids[1]);
-        Assert.Equal(0, Sql("SELECT count(*) FROM Hunter_Manage WHERE id=@p0", ids[1]));
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM Hunter_Manage WHERE id=@p0", ids[1]));
     }
 
     [Fact]
@@ -272,7 +257,7 @@ public class AdminTests
     {
         string pname = Company(), other = Company();
         foreach (var (who, add, amount) in new[] { (pname, 1, 100), (pname, 0, 30), (other, 1, 50) })
-            Sql("INSERT INTO qygoldmanage (qyname, IsAddMoney, Amount, goldshow, addgoldtime) VALUES (@p0, @p1, @p2, N'记录', getdate())", who, add, amount);
+            site.Sql("INSERT INTO qygoldmanage (qyname, IsAddMoney, Amount, goldshow, addgoldtime) VALUES (@p0, @p1, @p2, N'记录', getdate())", who, add, amount);
         var b = Admin();
         var all = b.Get("Admin/Money/CompanyGoldManage.aspx");
         Assert.True(decimal.Parse(all.Doc.GetElementById("l_add_amount_total").TextContent) >= 150);
@@ -284,8 +269,8 @@ public class AdminTests
         var bank = b.Get("Admin/ChinaBank.aspx");
         Assert.Equal("pay@example.com", bank.Doc.QuerySelector("#zfbID").GetAttribute("value"));
         Assert.Equal("接口设置成功", b.Post(bank, new Dictionary<string, string> { ["zfbID"] = "shop@example.com", ["mchID"] = "m100", ["zfb_Check"] = null }, "ChinaBank_Button").Alert);
-        Assert.Equal("2088000000000000,shop@example.com,1", Sql("SELECT BankSH FROM interBank WHERE BankName=N'支付宝'"));
-        Assert.Equal(0, Sql("SELECT Passed FROM interBank WHERE BankName=N'支付宝'"));
+        Assert.Equal("2088000000000000,shop@example.com,1", site.Sql("SELECT BankSH FROM interBank WHERE BankName=N'支付宝'"));
+        Assert.Equal(0, site.Sql("SELECT Passed FROM interBank WHERE BankName=N'支付宝'"));
         Assert.Contains("m100", File.ReadAllText(Path.Combine(site.SiteRoot, "Config", "Pay.config")));
     }
 
@@ -293,7 +278,7 @@ public class AdminTests
     public void AD11_ManageAdZones()
     {
         string tag = Unique("z");
-        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(Sql(
+        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(site.Sql(
             "INSERT INTO AdZone (ChannelID, ZoneName, ZoneJsName, ZoneType, ZoneTypeText, ZoneWidth, ZoneHeight, ZoneAction, ShowType) " +
             "VALUES (1, @p0, @p1, 1, N'矩形横幅', '760', '90', N'√', '1'); SELECT @@IDENTITY", "版位" + t + tag, "202612/" + t + tag + ".js"))).ToArray();
         var b = Admin();
@@ -305,7 +290,7 @@ public class AdminTests
         Assert.Contains("var Zone = ", File.ReadAllText(Path.Combine(site.SiteRoot, "AD", "202612", "甲" + tag + ".js")));
 
         b.Get("Admin/Advertise_AddZone_Manage.aspx?Action=SetZoneActive&ZoneID=" + ids[1]);
-        Assert.Equal("×", Sql("SELECT ZoneAction FROM AdZone WHERE id=@p0", ids[1]));
+        Assert.Equal("×", site.Sql("SELECT ZoneAction FROM AdZone WHERE id=@p0", ids[1]));
         Assert.Contains("版位处于非活动状态", b.Get("Admin/Advertise_AddZone_Manage.aspx?Action=CreateJSZone&ZoneID=" + ids[1]).Alert);
 
         var form = b.Get("Admin/Advertise_AddZone.aspx");
@@ -313,47 +298,47 @@ public class AdminTests
         Assert.Contains("请选择子目录", b.Post(form, zone, "Button1").Doc.Body.TextContent);
         zone["ChannelID"] = "2";
         Assert.Equal("添加成功！", b.Post(form, zone, "Button1").Alert);
-        Assert.Equal("矩形横幅", Sql("SELECT ZoneTypeText FROM AdZone WHERE ZoneName LIKE @p0", "%新版位" + tag));
+        Assert.Equal("矩形横幅", site.Sql("SELECT ZoneTypeText FROM AdZone WHERE ZoneName LIKE @p0", "%新版位" + tag));
     }
 
     [Fact]
     public void AD14_ModerateGuestbook()
     {
         string tag = Unique("gb");
-        int[] ids = new[] { "一", "二", "三" }.Select(t => Convert.ToInt32(Sql(
+        int[] ids = new[] { "一", "二", "三" }.Select(t => Convert.ToInt32(site.Sql(
             "INSERT INTO GuestBook (username, qyname, neirong, addtime) VALUES ('u', 'c', @p0, getdate()); SELECT @@IDENTITY", "留言" + t + tag))).ToArray();
         var b = Admin();
         var list = b.Get("Admin/Admin_GuestBook.aspx");
         Assert.Contains("留言一" + tag, list.Doc.GetElementById("messages").TextContent);
         Assert.Null(b.Post(list, null, "Button1").Alert);
-        Assert.Equal(3, Sql("SELECT count(*) FROM GuestBook WHERE neirong LIKE @p0", "%" + tag));
+        Assert.Equal(3, site.Sql("SELECT count(*) FROM GuestBook WHERE neirong LIKE @p0", "%" + tag));
         Assert.Equal("删除成功", b.Post(list, new Dictionary<string, string> { ["Checkbox"] = ids[0] + "," + ids[1] }, "Button1").Alert);
         Assert.Equal("删除成功", b.Get("Admin/Admin_GuestBook.aspx?Action=Del&Checkbox=" + ids[2]).Alert);
-        Assert.Equal(0, Sql("SELECT count(*) FROM GuestBook WHERE neirong LIKE @p0", "%" + tag));
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM GuestBook WHERE neirong LIKE @p0", "%" + tag));
     }
 
     [Fact]
     public void AD16_ModerateVideos()
     {
         string person = Person(), tag = Unique("v");
-        int[] ids = new[] { "一", "二" }.Select(t => Convert.ToInt32(Sql(
+        int[] ids = new[] { "一", "二" }.Select(t => Convert.ToInt32(site.Sql(
             "INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj, Approved) VALUES (@p0, N'个人', '1', @p1, 0, 0); SELECT @@IDENTITY", person, "视频" + t + tag + ".flv"))).ToArray();
         var b = Admin();
         string text = b.Get("Admin/VideoManage.aspx").Doc.GetElementById("videos").TextContent;
         Assert.Contains("视频一" + tag, text);
         Assert.Contains("视频二" + tag, text);
         Assert.Equal("已经审核", b.Get("Admin/VideoManage.aspx?Action=approve&id=" + ids[0]).Alert);
-        Assert.Equal(true, Sql("SELECT Approved FROM Video WHERE id=@p0", ids[0]));
+        Assert.Equal(true, site.Sql("SELECT Approved FROM Video WHERE id=@p0", ids[0]));
         Assert.Equal("该视频已经被设置为推荐模式", b.Get("Admin/VideoManage.aspx?Action=tj&id=" + ids[1]).Alert);
         Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("LookVideo").Get("Admin/VideoManage.aspx?Action=Del&id=" + ids[1]).Alert);
-        Assert.Equal(1, Sql("SELECT count(*) FROM Video WHERE id=@p0", ids[1]));
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM Video WHERE id=@p0", ids[1]));
     }
 
     [Fact]
     public void AD13_FindStaleCompaniesAndMailThem()
     {
         string[] names = { Company(), Company() };
-        foreach (string n in names) Sql("UPDATE Company_Basemeans SET qyemail=@p1, up_time=dateadd(day, -400, getdate()) WHERE pname=@p0", n, n + "@example.com");
+        foreach (string n in names) site.Sql("UPDATE Company_Basemeans SET qyemail=@p1, up_time=dateadd(day, -400, getdate()) WHERE pname=@p0", n, n + "@example.com");
         var b = Admin();
         var page = b.Get("Admin/Admin_Email.aspx");
         Assert.Equal("请输入数字", b.Post(page, new Dictionary<string, string> { ["select_time"] = "" }, "recover_outtime").Alert);
@@ -373,8 +358,8 @@ public class AdminTests
         var fields = new Dictionary<string, string> { ["TextBox1"] = title, ["editor_GG"] = "<p>介绍</p>", ["start_time"] = "2030-05-01",
             ["end_time"] = "2030-05-02", ["time"] = "9:00-16:00", ["TextBox2"] = "会展中心", ["TextBox3"] = "1路" };
         Assert.Equal("添加成功", b.Post(add, fields, "LookCode_Button").Alert);
-        int fair = Convert.ToInt32(Sql("SELECT id FROM JobFair WHERE title=@p0", title));
-        Assert.Equal("会展中心", Sql("SELECT address FROM JobFair WHERE id=@p0", fair));
+        int fair = Convert.ToInt32(site.Sql("SELECT id FROM JobFair WHERE title=@p0", title));
+        Assert.Equal("会展中心", site.Sql("SELECT address FROM JobFair WHERE id=@p0", fair));
 
         foreach (string booth in new[] { "A1", "A2" })
         {
@@ -390,7 +375,7 @@ public class AdminTests
         Assert.Equal(title, edit.Doc.QuerySelector("#TextBox1").GetAttribute("value"));
         Assert.Contains("success", b.Get("Admin/showzw.aspx?action=upjson&id=" + fair + "&newjson=%5B%22A1%22%5D&qyname=" + Uri.EscapeDataString("企业A1" + title) + "&zwid=A1").Html);
         Assert.Contains("A1", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
-        Assert.Equal(1, Sql("SELECT isPast FROM JobFair_Company WHERE qyName=@p0", "企业A1" + title));
+        Assert.Equal(1, site.Sql("SELECT isPast FROM JobFair_Company WHERE qyName=@p0", "企业A1" + title));
     }
 
     [Fact]
@@ -407,10 +392,10 @@ public class AdminTests
         string list = b.Get("Admin/Admin_Article.aspx").Doc.GetElementById("articles").TextContent;
         Assert.Contains("标题甲" + tag, list);
         Assert.Contains("标题乙" + tag, list);
-        Assert.Equal(2, Sql("SELECT pid FROM Article_Content WHERE title=@p0", "标题甲" + tag));
+        Assert.Equal(2, site.Sql("SELECT pid FROM Article_Content WHERE title=@p0", "标题甲" + tag));
         var again = b.Get("Admin/Admin_Article.aspx?Action=Add");
         Assert.Equal("该文章已经存在，请勿重复添加或修改标题。", b.Post(again, new Dictionary<string, string> { ["Add_Title"] = "标题甲" + tag, ["Article_Text"] = "x" }, "Button1").Alert);
-        Assert.Equal(1, Sql("SELECT count(*) FROM Article_Content WHERE title=@p0", "标题甲" + tag));
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM Article_Content WHERE title=@p0", "标题甲" + tag));
     }
 
     [Fact]
@@ -420,21 +405,21 @@ public class AdminTests
         Directory.CreateDirectory(Path.Combine(site.SiteRoot, tag));
         for (int i = 0; i <= 2; i++)
             File.WriteAllText(Path.Combine(site.SiteRoot, tag, i == 0 ? "a" : "a" + i), "<html><h1>采集标题" + i + tag + "</h1><div id=\"b\">采集正文" + i + "</div></html>");
-        int id = Convert.ToInt32(Sql("INSERT INTO collection (PageName, type, PageUrl, NumStart, NumCount, TitleStart, TitleEnd, BodyStart, BodyEnd, replace, Coding, article_class) " +
+        int id = Convert.ToInt32(site.Sql("INSERT INTO collection (PageName, type, PageUrl, NumStart, NumCount, TitleStart, TitleEnd, BodyStart, BodyEnd, replace, Coding, article_class) " +
             "VALUES (@p0, 'a', @p1, 1, 3, '<h1>', '</h1>', '<div id=\"b\">', '</div>', '', 'utf-8', 2); SELECT @@IDENTITY", "规则" + tag, site.Url + "/" + tag + "/a"));
         var b = Admin();
         Assert.Contains("规则" + tag, b.Get("Admin/Admin_Collection.aspx").Doc.GetElementById("rules").TextContent);
         Assert.Contains("采集正文0", b.Get("Admin/Admin_Collection.aspx?Action=bate&id=" + id).Doc.GetElementById("BateHTML").TextContent);
         Assert.Equal("采集完成，本次采集需完成3条数据，共完成2条数据。", b.Get("Admin/Admin_Collection.aspx?Action=go&id=" + id).Alert);
-        Assert.Equal(2, Sql("SELECT count(*) FROM Article_Content WHERE title LIKE @p0", "采集标题%" + tag));
-        Assert.Equal(4, Sql("SELECT NumStart FROM collection WHERE id=@p0", id));
+        Assert.Equal(2, site.Sql("SELECT count(*) FROM Article_Content WHERE title LIKE @p0", "采集标题%" + tag));
+        Assert.Equal(4, site.Sql("SELECT NumStart FROM collection WHERE id=@p0", id));
     }
 
     [Fact]
     public void AD08_ReviewHeadhuntingFirms()
     {
         string tag = Unique("hf");
-        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(Sql(
+        int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(site.Sql(
             "INSERT INTO Hunter_gs_Basemeans (cid, login, pwd, CompanyName, addressID, status, addtime) VALUES (0, @p0, 'x', @p1, '2', 0, getdate()); SELECT @@IDENTITY",
             t + tag, "猎头公司" + t + tag))).ToArray();
         var b = Admin();
@@ -442,7 +427,7 @@ public class AdminTests
         Assert.Contains("猎头公司甲" + tag, list.Doc.GetElementById("list").TextContent);
         Assert.Contains("猎头公司乙" + tag, list.Doc.GetElementById("list").TextContent);
         Assert.Equal("以改变审核状态", System.Text.Json.JsonDocument.Parse(b.Post(list, new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Html).RootElement.GetProperty("msg").GetString());
-        Assert.Equal(1, Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
+        Assert.Equal(1, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
         b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]);
         Assert.Equal(ids[1].ToString(), b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
     }

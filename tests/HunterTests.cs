@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace BrivaNor.Tests;
@@ -14,17 +13,6 @@ public class HunterTests
     static string Json(Page p) => Regex.Unescape(p.Html);
     static int Items(Page p) => p.Doc.QuerySelectorAll(".item").Length;
     static Dictionary<string, string> F(params string[] kv) => Enumerable.Range(0, kv.Length / 2).ToDictionary(i => kv[2 * i], i => kv[2 * i + 1]);
-
-    /// <summary>Runs SQL (T-SQL, through the stand-in) on the site's database to put in data of other roles; returns the first value.</summary>
-    object Sql(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-        return cmd.ExecuteScalar();
-    }
 
     /// <summary>The code of the last SMS the stand-in wrote to ~/App_Data/sms.txt for this mobile.</summary>
     string SmsCode(string mobile) => File.ReadAllLines(Path.Combine(site.SiteRoot, "App_Data", "sms.txt"))
@@ -77,7 +65,7 @@ public class HunterTests
         var b = Hunter(out string mobile);
         Assert.Equal("10", b.Get("/lietou_Person/index.aspx").Doc.GetElementById("gold").TextContent);
         Assert.Contains("签到过了", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
-        Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
+        site.Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
         Assert.Contains("签到成功", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
         Assert.Contains("签到过了", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
         Assert.Equal("15", b.Get("/lietou_Person/index.aspx").Doc.GetElementById("gold").TextContent);
@@ -90,7 +78,7 @@ public class HunterTests
         Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/editbasic.aspx", "edit", F("h_desc", "About me", "uhc_companyname[]", "A Corp"))));
         Assert.Contains("About me", b.Get("/lietou_Person/editbasic.aspx").Html);
         string firm = "Firm" + Guid.NewGuid().ToString("N").Substring(0, 6);
-        Sql("INSERT INTO Hunter_gs_Basemeans (login, pwd, CompanyName) VALUES (@p0, 'x', @p0)", firm);
+        site.Sql("INSERT INTO Hunter_gs_Basemeans (login, pwd, CompanyName) VALUES (@p0, 'x', @p0)", firm);
         Assert.Contains(firm, Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", firm))));
         Assert.Contains("无此公司", Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", "nothing" + firm))));
         Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/certification.aspx", "edit_Company", F("hcompName", firm, "currentTitle", "Partner", "mail", "h@x.test"))));
@@ -124,7 +112,7 @@ public class HunterTests
         string id = Regex.Match(list.Html, @"addJob.aspx\?action=edit&amp;id=(\d+)").Groups[1].Value;
         Assert.Contains("value=\"Job Two\"", b.Get("/lietou_Person/addJob.aspx?action=edit&id=" + id).Html);
         Assert.Contains("修改完成", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
-        Sql("UPDATE invite_info SET overtime = dateadd(day, -1, getdate()) WHERE id = @p0", int.Parse(id));
+        site.Sql("UPDATE invite_info SET overtime = dateadd(day, -1, getdate()) WHERE id = @p0", int.Parse(id));
         Assert.Contains("不能刷新了", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
     }
 
@@ -135,7 +123,7 @@ public class HunterTests
         var gold = b.Get("/lietou_Person/showGold.aspx");
         Assert.Contains("【新注册猎头】赠送10点金币", gold.Html);
         int rows = Items(gold);
-        Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
+        site.Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
         b.Get("/lietou_Person/index.aspx?action=qiandao");
         gold = b.Get("/lietou_Person/showGold.aspx");
         Assert.Equal(rows + 1, Items(gold));
@@ -148,15 +136,15 @@ public class HunterTests
     /// <summary>Two job seekers with a resume each (data of the person role); returns the resume (WillJob) ids.</summary>
     int[] Seekers(string tag)
     {
-        Sql("INSERT INTO CanGoWorkStatus (CanGoWorkStatus_ID, name) SELECT 1, N'随时' WHERE NOT EXISTS (SELECT 1 FROM CanGoWorkStatus WHERE CanGoWorkStatus_ID = 1)");
+        site.Sql("INSERT INTO CanGoWorkStatus (CanGoWorkStatus_ID, name) SELECT 1, N'随时' WHERE NOT EXISTS (SELECT 1 FROM CanGoWorkStatus WHERE CanGoWorkStatus_ID = 1)");
         var ids = new List<int>();
         foreach (var n in new[] { "A", "B" })
         {
             string pname = "p" + n + tag;
-            Sql("INSERT INTO Person_Login (username, userpwd) VALUES (@p0, 'x');" +
+            site.Sql("INSERT INTO Person_Login (username, userpwd) VALUES (@p0, 'x');" +
                 "INSERT INTO Person_Basemeans (pname, realname, Professional, workhis, studyhis, EducationTypeID, Birthday, LatestUpdate) VALUES (@p0, @p1, @p2, '', '', 6, '1990-01-01', getdate());" +
                 "INSERT INTO WillJob (pname, status, IsStop, CanGoWorkStatus, ExperienceID, SalaryTypeID, AddTime, LatestUpdate) VALUES (@p0, 0, 0, 1, 1, 1, getdate(), getdate())", pname, "Name" + n + tag, "Prof" + tag);
-            ids.Add(Convert.ToInt32(Sql("SELECT id FROM WillJob WHERE pname = @p0", pname)));
+            ids.Add(Convert.ToInt32(site.Sql("SELECT id FROM WillJob WHERE pname = @p0", pname)));
         }
         return ids.ToArray();
     }
@@ -165,7 +153,7 @@ public class HunterTests
     void Pool(string mobile, int[] willJobs)
     {
         foreach (int w in willJobs)
-            Sql("INSERT INTO QyDownWillJob (CompanyPName, WillJobID, DownloadDate, status, type, WillJobClassID) SELECT CAST(id AS nvarchar(20)), @p1, getdate(), 0, 1, 0 FROM Hunter_Person WHERE login = @p0", mobile, w);
+            site.Sql("INSERT INTO QyDownWillJob (CompanyPName, WillJobID, DownloadDate, status, type, WillJobClassID) SELECT CAST(id AS nvarchar(20)), @p1, getdate(), 0, 1, 0 FROM Hunter_Person WHERE login = @p0", mobile, w);
     }
 
     [Fact]
@@ -196,7 +184,7 @@ public class HunterTests
     {
         var b = Hunter(out string mobile);
         string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-        Sql("INSERT INTO Company_Basemeans (pname, qyname, TradeID) VALUES (@p0, @p1, 1);" +
+        site.Sql("INSERT INTO Company_Basemeans (pname, qyname, TradeID) VALUES (@p0, @p1, 1);" +
             "INSERT INTO invite_info (zpzw, qyname, SalaryTypeID, ispast, addtime, uptime, overtime, zpfromid) VALUES (@p2, @p0, 1, 0, getdate(), getdate(), dateadd(day, 30, getdate()), '1')",
             "c" + tag, "Company" + tag, "Post" + tag);
         var jobs = b.Get("/lietou_Person/ztjobList.aspx?jobTitle=Post" + tag);

@@ -1,14 +1,11 @@
 using System.Net;
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace BrivaNor.Tests;
 
 /// <summary>Mobile jobs M01-M12 (the /m/ site). Companies and their posts come from other roles' jobs; here they
-/// are put in the stand-in directly by <see cref="Seed"/>.</summary>
+/// are put in the stand-in directly by <see cref="Site.Sql"/>.</summary>
 [Collection("site")]
 public class MobileTests
 {
@@ -16,26 +13,14 @@ public class MobileTests
     readonly string tag = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
     public MobileTests(Site site) => this.site = site;
 
-    /// <summary>Runs T-SQL with @p0, @p1... on the site's database; returns the first column of the first row.</summary>
-    object Seed(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        string cs = Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false";
-        using var con = new SqlConnection(cs);
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-        return cmd.ExecuteScalar();
-    }
-
     /// <summary>A company (login with password "pw123", public profile) with two current posts; returns the post ids.</summary>
     int[] CompanyWithPosts(string pname)
     {
-        string md5 = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("pw123")));
-        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast) VALUES (@p0, @p2, getdate(), 1);" +
+        string md5 = Site.Md5("pw123");
+        site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast) VALUES (@p0, @p2, getdate(), 1);" +
              "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, up_time, TemplateNum, TradeID, ShoworDisable) " +
              "VALUES (@p0, @p1, N'广东', N'简介' + @p1, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, getdate(), 1, 1, 's_lxdh,s_email')", pname, "公司" + pname, md5);
-        return new[] { "甲", "乙" }.Select(kind => Convert.ToInt32(Seed(
+        return new[] { "甲", "乙" }.Select(kind => Convert.ToInt32(site.Sql(
             "INSERT INTO invite_info (zpzwid, zpzw, gztype, zprs, zpsex, zpminyear, zpmaxyear, zpfromid, zpmoney, zpother, qyname, addtime, uptime, overtime, urgent, famous, lookcount, EducationTypeID, ExperienceID, SalaryTypeID, ispast, Hunter, desp) " +
             "VALUES (1, @p0, 1, 2, N'不限', 18, 40, 1, '3000', N'要求', @p1, getdate(), getdate(), dateadd(day, 30, getdate()), 1, '1', 0, 1, 1, 1, 1, 0, N'职位描述');" +
             "SELECT @@IDENTITY", "职位" + kind + pname, pname))).ToArray();
@@ -175,13 +160,13 @@ public class MobileTests
     int Seeker(Browser b, string user)
     {
         Register(b, user);
-        Seed("UPDATE Person_Basemeans SET RealName = @p1, Mobile = '13900000000', Email = @p2, " +
+        site.Sql("UPDATE Person_Basemeans SET RealName = @p1, Mobile = '13900000000', Email = @p2, " +
              "Studyhis = '{\"Items\":[{\"ID\":\"e1\",\"SchoolName\":\"大学\",\"StartDate\":\"2010-09\",\"EndDate\":\"2014-07\",\"EducationType\":1,\"Profession\":\"计算机\"}]}', " +
              "Workhis = '{\"Items\":[{\"ID\":\"w1\",\"CompanyName\":\"旧公司\",\"StartDate\":\"2014-08\",\"EndDate\":\"2020-01\"}]}' WHERE pname = @p0",
              user, "姓名" + user, user + "@test.cn");
         var saved = AddResume(b);
         Assert.Contains("/m/person/willjob/default.aspx", saved.Url.AbsolutePath.ToLower());
-        return Convert.ToInt32(Seed("SELECT max(id) FROM WillJob WHERE pname = @p0", user));
+        return Convert.ToInt32(site.Sql("SELECT max(id) FROM WillJob WHERE pname = @p0", user));
     }
 
     Page AddResume(Browser b, string value = "1") =>
@@ -281,7 +266,7 @@ public class MobileTests
         int resume = Seeker(b, user);
         // whosend holds the name the site writes for each WhoSendType
         foreach (var (post, who) in new[] { (ids[0], "Person"), (ids[1], "Person"), (ids[0], "Personfavorite"), (ids[1], "Company") })
-            Seed("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, @p1, @p2, @p3, 0, @p4)", user, post, tag, who, resume);
+            site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, @p1, @p2, @p3, 0, @p4)", user, post, tag, who, resume);
         var apply = b.Get("m/person/job/apply.aspx");
         Assert.Contains("职位甲" + tag, apply.Html);
         Assert.Contains("职位乙" + tag, apply.Html);
@@ -293,7 +278,7 @@ public class MobileTests
         var inv = b.Get("m/person/job/invitation.aspx");
         Assert.Contains("职位乙" + tag, inv.Html);
         b.Post(inv, null, "ctl01$btn_agree");
-        Assert.Equal(20, Seed("SELECT isPast FROM Person_YPmanage WHERE PersonSessName = @p0 AND PostID = @p1 AND whosend = 'Company'", user, ids[1]));
+        Assert.Equal(20, site.Sql("SELECT isPast FROM Person_YPmanage WHERE PersonSessName = @p0 AND PostID = @p1 AND whosend = 'Company'", user, ids[1]));
     }
 
     [Fact]
@@ -304,12 +289,12 @@ public class MobileTests
         string user = "n" + tag;
         Seeker(b, user);
         Assert.Contains("还没有留言", b.Get("m/person/guestbook/default.aspx").Html);
-        Seed("INSERT INTO GuestBook (PostID, username, qyname, neirong, huifu) VALUES (@p0, @p1, @p2, N'问题一', N'回复一');" +
+        site.Sql("INSERT INTO GuestBook (PostID, username, qyname, neirong, huifu) VALUES (@p0, @p1, @p2, N'问题一', N'回复一');" +
              "INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (@p3, @p1, @p2, N'问题二')", ids[0], user, tag, ids[1]);
         var book = b.Get("m/person/guestbook/default.aspx");
         Assert.Contains("回复一", book.Html);
         Assert.Contains("问题二", book.Html);
-        Seed("INSERT INTO Soldaria (LoginName_gr, LoginName_qy, AddTime) VALUES (@p0, @p1, getdate()); INSERT INTO Soldaria (LoginName_gr, LoginName_qy, AddTime) VALUES (@p0, @p1, getdate())", user, tag);
+        site.Sql("INSERT INTO Soldaria (LoginName_gr, LoginName_qy, AddTime) VALUES (@p0, @p1, getdate()); INSERT INTO Soldaria (LoginName_gr, LoginName_qy, AddTime) VALUES (@p0, @p1, getdate())", user, tag);
         var notices = b.Get("m/person/soldaria/default.aspx");
         Assert.Equal(2, Regex.Matches(notices.Html, "公司" + tag).Count);
         Assert.Single(Regex.Matches(b.Post(notices, null, "ctl01$btn_delete").Html, "公司" + tag));
@@ -490,7 +475,7 @@ public class MobileTests
         RegisterCompany(c, company);
         int resume = Seeker(new Browser(site), user);
         // whosend as the site writes it: the company's received list reads 10 (Company)
-        int apply = Convert.ToInt32(Seed("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Company', 0, @p2);" +
+        int apply = Convert.ToInt32(site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Company', 0, @p2);" +
             "INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Companyfavorite', 0, @p2); SELECT min(id) FROM Person_YPmanage WHERE CompanySessName = @p1", user, company, resume));
         var list = c.Get("m/company/recruitment/applyjob.aspx");
         Assert.Contains("姓名" + user, list.Html);
@@ -499,7 +484,7 @@ public class MobileTests
         var agree = c.Get(list.Doc.QuerySelector("a[href*='applyjobagree.aspx']").GetAttribute("href"));
         Assert.Contains("姓名" + user, agree.Html);
         Assert.Equal("面试通知已经发送！", Message(c.Post(agree, new Dictionary<string, string> { ["t_Time"] = "2030-01-02", ["t_Address"] = "会议室" + tag }, "btn_save")));
-        Assert.Contains("会议室" + tag, (string)Seed("SELECT CompanyMsg FROM Person_YPmanage WHERE id = @p0", apply));
+        Assert.Contains("会议室" + tag, (string)site.Sql("SELECT CompanyMsg FROM Person_YPmanage WHERE id = @p0", apply));
         // another company's id sends back to the list
         Assert.EndsWith("/applyjob.aspx", RegisterCompanyAndGet("cx" + tag + "@test.cn", "m/company/recruitment/applyjobagree.aspx?id=" + apply).Url.AbsolutePath.ToLower());
         Assert.Contains("没有下载的简历", c.Get("m/company/recruitment/downloadedresumes.aspx").Html);
@@ -521,7 +506,7 @@ public class MobileTests
         Assert.Contains("还没有留言", c.Get("m/company/guestbook/default.aspx").Html);
         string user = "g" + tag;
         Seeker(new Browser(site), user);
-        int id = Convert.ToInt32(Seed("INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题甲'); INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题乙'); SELECT @@IDENTITY", user, company));
+        int id = Convert.ToInt32(site.Sql("INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题甲'); INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题乙'); SELECT @@IDENTITY", user, company));
         var book = c.Get("m/company/guestbook/default.aspx");
         Assert.Contains("问题甲", book.Html);
         Assert.Contains("问题乙", book.Html);
@@ -535,8 +520,8 @@ public class MobileTests
     [Fact]
     public void M20_News()
     {
-        int cls = Convert.ToInt32(Seed("INSERT INTO Article_Class (Article_Class_Name, pid) VALUES (@p0, 0); SELECT @@IDENTITY", "类" + tag));
-        int first = Convert.ToInt32(Seed("INSERT INTO Article_Content (pid, title, Content, AddTime, LookCount, ArticleFrom) VALUES (@p0, @p1, N'正文一', getdate(), 0, -1); INSERT INTO Article_Content (pid, title, Content, AddTime, LookCount, ArticleFrom) VALUES (@p0, @p2, N'正文二', getdate(), 0, -1); SELECT @@IDENTITY", cls, "新闻甲" + tag, "新闻乙" + tag)) - 1;
+        int cls = Convert.ToInt32(site.Sql("INSERT INTO Article_Class (Article_Class_Name, pid) VALUES (@p0, 0); SELECT @@IDENTITY", "类" + tag));
+        int first = Convert.ToInt32(site.Sql("INSERT INTO Article_Content (pid, title, Content, AddTime, LookCount, ArticleFrom) VALUES (@p0, @p1, N'正文一', getdate(), 0, -1); INSERT INTO Article_Content (pid, title, Content, AddTime, LookCount, ArticleFrom) VALUES (@p0, @p2, N'正文二', getdate(), 0, -1); SELECT @@IDENTITY", cls, "新闻甲" + tag, "新闻乙" + tag)) - 1;
         var b = new Browser(site);
         var list = b.Get("m/news/list.aspx?id=" + cls);
         Assert.Contains("类" + tag, list.Html);
@@ -546,15 +531,15 @@ public class MobileTests
         Assert.Contains("正文一", news.Html);
         // the next-article link opens the second one
         Assert.Contains("正文二", b.Get(news.Doc.QuerySelector("a[title='新闻乙" + tag + "']").GetAttribute("href").TrimStart('/')).Html);
-        Assert.Equal(1, Seed("SELECT LookCount FROM Article_Content WHERE id = @p0", first));
+        Assert.Equal(1, site.Sql("SELECT LookCount FROM Article_Content WHERE id = @p0", first));
         Assert.Equal("/m/", b.Get("m/news/news.aspx?id=999999").Url.AbsolutePath.ToLower());
     }
 
     [Fact]
     public void M21_JobFairs()
     {
-        int fair = Convert.ToInt32(Seed("INSERT INTO JobFair (title, StartDate, EndDate, address, isPast) VALUES (@p0, dateadd(day, 1, getdate()), dateadd(day, 2, getdate()), N'会展中心', 1); SELECT @@IDENTITY", "招聘会" + tag));
-        Seed("INSERT INTO JobFair_Company (zwid, ccid, ccname, qyName, lxr, mobile, zpzw, isPast) VALUES ('000', @p0, @p1, @p2, N'赵', '1', N'文员', 1);" +
+        int fair = Convert.ToInt32(site.Sql("INSERT INTO JobFair (title, StartDate, EndDate, address, isPast) VALUES (@p0, dateadd(day, 1, getdate()), dateadd(day, 2, getdate()), N'会展中心', 1); SELECT @@IDENTITY", "招聘会" + tag));
+        site.Sql("INSERT INTO JobFair_Company (zwid, ccid, ccname, qyName, lxr, mobile, zpzw, isPast) VALUES ('000', @p0, @p1, @p2, N'赵', '1', N'文员', 1);" +
              "INSERT INTO JobFair_Company (zwid, ccid, ccname, qyName, lxr, mobile, zpzw, isPast) VALUES ('000', @p0, @p1, @p3, N'钱', '2', N'会计', 1);" +
              "INSERT INTO JobFair_Company (zwid, ccid, ccname, qyName, lxr, mobile, zpzw, isPast) VALUES ('000', @p0, @p1, @p4, N'孙', '3', N'司机', 0)", fair, "招聘会" + tag, "甲企" + tag, "乙企" + tag, "未审" + tag);
         var b = new Browser(site);
@@ -568,7 +553,7 @@ public class MobileTests
         Assert.Contains("招聘会" + tag, details.Html);
         Assert.Equal("提交成功，等待管理员审核", Message(b.Post(details, new Dictionary<string, string> { ["t_CompanyName"] = "报名" + tag,
             ["t_ContactPerson"] = "李", ["t_Contact"] = "13800000000", ["t_PostName"] = "文员" }, "btn_save")));
-        Assert.Equal(0, Seed("SELECT isPast FROM JobFair_Company WHERE qyName = @p0 AND ccid = @p1", "报名" + tag, fair));
+        Assert.Equal(0, site.Sql("SELECT isPast FROM JobFair_Company WHERE qyName = @p0 AND ccid = @p1", "报名" + tag, fair));
         Assert.DoesNotContain("报名" + tag, b.Get("m/jobfair/companys.aspx?jid=" + fair).Html);
     }
 
@@ -576,9 +561,9 @@ public class MobileTests
     public void M22_Campus()
     {
         string school = "sc" + tag;
-        int sid = Convert.ToInt32(Seed("INSERT INTO School_Basemeans (sllogname, slname, sljj, logTime, slcltime) VALUES (@p0, @p1, N'简介', getdate(), '1950-09-01'); INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate()); SELECT @@IDENTITY", school, "学校" + tag));
-        int mid = Convert.ToInt32(Seed("INSERT INTO School_Message (slname, sl_title, sl_Content, sl_time) VALUES (@p0, @p1, N'通知正文', getdate()); SELECT @@IDENTITY", school, "通知" + tag));
-        int stu = Convert.ToInt32(Seed("INSERT INTO School_Student (slname, name, sex, zy, addTime) VALUES (@p0, @p1, N'男', N'机械', getdate()); INSERT INTO School_Student (slname, name, sex, zy, addTime) VALUES (@p0, @p2, N'女', N'会计', getdate()); SELECT @@IDENTITY", school, "学生甲" + tag, "学生乙" + tag));
+        int sid = Convert.ToInt32(site.Sql("INSERT INTO School_Basemeans (sllogname, slname, sljj, logTime, slcltime) VALUES (@p0, @p1, N'简介', getdate(), '1950-09-01'); INSERT INTO School_Login (slname, slpwd, regtime) VALUES (@p0, 'x', getdate()); SELECT @@IDENTITY", school, "学校" + tag));
+        int mid = Convert.ToInt32(site.Sql("INSERT INTO School_Message (slname, sl_title, sl_Content, sl_time) VALUES (@p0, @p1, N'通知正文', getdate()); SELECT @@IDENTITY", school, "通知" + tag));
+        int stu = Convert.ToInt32(site.Sql("INSERT INTO School_Student (slname, name, sex, zy, addTime) VALUES (@p0, @p1, N'男', N'机械', getdate()); INSERT INTO School_Student (slname, name, sex, zy, addTime) VALUES (@p0, @p2, N'女', N'会计', getdate()); SELECT @@IDENTITY", school, "学生甲" + tag, "学生乙" + tag));
         var b = new Browser(site);
         var home = b.Get("m/school/default.aspx");
         Assert.Contains("通知" + tag, home.Html);

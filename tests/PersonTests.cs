@@ -1,6 +1,5 @@
 using System.Net;
 using System.Text;
-using Microsoft.Data.SqlClient;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -16,20 +15,8 @@ public class PersonTests
     static string Unique(string prefix) => prefix + Random.Shared.Next(100000, 999999);
     static string Mobile() => "139" + Random.Shared.Next(10000000, 99999999);
 
-    /// <summary>Runs SQL on the site's database (values as @p0, @p1 ...): the company side's rows the seeker's jobs need
-    /// (a company, its open jobs, its invitations and views), which the company pages write; returns the first value.</summary>
-    object Sql(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-        return cmd.ExecuteScalar();
-    }
-
     /// <summary>A company and one open job of it; returns the job's id.</summary>
-    int SeedPost(string company, string job) => Convert.ToInt32(Sql(
+    int SeedPost(string company, string job) => Convert.ToInt32(site.Sql(
         "if not exists (select 1 from Company_Basemeans where pname=@p0) insert into Company_Basemeans (pname, qyname) values (@p0, @p1);" +
         "insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (@p2, @p0, '', dateadd(day, 30, getdate()), getdate()); select @@IDENTITY",
         company, company + "有限公司", job));
@@ -351,7 +338,7 @@ public class PersonTests
         int wid = int.Parse(Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value);
         string company = Unique("co");
         foreach (var job in new[] { "保安", "保洁" })
-            Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID, CompanyMsg) values (@p0, @p1, @p2, 'Company', 30, @p3, @p4)",
+            site.Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID, CompanyMsg) values (@p0, @p1, @p2, 'Company', 30, @p3, @p4)",
                 mobile, SeedPost(company, job), company, wid, "请来面试" + job);
         page = b.Get("Person/Job/Invitation.aspx");
         Assert.Equal(2, page.Doc.QuerySelectorAll("span.invitation").Length);
@@ -422,7 +409,7 @@ public class PersonTests
         var b = Register(mobile);
         string company = Unique("co");
         int post = SeedPost(company, "文员");
-        Sql("insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate());" +
+        site.Sql("insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate());" +
             "insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate())", mobile, company);
         var page = b.Get("Person/Soldaria/Default.aspx");
         Assert.Equal(2, page.Doc.QuerySelectorAll("span.soldaria").Length);
@@ -430,7 +417,7 @@ public class PersonTests
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.soldaria"));
 
-        Sql("insert into GuestBook (PostID, username, qyname, neirong, huifu, addtime) values (@p0, @p1, @p2, '还招人吗', '招', getdate());" +
+        site.Sql("insert into GuestBook (PostID, username, qyname, neirong, huifu, addtime) values (@p0, @p1, @p2, '还招人吗', '招', getdate());" +
             "insert into GuestBook (PostID, username, qyname, neirong, addtime) values (@p0, @p1, @p2, '工资多少', getdate())", post, mobile, company);
         var notes = b.Get("Person/GuestBook/Default.aspx").Doc.QuerySelectorAll("div.guestbook").Select(d => d.TextContent).ToList();
         Assert.Equal(2, notes.Count);
@@ -449,7 +436,7 @@ public class PersonTests
         int post = SeedPost(Unique("co"), "销售经理");
         var yp = new List<int>();
         foreach (var job in new[] { post, SeedPost(Unique("co"), "区域经理") })
-            yp.Add(Convert.ToInt32(Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, PersonMsg) values (@p0, @p1, '7', 'hunter', 0, @p2); select @@IDENTITY",
+            yp.Add(Convert.ToInt32(site.Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, PersonMsg) values (@p0, @p1, '7', 'hunter', 0, @p2); select @@IDENTITY",
                 mobile, job, "猎头向您推荐了一个不错的岗位" + job)));
         page = b.Get("Person/Job/HunterSendJob.aspx");
         Assert.Equal(2, page.Doc.QuerySelectorAll("div.hunterjob").Length);
@@ -461,8 +448,8 @@ public class PersonTests
         Assert.Contains("未处理", states);
 
         // The headhunter's own job page: the seeker sends a resume to the headhunter, once.
-        int hunter = Convert.ToInt32(Sql("insert into Hunter_Person (login, UserName, Company) values (@p0, '王猎头', '猎头公司'); select @@IDENTITY", Unique("h")));
-        Sql("update invite_info set Hunter=@p0, desp='年薪面议' where id=@p1", hunter, post);
+        int hunter = Convert.ToInt32(site.Sql("insert into Hunter_Person (login, UserName, Company) values (@p0, '王猎头', '猎头公司'); select @@IDENTITY", Unique("h")));
+        site.Sql("update invite_info set Hunter=@p0, desp='年薪面议' where id=@p1", hunter, post);
         page = b.Get("lietou_Person/lookJob_qt.aspx?id=" + post);
         Assert.Equal("销售经理", page.Doc.QuerySelector("h1.job").TextContent);
         Assert.Contains("王猎头", page.Doc.QuerySelector("div.hunter").TextContent);

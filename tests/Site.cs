@@ -3,6 +3,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Microsoft.Data.Sqlite;
+using Microsoft.Data.SqlClient;
+using System.Text.RegularExpressions;
 using System.Text;
 using Xunit;
 
@@ -64,6 +66,21 @@ public sealed class Site : IDisposable
         for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
         cmd.ExecuteNonQuery();
     }
+
+    /// <summary>Runs T-SQL with @p0, @p1... on the site's database through the SQL Server stand-in (the connection string
+    /// of the served web.config, so the same translation as the site's own SQL); returns the first column of the first
+    /// row (ids: end the batch with SELECT @@IDENTITY).</summary>
+    public object Sql(string sql, params object[] args)
+    {
+        string config = File.ReadAllText(Path.Combine(SiteRoot, "web.config"));
+        using var con = new SqlConnection(Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false");
+        con.Open();
+        using var cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+        return cmd.ExecuteScalar();
+    }
+
+    public static string Md5(string s) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(s)));
 
     /// <summary>A date as the database keeps it, <paramref name="days"/> from now.</summary>
     public static string Date(double days = 0) => DateTime.Now.AddDays(days).ToString("yyyy-MM-dd HH:mm:ss.fff");

@@ -12,8 +12,6 @@ public class SiteStartTests
 
     static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-    static string Md5(string s) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(s)));
-
     void Company(string pname, string name, int isPast) =>
         site.Db("insert into Company_Basemeans (pname, qyname, qyimg, isPast, bztx, Up_Time, OverTime) values (@p0, @p1, '', @p2, '', @p3, @p4)",
             pname, name, isPast, Site.Date(), Site.Date(30));
@@ -56,8 +54,8 @@ public class SiteStartTests
     public void A01_SignIn_PersonAndCompany_LandInTheirBackOffice()
     {
         string p = Unique("a01p"), c = Unique("a01c");
-        site.Db("insert into Person_Login (username, userpwd, regtime, LoginTime) values (@p0, @p1, @p2, @p2)", p, Md5("secret1"), Site.Date());
-        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast) values (@p0, @p1, @p2, 1)", c, Md5("secret2"), Site.Date());
+        site.Db("insert into Person_Login (username, userpwd, regtime, LoginTime) values (@p0, @p1, @p2, @p2)", p, Site.Md5("secret1"), Site.Date());
+        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast) values (@p0, @p1, @p2, 1)", c, Site.Md5("secret2"), Site.Date());
         Company(c, "公司" + c, 1);
 
         var person = new Browser(site);

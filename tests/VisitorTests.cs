@@ -1,11 +1,10 @@
 using System.Text.RegularExpressions;
-using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace BrivaNor.Tests;
 
 /// <summary>Visitor jobs V02-V19: the lists and pages a visitor browses. The rows they list are made by other
-/// jobs' pages (a company posts a job...); here they are put in the stand-in directly by <see cref="Seed"/>.</summary>
+/// jobs' pages (a company posts a job...); here they are put in the stand-in directly by <see cref="Site.Sql"/>.</summary>
 [Collection("site")]
 public class VisitorTests
 {
@@ -13,26 +12,13 @@ public class VisitorTests
     readonly string tag = "v" + Guid.NewGuid().ToString("N").Substring(0, 8);
     public VisitorTests(Site site) => this.site = site;
 
-    /// <summary>Runs T-SQL with @p0, @p1... on the site's database (the connection string of the served
-    /// web.config); returns the first column of the first row (ids: end the batch with SELECT @@IDENTITY).</summary>
-    object Seed(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        string cs = Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false";
-        using var con = new SqlConnection(cs);
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-        return cmd.ExecuteScalar();
-    }
-
     /// <summary>A company (login, public profile) with two current posts, the first urgent; returns the post ids.</summary>
     int[] CompanyWithPosts(string pname)
     {
-        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
+        site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
              "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, piczp, qycltime, up_time, TemplateNum, TradeID) " +
              "VALUES (@p0, @p1, N'广东', N'简介' + @p1, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, '2010-01-01', getdate(), 1, 1)", pname, "公司" + pname);
-        return new[] { "urgent", "plain" }.Select((kind, i) => Convert.ToInt32(Seed(
+        return new[] { "urgent", "plain" }.Select((kind, i) => Convert.ToInt32(site.Sql(
             "INSERT INTO invite_info (zpzwid, zpzw, gztype, zprs, zpsex, zpminyear, zpmaxyear, zpfromid, zpmoney, zpother, qyname, addtime, uptime, overtime, urgent, famous, lookcount, EducationTypeID, ExperienceID, SalaryTypeID, ispast, Hunter, desp) " +
             "VALUES (1, @p0, 1, 2, N'不限', 18, 40, 1, '3000', N'要求', @p1, getdate(), getdate(), dateadd(day, 30, getdate()), @p2, '1', 0, 1, 1, 1, 1, 0, N'职位描述');" +
             "SELECT @@IDENTITY", "职位" + kind + pname, pname, i == 0 ? 2 : 1))).ToArray();
@@ -108,7 +94,7 @@ public class VisitorTests
         var b = new Browser(site);
         int first = 0;
         foreach (var t in new[] { "一", "二" })
-            first = Convert.ToInt32(Seed("INSERT INTO Article_Content (pid, title, Content, UserName, AddTime, ArticleFrom, LookCount, orders, marquee) " +
+            first = Convert.ToInt32(site.Sql("INSERT INTO Article_Content (pid, title, Content, UserName, AddTime, ArticleFrom, LookCount, orders, marquee) " +
                 "VALUES (2, @p0, @p1, 'admin', getdate(), -1, 0, 0, 0); SELECT @@IDENTITY", "新闻" + t + tag, "正文" + t + tag));
         var list = b.Get("News/Default.aspx");
         Assert.Contains("新闻一" + tag, list.Html);
@@ -116,7 +102,7 @@ public class VisitorTests
         var news = b.Get($"News/News.aspx?id={first}.html");
         Assert.Contains("正文二" + tag, news.Html);
         Assert.Contains("新闻一" + tag, news.Html); // the link to the one before
-        Assert.Equal(1, Convert.ToInt32(Seed("SELECT LookCount FROM Article_Content WHERE id=@p0", first)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT LookCount FROM Article_Content WHERE id=@p0", first)));
         // an article that is not there sends the reader to the home page
         Assert.EndsWith("/default.aspx", b.Get($"News/News.aspx?id={first + 1000}.html").Url.AbsolutePath);
     }
@@ -144,7 +130,7 @@ public class VisitorTests
     public void V08_ApplyForFriendLink()
     {
         Assert.Equal("申请成功。", FriendLinkForm(new Browser(site), "友站" + tag, true).Alert);
-        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM FriendSite WHERE PageName=@p0 AND PageOk='0'", "友站" + tag)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM FriendSite WHERE PageName=@p0 AND PageOk='0'", "友站" + tag)));
     }
 
     [Fact]
@@ -153,7 +139,7 @@ public class VisitorTests
         Assert.Equal("验证码错误！", FriendLinkForm(new Browser(site), "友站" + tag, false).Alert);
         var empty = FriendLinkForm(new Browser(site), "", true);
         Assert.Null(empty.Alert);
-        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM FriendSite WHERE PageUrl=@p0", "http://" + tag + ".example/")));
+        Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM FriendSite WHERE PageUrl=@p0", "http://" + tag + ".example/")));
     }
 
     [Fact]
@@ -162,7 +148,7 @@ public class VisitorTests
         var b = new Browser(site);
         int fair = 0;
         foreach (var t in new[] { "春季", "秋季" })
-            fair = Convert.ToInt32(Seed("INSERT INTO JobFair (title, content, StartDate, EndDate, address, isPast, addtime) " +
+            fair = Convert.ToInt32(site.Sql("INSERT INTO JobFair (title, content, StartDate, EndDate, address, isPast, addtime) " +
                 "VALUES (@p0, N'介绍', dateadd(day, 5, getdate()), dateadd(day, 6, getdate()), N'会展中心', 1, getdate()); SELECT @@IDENTITY", t + tag));
         var list = b.Get("JobFair/default.aspx");
         Assert.Contains("春季" + tag, list.Html);
@@ -174,7 +160,7 @@ public class VisitorTests
         Assert.Equal("提交成功，等待管理员审核", sent.Alert);
         // the booth shows among the fair's companies once the admin passes it
         Assert.Contains("暂无参会企业", b.Get($"JobFair/companys.aspx?jid={fair}").Html);
-        Seed("UPDATE JobFair_Company SET isPast=1 WHERE qyName=@p0", "公司" + tag);
+        site.Sql("UPDATE JobFair_Company SET isPast=1 WHERE qyName=@p0", "公司" + tag);
         Assert.Contains("公司" + tag, b.Get($"JobFair/companys.aspx?jid={fair}").Html);
     }
 
@@ -192,7 +178,7 @@ public class VisitorTests
         foreach (var t in new[] { "甲", "乙" })
         {
             string login = "sch" + t + tag;
-            school = Convert.ToInt32(Seed("INSERT INTO School_Basemeans (sllogname, slname, slclass, slnum, slcltime, slfromName, sljj, vipIsPast) " +
+            school = Convert.ToInt32(site.Sql("INSERT INTO School_Basemeans (sllogname, slname, slclass, slnum, slcltime, slfromName, sljj, vipIsPast) " +
                 "VALUES (@p0, @p1, N'大学', '1000', '1950-09-01', N'广州', N'校史', N'通过审核');" +
                 "INSERT INTO School_Message (slname, sl_title, sl_Content, sl_time) VALUES (@p0, @p1 + N'招聘通知', N'内容', getdate());" +
                 "INSERT INTO School_Student (slname, name, sex, xl, zy, addTime) VALUES (@p0, @p1 + N'学生', N'男', N'本科', N'会计', getdate());" +
@@ -221,9 +207,9 @@ public class VisitorTests
         var b = new Browser(site);
         CompanyWithPosts(tag);
         foreach (var t in new[] { "总监", "经理" })
-            Seed("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobfrom, jobtitle, jobyear, jobmoney, jobman, jobxl, jobxz, ispast, addtime) " +
+            site.Sql("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobfrom, jobtitle, jobyear, jobmoney, jobman, jobxl, jobxz, ispast, addtime) " +
                  "VALUES (@p0, 2, @p1, N'广州', @p1, N'5年', 1, '1', N'本科', N'全职', N'猎头中..', getdate())", tag, t + tag);
-        Seed("INSERT INTO Hunter_Resumes (Name, Sex, DesirePost, DesirePostDescription, WorkYear, EducationTypeID, SalaryTypeID, NowCity, Hometown, AddDate, UpdateDate, status) " +
+        site.Sql("INSERT INTO Hunter_Resumes (Name, Sex, DesirePost, DesirePostDescription, WorkYear, EducationTypeID, SalaryTypeID, NowCity, Hometown, AddDate, UpdateDate, status) " +
              "VALUES (@p0, 1, 2, N'技术', 5, 5, 1, N'广州', N'湖南', getdate(), getdate(), 3)", "猎才" + tag);
         var home = b.Get("Hunter/Default.aspx");
         Assert.Contains("总监" + tag, home.Html);
@@ -240,10 +226,10 @@ public class VisitorTests
     public void V11_HiddenOrMissingHunterPost()
     {
         CompanyWithPosts(tag);
-        Seed("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobmoney, ispast, addtime) VALUES (@p0, 2, @p1, 1, N'申请猎头', getdate())", tag, "待审" + tag);
+        site.Sql("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobmoney, ispast, addtime) VALUES (@p0, 2, @p1, 1, N'申请猎头', getdate())", tag, "待审" + tag);
         var b = new Browser(site);
         Assert.DoesNotContain("待审" + tag, b.Get("Hunter/Posts.aspx").Html);
-        int id = Convert.ToInt32(Seed("SELECT id FROM Hunter_Manage WHERE jobclass=@p0", "待审" + tag));
+        int id = Convert.ToInt32(site.Sql("SELECT id FROM Hunter_Manage WHERE jobclass=@p0", "待审" + tag));
         Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id}").Alert);
         Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id + 1000}").Alert);
     }
@@ -263,7 +249,7 @@ public class VisitorTests
         var b = new Browser(site);
         var sent = b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("求职" + tag, "1990-05-01"));
         Assert.Contains("简历已经提交！请等待我们的回复！", sent.Html);
-        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM Hunter_Resumes WHERE Name=@p0 AND DesirePost=2", "求职" + tag)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM Hunter_Resumes WHERE Name=@p0 AND DesirePost=2", "求职" + tag)));
     }
 
     [Fact]
@@ -273,7 +259,7 @@ public class VisitorTests
         Assert.Contains("出生年月时间格式不正确！", b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("错" + tag, "1990-13-45")).Html);
         b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("一" + tag, "1990-05-01"));
         Assert.Contains("请勿重复提交新的简历。", b.Post(b.Get("Hunter/PersonRequest.aspx"), HunterResume("二" + tag, "1990-05-01")).Html);
-        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Hunter_Resumes WHERE Name IN (@p0, @p1)", "错" + tag, "二" + tag)));
+        Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM Hunter_Resumes WHERE Name IN (@p0, @p1)", "错" + tag, "二" + tag)));
     }
 
     [Fact]
@@ -290,7 +276,7 @@ public class VisitorTests
     /// <summary>A job seeker signed in through /login.aspx (the salary report is in the person area).</summary>
     Browser PersonSignedIn(string pname)
     {
-        Seed("INSERT INTO Person_Login (username, userpwd, regtime, LoginTime, status) VALUES (@p0, @p1, getdate(), getdate(), 1)",
+        site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, LoginTime, status) VALUES (@p0, @p1, getdate(), getdate(), 1)",
              pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))));
         var b = new Browser(site);
         b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = pname, ["t_login_p_psw_person"] = "pw" }, "btn_person_signin");
@@ -333,7 +319,7 @@ public class VisitorTests
         var b = new Browser(site);
         Assert.Contains("验证码不正确！", OneFoldForm(b, "错码" + tag, "2", false).Html);
         Assert.Contains("招聘人数请输入数字！", OneFoldForm(b, "错数" + tag, "两个", true).Html);
-        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Pgzp WHERE zw IN (@p0, @p1)", "错码" + tag, "错数" + tag)));
+        Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM Pgzp WHERE zw IN (@p0, @p1)", "错码" + tag, "错数" + tag)));
     }
 
     [Fact]
@@ -341,9 +327,9 @@ public class VisitorTests
     {
         CompanyWithPosts(tag);
         foreach (var t in new[] { "甲", "乙" })
-            Seed("INSERT INTO Person_Basemeans (pname, realname, Sex, studylevel, xianjudi, addtime) VALUES (@p0, @p1, N'女', N'本科', N'广州', getdate());" +
+            site.Sql("INSERT INTO Person_Basemeans (pname, realname, Sex, studylevel, xianjudi, addtime) VALUES (@p0, @p1, N'女', N'本科', N'广州', getdate());" +
                  "INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'个人', N'个人简介', N'自我介绍', 1)", "vp" + t + tag, "视频人" + t + tag);
-        Seed("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'企业', N'企业简介', N'公司介绍', 1)", tag);
+        site.Sql("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'企业', N'企业简介', N'公司介绍', 1)", tag);
         var page = new Browser(site).Get("Video/VideoDefault.aspx");
         Assert.Contains("视频人甲" + tag, page.Html);
         Assert.Contains("视频人乙" + tag, page.Html);
@@ -353,19 +339,19 @@ public class VisitorTests
     [Fact]
     public void V16_ViewPoll()
     {
-        Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'3,很好|1,一般')", "调查" + tag);
+        site.Sql("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'3,很好|1,一般')", "调查" + tag);
         var poll = new Browser(site).Get("LookVote.aspx");
         Assert.Contains("<h1>调查" + tag, poll.Html);
         Assert.Matches(@"很好</td><td width=60>3票</td><td><img [^>]*width=75(\.0+)?%>", poll.Html);
         // a poll nobody voted in yet shows 0% instead of dividing by zero
-        Seed("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'0,很好|0,一般')", "新调查" + tag);
+        site.Sql("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'0,很好|0,一般')", "新调查" + tag);
         Assert.Matches(@"很好</td><td width=60>0票</td><td><img [^>]*width=0(\.0+)?%>", new Browser(site).Get("LookVote.aspx").Html);
     }
 
     /// <summary>A job seeker (login, profile, one resume) as the person pages would leave them; returns the resume id.</summary>
     int Seeker(string pname, string name)
     {
-        return Convert.ToInt32(Seed("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
+        return Convert.ToInt32(site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
             "INSERT INTO Person_Basemeans (pname, realname, Sex, Birthday, EducationTypeID, WorkYears, Professional, mobile, email, addtime, LatestUpdate, status, lookcount) " +
             "VALUES (@p0, @p1, N'男', '1990-01-01', 5, 2, N'会计', '13600000000', 's@x.cn', getdate(), getdate(), 1, 0);" +
             "INSERT INTO WillJob (pname, Jobtype, WorkCityID, TradeID, JobID, SalaryTypeID, AddTime, LatestUpdate, DefaultResume, IsStop) " +
@@ -383,7 +369,7 @@ public class VisitorTests
         Assert.Contains("人才一" + tag, latest.Html);
         Assert.Contains($"/PersonHome/Resume.aspx?id={id}", latest.Html);
         // a stopped resume is no longer listed
-        Seed("UPDATE WillJob SET IsStop=1 WHERE pname=@p0", "ps1" + tag);
+        site.Sql("UPDATE WillJob SET IsStop=1 WHERE pname=@p0", "ps1" + tag);
         Assert.DoesNotContain("人才一" + tag, b.Get("CompanyDH/Latest.aspx").Html);
     }
 
@@ -407,7 +393,7 @@ public class VisitorTests
         // a visitor who is not signed in as a company sees neither the contact details nor a way to get them
         Assert.DoesNotContain("13600000000", resume.Html);
         Assert.DoesNotContain("btn_look_contact", resume.Html);
-        Assert.Equal(1, Convert.ToInt32(Seed("SELECT lookcount FROM Person_Basemeans WHERE pname=@p0", "ps4" + tag)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT lookcount FROM Person_Basemeans WHERE pname=@p0", "ps4" + tag)));
         Assert.Contains("<h1>简历人" + tag, b.Get("PersonHome/Resume.aspx?pname=ps3" + tag).Html);
     }
 
@@ -421,7 +407,7 @@ public class VisitorTests
     /// and <paramref name="quota"/> more, signed in through /login.aspx.</summary>
     Browser CompanySignedIn(string pname, int baoTime, int quota)
     {
-        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3);" +
+        site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3);" +
              "INSERT INTO Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous) VALUES (@p0, @p0, N'路1号', N'赵六', 'yz', 1, 1)",
              pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))), baoTime, quota);
         var b = new Browser(site);
@@ -448,7 +434,7 @@ public class VisitorTests
         int first = Seeker("ps6" + tag, "配额" + tag), second = Seeker("ps7" + tag, "余额" + tag);
         var b = CompanySignedIn("cq" + tag, 0, 1);
         Assert.Contains("13600000000", b.Post(b.Get($"PersonHome/Resume.aspx?id={first}"), null, "btn_look_contact_by_download").Html);
-        Assert.Equal(0, Convert.ToInt32(Seed("SELECT lxfs_time FROM Company_Login WHERE qyname=@p0", "cq" + tag)));
+        Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT lxfs_time FROM Company_Login WHERE qyname=@p0", "cq" + tag)));
         var refused = b.Post(b.Get($"PersonHome/Resume.aspx?id={second}"), null, "btn_look_contact_by_download");
         Assert.Equal("下载本简历需要支付[1]点，您的余额不足，请充值！", refused.Alert);
         Assert.DoesNotContain("13600000000", refused.Html);

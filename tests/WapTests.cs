@@ -1,14 +1,12 @@
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace BrivaNor.Tests;
 
 /// <summary>W01 the old WAP site, W02 the app's JSON handlers, R01 the statistics pages (the second application
-/// /ralraTia). The news, companies and accounts they show are put in the stand-in directly by <see cref="Seed"/>.</summary>
+/// /ralraTia). The news, companies and accounts they show are put in the stand-in directly by <see cref="Site.Sql"/>.</summary>
 [Collection("site")]
 public class WapTests
 {
@@ -16,29 +14,15 @@ public class WapTests
     readonly string tag = "w" + Guid.NewGuid().ToString("N").Substring(0, 8);
     public WapTests(Site site) => this.site = site;
 
-    /// <summary>Runs T-SQL with @p0, @p1... on the site's database (the connection string of the served
-    /// web.config); returns the first column of the first row (ids: end the batch with SELECT @@IDENTITY).</summary>
-    object Seed(string sql, params object[] args)
-    {
-        string config = File.ReadAllText(Path.Combine(site.SiteRoot, "web.config"));
-        string cs = Regex.Match(config, "connectionString=\"([^\"]+)\"").Groups[1].Value + ";Encrypt=false";
-        using var con = new SqlConnection(cs);
-        con.Open();
-        using var cmd = new SqlCommand(sql, con);
-        for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-        return cmd.ExecuteScalar();
-    }
-
-    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s)));
 
     /// <summary>A company (login, profile, one point record) with two posts; returns the post ids.</summary>
     int[] Company(string pname, int lookcount = 0)
     {
-        Seed("INSERT INTO Company_Login (qyname, qypwd, regtime) VALUES (@p0, @p1, getdate());" +
+        site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime) VALUES (@p0, @p1, getdate());" +
              "INSERT INTO Company_Basemeans (pname, qyname, qyjj, qylxr, qylxmobile, qyemail, qydizhi, qyfromID, CompanyTypeID, CompanySizeTypeID, TradeID, qylookcount) " +
              "VALUES (@p0, N'公司' + @p0, N'简介' + @p0, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, 1, 5);" +
-             "INSERT INTO Qygoldmanage (qyname, RemainAmount, addgoldtime) VALUES (@p0, 100, getdate())", pname, Md5("p=w"));
-        return new[] { 1, 2 }.Select(i => Convert.ToInt32(Seed(
+             "INSERT INTO Qygoldmanage (qyname, RemainAmount, addgoldtime) VALUES (@p0, 100, getdate())", pname, Site.Md5("p=w"));
+        return new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
             "INSERT INTO invite_info (zpzw, zprs, zpfromid, zpother, qyname, qyname2, addtime, SalaryTypeID, lookcount) " +
             "VALUES (@p0, 3, 1, N'要求', @p1, N'公司' + @p1, getdate(), 1, @p2); SELECT @@IDENTITY", "职位" + i + pname, pname, lookcount + i))).ToArray();
     }
@@ -56,7 +40,7 @@ public class WapTests
     public void W01_WapVisitorReadsNewsBrowsesCompaniesSearchesAndSignsIn()
     {
         var b = new Browser(site);
-        int[] news = new[] { 1, 2 }.Select(i => Convert.ToInt32(Seed(
+        int[] news = new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
             "INSERT INTO Article_Content (pid, title, Content, AddTime) VALUES (2, @p0, @p1, getdate()); SELECT @@IDENTITY",
             "新闻" + i + tag, "正文" + i + tag))).ToArray();
         int[] posts = Company(tag);
@@ -80,7 +64,7 @@ public class WapTests
         Assert.Contains("职位2" + tag, jobs);
         Assert.Contains("公司" + tag, b.Get("wap/indexsearch.aspx?radio=2&text=" + tag).Html);
 
-        Seed("INSERT INTO Person_Login (username, userpwd, status) VALUES (@p0, @p1, 1)", "p" + tag, Md5("secret"));
+        site.Sql("INSERT INTO Person_Login (username, userpwd, status) VALUES (@p0, @p1, 1)", "p" + tag, Site.Md5("secret"));
         var wrong = b.Post(b.Get("wap/login.aspx"), new Dictionary<string, string> { ["txt_Username"] = "p" + tag, ["txt_Password"] = "bad" }, "btn_Submit");
         Assert.Contains("用户名或密码错误！", wrong.Html);
         var ok = b.Post(b.Get("wap/login.aspx"), new Dictionary<string, string> { ["txt_Username"] = "p" + tag, ["txt_Password"] = "secret" }, "btn_Submit");
@@ -93,7 +77,7 @@ public class WapTests
     public void W02_AppCompanySignsInPersonRegistersAndReadsNews()
     {
         Company(tag);
-        Seed("INSERT INTO Person_YPmanage (CompanySessName, PersonSessName, whosend) VALUES (@p0, 'x', 'Person'), (@p0, 'y', 'Person')", tag);
+        site.Sql("INSERT INTO Person_YPmanage (CompanySessName, PersonSessName, whosend) VALUES (@p0, 'x', 'Person'), (@p0, 'y', 'Person')", tag);
         var login = Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"p=w\"}");
         Assert.Contains("\"code\":0", login);
         Assert.Contains("\"PostNum\":2", login);
@@ -105,19 +89,19 @@ public class WapTests
         // The account, profile and wish are saved; the answer then reads as a failure, since JsonWrite ends the
         // response inside the handler's try and its catch answers again (see the report: ClassLibrary1.Class1.JsonWrite).
         Post("HTML/ashx/saveData.ashx?action=reg", reg);
-        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM WillJob WHERE PName=@p0 AND WorkCityID=2", phone)));
-        Assert.Equal(1, Convert.ToInt32(Seed("SELECT count(*) FROM Person_Basemeans WHERE PName=@p0 AND nengli=N'能力=强'", phone)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM WillJob WHERE PName=@p0 AND WorkCityID=2", phone)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Basemeans WHERE PName=@p0 AND nengli=N'能力=强'", phone)));
         Assert.Contains("手机号码已经被注册过了", Post("HTML/ashx/saveData.ashx?action=reg", reg));
         Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "x").Replace("\"fromTreeID\":2", "\"fromTreeID\":\"a\""));
-        Assert.Equal(0, Convert.ToInt32(Seed("SELECT count(*) FROM Person_Login WHERE username=@p0", phone + "x")));
+        Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Login WHERE username=@p0", phone + "x")));
 
         var app = new Browser(site);
         Assert.Contains("\"pname\":\"" + phone + "\"", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"" + phone + "\",\"v\":\"=\"}"));
         Assert.Equal("{\"code\":-1,\"msg\":\"\"}", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"0" + phone + "\",\"v\":\"=\"}"));
         Assert.DoesNotContain(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
-        Seed("UPDATE Person_Login SET status=1 WHERE username=@p0; UPDATE WillJob SET Status=2 WHERE PName=@p0", phone);
+        site.Sql("UPDATE Person_Login SET status=1 WHERE username=@p0; UPDATE WillJob SET Status=2 WHERE PName=@p0", phone);
         Assert.Contains(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
-        int[] news = new[] { 1, 2 }.Select(i => Convert.ToInt32(Seed(
+        int[] news = new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
             "INSERT INTO Article_Content (pid, title, Content, AddTime, marquee) VALUES (2, @p0, N'<img src=\"/up/a.png\">', getdate(), 1); SELECT @@IDENTITY", "公告" + i + tag))).ToArray();
         var gonggao = Regex.Unescape(app.Get("HTML/ashx/appData.ashx?action=gonggao").Html);
         Assert.Contains("公告1" + tag, gonggao);
