@@ -59,21 +59,6 @@ public class PersonTests
         return back.PathAndQuery.TrimStart('/');
     }
 
-    /// <summary>Starts the mail server stand-in on a free port and points the site's Config/Email.Config at it; returns
-    /// the folder its messages go to.</summary>
-    string Mail(out System.Net.Sockets.TcpListener server)
-    {
-        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        string config = Path.Combine(site.SiteRoot, "Config", "Email.Config");
-        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<SMTP_POST>[^<]*</SMTP_POST>", "<SMTP_POST>" + port + "</SMTP_POST>"));
-        string folder = Path.Combine(site.Dir, "mail-" + port);
-        server = Smtp.Server.Start(port, folder);
-        return folder;
-    }
-
     /// <summary>Posts a plain form (the pages' ajax calls) with the browser's cookies and returns the answer.</summary>
     string Ajax(Browser b, string url, params (string, string)[] form)
     {
@@ -541,14 +526,13 @@ public class PersonTests
             ["T_mobile"] = Mobile(), ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
         Assert.EndsWith("/CreateAccountSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
 
-        string folder = Mail(out var smtp);
-        using var stop = new Disposer(smtp.Stop);
+        var sent = Directory.GetFiles(site.MailDir);
         var m = new Browser(site);
         page = m.Get("m/GetPwd.aspx");
         Assert.Contains("Email格式不正确", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "nobody" }, "btn_get_password").Html);
         Assert.Contains("用户不存在", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "x" + email }, "btn_get_password").Html);
         Assert.Contains("找回密码邮件已发送", m.Post(page, new Dictionary<string, string> { ["t_Username"] = email }, "btn_get_password").Html);
-        string mail = Directory.GetFiles(folder).Select(File.ReadAllText).Single();
+        string mail = Directory.GetFiles(site.MailDir).Except(sent).Select(File.ReadAllText).Single();
         string body = Regex.Replace(mail, "=\r?\n", "").Replace("=3D", "=");
         foreach (Match part in Regex.Matches(mail, @"^([A-Za-z0-9+/=]{40,}\r?\n)+", RegexOptions.Multiline))
             body += Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(part.Value, @"\s", "")));
@@ -562,6 +546,4 @@ public class PersonTests
         Assert.Contains("您的密码已经修改", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new456" }, "btn_change_password").Html);
         OldSignIn(new Browser(site), email, "new456");
     }
-
-    sealed class Disposer(Action action) : IDisposable { public void Dispose() => action(); }
 }
