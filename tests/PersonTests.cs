@@ -36,18 +36,6 @@ public class PersonTests
         return http.GetAsync(url).Result.Headers.Location?.ToString();
     }
 
-    /// <summary>Starts the QQ sign-in stand-in on a free port and points the site's Config/QQLogin.config at it.</summary>
-    System.Net.HttpListener QQ()
-    {
-        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        string config = Path.Combine(site.SiteRoot, "Config", "QQLogin.config");
-        File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<Url>[^<]*</Url>", "<Url>http://127.0.0.1:" + port + "</Url>"));
-        return QQLogin.Server.Start(port);
-    }
-
     /// <summary>A QQ round trip as the browser makes it: the page sends to QQ, the user (QQ number uin) allows it, QQ sends
     /// back to the page's callback with a code. The pages name their callback on the host without the port, so the
     /// callback's path and query are asked of the site here.</summary>
@@ -494,7 +482,6 @@ public class PersonTests
     [Fact]
     public void A02_bind_QQ_then_sign_in_with_it()
     {
-        using var qq = QQ();
         string mobile = Mobile(), uin = Random.Shared.Next(10000, 99999999).ToString();
         var b = Register(mobile);
         var page = b.Get(QQRoundTrip(b, "Person/updateQQ.aspx", uin));
@@ -526,16 +513,12 @@ public class PersonTests
             ["T_mobile"] = Mobile(), ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
         Assert.EndsWith("/CreateAccountSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
 
-        var sent = Directory.GetFiles(site.MailDir);
         var m = new Browser(site);
         page = m.Get("m/GetPwd.aspx");
         Assert.Contains("Email格式不正确", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "nobody" }, "btn_get_password").Html);
         Assert.Contains("用户不存在", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "x" + email }, "btn_get_password").Html);
         Assert.Contains("找回密码邮件已发送", m.Post(page, new Dictionary<string, string> { ["t_Username"] = email }, "btn_get_password").Html);
-        string mail = Directory.GetFiles(site.MailDir).Except(sent).Select(File.ReadAllText).Single();
-        string body = Regex.Replace(mail, "=\r?\n", "").Replace("=3D", "=");
-        foreach (Match part in Regex.Matches(mail, @"^([A-Za-z0-9+/=]{40,}\r?\n)+", RegexOptions.Multiline))
-            body += Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(part.Value, @"\s", "")));
+        string body = Assert.Single(site.Mails(email), mail => mail.Subject.StartsWith("找回您在")).HtmlBody;
         string code = Regex.Match(body, @"/m/GetPwd\.aspx\?code=([0-9A-F]{32})", RegexOptions.IgnoreCase).Groups[1].Value;
         Assert.NotEmpty(code);
 
@@ -546,4 +529,5 @@ public class PersonTests
         Assert.Contains("您的密码已经修改", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new456" }, "btn_change_password").Html);
         OldSignIn(new Browser(site), email, "new456");
     }
+
 }
