@@ -277,7 +277,7 @@ public class VisitorTests
     Browser PersonSignedIn(string pname)
     {
         site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, LoginTime, status) VALUES (@p0, @p1, getdate(), getdate(), 1)",
-             pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))));
+             pname, Site.Md5("pw"));
         var b = new Browser(site);
         b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = pname, ["t_login_p_psw_person"] = "pw" }, "btn_person_signin");
         return b;
@@ -409,7 +409,7 @@ public class VisitorTests
     {
         site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3);" +
              "INSERT INTO Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous) VALUES (@p0, @p0, N'路1号', N'赵六', 'yz', 1, 1)",
-             pname, Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pw"))), baoTime, quota);
+             pname, Site.Md5("pw"), baoTime, quota);
         var b = new Browser(site);
         b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = pname, ["t_login_p_psw_company"] = "pw" }, "btn_company_signin");
         return b;
