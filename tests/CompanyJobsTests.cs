@@ -464,4 +464,36 @@ public class CompanyJobsTests
         Assert.EndsWith("/successfully.aspx", done.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Contains("公司" + user, b.Get("/company/").Html);
     }
+
+    [Fact]
+    public void C18_HunterRecommendations_ContactSuitableInterview()
+    {
+        var b = NewCompany(out string user);
+        string hunter = Unique("hh");
+        site.Db("insert into Hunter_Person (login, UserName, phone, email) values (@p0, @p0, '13900001111', @p1)", hunter, hunter + "@example.com");
+        site.Db("insert into invite_info (zpzw, qyname) values (@p0, @p1)", "职位" + user, user);
+        foreach (var name in new[] { "推荐甲", "推荐乙" })
+        {
+            string pname = Unique("pz");
+            site.Db("insert into Person_Basemeans (pname, realname, Sex) values (@p0, @p1, '男')", pname, name);
+            site.Db("insert into WillJob (pname) values (@p0)", pname);
+            site.Db("insert into hunter_ztTable (HunterID, InviteID, person, qyname, status, downWillSure, getMoney, getCallMoney, addtime) select hp.id, ii.id, w.id, @p1, 0, 0, 0, 0, @p3" +
+                " from Hunter_Person hp, invite_info ii, WillJob w where hp.UserName = @p0 and ii.qyname = @p1 and w.pname = @p2", hunter, user, pname, Site.Date());
+        }
+        var list = b.Get("/company/hunterzt/");
+        var rows = list.Doc.QuerySelectorAll("a.resume");
+        Assert.Equal(new[] { "推荐乙", "推荐甲" }, rows.Select(a => a.TextContent));
+        Assert.Contains("职位" + user, list.Html);
+        Assert.Contains(hunter + "@example.com", b.Get("/company/hunterzt/" + list.Doc.QuerySelector("a.hunter").GetAttribute("href")).Html);
+
+        string id = Regex.Match(rows[1].GetAttribute("href"), @"ztID=(\d+)").Groups[1].Value;
+        Page Act(string action, string hid, string status) { list.Doc.Forms[0].SetAttribute("action", "?action=" + action); return b.Post(list, V("id", id, "hid", hid, "status", status)); }
+        // Only the recommending consultant's own record of this company is handled.
+        Assert.Contains("操作失败", Regex.Unescape(Act("hs", "x" + hunter, "1").Html));
+        Assert.Contains("操作完成", Regex.Unescape(Act("hs", hunter, "1").Html));
+        Assert.Equal("推荐甲", b.Get("/company/hunterzt/?s=1").Doc.QuerySelector("a.resume").TextContent);
+        Assert.Contains("操作完成", Regex.Unescape(Act("ms", hunter, "3").Html));
+        Assert.Equal("推荐甲", b.Get("/company/hunterzt/?s=3").Doc.QuerySelector("a.resume").TextContent);
+        Assert.DoesNotContain("推荐甲", b.Get("/company/hunterzt/?s=0").Doc.QuerySelectorAll("a.resume").Select(a => a.TextContent));
+    }
 }

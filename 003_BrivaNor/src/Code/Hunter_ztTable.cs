@@ -7,7 +7,7 @@ namespace BrivaNor.Code
 {
     /// <summary>
     /// 猎头直推记录（hunter_ztTable表）：猎头HunterID把简历Person推荐给企业qyName的职位InviteID
-    /// status为企业处理状态，downWillSure为企业已下载，getMoney为已发放奖励
+    /// status为企业处理状态，downWillSure为企业已下载，getMoney为已发放奖励，getCallMoney为已发放面试奖励
     /// </summary>
     [Serializable]
     public class Hunter_ztTable
@@ -20,6 +20,7 @@ namespace BrivaNor.Code
         public int status { get; set; }
         public bool downWillSure { get; set; }
         public bool getMoney { get; set; }
+        public bool getCallMoney { get; set; }
 
         public Hunter_ztTable()
         {
@@ -44,6 +45,7 @@ namespace BrivaNor.Code
             status = row["status"] == DBNull.Value ? 0 : Convert.ToInt32(row["status"]);
             downWillSure = row["downWillSure"] != DBNull.Value && Convert.ToBoolean(row["downWillSure"]);
             getMoney = row["getMoney"] != DBNull.Value && Convert.ToBoolean(row["getMoney"]);
+            getCallMoney = row["getCallMoney"] != DBNull.Value && Convert.ToBoolean(row["getCallMoney"]);
         }
 
         /// <summary>
@@ -61,9 +63,10 @@ namespace BrivaNor.Code
         /// </summary>
         public bool Update()
         {
-            string sql = "update hunter_ztTable set HunterID=@HunterID,InviteID=@InviteID,person=@person,qyname=@qyname,status=@status,downWillSure=@downWillSure,getMoney=@getMoney where id=@id";
+            string sql = "update hunter_ztTable set HunterID=@HunterID,InviteID=@InviteID,person=@person,qyname=@qyname,status=@status,downWillSure=@downWillSure,getMoney=@getMoney,getCallMoney=@getCallMoney where id=@id";
             SqlParameter[] parameters = Parameters();
-            Array.Resize(ref parameters, parameters.Length + 1);
+            Array.Resize(ref parameters, parameters.Length + 2);
+            parameters[parameters.Length - 2] = new SqlParameter("@getCallMoney", getCallMoney);
             parameters[parameters.Length - 1] = new SqlParameter("@id", id);
             return DbHelperSQL.ExecuteSql(sql, parameters) > 0;
         }

@@ -31,7 +31,7 @@ namespace BrivaNor.Company.HunterZT
             if (c1.q("action") == "lookhunter")
             {
                 string hid = c1.q("hid");
-                Hunter_Person hp = new Hunter_Person(int.Parse(hid));
+                BrivaNor.Code.Hunter_Person hp = new BrivaNor.Code.Hunter_Person(int.Parse(hid));
                 c1.JsonWrite(0, hp.phone + "<br />" + hp.email);
             }
             #endregion
@@ -76,7 +76,7 @@ namespace BrivaNor.Company.HunterZT
                 Hunter_ztTable t = new Hunter_ztTable(int.Parse(id));
                 if (!t.getCallMoney)
                 {
-                    t.getMoney = true;
+                    t.getCallMoney = true;
                     t.status = int.Parse(status);
                     t.Update();
                     Qygoldmanage g = new Qygoldmanage();
@@ -113,7 +113,7 @@ namespace BrivaNor.Company.HunterZT
         {
             #region 分页参数
             int PageIndex = String.IsNullOrEmpty(Request.QueryString["page"]) ? 1 : int.Parse(c1.q("page"));
-            string str_Where = c1.q("s");
+            string str_Where = c1.q("s") ?? "";
             string d1 = "zt.qyname='" + Request.Cookies["CompanyUser"]["name"].Replace("'", "''") + "'";
             if (str_Where != "")
             {
@@ -124,7 +124,7 @@ namespace BrivaNor.Company.HunterZT
             int? status = BrivaNor.BLL.CommonFunction.WebPage.UrlParam.GetCanNullParam_Int("s", Request, Server);
 
             #region 输出数据
-            System.Data.DataTable Dt = Paginator.MyExecutePage("pb.realname, pb.workhis, pb.sex, zt.*,  zt.id as ztid, ii.zpzw, hp.username", "hunter_ztTable zt join willjob w on (zt.person=w.id) join Person_Basemeans pb on (pb.pname=w.pname) join invite_info ii on (ii.id=zt.inviteID) join Hunter_Person hp on (hp.id=zt.HunterID)", d1, "zt.id", "zt.id desc", PageIndex, PageCount, out RecordCount, out PageCount);
+            System.Data.DataTable Dt = Paginator.MyExecutePage("pb.realname, pb.workhis, pb.sex, zt.*,  zt.id as ztid, ii.zpzw, hp.username", "hunter_ztTable zt join willjob w on (zt.person=w.id) join Person_Basemeans pb on (pb.pname=w.pname) join invite_info ii on (ii.id=zt.inviteID) join Hunter_Person hp on (hp.id=zt.HunterID)", d1, "zt.id", "zt.id desc", PageIndex, PageSize, out RecordCount, out PageCount);
             ItemList.DataSource = Dt;
             ItemList.DataBind();
             if (Dt.Rows.Count > 0)
