@@ -90,6 +90,10 @@ public class CompanyJobsTests
         Assert.Equal("张三", contact.Doc.QuerySelector("input[name$=t_Contact_Person]").GetAttribute("value"));
         // The fixed-line number is checked before anything is saved.
         Says(b.Post(contact, V("t_Contact_Fax", "12"), "btn_next_step"), "固话号码格式不正确");
+        // Saved, the wizard ends in the back office (~/Company, its folder's Default.aspx).
+        var home = b.Post(contact, V("t_Contact_Fax", "0571-88886666", "t_Contact_Mobile", "13812345678", "t_Contact_Address", "路" + user), "btn_next_step");
+        Assert.Equal("/Company/", home.Url.AbsolutePath);
+        Assert.Contains("公司" + user, home.Doc.QuerySelector("[id$=l_CompanyName]").TextContent);
 
         var details = b.Get("/company/profile/default.aspx");
         Assert.Equal("介绍" + user, details.Doc.QuerySelector("textarea[name$=t_Introduce]").TextContent);
