@@ -86,13 +86,11 @@ public class WapTests
 
         string phone = "139" + tag;
         string reg = "{\"fromTreeID\":2,\"tradeTreeID\":1,\"jobtreeID\":1,\"gzMoneyID\":1,\"param\":{\"phone\":\"" + phone + "\",\"sex\":\"true\",\"date\":\"1990-01-02\",\"address\":\"广州\",\"IDCode\":\"1\",\"headlogo\":\"\",\"nengli\":\"能力=强\",\"workhis\":\"经历\",\"email\":\"a@b.c\",\"room\":\"false\"}}";
-        // The account, profile and wish are saved; the answer then reads as a failure, since JsonWrite ends the
-        // response inside the handler's try and its catch answers again (see the report: ClassLibrary1.Class1.JsonWrite).
-        Post("HTML/ashx/saveData.ashx?action=reg", reg);
+        Assert.Contains("\"code\":0", Post("HTML/ashx/saveData.ashx?action=reg", reg));
         Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM WillJob WHERE PName=@p0 AND WorkCityID=2", phone)));
         Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Basemeans WHERE PName=@p0 AND nengli=N'能力=强'", phone)));
         Assert.Contains("手机号码已经被注册过了", Post("HTML/ashx/saveData.ashx?action=reg", reg));
-        Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "x").Replace("\"fromTreeID\":2", "\"fromTreeID\":\"a\""));
+        Assert.Contains("好像有什么没填写哦", Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "x").Replace("\"fromTreeID\":2", "\"fromTreeID\":\"a\"")));
         Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Login WHERE username=@p0", phone + "x")));
 
         var app = new Browser(site);

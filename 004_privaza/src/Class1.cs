@@ -127,6 +127,9 @@ namespace ClassLibrary1
 
         private static void WriteJson(string json)
         {
+            // the response ended with the first answer: a caller's catch that meets the end answers nothing more
+            if (HttpContext.Current.Items["JsonWritten"] != null) return;
+            HttpContext.Current.Items["JsonWritten"] = true;
             HttpResponse response = CurrResponse;
             response.Clear();
             response.ContentType = "application/json";
