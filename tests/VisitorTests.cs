@@ -89,6 +89,15 @@ public class VisitorTests
     }
 
     [Fact]
+    public void V05_MapFilters()
+    {
+        // The map's filters come from the dictionaries: each salary level links to its filter.
+        var page = new Browser(site).Get("map/default.aspx");
+        foreach (var (id, name) in new[] { (2, "1500以下"), (7, "8000以上") })
+            Assert.Contains("<a href=\"?salary=" + id + "\">" + name + "</a>", page.Html);
+    }
+
+    [Fact]
     public void V06_ReadNews()
     {
         var b = new Browser(site);
