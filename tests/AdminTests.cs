@@ -198,21 +198,6 @@ public class AdminTests
         return pname;
     }
 
-    /// <summary>Posts the page's form as multipart/form-data, as a browser does when it holds file inputs (each left empty).</summary>
-    Page PostMultipart(Browser b, Page page, IDictionary<string, string> values, string imageButton)
-    {
-        var content = new MultipartFormDataContent();
-        foreach (var e in page.Doc.Forms[0].Elements.OfType<AngleSharp.Html.Dom.IHtmlInputElement>().Where(i => i.Name != null && !values.ContainsKey(i.Name)))
-            if (e.Type == "file")
-                content.Add(new ByteArrayContent(Array.Empty<byte>()) { Headers = { ContentDisposition = new("form-data") { Name = "\"" + e.Name + "\"", FileName = "\"\"" } } });
-            else if (e.Type is "text" or "hidden" or "password" || e.IsChecked) content.Add(new StringContent(e.Value), e.Name);
-        foreach (var t in page.Doc.Forms[0].Elements.OfType<AngleSharp.Html.Dom.IHtmlTextAreaElement>()) content.Add(new StringContent(t.Value), t.Name);
-        foreach (var kv in values.Append(new(imageButton + ".x", "1")).Append(new(imageButton + ".y", "1"))) content.Add(new StringContent(kv.Value), kv.Key);
-        using var http = new HttpClient(new SocketsHttpHandler { CookieContainer = b.Cookies });
-        using var response = http.PostAsync(page.Url, content).Result;
-        string html = response.Content.ReadAsStringAsync().Result;
-        return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
-    }
 
     [Fact]
     public void AD06_ManageJobSeekers()
@@ -231,7 +216,7 @@ public class AdminTests
         site.Sql("UPDATE Person_Basemeans SET ShenGao=175, Birthday='1990-01-02', PersonNowStatus=1, PoliticalLandscapeID=1, EducationTypeID=1, Langid=1, WorkYears=1, Mobile='13800000000' WHERE pname=@p0", a);
         var edit = b.Get("Admin/Person/EditProfile.aspx?pname=" + a);
         Assert.Equal("姓名" + a, edit.Doc.QuerySelector("input[name$=t_RealName]").GetAttribute("value"));
-        Assert.Equal("个人信息已经保存！", PostMultipart(b, edit, new Dictionary<string, string> { ["UC_EditProfile1$t_RealName"] = "新名" + a }, "UC_EditProfile1$btn_save").Alert);
+        Assert.Equal("个人信息已经保存！", b.PostMultipart(edit, new Dictionary<string, string> { ["UC_EditProfile1$t_RealName"] = "新名" + a, ["UC_EditProfile1$btn_save.x"] = "1", ["UC_EditProfile1$btn_save.y"] = "1" }).Alert);
         Assert.Equal("新名" + a, site.Sql("SELECT RealName FROM Person_Basemeans WHERE pname=@p0", a));
         var resumeEdit = b.Get("Admin/Person/EditResume.aspx?id=" + resume);
         Assert.Contains("求职简历已经保存", b.Post(resumeEdit, new Dictionary<string, string> { ["DDL_SalaryTypeID$hd_Value"] = "3" }, "UC_Edit1$btn_save").Html);

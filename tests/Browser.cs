@@ -82,6 +82,38 @@ public sealed class Browser
         return Send(new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(fields) });
     }
 
+    /// <summary>Posts the page's form as a browser does when it holds a file input (multipart/form-data, an empty
+    /// part for each file input); <paramref name="values"/> as in Browser.Post, by full name or last part.</summary>
+    public Page PostMultipart(Page page, IDictionary<string, string> values, string fileInput = null, string fileName = "", byte[] file = null)
+    {
+        var form = page.Doc.Forms.First(f => f.QuerySelector("input[name=__VIEWSTATE]") != null);
+        var content = new MultipartFormDataContent();
+        var set = new HashSet<string>();
+        foreach (var kv in values)
+        {
+            string name = form.Elements.Select(e => e.GetAttribute("name")).FirstOrDefault(n => n != null && (n == kv.Key || n.EndsWith("$" + kv.Key))) ?? kv.Key;
+            set.Add(name);
+            content.Add(new StringContent(kv.Value), name);
+        }
+        foreach (var e in form.Elements.Where(e => e.HasAttribute("name") && !set.Contains(e.GetAttribute("name"))))
+        {
+            string name = e.GetAttribute("name"), type = e.GetAttribute("type") ?? "";
+            if (type == "file")
+            {
+                bool chosen = fileInput != null && name.EndsWith(fileInput);
+                var part = new ByteArrayContent(chosen ? file : Array.Empty<byte>());
+                part.Headers.ContentDisposition = new("form-data") { Name = "\"" + name + "\"", FileName = "\"" + (chosen ? fileName : "") + "\"" };
+                part.Headers.ContentType = new(chosen ? "image/png" : "application/octet-stream");
+                content.Add(part);
+            }
+            else if (e is AngleSharp.Html.Dom.IHtmlInputElement i && type is not ("submit" or "image" or "button" or "checkbox" or "radio")) content.Add(new StringContent(i.Value), name);
+            else if (e is AngleSharp.Html.Dom.IHtmlInputElement r && type is "checkbox" or "radio" && r.IsChecked) content.Add(new StringContent(r.Value), name);
+            else if (e is AngleSharp.Html.Dom.IHtmlTextAreaElement t) content.Add(new StringContent(t.Value), name);
+        }
+        return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(page.Url, form.GetAttribute("action") ?? "")) { Content = content });
+    }
+
+
     static bool Is(string name, string key) => key != null && (name == key || name.EndsWith("$" + key));
 
     Page Send(HttpRequestMessage request)

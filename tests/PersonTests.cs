@@ -58,40 +58,6 @@ public class PersonTests
     static string Target(Page page, string text, int index = 0) =>
         Regex.Match(page.Doc.QuerySelectorAll("a").Where(a => a.TextContent.Trim() == text).ElementAt(index).GetAttribute("href"), @"__doPostBack\('([^']+)'").Groups[1].Value;
 
-    /// <summary>Posts the page's form as a browser does when it holds a file input (multipart/form-data, an empty
-    /// part for each file input); <paramref name="values"/> as in Browser.Post, by full name or last part.</summary>
-    Page PostMultipart(Browser b, Page page, IDictionary<string, string> values, string fileInput = null, string fileName = "", byte[] file = null)
-    {
-        var form = page.Doc.Forms.First(f => f.QuerySelector("input[name=__VIEWSTATE]") != null);
-        var content = new MultipartFormDataContent();
-        var set = new HashSet<string>();
-        foreach (var kv in values)
-        {
-            string name = form.Elements.Select(e => e.GetAttribute("name")).FirstOrDefault(n => n != null && (n == kv.Key || n.EndsWith("$" + kv.Key))) ?? kv.Key;
-            set.Add(name);
-            content.Add(new StringContent(kv.Value), name);
-        }
-        foreach (var e in form.Elements.Where(e => e.HasAttribute("name") && !set.Contains(e.GetAttribute("name"))))
-        {
-            string name = e.GetAttribute("name"), type = e.GetAttribute("type") ?? "";
-            if (type == "file")
-            {
-                bool chosen = fileInput != null && name.EndsWith(fileInput);
-                var part = new ByteArrayContent(chosen ? file : Array.Empty<byte>());
-                part.Headers.ContentDisposition = new("form-data") { Name = "\"" + name + "\"", FileName = "\"" + (chosen ? fileName : "") + "\"" };
-                part.Headers.ContentType = new(chosen ? "image/png" : "application/octet-stream");
-                content.Add(part);
-            }
-            else if (e is AngleSharp.Html.Dom.IHtmlInputElement i && type is not ("submit" or "image" or "button" or "checkbox" or "radio")) content.Add(new StringContent(i.Value), name);
-            else if (e is AngleSharp.Html.Dom.IHtmlInputElement r && type is "checkbox" or "radio" && r.IsChecked) content.Add(new StringContent(r.Value), name);
-            else if (e is AngleSharp.Html.Dom.IHtmlTextAreaElement t) content.Add(new StringContent(t.Value), name);
-        }
-        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies });
-        var response = http.PostAsync(new Uri(page.Url, form.GetAttribute("action") ?? ""), content).Result;
-        string html = response.Content.ReadAsStringAsync().Result;
-        return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
-    }
-
     /// <summary>The msg of a page's JSON answer ({"code":..,"msg":..}).</summary>
     static string Msg(string json) => System.Text.Json.JsonDocument.Parse(json).RootElement.GetProperty("msg").GetString();
 
@@ -121,9 +87,9 @@ public class PersonTests
         var page = b.Get("Person/Register/Profile.aspx");
         var profile = Profile(mobile);
         // A harmless mistake: no height; the page says so and stays.
-        var bad = PostMultipart(b, page, new Dictionary<string, string>(profile) { ["t_ShenGao"] = "" }.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        var bad = b.PostMultipart(page, new Dictionary<string, string>(profile) { ["t_ShenGao"] = "" }.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
         Assert.Contains("请填写身高", bad.Html);
-        page = PostMultipart(b, page, profile.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        page = b.PostMultipart(page, profile.Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
         Assert.EndsWith("/Person/Register/Education.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         // Two schools, then on to the resume.
         foreach (var school in new[] { "第一中学", "北京大学" })
@@ -180,9 +146,9 @@ public class PersonTests
         string mobile = Mobile();
         var b = Register(mobile);
         var page = b.Get("Person/Profile/Default.aspx");
-        var bad = PostMultipart(b, page, new Dictionary<string, string>(Profile(mobile)) { ["t_Birthday"] = "not a date" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
+        var bad = b.PostMultipart(page, new Dictionary<string, string>(Profile(mobile)) { ["t_Birthday"] = "not a date" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
         Assert.Contains("生日格式不正确", bad.Html);
-        page = PostMultipart(b, page, new Dictionary<string, string>(Profile(mobile)) { ["t_RealName"] = "李四" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
+        page = b.PostMultipart(page, new Dictionary<string, string>(Profile(mobile)) { ["t_RealName"] = "李四" }.Concat(Image("ctl00$MainContent$UC_EditProfile1$btn_save")).ToDictionary());
         Assert.Contains("个人信息已经保存", page.Html);
         page = b.Get("Person/Profile/Default.aspx");
         Assert.Equal("李四", page.Doc.QuerySelector("input[name$=t_RealName]").GetAttribute("value"));
@@ -248,8 +214,8 @@ public class PersonTests
     {
         var b = Register(Mobile());
         var page = b.Get("Person/Profile/Photo.aspx");
-        Assert.Contains("请选择要上传的照片", PostMultipart(b, page, Image("ctl00$MainContent$btn_save")).Html);
-        page = PostMultipart(b, page, Image("ctl00$MainContent$btn_save"), "file_Picture", "me.png", Png);
+        Assert.Contains("请选择要上传的照片", b.PostMultipart(page, Image("ctl00$MainContent$btn_save")).Html);
+        page = b.PostMultipart(page, Image("ctl00$MainContent$btn_save"), "file_Picture", "me.png", Png);
         Assert.Contains("照片已经上传", page.Html);
         string src = page.Doc.QuerySelector("img[id$=img_face]").GetAttribute("src");
         Assert.DoesNotContain("default_face", src);
@@ -367,7 +333,7 @@ public class PersonTests
         Assert.Contains("用户名或密码错误", b.Post(page, new Dictionary<string, string> { ["P_Name"] = mobile, ["P_Pwd"] = "nope" }, "P_Button").Html);
         OldSignIn(b, mobile, "abc123");
         page = b.Get("Person/reg_Basemeans.aspx");
-        page = PostMultipart(b, page, new Dictionary<string, string> { ["TextBox1"] = "王五", ["RadioButtonList3"] = "女", ["TextBox17"] = mobile + "@example.com",
+        page = b.PostMultipart(page, new Dictionary<string, string> { ["TextBox1"] = "王五", ["RadioButtonList3"] = "女", ["TextBox17"] = mobile + "@example.com",
             ["TextBox8"] = "清华大学", ["Button2"] = "保存" });
         Assert.Contains("个人基本资料修改完成", page.Html);
         page = b.Get("Person/reg_Basemeans.aspx");
