@@ -1,13 +1,9 @@
-using System.Net;
-using System.Security.Cryptography;
-using System.Text;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BrivaNor.Tests;
 
 /// <summary>Admin jobs AD17-AD22: polls, site look and settings, 1-fold ads, referral cash-out, sitemap, maintenance.
-/// The admin is signed in by the cookies the admin check reads (AdminUser name and key, pruviewCookie).</summary>
+/// The admin signs in through the sign-in page.</summary>
 [Collection("site")]
 public class AdminSettingsTests
 {
@@ -17,16 +13,23 @@ public class AdminSettingsTests
 
     const string NoPurview = "对不起，您没有此项操作的权限！";
 
-    /// <summary>A browser signed in as <paramref name="name"/>; with <paramref name="purview"/> an administrator of
-    /// that purview list is made first (the seeded "admin" holds the numbered purviews).</summary>
-    Browser Admin(string name = "admin", string purview = null)
+    /// <summary>A browser signed in through the admin sign-in page: as the seeded "admin", or, given the purview
+    /// boxes of Admin_Manage.aspx to tick, as an administrator the seeded admin first makes there with only those.</summary>
+    Browser Admin(string name = "admin", params string[] boxes)
     {
-        if (purview != null) site.Sql("INSERT INTO Admin_Login (LoginName, LoginPwd, ManName, Purview) VALUES (@p0, 'x', @p0, @p1)", name, purview);
-        string sitekey = Regex.Match(File.ReadAllText(Path.Combine(site.SiteRoot, "web.config")), "key=\"sitekey\" value=\"([^\"]*)\"").Groups[1].Value;
-        string key = Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(sitekey), Encoding.UTF8.GetBytes(name)));
+        string pw = name == "admin" ? "admin888" : "pw" + name;
+        if (name != "admin")
+        {
+            var admin = Admin();
+            var fields = F("AddID", name, "AddPWD", pw, "AddPwd2", pw, "AddName", name, "AddQQ", "1", "AddEMail", name + "@example.com");
+            foreach (string box in boxes) fields[box] = "on";
+            Assert.Equal("添加成功！", admin.Post(admin.Get("Admin/Admin_Manage.aspx?Action=Add"), fields, "Button1").Alert);
+        }
         var b = new Browser(site);
-        b.Cookies.Add(new Uri(site.Url), new Cookie("AdminUser", "name=" + name + "&key=" + key));
-        b.Cookies.Add(new Uri(site.Url), new Cookie("pruviewCookie", "value=" + Uri.EscapeDataString(purview ?? "-1,01")));
+        var form = b.Get("Admin/Default.aspx");
+        b.Get("Admin/ValidateCode.ashx");
+        string code = b.Cookies.GetCookies(new Uri(site.Url))["AdminLoginCode"].Value;
+        Assert.EndsWith("/Admin/main.aspx", b.Post(form, F("AdminName", name, "AdminPassWord", pw, "validate", code)).Url.AbsolutePath);
         return b;
     }
 
@@ -61,10 +64,10 @@ public class AdminSettingsTests
     {
         var b = Admin();
         Assert.Contains("请输入投票标题或者是内容。", b.Post(b.Get("Admin/Vote.aspx"), F("TextBox1", "空" + tag, "TextBox2", ""), "Button1").Html);
-        var limited = Admin("m" + tag, "-1,14_1");
+        var limited = Admin("m" + tag, "vote1");
         Assert.Equal(NoPurview, limited.Post(limited.Get("Admin/Vote.aspx"), F("TextBox1", "无权" + tag, "TextBox2", "甲"), "Button1").Alert);
         Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM vote WHERE vote_title IN (@p0, @p1)", "空" + tag, "无权" + tag)));
-        Assert.Equal(NoPurview, Admin("n" + tag, "-1,01").Get("Admin/Vote.aspx?Action=Manage").Alert);
+        Assert.Equal(NoPurview, Admin("n" + tag, "article1").Get("Admin/Vote.aspx?Action=Manage").Alert);
     }
 
     [Fact]
@@ -118,7 +121,7 @@ public class AdminSettingsTests
         int[] ids = new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
             "INSERT INTO pgzp (Zw, Company, PCount, Yaoqiu, Lxr, Mobile, Dizhi) VALUES (@p0, @p1, 2, N'要求', N'李四', '13900000000', N'路1号'); SELECT @@IDENTITY",
             "一折" + i + tag, "公司" + tag))).ToArray();
-        var b = Admin("z" + tag, "-1,Look1zp,Manage_Look1zp");
+        var b = Admin("z" + tag, "onezp1", "onezp2");
         var list = b.Get("Admin/Onezp.aspx");
         Assert.Contains("一折1" + tag, list.Html);
         Assert.Contains("一折2" + tag, list.Html);
@@ -129,8 +132,8 @@ public class AdminSettingsTests
         Assert.Contains("改一折" + tag, list.Html);
         Assert.DoesNotContain("一折2" + tag, list.Html);
 
-        Assert.Equal(NoPurview, Admin().Get("Admin/Onezp.aspx").Alert);
-        var viewer = Admin("y" + tag, "-1,Look1zp");
+        Assert.Contains("改一折" + tag, Admin().Get("Admin/Onezp.aspx").Html);
+        var viewer = Admin("y" + tag, "onezp1");
         Assert.Equal(NoPurview, viewer.Post(viewer.Get("Admin/Onezp.aspx?Action=Edit&id=" + ids[0]), F("zw", "无权" + tag), "Button1").Alert);
         Assert.Equal("改一折" + tag, site.Sql("SELECT Zw FROM pgzp WHERE id=@p0", ids[0]));
     }
@@ -138,7 +141,7 @@ public class AdminSettingsTests
     [Fact]
     public void AD20_AdminSetsReferralRewardAndMarksCashOutPaid()
     {
-        var b = Admin("p" + tag, "-1,38_0,personPromote");
+        var b = Admin();
         Assert.Equal("修改完成", b.Get("Admin/promote.aspx?action=edit&v=7").Html);
         Assert.Contains("value=\"7\"", b.Get("Admin/promote.aspx").Html);
 

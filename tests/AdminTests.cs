@@ -29,6 +29,10 @@ public class AdminTests
     }
 
 
+    /// <summary>Follows where a JsWindows answer sends the browser (window.location='...').</summary>
+    static Page Then(Browser b, Page page) =>
+        b.Get(new Uri(page.Url, System.Text.RegularExpressions.Regex.Match(page.Html, @"window\.location='([^']*)'").Groups[1].Value).ToString());
+
     /// <summary>An administrator with only the given permission codes (after the area code -1), signed in.</summary>
     Browser LimitedAdmin(string codes)
     {
@@ -59,6 +63,20 @@ public class AdminTests
         var right = b.Get("Admin/Admin_Index_Right.aspx");
         Assert.True(int.Parse(right.Doc.GetElementById("companyCount").TextContent) >= 2);
         Assert.Contains("超级管理员", b.Get("Admin/Admin_Index_Left.aspx").Doc.GetElementById("Label2").TextContent);
+    }
+
+    [Fact]
+    public void AD01_MenuLinksTheStartOfEveryAdminJob()
+    {
+        var b = Admin();
+        var links = b.Get("Admin/Admin_Index_Left.aspx").Doc.QuerySelectorAll("a[href]").Select(a => a.GetAttribute("href")).ToList();
+        foreach (string start in new[] { "admin_manage", "company/profiles", "company/team", "company/posts", "person/profile", "admin_schoolreg",
+            "admin_school_message", "hunter_manage", "hunter_resumes", "money/companygoldmanage", "admin_article", "advertise_addzone_manage",
+            "admin_collection", "admin_email", "admin_guestbook", "jobfair_add", "videomanage", "vote", "template", "onezp", "promote",
+            "person/tixianpromote", "sitemap", "sqltext" })
+            Assert.Contains("/admin/" + start + ".aspx", links.Select(l => l.ToLowerInvariant()));
+        foreach (string link in links)
+            Assert.True(b.Get(link.TrimStart('/')).Status == System.Net.HttpStatusCode.OK, link);
     }
 
     [Fact]
@@ -142,6 +160,12 @@ public class AdminTests
 
         Assert.Contains("申请代理该企业", b.Get("Admin/Company/Profiles.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
+
+        list = b.Get("Admin/Company/Profiles.aspx");
+        Assert.Contains(c, b.Post(list, new Dictionary<string, string> { ["searchText"] = "公司" + c }, "searchButton").Doc.GetElementById("list").TextContent);
+        string cid = site.Sql("SELECT id FROM Company_Basemeans WHERE pname=@p0", c).ToString();
+        Assert.Equal(System.Net.HttpStatusCode.OK, Then(b, b.Post(list, new Dictionary<string, string> { ["checkbox"] = cid }, "del_Button")).Status);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM Company_Basemeans WHERE pname=@p0", c));
     }
 
     [Fact]
@@ -188,6 +212,11 @@ public class AdminTests
 
         b.Get("Admin/Company/Posts.aspx?Action=Del&id=" + a);
         Assert.Equal(0, site.Sql("SELECT count(*) FROM invite_info WHERE id=@p0", a));
+
+        list = b.Get("Admin/Company/Posts.aspx");
+        Assert.Contains("职位乙" + pname, b.Post(list, new Dictionary<string, string> { ["searchText"] = "职位乙" + pname }, "searchButton").Html);
+        Assert.Equal(System.Net.HttpStatusCode.OK, Then(b, b.Post(list, new Dictionary<string, string> { ["checkbox"] = c.ToString() }, "del_button")).Status);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM invite_info WHERE id=@p0", c));
     }
 
     string Person()
@@ -221,6 +250,16 @@ public class AdminTests
         var resumeEdit = b.Get("Admin/Person/EditResume.aspx?id=" + resume);
         Assert.Contains("求职简历已经保存", b.Post(resumeEdit, new Dictionary<string, string> { ["DDL_SalaryTypeID$hd_Value"] = "3" }, "UC_Edit1$btn_save").Html);
         Assert.Equal(3, site.Sql("SELECT SalaryTypeID FROM WillJob WHERE id=@p0", resume));
+        var wish = b.Get("Admin/Person/Resume.aspx?Action=Edit&id=" + resume);
+        Assert.Equal("修改成功", b.Post(wish, new Dictionary<string, string> { ["DropDownList1"] = "2", ["DropDownList4"] = "3000-5000" }, "Button1").Alert);
+        Assert.Equal("3000-5000", site.Sql("SELECT JobMoney FROM WillJob WHERE id=@p0", resume));
+
+        string id = site.Sql("SELECT id FROM Person_Basemeans WHERE pname=@p0", a).ToString();
+        var pwd = b.Get("Admin/Person/Profile.aspx?Action=EditMessage&id=" + id);
+        Assert.Equal("修改密码成功", b.Post(pwd, new Dictionary<string, string> { ["TextBox1"] = "new123", ["TextBox2"] = "new123" }, "Button2").Alert);
+        var seeker = new Browser(site);
+        var home = seeker.Post(seeker.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = a, ["t_login_p_psw_person"] = "new123" }, "btn_person_signin");
+        Assert.Equal("/Person/Default.aspx", home.Url.AbsolutePath, ignoreCase: true);
 
         Assert.Contains(c, b.Get("Admin/Person/Account.aspx").Doc.GetElementById("accounts").TextContent);
         Assert.Contains("申请代理该会员", b.Get("Admin/Person/Profile.aspx?Action=dl&pn=" + c).Alert);
@@ -267,6 +306,21 @@ public class AdminTests
         Assert.Equal("申请猎头", site.Sql("SELECT isPast FROM Hunter_Manage WHERE id=@p0", ids[0]));
         b.Get("Admin/Hunter_Manage.aspx?Action=Del&id=" + ids[1]);
         Assert.Equal(0, site.Sql("SELECT count(*) FROM Hunter_Manage WHERE id=@p0", ids[1]));
+    }
+
+    [Fact]
+    public void AD08_HeadhunterJobsShowTheirTitleAndTakeAStatus()
+    {
+        string tag = Unique("hj");
+        int hunter = Convert.ToInt32(site.Sql("INSERT INTO Hunter_Person (login, UserName, sure) VALUES (@p0, @p0, 1); SELECT @@IDENTITY", tag));
+        int id = Convert.ToInt32(site.Sql("INSERT INTO invite_info (zpzw, qyname, Hunter, jobtitle, ispast, addtime, uptime, overtime) " +
+            "VALUES ('', @p0, @p1, @p2, -4, getdate(), getdate(), dateadd(day, 30, getdate())); SELECT @@IDENTITY", tag, hunter, "猎头职位" + tag));
+        var b = Admin();
+        var list = b.Get("Admin/Hunter/Hunter_ivite.aspx");
+        var row = list.Doc.GetElementById("list").QuerySelectorAll("tr").First(r => r.TextContent.Contains("猎头职位" + tag));
+        string publish = row.QuerySelectorAll("a.status").First(a => a.TextContent == "正在发布的职位").GetAttribute("href");
+        Assert.Equal("修改完成", System.Text.Json.JsonDocument.Parse(b.Get("Admin/Hunter/" + publish).Html).RootElement.GetProperty("msg").GetString());
+        Assert.Equal(0, site.Sql("SELECT ispast FROM invite_info WHERE id=@p0", id));
     }
 
     [Fact]
@@ -321,9 +375,19 @@ public class AdminTests
     [Fact]
     public void AD14_ModerateGuestbook()
     {
-        string tag = Unique("gb");
-        int[] ids = new[] { "一", "二", "三" }.Select(t => Convert.ToInt32(site.Sql(
-            "INSERT INTO GuestBook (username, qyname, neirong, addtime) VALUES ('u', 'c', @p0, getdate()); SELECT @@IDENTITY", "留言" + t + tag))).ToArray();
+        string tag = Unique("gb"), pname = tag, seeker = Unique("gs");
+        int post = Convert.ToInt32(site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype) VALUES (@p0, 'x', getdate(), 1, N'普通服务');" +
+            "INSERT INTO Company_Basemeans (pname, qyname, qyfrom, qyjj, qylxr, qylxmobile, qyemail, qydizhi, isPast, famous, piczp, qycltime, up_time, TemplateNum, TradeID) " +
+            "VALUES (@p0, @p0, N'广东', N'简介', N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, '2010-01-01', getdate(), 1, 1);" +
+            "INSERT INTO invite_info (zpzwid, zpzw, gztype, zprs, zpsex, zpminyear, zpmaxyear, zpfromid, zpmoney, zpother, qyname, addtime, uptime, overtime, urgent, famous, lookcount, EducationTypeID, ExperienceID, SalaryTypeID, ispast, Hunter, desp) " +
+            "VALUES (1, N'职位', 1, 2, N'不限', 18, 40, 1, '3000', N'要求', @p0, getdate(), getdate(), dateadd(day, 30, getdate()), 1, '1', 0, 1, 1, 1, 1, 0, N'描述'); SELECT @@IDENTITY", pname));
+        site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, LoginTime, status) VALUES (@p0, @p1, getdate(), getdate(), 1)", seeker, Site.Md5("pw1234"));
+        var visitor = new Browser(site);
+        visitor.Post(visitor.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = seeker, ["t_login_p_psw_person"] = "pw1234" }, "btn_person_signin");
+        foreach (string t in new[] { "一", "二", "三" })
+            Assert.Contains("咨询已经发送给企业", visitor.Post(visitor.Get($"CompanyHome/Post.aspx?pn={pname}&id={post}"),
+                new Dictionary<string, string> { ["t_GuestBook_Message"] = "留言" + t + tag, ["btn_write_notebook.x"] = "1", ["btn_write_notebook.y"] = "1" }).Html);
+        int[] ids = new[] { "一", "二", "三" }.Select(t => Convert.ToInt32(site.Sql("SELECT id FROM GuestBook WHERE neirong=@p0", "留言" + t + tag))).ToArray();
         var b = Admin();
         var list = b.Get("Admin/Admin_GuestBook.aspx");
         Assert.Contains("留言一" + tag, list.Doc.GetElementById("messages").TextContent);
@@ -349,6 +413,16 @@ public class AdminTests
         Assert.Equal("该视频已经被设置为推荐模式", b.Get("Admin/VideoManage.aspx?Action=tj&id=" + ids[1]).Alert);
         Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("LookVideo").Get("Admin/VideoManage.aspx?Action=Del&id=" + ids[1]).Alert);
         Assert.Equal(1, site.Sql("SELECT count(*) FROM Video WHERE id=@p0", ids[1]));
+
+        // A seeker's video (P06) keeps its file in VideoUrl and has no VideoName; "删除选中" removes rows and files.
+        string file = Path.Combine(site.SiteRoot, "upload", tag + ".mp4");
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, "mp4");
+        int own = Convert.ToInt32(site.Sql("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj, VideoUrl, Approved) VALUES (@p0, N'个人', '1', '', 0, @p1, 0); SELECT @@IDENTITY", person, "/upload/" + tag + ".mp4"));
+        var list = b.Get("Admin/VideoManage.aspx");
+        Assert.Equal("删除完成。", b.Post(list, new Dictionary<string, string> { ["checkbox"] = own.ToString() }, "del_Button").Alert);
+        Assert.False(File.Exists(file));
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM Video WHERE id=@p0", own));
     }
 
     [Fact]
@@ -374,21 +448,24 @@ public class AdminTests
         var add = b.Get("Admin/JobFair_Add.aspx");
         var fields = new Dictionary<string, string> { ["TextBox1"] = title, ["editor_GG"] = "<p>介绍</p>", ["start_time"] = "2030-05-01",
             ["end_time"] = "2030-05-02", ["time"] = "9:00-16:00", ["TextBox2"] = "会展中心", ["TextBox3"] = "1路" };
-        Assert.Equal("添加成功", b.Post(add, fields, "LookCode_Button").Alert);
+        var saved = b.Post(add, fields, "LookCode_Button");
+        Assert.Equal("添加成功", saved.Alert);
         int fair = Convert.ToInt32(site.Sql("SELECT id FROM JobFair WHERE title=@p0", title));
         Assert.Equal("会展中心", site.Sql("SELECT address FROM JobFair WHERE id=@p0", fair));
 
+        var fairPage = Then(b, saved);
         foreach (string booth in new[] { "A1", "A2" })
         {
-            var form = b.Get("Admin/JobFair_AddCompany.aspx?type=" + fair);
-            Assert.Equal("操作完成", b.Post(form, new Dictionary<string, string> { ["TextBox1"] = booth, ["DropDownList1"] = fair.ToString(),
-                ["TextBox4"] = "企业" + booth + title, ["TextBox6"] = "张三", ["TextBox7"] = "13800000000", ["TextBox2"] = "销售" }, "LookCode_Button").Alert);
+            var form = b.Get(new Uri(fairPage.Url, fairPage.Doc.QuerySelectorAll("a").First(a => a.TextContent == "添加展位").GetAttribute("href")).ToString());
+            fairPage = Then(b, b.Post(form, new Dictionary<string, string> { ["TextBox1"] = booth, ["TextBox4"] = "企业" + booth + title,
+                ["TextBox6"] = "张三", ["TextBox7"] = "13800000000", ["TextBox2"] = "销售" }, "LookCode_Button"));
         }
-        var list = b.Get("Admin/JobFair_Company.aspx?id=" + fair).Doc.GetElementById("booths").TextContent;
+        Assert.Equal(System.Net.HttpStatusCode.OK, fairPage.Status);
+        var list = fairPage.Doc.GetElementById("booths").TextContent;
         Assert.Contains("企业A1" + title, list);
         Assert.Contains("企业A2" + title, list);
 
-        var edit = b.Get("Admin/JobFair_Add.aspx?Action=Edit&id=" + fair);
+        var edit = b.Get(new Uri(fairPage.Url, fairPage.Doc.QuerySelectorAll("a").First(a => a.TextContent == "修改招聘会").GetAttribute("href")).ToString());
         Assert.Equal(title, edit.Doc.QuerySelector("#TextBox1").GetAttribute("value"));
         Assert.Contains("success", b.Get("Admin/showzw.aspx?action=upjson&id=" + fair + "&newjson=%5B%22A1%22%5D&qyname=" + Uri.EscapeDataString("企业A1" + title) + "&zwid=A1").Html);
         Assert.Contains("A1", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
@@ -413,6 +490,10 @@ public class AdminTests
         var again = b.Get("Admin/Admin_Article.aspx?Action=Add");
         Assert.Equal("该文章已经存在，请勿重复添加或修改标题。", b.Post(again, new Dictionary<string, string> { ["Add_Title"] = "标题甲" + tag, ["Article_Text"] = "x" }, "Button1").Alert);
         Assert.Equal(1, site.Sql("SELECT count(*) FROM Article_Content WHERE title=@p0", "标题甲" + tag));
+
+        var about = b.Get("Admin/" + b.Get("Admin/About.aspx").Doc.QuerySelectorAll("a").First(l => l.TextContent == "服务中心").GetAttribute("href"));
+        Assert.Equal("操作完成。", b.Post(about, new Dictionary<string, string> { ["FreeTextBox1"] = "<p>服务" + tag + "</p>" }, "Button1").Alert);
+        Assert.Contains("<p>服务" + tag, site.Sql("SELECT Service FROM PageAbout").ToString());
     }
 
     [Fact]
@@ -423,13 +504,30 @@ public class AdminTests
         for (int i = 0; i <= 2; i++)
             File.WriteAllText(Path.Combine(site.SiteRoot, tag, i == 0 ? "a" : "a" + i), "<html><h1>采集标题" + i + tag + "</h1><div id=\"b\">采集正文" + i + "</div></html>");
         int id = Convert.ToInt32(site.Sql("INSERT INTO collection (PageName, type, PageUrl, NumStart, NumCount, TitleStart, TitleEnd, BodyStart, BodyEnd, replace, Coding, article_class) " +
-            "VALUES (@p0, 'a', @p1, 1, 3, '<h1>', '</h1>', '<div id=\"b\">', '</div>', '', 'utf-8', 2); SELECT @@IDENTITY", "规则" + tag, site.Url + "/" + tag + "/a"));
+            "VALUES (@p0, 'article', @p1, 1, 3, '<h1>', '</h1>', '<div id=\"b\">', '</div>', '', 'utf-8', 2); SELECT @@IDENTITY", "规则" + tag, site.Url + "/" + tag + "/a"));
         var b = Admin();
         Assert.Contains("规则" + tag, b.Get("Admin/Admin_Collection.aspx").Doc.GetElementById("rules").TextContent);
         Assert.Contains("采集正文0", b.Get("Admin/Admin_Collection.aspx?Action=bate&id=" + id).Doc.GetElementById("BateHTML").TextContent);
-        Assert.Equal("采集完成，本次采集需完成3条数据，共完成2条数据。", b.Get("Admin/Admin_Collection.aspx?Action=go&id=" + id).Alert);
+        Assert.Equal("采集完成，本次采集需完成3条数据，共完成2条数据。", b.Get("Admin/" + CollectLink(b, "规则" + tag)).Alert);
         Assert.Equal(2, site.Sql("SELECT count(*) FROM Article_Content WHERE title LIKE @p0", "采集标题%" + tag));
         Assert.Equal(4, site.Sql("SELECT NumStart FROM collection WHERE id=@p0", id));
+    }
+
+    string CollectLink(Browser b, string rule) => b.Get("Admin/Admin_Collection.aspx").Doc.GetElementById("rules").QuerySelectorAll("tr")
+        .First(r => r.TextContent.Contains(rule)).QuerySelectorAll("a").First(a => a.TextContent == "采集").GetAttribute("href");
+
+    [Fact]
+    public void AD12_CollectCompaniesWithAnHtmlRule()
+    {
+        string tag = Unique("cc");
+        Directory.CreateDirectory(Path.Combine(site.SiteRoot, tag));
+        File.WriteAllText(Path.Combine(site.SiteRoot, tag, "c"), "<html><h1 class=\"n\">采集公司" + tag + "</h1></html>");
+        var b = Admin();
+        var form = b.Get("Admin/Admin_Collection_Job.aspx");
+        Assert.Equal("添加完成", b.Post(form, new Dictionary<string, string> { ["PageName"] = "规则" + tag, ["PageUrlAll"] = site.Url + "/" + tag + "/c",
+            ["TitleStart"] = "<h1 class=\"n\">", ["TitleEnd"] = "</h1>" }, "Button1").Alert);
+        b.Get("Admin/" + CollectLink(b, "规则" + tag));
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM Company_Basemeans WHERE qyname=@p0", "采集公司" + tag));
     }
 
     [Fact]

@@ -13,7 +13,7 @@
         <table id="rules">
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
-                <tr><td><%# Eval("id") %></td><td><%# Eval("PageName") %></td><td><%# Eval("type") %></td><td><%# Eval("NumStart") %></td><td><%# Eval("NumCount") %></td><td><a href="Admin_Collection.aspx?Action=<%# Eval("type").ToString() == "c" ? "goJob" : "go" %>&amp;id=<%# Eval("id") %>">采集</a> <a href="Admin_Collection.aspx?Action=bate&amp;id=<%# Eval("id") %>">源代码</a> <a href="Admin_Collection_Job.aspx?Action=edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Admin_Collection_Job.aspx?Action=del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
+                <tr><td><%# Eval("id") %></td><td><%# Eval("PageName") %></td><td><%# Eval("type") %></td><td><%# Eval("NumStart") %></td><td><%# Eval("NumCount") %></td><td><%# actionUrl() %> <a href="Admin_Collection.aspx?Action=bate&amp;id=<%# Eval("id") %>">源代码</a> <a href="Admin_Collection_Job.aspx?Action=edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Admin_Collection_Job.aspx?Action=del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
         </table>

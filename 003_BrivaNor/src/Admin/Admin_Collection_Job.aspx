@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Collection_Job.aspx.cs" Inherits="BrivaNor.Admin.Admin_Collection_Job" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Collection_Job.aspx.cs" Inherits="BrivaNor.Admin.Admin_Collection_Job" ValidateRequest="false" %>
 
 <!DOCTYPE html>
 <html>

@@ -108,6 +108,12 @@
             <label><input id="Video1" runat="server" type="checkbox" value="LookVideo" />Video1</label>
             <label><input id="Video2" runat="server" type="checkbox" value="EditVideo" />Video2</label>
             <label><input id="Video3" runat="server" type="checkbox" value="DelVideo" />Video3</label>
+            <label><input id="vote1" runat="server" type="checkbox" value="14_1" />vote1</label>
+            <label><input id="vote2" runat="server" type="checkbox" value="14_2" />vote2</label>
+            <label><input id="vote3" runat="server" type="checkbox" value="14_3" />vote3</label>
+            <label><input id="vote4" runat="server" type="checkbox" value="14_4" />vote4</label>
+            <label><input id="onezp1" runat="server" type="checkbox" value="Look1zp" />onezp1</label>
+            <label><input id="onezp2" runat="server" type="checkbox" value="Manage_Look1zp" />onezp2</label>
             <br />
             <asp:Button ID="Button1" runat="server" Text="添加" OnClick="Button1_Click" />
             <asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />

@@ -144,13 +144,14 @@ namespace BrivaNor.Admin
 
             if (action != "Edit")
             {
-                if (JobFair.Add() > 0)
+                int newId = JobFair.Add();
+                if (newId > 0)
                 {
-                    JsWindows("添加成功", "JobFair.aspx");
+                    JsWindows("添加成功", "JobFair_Company.aspx?id=" + newId);
                 }
                 else
                 {
-                    JsWindows("添加失败", "JobFair.aspx");
+                    JsWindows("添加失败", "JobFair_Company.aspx");
                 }
 
             }
@@ -158,7 +159,7 @@ namespace BrivaNor.Admin
             {
                 JobFair.id = int.Parse(q("id").ToString());
                 JobFair.Update();
-                JsWindows("修改完成", "JobFair.aspx");
+                JsWindows("修改完成", "JobFair_Company.aspx?id=" + JobFair.id);
             }
             
 

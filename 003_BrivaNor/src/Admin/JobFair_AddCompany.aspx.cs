@@ -62,7 +62,7 @@ namespace BrivaNor.Admin
                         return;
                     }
                     MysqlExecute("delete from JobFair_Company where id='" + id + "'");
-                    JsWindows("删除成功", "JobFair.aspx");
+                    JsWindows("删除成功", "JobFair_Company.aspx");
                     return;
                 }
 
@@ -133,7 +133,7 @@ namespace BrivaNor.Admin
             try
             {
                 MysqlExecute(sqlstr);
-                JsWindows("操作完成", "JobFair.aspx");
+                JsWindows("操作完成", "JobFair_Company.aspx?id=" + ccid);
             }
             catch (Exception err)
             {

@@ -8,6 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <p><a href="JobFair_AddCompany.aspx?type=<%= Server.UrlEncode(q("id")) %>">添加展位</a> <a href="JobFair_Add.aspx?Action=Edit&amp;id=<%= Server.UrlEncode(q("id")) %>">修改招聘会</a></p>
         <table id="booths">
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>

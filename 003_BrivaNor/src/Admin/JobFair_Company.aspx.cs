@@ -59,7 +59,7 @@ namespace BrivaNor.Admin
             }
             string ids = String.Join(",", Array.ConvertAll((Request["checkbox"] ?? "").Split(','), s => { int n; int.TryParse(s.Trim(), out n); return n.ToString(); }));
             MysqlExecute("delete from JobFair where id in (" + ids + ")");
-            JsWindows("删除成功", "JobFair.aspx");
+            JsWindows("删除成功", "JobFair_Company.aspx");
         }
     }
 }

@@ -253,18 +253,18 @@ namespace BrivaNor.Admin
         protected void del_Button_Click(object sender, EventArgs e)
         {
             string str = SafeIdList(Request.Form["checkbox"]);
-            DataTable dt = MyDataSet("select UserClass, VideoName from Video where id in (" + str + ")", "delVideo").Tables[0];
+            DataTable dt = MyDataSet("select UserClass, VideoName, VideoUrl from Video where id in (" + str + ")", "delVideo").Tables[0];
             if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)
                 {
                     if (dr[0].ToString() == "个人")
                     {
-                        File.Delete(Server.MapPath("\\Person\\movie\\" + dr[1]));
+                        File.Delete(Server.MapPath(dr[2].ToString()));
                     }
                     else
                     {
-                        File.Delete(Server.MapPath("\\Company\\movie\\" + dr[1]));
+                        File.Delete(Server.MapPath("/Company/movie/" + dr[1]));
                     }
                 }
                 MysqlExecute("delete from Video where id in (" + str + ")");

@@ -302,7 +302,7 @@ namespace BrivaNor.Admin.Company
 
         protected void searchButton_Click(object sender, EventArgs e)
         {
-            Response.Redirect("PostsSearch.aspx?search="+searchText.Text);
+            Response.Redirect("/Default_search2.aspx?s5=" + Server.UrlEncode(searchText.Text));
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace BrivaNor.Admin.Company
         {
             string Sql = "delete from invite_info where id in (" + s_check + ")";
             MysqlExecute(Sql);
-            JsWindows("删除成功！", "Admin_Company_info.aspx");
+            JsWindows("删除成功！", "../Admin_Company_info.aspx");
         }
 
         /// <summary>

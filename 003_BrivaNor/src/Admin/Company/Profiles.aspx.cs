@@ -466,7 +466,7 @@ namespace BrivaNor.Admin.Company
         }
         protected void searchButton_Click(object sender, EventArgs e)
         {
-            Response.Redirect("CompanySearch.aspx?search=" + Server.UrlEncode(MyFormatstr(searchText.Text)), true);
+            Response.Redirect("../Admin_searchCompany2.aspx?search=" + Server.UrlEncode(MyFormatstr(searchText.Text)), true);
         }
 
         protected void EditMessageButton_Click(object sender, EventArgs e)
@@ -622,7 +622,7 @@ namespace BrivaNor.Admin.Company
                 if (int.TryParse(checkedId.Trim(), out n)) { ids.Add(n.ToString()); }
             }
             MysqlExecute("delete from [Company_Basemeans] where id in (" + string.Join(",", ids) + ")");
-            JsWindows("修改成功", "Admin_searchCompany.aspx");
+            JsWindows("修改成功", "../Admin_searchCompany.aspx");
         }
         protected void zwCountButton_Click(object sender, EventArgs e)
         {

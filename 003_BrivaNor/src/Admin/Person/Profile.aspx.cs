@@ -144,6 +144,7 @@ namespace BrivaNor.Admin.Person
                     if (sdr.Read())
                     {
                         pname = sdr["pname"].ToString();
+                        Label1.Text = pname;
                         TextBox3.Text = sdr["realname"].ToString();
                         RadioButtonList3.SelectedValue = sdr["Sex"].ToString();
                         TextBox4.Text = sdr["Year"].ToString();

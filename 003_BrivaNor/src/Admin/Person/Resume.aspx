@@ -24,10 +24,10 @@
             <div id="paging" runat="server"></div>
         </asp:Panel>
         <asp:Panel ID="Add" runat="server" Visible="false">
-            <asp:DropDownList ID="DropDownList1" runat="server" />
+            <asp:DropDownList ID="DropDownList1" runat="server"><asp:ListItem Value="0">不限</asp:ListItem><asp:ListItem Value="1">全职</asp:ListItem><asp:ListItem Value="2">兼职</asp:ListItem><asp:ListItem Value="3">实习</asp:ListItem></asp:DropDownList>
             <asp:DropDownList ID="DropDownList2" runat="server" />
             <asp:DropDownList ID="DropDownList3" runat="server" />
-            <asp:DropDownList ID="DropDownList4" runat="server" />
+            <asp:DropDownList ID="DropDownList4" runat="server"><asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem>面议</asp:ListItem><asp:ListItem>1500以下</asp:ListItem><asp:ListItem>1500-2000</asp:ListItem><asp:ListItem>2000-3000</asp:ListItem><asp:ListItem>3000-5000</asp:ListItem><asp:ListItem>5000-8000</asp:ListItem><asp:ListItem>8000以上</asp:ListItem></asp:DropDownList>
             <asp:TextBox ID="TextBox1" runat="server" />
             <asp:TextBox ID="TextBox2" runat="server" />
             <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />

@@ -8,13 +8,39 @@
     <li><a href="/Admin/Person/Profile.aspx" target="main">个人管理</a></li>
     <li><a href="/Admin/Person/Resume.aspx" target="main">简历管理</a></li>
     <li><a href="/Admin/Admin_SchoolReg.aspx" target="main">学校管理</a></li>
+    <li><a href="/Admin/Admin_School_Basemeans.aspx" target="main">学校审核</a></li>
+    <li><a href="/Admin/Admin_School_Message.aspx" target="main">学校公告</a></li>
     <li><a href="/Admin/Hunter_Manage.aspx" target="main">猎头管理</a></li>
+    <li><a href="/Admin/Hunter/Hunter_ivite.aspx" target="main">猎头委托</a></li>
+    <li><a href="/Admin/Hunter_Resumes.aspx" target="main">猎头简历</a></li>
+    <li><a href="/Admin/Hunter/Hunter_Company.aspx" target="main">猎头公司</a></li>
+    <li><a href="/Admin/Hunter/Hunter_Person.aspx" target="main">猎头顾问</a></li>
     <li><a href="/Admin/Money/CompanyGoldManage.aspx" target="main">积分与支付</a></li>
     <li><a href="/Admin/Admin_Article.aspx" target="main">新闻文章</a></li>
+    <li><a href="/Admin/ArticleColumn.aspx" target="main">文章栏目</a></li>
+    <li><a href="/Admin/About.aspx" target="main">关于我们</a></li>
     <li><a href="/Admin/Advertise_AddZone_Manage.aspx" target="main">广告管理</a></li>
     <li><a href="/Admin/Admin_Collection.aspx" target="main">采集</a></li>
     <li><a href="/Admin/Admin_Email.aspx" target="main">邮件群发</a></li>
     <li><a href="/Admin/Admin_GuestBook.aspx" target="main">留言管理</a></li>
     <li><a href="/Admin/JobFair_Add.aspx" target="main">招聘会</a></li>
+    <li><a href="/Admin/JobFair_AddCompany.aspx" target="main">招聘会展位</a></li>
     <li><a href="/Admin/VideoManage.aspx" target="main">视频管理</a></li>
+    <li><a href="/Admin/Vote.aspx" target="main">投票管理</a></li>
+    <li><a href="/Admin/Template.aspx" target="main">模板管理</a></li>
+    <li><a href="/Admin/Template_Css.aspx" target="main">样式管理</a></li>
+    <li><a href="/Admin/index_template.aspx" target="main">首页模板</a></li>
+    <li><a href="/Admin/ReplacePage.aspx" target="main">文字过滤</a></li>
+    <li><a href="/Admin/indexservicePage.aspx" target="main">首页服务</a></li>
+    <li><a href="/Admin/Settings/WeixinLinks.aspx" target="main">微信链接</a></li>
+    <li><a href="/Admin/SafeQuestions.aspx" target="main">安全问题</a></li>
+    <li><a href="/Education.aspx" target="main">数据字典</a></li>
+    <li><a href="/Admin/Onezp.aspx" target="main">一折招聘</a></li>
+    <li><a href="/Admin/promote.aspx" target="main">推广设置</a></li>
+    <li><a href="/Admin/Person/tixianPromote.aspx" target="main">推广提现</a></li>
+    <li><a href="/Admin/SiteMap.aspx" target="main">网站地图</a></li>
+    <li><a href="/Admin/SQLText.aspx" target="main">执行SQL</a></li>
+    <li><a href="/Admin/ServerVariables.aspx" target="main">服务器信息</a></li>
+    <li><a href="/Admin/netHackPage.aspx" target="main">异常日志</a></li>
+    <li><a href="/Admin/upgrade.aspx" target="main">在线升级</a></li>
 </ul>
