@@ -7,6 +7,7 @@
 <head runat="server">
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>企业注册</title>
+    <script type="text/javascript" src="/js/register.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -14,7 +15,7 @@
         <uc:ascx_PageTop ID="PageTop" runat="server" />
         <h2>企业注册</h2>
         <table>
-            <tr><td>用户名：</td><td><asp:TextBox ID="uname" runat="server" />
+            <tr><td>用户名：</td><td><asp:TextBox ID="uname" runat="server" onblur="check_username(this, 'company')" />
                 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="uname" ErrorMessage="请填写用户名" Display="Dynamic" /></td></tr>
             <tr><td>密码：</td><td><asp:TextBox ID="pwd" runat="server" TextMode="Password" />
                 <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="pwd" ErrorMessage="请填写密码" Display="Dynamic" /></td></tr>

@@ -6,9 +6,10 @@
     <uc:Nav ID="Nav2" runat="server" />
 </asp:Content>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <script type="text/javascript" src="/js/register.js"></script>
     <h2>企业用户注册</h2>
     <table>
-        <tr><td>Email（登录账号）：</td><td><asp:TextBox ID="t_Username" runat="server" />
+        <tr><td>Email（登录账号）：</td><td><asp:TextBox ID="t_Username" runat="server" onblur="check_username(this, 'company')" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="t_Username" ErrorMessage="请填写email" Display="Dynamic" /></td></tr>
         <tr><td>密码：</td><td><asp:TextBox ID="t_Pwd" runat="server" TextMode="Password" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="t_Pwd" ErrorMessage="请填写密码" Display="Dynamic" />

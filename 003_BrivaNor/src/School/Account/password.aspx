@@ -7,6 +7,8 @@
 <head runat="server">
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title></title>
+    <script type="text/javascript" src="/js/jquery/jquery.js"></script>
+    <script type="text/javascript" src="/js/message.js"></script>
 </head>
 <body>
     <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />

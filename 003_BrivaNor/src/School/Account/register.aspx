@@ -6,12 +6,13 @@
 <head runat="server">
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title></title>
+    <script type="text/javascript" src="/js/register.js"></script>
 </head>
 <body>
     <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <uc:HotPosts ID="HotPosts1" runat="server" />
     <form id="form1" runat="server">
-        <p>Email: <asp:TextBox ID="uname" runat="server" />
+        <p>Email: <asp:TextBox ID="uname" runat="server" onblur="check_username(this, 'school')" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="uname" ErrorMessage="*" /></p>
         <p>Password: <asp:TextBox ID="pwd" runat="server" TextMode="Password" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="pwd" ErrorMessage="*" /></p>
