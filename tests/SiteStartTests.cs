@@ -75,44 +75,81 @@ public class SiteStartTests
         Assert.Null(wrong.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
     }
 
+    /// <summary>Runs <paramref name="js"/> in node after the site's script <paramref name="src"/> (as the page loads it),
+    /// with an XMLHttpRequest that asks the site; returns what it prints.</summary>
+    string Node(Browser b, string src, string js)
+    {
+        var script = b.Get(src);
+        Assert.Equal(HttpStatusCode.OK, script.Status);
+        var psi = new System.Diagnostics.ProcessStartInfo("node") { RedirectStandardInput = true, RedirectStandardOutput = true };
+        using var node = System.Diagnostics.Process.Start(psi);
+        node.StandardInput.Write("global.XMLHttpRequest = function () { var x = this; x.open = (m, u) => x.u = new URL(u, '" + site.Url + "/'); " +
+            "x.send = () => fetch(x.u).then(r => r.text()).then(t => { x.readyState = 4; x.status = 200; x.responseText = t; x.onreadystatechange(); }); };\n" +
+            script.Html + "\n" + js);
+        node.StandardInput.Close();
+        string output = node.StandardOutput.ReadToEnd();
+        node.WaitForExit();
+        return output.Trim();
+    }
+
     [Fact]
-    public void A04_RegistrationHelpers_TellWhetherNameOrEmailIsTaken()
+    public void A04_RegistrationForms_ShowWhetherNameOrEmailIsTaken()
     {
         string p = Unique("a04p"), email = p + "@example.com";
         site.Db("insert into Person_Login (username, userpwd, regtime, LoginTime) values (@p0, 'x', @p1, @p1)", p, Site.Date());
         site.Db("insert into Person_Basemeans (pname, email) values (@p0, @p1)", p, email);
         var b = new Browser(site);
-        Assert.Equal("用户名已经存在，请更换其它用户名！", b.Get("/Ajax/js_check_username.aspx?type=person&username=" + p).Html.Trim());
-        Assert.Equal("ok", b.Get("/Ajax/js_check_username.aspx?type=company&username=" + p).Html.Trim());
-        Assert.Equal("请填写用户名", b.Get("/Ajax/js_check_username.aspx?type=person&username=").Html.Trim());
-        Assert.Equal("Email已经存在，请更换其它Email！", b.Get("/Ajax/js_check_person_email.aspx?email=" + email).Html.Trim());
-        Assert.Equal("ok", b.Get("/Ajax/js_check_person_email.aspx?email=new" + email).Html.Trim());
-        Assert.Equal("用户名不能包含中文", b.Get("/Ajax/js_check_username.aspx?type=person&username=" + Uri.EscapeDataString("张三")).Html.Trim());
+        // Leaving a field runs its onblur (the page's own) with the field; the answer is shown in the span put beside it.
+        string Leave(Page page, string field, string value) => Node(b, page.Doc.QuerySelector("script[src='/js/register.js']").GetAttribute("src"),
+            "var shown = [], f = { value: '" + value + "', parentNode: { insertBefore: t => shown.push(t) } };\n" +
+            "global.document = { createElement: () => ({ style: {} }) };\n" +
+            "(function () { " + page.Doc.QuerySelector("input[name$=" + field + "]").GetAttribute("onblur") + " }).call(f);\n" +
+            "process.on('exit', () => console.log(shown.map(t => t.style.color + ' ' + t.textContent).join()));");
+        var person = b.Get("/Person/Register/Default.aspx");
+        Assert.Equal("red 用户名已经存在，请更换其它用户名！", Leave(person, "t_Username", p));
+        Assert.Equal("green 可以使用", Leave(person, "t_Username", "new" + p));
+        Assert.Equal("red 请填写用户名", Leave(person, "t_Username", ""));
+        Assert.Equal("red Email已经存在，请更换其它Email！", Leave(person, "T_Email", email));
+        Assert.Equal("green 可以使用", Leave(person, "T_Email", "new" + email));
+        Assert.Equal("green 可以使用", Leave(b.Get("/Company/Register/Register.aspx"), "t_Username", p));
+        Assert.Equal("red 用户名不能包含中文", Leave(b.Get("/School/Account/register.aspx"), "uname", "张三"));
     }
 
     [Fact]
-    public void A05_SharedWidgets_RenderAndAnswer()
+    public void A05_DictionaryPicker_WritesTheChoiceTheFormSaves()
     {
+        string c = Unique("a05c");
+        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast) values (@p0, @p1, @p2, 1)", c, Site.Md5("secret2"), Site.Date());
+        Company(c, "公司" + c, 1);
         var b = new Browser(site);
-        // Captcha: an image, its code in the cookie the forms compare with.
-        var captcha = b.Get("/ascx/RndNumber.aspx");
-        Assert.Equal(HttpStatusCode.OK, captcha.Status);
-        Assert.Matches("^[0-9a-z]{6}$", b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1]);
-        // Dictionary picker: flat check boxes, or radios when one item may be chosen.
-        var flat = b.Get("/Ajax/js_selecter_dic_items.aspx?t=4&m=1");
-        Assert.Contains("初中", flat.Html);
-        Assert.Equal("checkbox", flat.Doc.QuerySelector("input.cb").GetAttribute("type"));
-        var tree = b.Get("/Ajax/js_selecter_dic_items.aspx?t=2&r=1");
-        Assert.Contains("深圳", tree.Html);
-        Assert.Equal("radio", tree.Doc.QuerySelector("input.cb").GetAttribute("type"));
-        // The side login box with its header links on the login page; the nav on the home page's template.
-        var login = b.Get("/login.aspx");
-        Assert.NotNull(login.Doc.QuerySelector("input[name$=t_login_p_uid_person]"));
-        Assert.Contains("客服电话", login.Html);
-        // Signed-out visitor: the login check answers 0; a search hint without a key answers nothing.
-        Assert.Equal("0", b.Get("/Ajax/js_check_person_login.aspx").Html.Trim());
-        Assert.Equal("", b.Get("/Ajax/js_auto_fill_dropdownlist.aspx").Html.Trim());
-        Assert.Contains("set_top_search_key('软件工程师')", b.Get("/Ajax/js_auto_fill_dropdownlist.aspx?key=" + Uri.EscapeDataString("软件")).Html);
+        b.Post(b.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = c, ["t_login_p_psw_company"] = "secret2" }, "btn_company_signin");
+        var page = b.Get("/company/profile/default.aspx");
+        // The city picker: its link's onclick opens the list the link names; the test ticks 深圳 and clicks 确定.
+        var link = page.Doc.QuerySelector("[id$=DDL_CityID_hd_Value]").ParentElement.QuerySelector("a.uc_popdiv_open");
+        string chosen = Node(b, page.Doc.QuerySelector("script[src='/js/popdivselecter.js']").GetAttribute("src"),
+            "var list, hd = { v: { value: '' }, t: { value: '' } };\n" +
+            "var a = { href: '" + link.GetAttribute("href") + "', getAttribute: n => '" + link.GetAttribute("data-max") + "',\n" +
+            "  parentNode: { appendChild: l => list = l, removeChild: () => {}, querySelector: s => s.indexOf('hd_Value') > 0 ? hd.v : hd.t } };\n" +
+            "global.document = { createElement: () => { var d = {}, inputs = [];\n" +
+            "  Object.defineProperty(d, 'innerHTML', { set: h => inputs = [...h.matchAll(/<input ([^>]*)>/g)].map(m => Object.fromEntries([...m[1].matchAll(/([\\w-]+)=\"([^\"]*)\"/g)].map(x => [x[1], x[2]]))) });\n" +
+            "  d.querySelectorAll = () => inputs.filter(i => i.class == 'cb').map(i => Object.assign(i, { getAttribute: n => i[n] }));\n" +
+            "  d.querySelector = () => inputs.find(i => i.type == 'button'); return d; } };\n" +
+            "(function () { " + link.GetAttribute("onclick") + " }).call(a);\n" +
+            "var wait = setInterval(() => { if (!list) return; clearInterval(wait); list.querySelectorAll('input.cb').find(i => i.text == '深圳').checked = true;\n" +
+            "  list.querySelector('input[type=\"button\"]').onclick(); console.log(hd.v.value + ' ' + hd.t.value + ' ' + a.textContent); }, 10);");
+        Assert.Equal("3 深圳 深圳", chosen);
+        string[] v = chosen.Split(' ');
+        var saved = b.Post(page, new Dictionary<string, string> { ["t_CompanyName"] = "公司" + c, ["DDL_CompanyTypeID$hd_Value"] = "2", ["DDL_TradeID$hd_Value"] = "2",
+            ["DDL_CityID$hd_Value"] = v[0], ["DDL_CityID$hd_Text"] = v[1], ["t_RegisterMoney"] = "500", ["DDL_CompanySizeTypeID$hd_Value"] = "2",
+            ["t_CompanyStartDate"] = "2012-05-06", ["t_Introduce"] = "介绍" }, "btn_save");
+        Assert.Equal("3", b.Get("/company/profile/default.aspx").Doc.QuerySelector("[id$=DDL_CityID_hd_Value]").GetAttribute("value"));
+        // The page's message: PopMessageBox (from /js/message.js, which the page loads with jQuery) shows it.
+        var scripts = saved.Doc.QuerySelectorAll("script[src]").Select(s => s.GetAttribute("src")).ToList();
+        Assert.Contains("/js/jquery/jquery.js", scripts);
+        Assert.Contains("jQuery v1.10.2", b.Get("/js/jquery/jquery.js").Html);
+        string startup = saved.Doc.QuerySelectorAll("script:not([src])").Select(s => s.TextContent).Single(s => s.Contains("PopMessageBox"));
+        Assert.Equal("企业信息已经保存！", Node(b, scripts.Single(s => s == "/js/message.js"),
+            "global.alert = m => console.log(m); global.$ = d => ({ ready: f => f() }); global.document = {};\n" + startup));
     }
 
     [Fact]
