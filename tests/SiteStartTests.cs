@@ -83,7 +83,8 @@ public class SiteStartTests
         Assert.Equal(HttpStatusCode.OK, script.Status);
         var psi = new System.Diagnostics.ProcessStartInfo("node") { RedirectStandardInput = true, RedirectStandardOutput = true };
         using var node = System.Diagnostics.Process.Start(psi);
-        node.StandardInput.Write("global.XMLHttpRequest = function () { var x = this; x.open = (m, u) => x.u = new URL(u, '" + site.Url + "/'); " +
+        node.StandardInput.Write("setTimeout(() => process.exit(), 20000).unref();\n" +
+            "global.XMLHttpRequest = function () { var x = this; x.open = (m, u) => x.u = new URL(u, '" + site.Url + "/'); " +
             "x.send = () => fetch(x.u).then(r => r.text()).then(t => { x.readyState = 4; x.status = 200; x.responseText = t; x.onreadystatechange(); }); };\n" +
             script.Html + "\n" + js);
         node.StandardInput.Close();
