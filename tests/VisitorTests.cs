@@ -215,19 +215,34 @@ public class VisitorTests
     {
         var b = new Browser(site);
         CompanyWithPosts(tag);
+        // the posts: a company's headhunting requests (salary 2 of the request form's 薪金范围, "1500以下") the admin published
         foreach (var t in new[] { "总监", "经理" })
             site.Sql("INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobfrom, jobtitle, jobyear, jobmoney, jobman, jobxl, jobxz, ispast, addtime) " +
-                 "VALUES (@p0, 2, @p1, N'广州', @p1, N'5年', 1, '1', N'本科', N'全职', N'猎头中..', getdate())", tag, t + tag);
-        site.Sql("INSERT INTO Hunter_Resumes (Name, Sex, DesirePost, DesirePostDescription, WorkYear, EducationTypeID, SalaryTypeID, NowCity, Hometown, AddDate, UpdateDate, status) " +
-             "VALUES (@p0, 1, 2, N'技术', 5, 5, 1, N'广州', N'湖南', getdate(), getdate(), 3)", "猎才" + tag);
+                 "VALUES (@p0, 2, @p1, N'广州', @p1, N'5年', 2, '1', N'本科', N'全职', N'猎头中..', getdate())", tag, t + tag);
+        // the resume: handed in (V12), then published by the admin from the headhunter resume list
+        var handIn = HunterResume("猎才" + tag, "1990-05-01");
+        handIn["DDL_Salary$hd_Value"] = "2";
+        Assert.Contains("简历已经提交", b.Post(b.Get("Hunter/PersonRequest.aspx"), handIn).Html);
+        Assert.DoesNotContain("猎才" + tag, b.Get("Hunter/Resumes.aspx").Html);
+        var admin = new Browser(site);
+        var signIn = admin.Get("Admin/Default.aspx");
+        admin.Get("Admin/ValidateCode.ashx");
+        admin.Post(signIn, new Dictionary<string, string> { ["AdminName"] = "admin", ["AdminPassWord"] = "admin888",
+            ["validate"] = admin.Cookies.GetCookies(new Uri(site.Url))["AdminLoginCode"].Value });
+        var row = admin.Get("Admin/Hunter_Resumes.aspx").Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains("猎才" + tag));
+        var edit = admin.Get("Admin/" + row.QuerySelector("a[href^='Hunter_Resume.aspx']").GetAttribute("href"));
+        Assert.Equal("简历已经修改！", admin.Post(edit, new Dictionary<string, string> { ["DropDownList_Status"] = "3" }, "Button_Save").Alert);
         var home = b.Get("Hunter/Default.aspx");
         Assert.Contains("总监" + tag, home.Html);
         Assert.Contains("经理" + tag, home.Html);
         Assert.Contains("猎才" + tag, home.Html);
         var posts = b.Get("Hunter/Posts.aspx?job=1");
         string link = Regex.Match(posts.Html, @"/hunter/post.aspx\?id=\d+(?="">总监" + tag + ")").Value;
+        Assert.Contains("薪资 1500以下", b.Get(link.TrimStart('/')).Html);
         Assert.Contains("<h1>总监" + tag, b.Get(link.TrimStart('/')).Html);
-        string resume = Regex.Match(b.Get("Hunter/Resumes.aspx").Html, @"/hunter/resume.aspx\?id=\d+(?="">[^<]*</a> 猎才" + tag + ")").Value;
+        var resumes = b.Get("Hunter/Resumes.aspx");
+        Assert.Matches("猎才" + tag + " .* 1500以下", resumes.Html);
+        string resume = Regex.Match(resumes.Html, @"/hunter/resume.aspx\?id=\d+(?="">[^<]*</a> 猎才" + tag + ")").Value;
         Assert.Contains("猎才" + tag, b.Get(resume.TrimStart('/')).Html);
     }
 

@@ -9,13 +9,13 @@
 <body>
     <form id="form1" runat="server">
         <asp:Label ID="Label_ID" runat="server" />
-        <asp:DropDownList ID="DropDownList_Status" runat="server" />
+        <asp:DropDownList ID="DropDownList_Status" runat="server"><asp:ListItem Value="1">新简历</asp:ListItem><asp:ListItem Value="2">已经查看</asp:ListItem><asp:ListItem Value="3">通过审核</asp:ListItem><asp:ListItem Value="4">已经拒绝</asp:ListItem></asp:DropDownList>
         <asp:Label ID="Label_AddDate" runat="server" />
         <asp:Label ID="Label_UpdateDate" runat="server" />
         <asp:TextBox ID="TextBox_Name" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TextBox_Name" ErrorMessage="*" />
-        <asp:DropDownList ID="DropDownList_Sex" runat="server" />
-        <asp:DropDownList ID="DropDownList_Marriage" runat="server" />
+        <asp:DropDownList ID="DropDownList_Sex" runat="server"><asp:ListItem Value="1">男</asp:ListItem><asp:ListItem Value="0">女</asp:ListItem></asp:DropDownList>
+        <asp:DropDownList ID="DropDownList_Marriage" runat="server"><asp:ListItem Value="1">未婚</asp:ListItem><asp:ListItem Value="2">已婚</asp:ListItem></asp:DropDownList>
         <asp:TextBox ID="TextBox_Birthday" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TextBox_Birthday" ErrorMessage="*" />
         <asp:TextBox ID="TextBox_Hometown" runat="server" />

@@ -11,7 +11,7 @@
         <asp:RadioButtonList ID="RB1" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RB1_SelectedIndexChanged" RepeatDirection="Horizontal"><asp:ListItem Value="-1" Selected="True">全部</asp:ListItem><asp:ListItem Value="1">未读</asp:ListItem><asp:ListItem Value="2">已读</asp:ListItem></asp:RadioButtonList>
         <asp:Panel ID="Panel_havedata" runat="server" Visible="false">
             <asp:GridView ID="ItemList" runat="server" AutoGenerateColumns="true" OnRowCommand="ItemList_RowCommand">
-                <Columns><asp:TemplateField><ItemTemplate><asp:LinkButton ID="del" runat="server" CommandName="_delete" CommandArgument='<%# Eval("Hunter_Resume_ID") %>' Text="删除" /></ItemTemplate></asp:TemplateField></Columns>
+                <Columns><asp:TemplateField><ItemTemplate><asp:LinkButton ID="del" runat="server" CommandName="_delete" CommandArgument='<%# Eval("Hunter_Resume_ID") %>' Text="删除" /> <a href="Hunter_Resume.aspx?id=<%# Eval("Hunter_Resume_ID") %>">修改</a></ItemTemplate></asp:TemplateField></Columns>
             </asp:GridView>
             <asp:Label ID="LbRecord" runat="server" />
             <asp:Label ID="CurrentPage" runat="server" />
