@@ -96,9 +96,21 @@ public class HunterTests
         Assert.Contains("value=\"" + tel + "\"", b.Get("/lietou_Person/editpwd.aspx").Html);
     }
 
-    Page PostJob(Browser b, string title, string close) => Submit(b, "/lietou_Person/addJob.aspx", "button=start", F("hcomp_name", "Client", "Industry", "1",
-        "Industrys", "IT", "hjob_title", title, "joblist", "1", "joblists", "Dev", "icity", "1", "icitys", "Beijing", "hjob_closedate", close,
-        "hjob_salarylow", "10", "hjob_salaryhigh", "20", "detail_agelow", "25", "detail_agehigh", "40", "detail_sex", "不限", "detail_workyears", "3"));
+    /// <summary>Saves a job from the job form, choosing the company's type and size in their drop-downs.</summary>
+    Page PostJob(Browser b, string title, string close, string type = "国有企业", string size = "20人以下")
+    {
+        var page = b.Get("/lietou_Person/addJob.aspx");
+        Choose(page, "companyType", type);
+        Choose(page, "guimo", size);
+        return b.Post(page, F("hcomp_name", "Client", "Industry", "1",
+            "Industrys", "IT", "hjob_title", title, "joblist", "1", "joblists", "Dev", "icity", "1", "icitys", "Beijing", "hjob_closedate", close,
+            "hjob_salarylow", "10", "hjob_salaryhigh", "20", "detail_agelow", "25", "detail_agehigh", "40", "detail_sex", "不限", "detail_workyears", "3"));
+    }
+
+    static void Choose(Page page, string select, string text) =>
+        page.Doc.QuerySelectorAll($"select[name={select}] option").First(o => o.TextContent == text).SetAttribute("selected", "selected");
+
+    static string Chosen(Page page, string select) => page.Doc.QuerySelector($"select[name={select}] option[selected]").TextContent;
 
     [Fact]
     public void H04_post_and_manage_jobs()
@@ -106,11 +118,14 @@ public class HunterTests
         var b = Hunter(out _);
         string close = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd");
         Assert.Contains("保存草稿成功", Json(PostJob(b, "Job One", close)));
-        Assert.Contains("保存草稿成功", Json(PostJob(b, "Job Two", close)));
+        Assert.Contains("保存草稿成功", Json(PostJob(b, "Job Two", close, "外资企业", "100-499人")));
         var list = b.Get("/lietou_Person/JobManage.aspx");
         Assert.Equal(2, Items(list));
         string id = Regex.Match(list.Html, @"addJob.aspx\?action=edit&amp;id=(\d+)").Groups[1].Value;
-        Assert.Contains("value=\"Job Two\"", b.Get("/lietou_Person/addJob.aspx?action=edit&id=" + id).Html);
+        var edit = b.Get("/lietou_Person/addJob.aspx?action=edit&id=" + id);
+        Assert.Contains("value=\"Job Two\"", edit.Html);
+        Assert.Equal("外资企业", Chosen(edit, "companyType"));
+        Assert.Equal("100-499人", Chosen(edit, "guimo"));
         Assert.Contains("修改完成", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
         site.Sql("UPDATE invite_info SET overtime = dateadd(day, -1, getdate()) WHERE id = @p0", int.Parse(id));
         Assert.Contains("不能刷新了", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
@@ -120,6 +135,9 @@ public class HunterTests
     public void H07_coins()
     {
         var b = Hunter(out string mobile);
+        // a headhunting firm with the consultant's id has coins of its own (its registration's ledger row)
+        site.Sql("INSERT INTO Qygoldmanage (qyname, Amount, RemainAmount, HunterGold, message, addgoldtime, IsAddMoney, hunterType) " +
+            "SELECT CAST(id AS nvarchar(20)), 100, 100, 100, N'firm', getdate(), 1, 1 FROM Hunter_Person WHERE login = @p0", mobile);
         var gold = b.Get("/lietou_Person/showGold.aspx");
         Assert.Contains("【新注册猎头】赠送10点金币", gold.Html);
         int rows = Items(gold);
@@ -162,10 +180,12 @@ public class HunterTests
         var b = Hunter(out string mobile);
         string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
         int[] seekers = Seekers(tag);
-        Assert.Equal(2, Items(b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=" + tag + "&quanwenKey=")));
-        Assert.Equal(0, Items(b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=none" + tag + "&quanwenKey=")));
-        Assert.Contains("关注成功", Json(b.Get("/lietou_Person/index.aspx?action=gz&uid=" + seekers[0])));
-        Assert.Contains("已经关注过此人了", Json(b.Get("/lietou_Person/index.aspx?action=gz&uid=" + seekers[0])));
+        var found = b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=" + tag);
+        Assert.Equal(2, Items(found));
+        Assert.Equal(0, Items(b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=none" + tag)));
+        string follow = found.Doc.QuerySelectorAll(".item").First(i => i.TextContent.Contains("NameA" + tag)).QuerySelector("a[href*='action=gz']").GetAttribute("href");
+        Assert.Contains("关注成功", Json(b.Get("/lietou_Person/" + follow)));
+        Assert.Contains("已经关注过此人了", Json(b.Get("/lietou_Person/" + follow)));
         Assert.Contains("Name" + "A" + tag, b.Get("/lietou_Person/jianli_wodeguanzhulist.aspx").Html);
         Assert.Contains("success", Json(Submit(b, "/lietou_Person/jianli_wodeguanzhulist.aspx", "action=create", F("name", "Group" + tag))));
         Assert.Contains("Group" + tag, b.Get("/lietou_Person/jianli_wodeguanzhulist.aspx").Doc.QuerySelector(".group").TextContent);

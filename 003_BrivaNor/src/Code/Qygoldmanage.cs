@@ -77,12 +77,12 @@ namespace BrivaNor
         }
 
         /// <summary>
-        /// 取qyname的最新一条记录（余额）；没有记录时只记下qyname
+        /// 取企业、猎头qyname的最新一条记录（余额，猎头公司的记录除外，见GetModel_HunterGs）；没有记录时只记下qyname
         /// </summary>
         public void GetModel_QyName(string qyname)
         {
             this.qyname = qyname;
-            Fill("select top 1 * from qygoldmanage where qyname=@qyname order by id desc", new SqlParameter("@qyname", qyname ?? ""));
+            Fill("select top 1 * from qygoldmanage where qyname=@qyname and (hunterType is null or hunterType<>1) order by id desc", new SqlParameter("@qyname", qyname ?? ""));
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace BrivaNor.lietou_Company
         {
             c1.Hunter_gs_Login();
             string csHunterGs = Request.Cookies["hunter_gs"].Value;
-            gold.GetModel_QyName(csHunterGs);
+            gold.GetModel_HunterGs(csHunterGs);
             gs.GetModel(int.Parse(csHunterGs));
             string csTitle = gs.CompanyName;
             hunterCount = (int)DbHelper.ExecuteScalar(CommandType.Text, "select count(id) from hunter_person where company='" + csTitle + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + "");

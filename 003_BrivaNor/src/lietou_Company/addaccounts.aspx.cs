@@ -63,7 +63,7 @@ namespace BrivaNor.lietou_Company
                 if (AddJB > 0 || AddLB > 0) //如果母账户更改子账户的充值，则添加日志记录
                 {
                     //母账户资产记录表
-                    gold.GetModel_QyName(hunterid);
+                    gold.GetModel_HunterGs(hunterid);
                     JB = gold.RemainAmount;
                     LB = gold.HunterGold;
                     JB = JB - AddJB;
@@ -82,11 +82,11 @@ namespace BrivaNor.lietou_Company
                     //新增子账户的时候
                     if (string.IsNullOrEmpty(id))
                     {
-                        childGold.GetModel_QyName(Inserid.ToString());
+                        childGold.GetModel_HunterGs(Inserid.ToString());
                     }
                     else//修改子账户的时候
                     {
-                        childGold.GetModel_QyName(id);
+                        childGold.GetModel_HunterGs(id);
                     }
                     //子账户资产记录
                     if (childGold.qyname == null)
@@ -119,7 +119,7 @@ namespace BrivaNor.lietou_Company
                 //子账户返回的
                 if (!string.IsNullOrEmpty(id))
                 {
-                    gold.GetModel_QyName(id);
+                    gold.GetModel_HunterGs(id);
                     yeJB = gold.RemainAmount;
                     yeLB = gold.HunterGold;
                 }

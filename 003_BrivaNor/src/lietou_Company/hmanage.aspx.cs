@@ -79,7 +79,7 @@ namespace BrivaNor.lietou_Company
                 int Amount = int.Parse(c1.F("coin"));
 
                 Qygoldmanage gYS = new Qygoldmanage();
-                gYS.GetModel_QyName(hidCookie);
+                gYS.GetModel_HunterGs(hidCookie);
 
                 Qygoldmanage gs = new Qygoldmanage();
                 foreach (string id in hids.Split(','))
@@ -146,7 +146,7 @@ namespace BrivaNor.lietou_Company
             }
             if (!IsPostBack)
             {
-                gold.GetModel_QyName(hidCookie);
+                gold.GetModel_HunterGs(hidCookie);
                 parentLB = gold.HunterGold;
                 parentJB = gold.RemainAmount;
                 guoupList.DataSource = guoupList2.DataSource = GroupObject.GetList("whoID=" + hidCookie + " order by id desc").Tables[0];

@@ -18,7 +18,7 @@ namespace BrivaNor.lietou_Company
             c1.Hunter_gs_Login();
             string id = Request.Cookies["hunter_gs"].Value;
             gs = new Hunter_gs_Basemeans(int.Parse(id));
-            gold.GetModel_QyName(id);
+            gold.GetModel_HunterGs(id);
             if (!IsPostBack)
             {
                 int pageSize = 12;//每页显示记录数

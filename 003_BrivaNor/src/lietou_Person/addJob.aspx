@@ -9,8 +9,8 @@
     <form id="addJobForm" runat="server" action="addJob.aspx?button=start">
         <input type="hidden" name="SQLID" value="<%= invite.id %>" />
         <p>Company: <input type="text" name="hcomp_name" value="<%= invite.hunter_qyname %>" /> alias: <input type="text" name="hcomp_alias" value="<%= invite.hunter_qyname_beizhu %>" /></p>
-        <p>Type: <asp:DropDownList ID="DropDownList1" runat="server" /> <input type="hidden" name="companyType" value="<%= invite.CompanyTypeText %>" /></p>
-        <p>Size: <asp:DropDownList ID="companyguimo" runat="server" /> <input type="hidden" name="guimo" value="<%= invite.guimo %>" /></p>
+        <p>Type: <asp:DropDownList ID="DropDownList1" runat="server" Visible="false" /><select name="companyType"><% foreach (ListItem i in DropDownList1.Items) { %><option<%= i.Text == invite.CompanyTypeText ? " selected=\"selected\"" : "" %>><%= i.Text %></option><% } %></select></p>
+        <p>Size: <asp:DropDownList ID="companyguimo" runat="server" Visible="false" /><select name="guimo"><% foreach (ListItem i in companyguimo.Items) { %><option<%= i.Text == invite.guimo ? " selected=\"selected\"" : "" %>><%= i.Text %></option><% } %></select></p>
         <p>Industry: <input type="text" name="Industry" value="<%= invite.TradeID %>" /> <input type="text" name="Industrys" value="<%= invite.TradeText %>" /></p>
         <p>Description: <textarea name="hcomp_desc"><%= invite.desp %></textarea></p>
         <p>Job title: <input type="text" name="hjob_title" value="<%= invite.jobtitle %>" /></p>

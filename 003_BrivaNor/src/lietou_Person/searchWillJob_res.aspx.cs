@@ -66,7 +66,7 @@ namespace BrivaNor.lietou_Person
                     }
                 }
 
-                quanwenKey = c1.q("quanwenKey").Replace("，", ",");
+                quanwenKey = (c1.q("quanwenKey") ?? "").Replace("，", ",");
 
                 if (!string.IsNullOrEmpty(quanwenKey))
                 {
