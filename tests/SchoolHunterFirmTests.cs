@@ -175,6 +175,9 @@ public class SchoolHunterFirmTests
     public void F03_consultant_sub_accounts()
     {
         var b = Firm(out _, out _);
+        // a consultant with the firm's id has coins of his own
+        site.Sql("INSERT INTO Qygoldmanage (qyname, Amount, RemainAmount, HunterGold, message, addgoldtime, IsAddMoney, hunterType) VALUES (@p0, 100, 100, 100, N'consultant', getdate(), 1, 0)",
+            b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
         string sub = "sub" + Uniq();
         Page Add(string login, string gold) => b.Post(b.Get("/lietou_Company/addaccounts.aspx"), new Dictionary<string, string> { ["hd_name"] = "C" + login,
             ["hcomp_login"] = login, ["hcomp_pwd"] = "x", ["hd_head"] = "H", ["hd_phone"] = "1", ["hd_mail"] = "m@x.test", ["goldcoin_cnt"] = gold, ["lpcoin_cnt"] = "0" });
@@ -211,19 +214,32 @@ public class SchoolHunterFirmTests
         return b;
     }
 
+    /// <summary>Posts the page's first form whose action holds <paramref name="action"/> (or that holds a field of that value)
+    /// after <paramref name="choose"/> has set its controls.</summary>
+    static Page Form(Browser b, Page page, string action, Action<Page> choose = null, Dictionary<string, string> values = null)
+    {
+        var form = page.Doc.Forms.First(f => (f.GetAttribute("action") ?? "").Contains(action) || f.QuerySelector($"input[value='{action}']") != null);
+        foreach (var f in page.Doc.Forms.Where(f => f != form).ToList()) f.Remove();
+        choose?.Invoke(page);
+        return b.Post(page, values);
+    }
+
     [Fact]
     public void F04_review_consultants_jobs()
     {
         var b = Firm(out _, out string company);
         var hunter = Consultant(company);
-        Consultant(company);
+        var other = Consultant(company);
         var waiting = b.Get("/lietou_Company/yuangongList.aspx?status=0");
         Assert.Equal(2, Items(waiting));
-        var ids = waiting.Doc.QuerySelectorAll(".item").Select(r => r.QuerySelector("td").TextContent).ToList();
-        Assert.Contains("操作完成", Json(b.Get("/lietou_Company/yuangongList.aspx?action=guanlian&sure=1&hid=" + ids[0])));
+        Assert.Contains("操作完成", Json(b.Get("/lietou_Company/" + waiting.Doc.QuerySelector(".item a[href*='action=guanlian&']").GetAttribute("href"))));
         Assert.Contains("hunterCount: 1", b.Get("/lietou_Company/_default.aspx").Html);
-        Assert.Contains("都关联了", Json(b.Get("/lietou_Company/yuangongList.aspx?action=guanlianall&arrayid=" + string.Join(",", ids))));
+        Assert.Contains("都关联了", Json(Form(b, b.Get("/lietou_Company/yuangongList.aspx?status=0"), "guanlianall", page =>
+            { foreach (var box in page.Doc.QuerySelectorAll("input[name=arrayid]")) box.SetAttribute("checked", "checked"); })));
         Assert.Contains("hunterCount: 2", b.Get("/lietou_Company/_default.aspx").Html);
+        // the firm reviews the newest consultant's certificate
+        Assert.Contains("审核完成", Json(Form(b, b.Get("/lietou_Company/yuangongList.aspx?status=1"), "action=shenhe", null, new() { ["sure"] = "congyeSure", ["type"] = "1", ["text"] = "ok " + company })));
+        Assert.Contains("ok " + company, other.Get("/lietou_Person/Layer_congye.aspx").Html);
         foreach (var title in new[] { "Job A", "Job B" })
         {
             var add = hunter.Get("/lietou_Person/addJob.aspx");
@@ -236,9 +252,7 @@ public class SchoolHunterFirmTests
         Assert.Equal(2, Items(list));
         Assert.Single(b.Get("/lietou_Company/joblist.aspx?hjob_title=Job+B").Doc.QuerySelectorAll(".item"));
         Assert.Equal(2, Items(b.Get("/lietou_Company/joblist.aspx?status=-4")));
-        var review = b.Get("/lietou_Company/joblist.aspx");
-        review.Doc.Forms[0].SetAttribute("action", "joblist.aspx?action=ispast"); // as the page's script posts it
-        Assert.Contains("修改完成", Json(b.Post(review, new Dictionary<string, string> { ["id"] = Regex.Match(list.Html, @"class=""item""><td>(\d+)<").Groups[1].Value })));
+        Assert.Contains("修改完成", Json(Form(b, b.Get("/lietou_Company/joblist.aspx"), "action=ispast")));
         Assert.Single(b.Get("/lietou_Company/joblist.aspx?status=-4").Doc.QuerySelectorAll(".item"));
     }
 }

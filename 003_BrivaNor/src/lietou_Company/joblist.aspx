@@ -4,7 +4,7 @@
     <p>RecordCount: <%= RecordCount %></p>
     <table>
     <asp:Repeater ID="hunterList" runat="server">
-        <ItemTemplate><tr class="item"><td><%# Eval("id") %></td><td><%# Eval("jobtitle") %></td><td><%# Eval("username") %></td><td><%# Eval("ispast") %></td><td><%# Eval("hot") %></td><td><a href="joblist.aspx?button=top&amp;id=<%# Eval("id") %>">top</a> <a href="joblist.aspx?button=finish&amp;id=<%# Eval("id") %>">finish</a></td></tr></ItemTemplate>
+        <ItemTemplate><tr class="item"><td><%# Eval("id") %></td><td><%# Eval("jobtitle") %></td><td><%# Eval("username") %></td><td><%# Eval("ispast") %></td><td><%# Eval("hot") %></td><td><a href="joblist.aspx?button=top&amp;id=<%# Eval("id") %>">top</a> <a href="joblist.aspx?button=finish&amp;id=<%# Eval("id") %>">finish</a> <form method="post" action="joblist.aspx?action=ispast"><input type="hidden" name="id" value="<%# Eval("id") %>" /><input type="submit" value="审核通过" /></form></td></tr></ItemTemplate>
     </asp:Repeater>
     </table>
     <div><%= paging %></div>
