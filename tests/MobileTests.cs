@@ -349,14 +349,34 @@ public class MobileTests
             ["t_CompanyName"] = "企业" + user, ["t_qylxr"] = "李四", ["t_qylxmobile"] = mobile, ["t_yyzz_msg"] = licence, ["ucode"] = "abcd" }, "btn_register");
     }
 
+    /// <summary>Chooses a licence image in the form's file input: its script posts the file where it says and puts
+    /// the stored name the answer ("1|name") gives into the licence field; returns that name.</summary>
+    string UploadLicence(Browser b, Page form)
+    {
+        string script = form.Doc.QuerySelector("input[type=file][onchange^=uploadZhiZhao]") != null ? form.Html : "";
+        string url = Regex.Match(script, @"xhr\.open\(""POST"", ""([^""]+)""").Groups[1].Value, field = Regex.Match(script, @"data\.append\(""(\w+)""").Groups[1].Value;
+        using var http = new HttpClient(new SocketsHttpHandler { CookieContainer = b.Cookies });
+        var png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
+        var content = new MultipartFormDataContent { { new ByteArrayContent(png) { Headers = { { "Content-Type", "image/png" } } }, field, "licence.png" } };
+        string[] answer = http.PostAsync(new Uri(form.Url, url), content).Result.Content.ReadAsStringAsync().Result.Split('|');
+        Assert.Equal("1", answer[0]);
+        return answer[1];
+    }
+
     [Fact]
     public void M13_RegisterCompany()
     {
         var b = new Browser(site);
         string user = "co" + tag + "@test.cn";
-        var home = RegisterCompany(b, user);
+        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
+        var form = b.Get("m/company/register/default.aspx");
+        string licence = UploadLicence(b, form);
+        var home = b.Post(form, new Dictionary<string, string> { ["t_Username"] = user, ["t_Pwd"] = "secret1", ["t_Pwd2"] = "secret1",
+            ["t_CompanyName"] = "企业" + user, ["t_qylxr"] = "李四", ["t_qylxmobile"] = "13812345678", ["t_yyzz_msg"] = licence, ["ucode"] = "abcd" }, "btn_register");
         Assert.Equal("/m/company/", home.Url.AbsolutePath.ToLower());
         Assert.Contains("企业" + user, home.Html);
+        Assert.Equal(licence, site.Sql("SELECT yyzz FROM Company_Basemeans WHERE pname = @p0", user));
+        Assert.True(File.Exists(Path.Combine(site.SiteRoot, "company/upImage/yyzz", licence)));
     }
 
     [Fact]
@@ -474,11 +494,13 @@ public class MobileTests
         var c = new Browser(site);
         RegisterCompany(c, company);
         int resume = Seeker(new Browser(site), user);
-        // whosend as the site writes it: the company's received list reads 10 (Company)
-        int apply = Convert.ToInt32(site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Company', 0, @p2);" +
-            "INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Companyfavorite', 0, @p2); SELECT min(id) FROM Person_YPmanage WHERE CompanySessName = @p1", user, company, resume));
+        // an application as the seeker's apply page (P09) writes it: whosend Person; a favourite resume as the company's resume page keeps it
+        int apply = Convert.ToInt32(site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Person', 0, @p2);" +
+            "INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Companyfavorite', 0, @p2);" +
+            "INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, 0, @p1, 'Company', 0, @p2); SELECT min(id) FROM Person_YPmanage WHERE CompanySessName = @p1", user, company, resume));
         var list = c.Get("m/company/recruitment/applyjob.aspx");
-        Assert.Contains("姓名" + user, list.Html);
+        Assert.Equal("/m/company/recruitment/applyjobagree.aspx?id=" + apply, Assert.Single(list.Doc.QuerySelectorAll("a[href*='applyjobagree.aspx']")).GetAttribute("href"));
+        Assert.Single(c.Get("m/company/recruitment/invitation.aspx").Doc.QuerySelectorAll("a[href*='invitationedit.aspx']"));
         Assert.Contains("/m/personhome/resume.aspx?id=" + resume, list.Html);
         Assert.Contains("姓名" + user, c.Get("m/company/recruitment/favoriteresumes.aspx").Html);
         var agree = c.Get(list.Doc.QuerySelector("a[href*='applyjobagree.aspx']").GetAttribute("href"));

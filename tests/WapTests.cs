@@ -21,18 +21,17 @@ public class WapTests
         site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime) VALUES (@p0, @p1, getdate());" +
              "INSERT INTO Company_Basemeans (pname, qyname, qyjj, qylxr, qylxmobile, qyemail, qydizhi, qyfromID, CompanyTypeID, CompanySizeTypeID, TradeID, qylookcount) " +
              "VALUES (@p0, N'公司' + @p0, N'简介' + @p0, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, 1, 5);" +
-             "INSERT INTO Qygoldmanage (qyname, RemainAmount, addgoldtime) VALUES (@p0, 100, getdate())", pname, Site.Md5("p=w"));
+             "INSERT INTO Qygoldmanage (qyname, RemainAmount, addgoldtime) VALUES (@p0, 100, getdate())", pname, Site.Md5("pw"));
         return new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
             "INSERT INTO invite_info (zpzw, zprs, zpfromid, zpother, qyname, qyname2, addtime, SalaryTypeID, lookcount) " +
             "VALUES (@p0, 3, 1, N'要求', @p1, N'公司' + @p1, getdate(), 1, @p2); SELECT @@IDENTITY", "职位" + i + pname, pname, lookcount + i))).ToArray();
     }
 
-    /// <summary>Posts the JSON as the form body the handlers read back whole (Request.Form.ToString()). Under Mono a body
-    /// with no '=' comes back as "body=", so each JSON here holds one '=' in a value, sent as it is.</summary>
+    /// <summary>Posts the JSON as the app does: the whole body is the URL-encoded JSON, sent as a form.</summary>
     string Post(string url, string json)
     {
         using var http = new HttpClient { BaseAddress = new Uri(site.Url + "/") };
-        var body = new StringContent(Uri.EscapeDataString(json).Replace("%3D", "="), Encoding.UTF8, "application/x-www-form-urlencoded");
+        var body = new StringContent(Uri.EscapeDataString(json), Encoding.UTF8, "application/x-www-form-urlencoded");
         return Regex.Unescape(http.PostAsync(url, body).Result.Content.ReadAsStringAsync().Result);
     }
 
@@ -78,24 +77,24 @@ public class WapTests
     {
         Company(tag);
         site.Sql("INSERT INTO Person_YPmanage (CompanySessName, PersonSessName, whosend) VALUES (@p0, 'x', 'Person'), (@p0, 'y', 'Person')", tag);
-        var login = Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"p=w\"}");
+        var login = Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"pw\"}");
         Assert.Contains("\"code\":0", login);
         Assert.Contains("\"PostNum\":2", login);
         Assert.Contains("\"ApplyJobNum\":2", login);
-        Assert.Contains("{\"code\":-1,\"msg\":\"没有该用户\"}", Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"b=d\"}"));
+        Assert.Contains("{\"code\":-1,\"msg\":\"没有该用户\"}", Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"bad\"}"));
 
         string phone = "139" + tag;
-        string reg = "{\"fromTreeID\":2,\"tradeTreeID\":1,\"jobtreeID\":1,\"gzMoneyID\":1,\"param\":{\"phone\":\"" + phone + "\",\"sex\":\"true\",\"date\":\"1990-01-02\",\"address\":\"广州\",\"IDCode\":\"1\",\"headlogo\":\"\",\"nengli\":\"能力=强\",\"workhis\":\"经历\",\"email\":\"a@b.c\",\"room\":\"false\"}}";
+        string reg = "{\"fromTreeID\":2,\"tradeTreeID\":1,\"jobtreeID\":1,\"gzMoneyID\":1,\"param\":{\"phone\":\"" + phone + "\",\"sex\":\"true\",\"date\":\"1990-01-02\",\"address\":\"广州\",\"IDCode\":\"1\",\"headlogo\":\"\",\"nengli\":\"能力强\",\"workhis\":\"经历\",\"email\":\"a@b.c\",\"room\":\"false\"}}";
         Assert.Contains("\"code\":0", Post("HTML/ashx/saveData.ashx?action=reg", reg));
         Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM WillJob WHERE PName=@p0 AND WorkCityID=2", phone)));
-        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Basemeans WHERE PName=@p0 AND nengli=N'能力=强'", phone)));
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Basemeans WHERE PName=@p0 AND nengli=N'能力强'", phone)));
         Assert.Contains("手机号码已经被注册过了", Post("HTML/ashx/saveData.ashx?action=reg", reg));
         Assert.Contains("好像有什么没填写哦", Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "x").Replace("\"fromTreeID\":2", "\"fromTreeID\":\"a\"")));
         Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Login WHERE username=@p0", phone + "x")));
 
         var app = new Browser(site);
-        Assert.Contains("\"pname\":\"" + phone + "\"", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"" + phone + "\",\"v\":\"=\"}"));
-        Assert.Equal("{\"code\":-1,\"msg\":\"\"}", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"0" + phone + "\",\"v\":\"=\"}"));
+        Assert.Contains("\"pname\":\"" + phone + "\"", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"" + phone + "\"}"));
+        Assert.Equal("{\"code\":-1,\"msg\":\"\"}", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"0" + phone + "\"}"));
         Assert.DoesNotContain(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
         site.Sql("UPDATE Person_Login SET status=1 WHERE username=@p0; UPDATE WillJob SET Status=2 WHERE PName=@p0", phone);
         Assert.Contains(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);

@@ -38,6 +38,15 @@ namespace ClassLibrary1
         }
 
         /// <summary>
+        /// 取提交的正文（app以表单提交的json），已解码
+        /// </summary>
+        public string PostBody()
+        {
+            CurrRequest.InputStream.Position = 0;
+            return HttpUtility.UrlDecode(new StreamReader(CurrRequest.InputStream, CurrRequest.ContentEncoding).ReadToEnd(), CurrRequest.ContentEncoding);
+        }
+
+        /// <summary>
         /// 取表单值
         /// </summary>
         public string F(string name)

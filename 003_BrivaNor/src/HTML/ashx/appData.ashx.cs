@@ -529,7 +529,7 @@ namespace BrivaNor.HTML.ashx {
             //获取收藏的职位并转json
             if (c1.q("action") == "shoucang") {
                 BrivaNor.Model.PersonYPmanage.Models.SearchKey searchModel = new BrivaNor.Model.PersonYPmanage.Models.SearchKey();
-                JsonData post = JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                JsonData post = JsonMapper.ToObject(c1.PostBody());
                 searchModel.PersonPName = post["_user"].ToString();
                 searchModel.WhoSend = BrivaNor.Model.PersonYPmanage.Enums.WhoSendType.Personfavorite;
                 DataTable dt = BLL.PersonYPmanage.PersonYPmanage.GetData(searchModel, 100);
@@ -582,7 +582,7 @@ namespace BrivaNor.HTML.ashx {
 
             //登录
             if (c1.q("action") == "login") {
-                JsonData post = JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                JsonData post = JsonMapper.ToObject(c1.PostBody());
                 string phone = post["phone"].ToString();
                 Person_Basemeans Per = new Person_Basemeans();
                 string sql = "select *, status.name as statusName from Person_Basemeans pb left join PersonNowStatus status on (pb.status=status.PersonNowStatus_ID) where mobile='" + SqlEscape(phone) + "'";

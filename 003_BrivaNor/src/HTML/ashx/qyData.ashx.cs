@@ -136,7 +136,7 @@ namespace BrivaNor.HTML.ashx
             if (c1.q("action") == "shoucang")
             {
                 SearchKey search = new SearchKey();
-                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.PostBody());
                 search.PersonPName = jd["_user"].ToString();
                 search.WhoSend = WhoSendType.Personfavorite;
 
@@ -195,7 +195,7 @@ namespace BrivaNor.HTML.ashx
             }
             if (c1.q("action") == "submitGuestBook")
             {
-                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(c1.MyFormatstr(context.Request.Form.ToString())));
+                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.MyFormatstr(c1.PostBody()));
                 string id = c1.MyFormatstr(jd["id"].ToString());
                 string content = c1.MyFormatstr(jd["huifu"].ToString());
                 DbHelper.ExecuteNonQuery("update GuestBook set huifu='" + content + "' where id=" + int.Parse(id));
@@ -203,7 +203,7 @@ namespace BrivaNor.HTML.ashx
             }
             if (c1.q("action") == "qylogin")
             {
-                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.PostBody());
                 LitJson.JsonData uName = jd["uname"];
                 string pwd = c1.md5(jd["pwd"].ToString());
                 BrivaNor.Code.Company_Login tl = new Company_Login();
@@ -272,7 +272,7 @@ namespace BrivaNor.HTML.ashx
             }
             if (c1.q("action") == "addzw")
             {
-                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.PostBody());
                 string id = jd["id"].ToString();
                 LitJson.JsonData param = jd["param"];
 
@@ -360,7 +360,7 @@ namespace BrivaNor.HTML.ashx
 
             if (c1.q("action") == "sendYP")
             {
-                LitJson.JsonData json = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                LitJson.JsonData json = LitJson.JsonMapper.ToObject(c1.PostBody());
                 int id = int.Parse(c1.q("id"));
                 string qyName = c1.MyFormatstr(json["qyName"].ToString());
                 Person_YPmanage yp = new Person_YPmanage(id);
@@ -373,7 +373,7 @@ namespace BrivaNor.HTML.ashx
             }
             if (c1.q("action") == "sendYP_no")
             {
-                LitJson.JsonData json = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                LitJson.JsonData json = LitJson.JsonMapper.ToObject(c1.PostBody());
                 int id = int.Parse(c1.q("id"));
                 string qyName = c1.MyFormatstr(c1.q("qyname"));
                 Person_YPmanage yp = new Person_YPmanage(id);
@@ -388,7 +388,7 @@ namespace BrivaNor.HTML.ashx
 
             if (c1.q("action") == "qyshoucang")
             {
-                LitJson.JsonData lt = LitJson.JsonMapper.ToObject(c1.MyFormatstr(context.Server.UrlDecode(context.Request.Form.ToString())));
+                LitJson.JsonData lt = LitJson.JsonMapper.ToObject(c1.MyFormatstr(c1.PostBody()));
                 string willjobID = lt["willjobID"].ToString();
                 string pname = lt["pname"].ToString();
                 string qyname = lt["qyname"].ToString();
@@ -415,7 +415,7 @@ namespace BrivaNor.HTML.ashx
             if (c1.q("action") == "Companyfavorite")
             {
                 SearchKey search = new SearchKey();
-                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.PostBody());
                 string strSql = @" select yp.id, r.ID as ResumeID, isnull(p.Sex,'') as Sex, p.RealName, isnull(p.School,'') as School, isnull(p.Picture,'') as Picture, isnull(p.WorkYears,'') as WorkYears, case 
 	when p.Birthday is null then '' 
 	else DATEDIFF(yy,p.Birthday,getdate())
@@ -495,7 +495,7 @@ r.DefaultResume ,cast(r.Jobelcet as nvarchar(200)) as Description";
             }
             if (c1.q("action") == "saveBasemeans")
             {
-                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.PostBody());
                 LitJson.JsonData param = jd["param"];
                 Company_Basemeans bm = new Company_Basemeans(jd["qyname"].ToString());
                 

@@ -19,7 +19,7 @@ namespace BrivaNor.HTML.ashx
             context.Response.ContentType = "text/plain";
             if (c1.q("action") == "reg")
             {
-                JsonData jsonData = JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                JsonData jsonData = JsonMapper.ToObject(c1.PostBody());
                 JsonData param = jsonData["param"];
 
                 Person_Login login = new Person_Login();
@@ -80,7 +80,7 @@ namespace BrivaNor.HTML.ashx
             }
             if (c1.q("action") == "addqz")
             {
-                JsonData jsonData = JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                JsonData jsonData = JsonMapper.ToObject(c1.PostBody());
 
                 WillJob willjob = new WillJob();
                 willjob.PName = jsonData["pname"].ToString();
@@ -153,7 +153,7 @@ namespace BrivaNor.HTML.ashx
             if (c1.q("type") == "favorite")
             {
                 Person_YPmanage myfaver = new Person_YPmanage();
-                JsonData jsonData = JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                JsonData jsonData = JsonMapper.ToObject(c1.PostBody());
                 JsonData PostID = jsonData["postID"];
                 JsonData Company = jsonData["qyName"];
                 JsonData PersonSessName = jsonData["userName"];
@@ -176,7 +176,7 @@ namespace BrivaNor.HTML.ashx
 
             if (c1.q("action") == "del_shoucang")
             {
-                JsonData data = JsonMapper.ToObject(context.Server.UrlDecode(context.Request.Form.ToString()));
+                JsonData data = JsonMapper.ToObject(c1.PostBody());
                 JsonData jsonData = data["arr"];
                 Person_YPmanage myfaver = new Person_YPmanage();
                 for (int i = 0; i < jsonData.Count; i++)

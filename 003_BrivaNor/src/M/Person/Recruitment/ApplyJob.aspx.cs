@@ -37,7 +37,7 @@ namespace BrivaNor.M.Person.Recruitment
             }
             Model.PersonYPmanage.Models.SearchKey sk = new Model.PersonYPmanage.Models.SearchKey();
             sk.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
-            sk.WhoSend = Model.PersonYPmanage.Enums.WhoSendType.Company;
+            sk.WhoSend = Model.PersonYPmanage.Enums.WhoSendType.Person;
             int? s = BrivaNor.BLL.CommonFunction.WebPage.UrlParam.GetCanNullParam_Int("s", Request, Server);
             if (s != null)
             {
