@@ -17,8 +17,27 @@
     static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> realPaths =
         new System.Collections.Concurrent.ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
+    // The addresses the code writes as static pages (sitemap.xml, company and resume links, the template
+    // redirects) and the pages that read their parameters.
+    static readonly string[][] rewrites = {
+        new[] { @"^/Company_Lookzl/pn-(?<pn>.+)\.html$", "~/Company_Lookzl.aspx" },
+        new[] { @"^/Company_Lookzl1/pn-(?<pn>.+)\.html$", "~/aspxTemplate/Company_Lookzl1.aspx" },
+        new[] { @"^/Company_Lookzl2/pn-(?<pn>.+)-id-(?<id>\d+)\.html$", "~/Company_Lookzl.aspx" },
+        new[] { @"^/Person_LookAll1?/id-(?<id>\d+)\.html$", "~/aspxTemplate/Person_LookAll1.aspx" },
+        new[] { @"^/LookNews/Article-(?<id>\d+)\.html$", "~/LookNews.aspx" },
+    };
+
     void Application_BeginRequest(object sender, EventArgs e)
     {
+        foreach (string[] rule in rewrites)
+        {
+            System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(Request.Path, rule[0], System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (!m.Success) continue;
+            string query = m.Groups["pn"].Success ? "pn=" + HttpUtility.UrlEncode(m.Groups["pn"].Value) : "";
+            if (m.Groups["id"].Success) query += (query == "" ? "" : "&") + "id=" + m.Groups["id"].Value;
+            Context.RewritePath(rule[1], "", query);
+            return;
+        }
         string physical = Request.PhysicalPath;
         if (File.Exists(physical) || Directory.Exists(physical)) return;
         string relative = Request.AppRelativeCurrentExecutionFilePath.Substring(2);

@@ -30,11 +30,11 @@ namespace ClassLibrary1
         #region 取参数
 
         /// <summary>
-        /// 取地址栏参数，没有时取表单值
+        /// 取地址栏参数，没有时取表单值，都没有时为空串
         /// </summary>
         public string q(string name)
         {
-            return CurrRequest.QueryString[name] ?? CurrRequest.Form[name];
+            return CurrRequest.QueryString[name] ?? CurrRequest.Form[name] ?? "";
         }
 
         /// <summary>
@@ -409,7 +409,7 @@ namespace ClassLibrary1
         /// </summary>
         public string MyFormatstr(string str)
         {
-            return str == null ? null : str.Replace("'", "''");
+            return str == null ? "" : str.Replace("'", "''");
         }
 
         /// <summary>

@@ -86,15 +86,26 @@ namespace CsbFusion
         }
 
         /// <summary>
-        /// 职位名含 work、工作地点含 adds 的招聘职位按薪资的个数图表
+        /// 岗位（JobTree id）在 work 中、工作地点（FromTree id）在 adds 中的招聘职位按薪资的个数图表（ids 以逗号分隔，如薪酬报告所送）
         /// </summary>
         public static string showMoney(string work, string adds)
         {
-            string sql = "select s.name, count(*) from invite_info i inner join SalaryType s on i.SalaryTypeID=s.id left join FromTree f on i.zpfromid=f.id where i.zpzw like @work";
+            string sql = "select s.name, count(*) from invite_info i inner join SalaryType s on i.SalaryTypeID=s.id where i.zpzwid in (" + Ids(work) + ")";
             if (!string.IsNullOrEmpty(adds))
-                sql += " and f.name like @adds";
+                sql += " and i.zpfromid in (" + Ids(adds) + ")";
             sql += " group by s.id, s.name order by s.id";
-            return Stat.Chart("薪资统计", "薪资", "职位数", Stat.Pairs(Stat.Query(sql, new SqlParameter("@work", "%" + work + "%"), new SqlParameter("@adds", "%" + adds + "%"))), Model.array);
+            return Stat.Chart("薪资统计", "薪资", "职位数", Stat.Pairs(Stat.Query(sql)), Model.array);
+        }
+
+        static string Ids(string list)
+        {
+            List<string> ids = new List<string>();
+            foreach (string part in (list ?? "").Split(','))
+            {
+                int id;
+                if (int.TryParse(part.Trim(), out id)) ids.Add(id.ToString());
+            }
+            return ids.Count == 0 ? "0" : string.Join(",", ids.ToArray());
         }
     }
 }

@@ -277,7 +277,7 @@ namespace BrivaNor.CompanyHome
                 for (int i = 0; i < jobDt.Rows.Count; i++)
                 {
                     zwlbhtml += "\r\n<tr>";
-                    zwlbhtml += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + jobDt.Rows[i]["id"] + ".html\" title=\"" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-") + "\">" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")+ "</a></td>";
+                    zwlbhtml += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-") + "\">" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")+ "</a></td>";
                     zwlbhtml += "<td align=\"center\">&nbsp;" + jobDt.Rows[i]["zprs"] + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["Salary"],"-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["ExperienceName"],"-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["FromCityName"],"-") + "</td><td align=\"center\">" + ((jobDt.Rows[i]["uptime"] is DBNull) ? "" : Convert.ToDateTime(jobDt.Rows[i]["uptime"]).ToString("yyyy-MM-dd")) + "</td>";
                     zwlbhtml += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-") + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td></tr>";
                 }

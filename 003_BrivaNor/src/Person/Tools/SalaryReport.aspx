@@ -14,6 +14,7 @@
         <asp:ImageButton ID="btn_save" runat="server" AlternateText="查看薪酬报告" OnClick="btn_save_Click1" />
         <asp:Panel ID="Panel_Report" runat="server" Visible="false">
         薪酬报告：岗位 <%= _work %> 地区 <%= _adds %>
+        <iframe id="salary_chart" src="/ralraTia/FusionDate/showMoney.aspx?work=<%= Server.UrlEncode(_work) %>&amp;adds=<%= Server.UrlEncode(_adds) %>" width="600" height="300"></iframe>
         </asp:Panel>
     </form>
 </body>
