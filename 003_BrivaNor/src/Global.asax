@@ -19,6 +19,8 @@
 
     void Application_BeginRequest(object sender, EventArgs e)
     {
+        // ~/school/ (where school sign-out and the school pages' login check send) is the school home page.
+        if (System.Text.RegularExpressions.Regex.IsMatch(Request.AppRelativeCurrentExecutionFilePath, "^~/school/(default\\.aspx)?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) { Context.RewritePath("~/School/Schools.aspx"); return; }
         string physical = Request.PhysicalPath;
         if (File.Exists(physical) || Directory.Exists(physical)) return;
         string relative = Request.AppRelativeCurrentExecutionFilePath.Substring(2);

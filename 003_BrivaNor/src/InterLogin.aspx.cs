@@ -19,7 +19,7 @@ namespace BrivaNor
             string response_type = "code";
             string APPID = doc.SelectSingleNode("QQ/ID").InnerText;
             //申请的APP表示
-            string redirect_uri = "http://" + Request.Url.Host.ToString() + "/InterLogin1.aspx";
+            string redirect_uri = "http://" + Request.Url.Authority + "/InterLogin1.aspx";
             //回调地址
             string url = doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/authorize?response_type=" + response_type + "&client_id=" + APPID + "&redirect_uri=" + redirect_uri;
             //获取QQ授权用户的url 

@@ -35,7 +35,7 @@ namespace BrivaNor
             string APPID = doc.SelectSingleNode("QQ/ID").InnerText;
             string key = doc.SelectSingleNode("QQ/key").InnerText;
             //申请的APP表示
-            string redirect_uri =  "http://" + Request.Url.Host +"/Person/Default.aspx" ;
+            string redirect_uri =  "http://" + Request.Url.Authority +"/Person/Default.aspx" ;
             //回调地址
             string qcode = Request.QueryString["code"];
             string myurl = doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/token?grant_type=" + grant_type + "&client_id=" + APPID + "&client_secret=" + key + "&code=" + qcode + "&redirect_uri=" + redirect_uri;

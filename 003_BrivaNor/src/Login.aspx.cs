@@ -22,8 +22,8 @@ namespace BrivaNor
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Request.Cookies["qyUser"] != null) Response.Redirect("Company/Default.aspx");
-            if (Request.Cookies["User"] != null) Response.Redirect("Person/Default.aspx");
+            if (BLL.Company.Account.IsLogin()) Response.Redirect("Company/Default.aspx");
+            if (BLL.Person.Account.IsLogin()) Response.Redirect("Person/Default.aspx");
             if (!IsPostBack)
             {
                 marqueeRP.DataSource = DbHelper.ExecuteTable(CommandType.Text, "select top 5 * from marqueeFont order by newid()");
@@ -57,6 +57,7 @@ namespace BrivaNor
                 else
                 {
                     UserCookie(tLogName.Trim());
+                    BLL.Person.Account.Signin(tLogName.Trim());
                     Response.Redirect("Person/Default.aspx", false);
                     dr.Close();
                     dr.Dispose();
@@ -78,6 +79,7 @@ namespace BrivaNor
                 else
                 {
                     qyCookie(tLogName.Trim());
+                    BLL.Company.Account.Signin(tLogName.Trim());
                     Response.Redirect("Company/Default.aspx", false);
                     dr.Close();
                     dr.Dispose();

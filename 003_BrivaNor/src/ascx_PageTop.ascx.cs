@@ -94,7 +94,7 @@ namespace BrivaNor
             if (isTrue == true)
             {
                 C1.UserCookie(Pname.Trim());
-                string Url = "http://" + Request.Url.Host + "/Person/Default.aspx";
+                string Url = "http://" + Request.Url.Authority + "/Person/Default.aspx";
                 Response.Redirect(Url, false);
                             
             }
@@ -122,7 +122,7 @@ namespace BrivaNor
             else
             {
                 C1.qyCookie(Cname);
-                string Url = "http://" + Request.Url.Host + "/Company/Default.aspx";
+                string Url = "http://" + Request.Url.Authority + "/Company/Default.aspx";
                 Response.Redirect(Url, false);
             }
         }

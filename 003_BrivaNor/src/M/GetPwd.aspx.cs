@@ -99,7 +99,7 @@ public class GetPwd : Class1
             {
 
                 case "企业用户":
-                    rst = BrivaNor.BLL.Company.Account.ChangePassword(username, newpass);
+                    rst = BrivaNor.BLL.Company.Account.ChangePassword(UsernameOfEmail(username, usertype), newpass);
                     rst = true;
                     break;
                 case "院校用户":
@@ -107,7 +107,7 @@ public class GetPwd : Class1
                     rst = true;
                     break;
                 case "个人用户":
-                    rst = BrivaNor.BLL.Person.Account.ChangePassword(username, newpass);
+                    rst = BrivaNor.BLL.Person.Account.ChangePassword(UsernameOfEmail(username, usertype), newpass);
                     rst = true;
                     break;
             }
@@ -187,7 +187,7 @@ public class GetPwd : Class1
         switch (usertype)
         {
             case "企业":
-                isExists = BrivaNor.BLL.Company.Account.IsUserExist(username);
+                isExists = BrivaNor.BLL.Company.Account.IsUserExist(UsernameOfEmail(username, usertype));
                 break;
             case "院校":
                 isExists = BrivaNor.BLL.School.Account.IsUsernameExists(username);
@@ -197,6 +197,15 @@ public class GetPwd : Class1
                 break;
         }
         return isExists;
+    }
+    /// <summary>
+    /// 邮箱所属账户的用户名（个人/企业资料里的邮箱），没有则是邮箱本身
+    /// </summary>
+    private static string UsernameOfEmail(string email, string usertype)
+    {
+        string sql = usertype.StartsWith("个人") ? "select top 1 pname from Person_Basemeans where email=@email" : "select top 1 pname from Company_Basemeans where qyemail=@email";
+        object name = BrivaNor.Code.DbHelper.ExecuteScalar(System.Data.CommandType.Text, sql, new System.Data.SqlClient.SqlParameter("@email", email));
+        return name == null || name is DBNull ? email : name.ToString();
     }
 
 }

@@ -18,7 +18,7 @@ namespace BrivaNor.Person
             string client_id = "code";
             string client_secret = xd.SelectSingleNode("QQ/ID").InnerText; 
             //你注册时的appID
-            string redirect_uri = "http://" + Request.Url.Host + "/Person/updateQQ1.aspx";
+            string redirect_uri = "http://" + Request.Url.Authority + "/Person/updateQQ1.aspx";
 
             string url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/authorize?response_type=" + client_id + "&client_id=" + client_secret + "&redirect_uri=" + redirect_uri;
 
