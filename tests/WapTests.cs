@@ -23,8 +23,8 @@ public class WapTests
              "VALUES (@p0, N'公司' + @p0, N'简介' + @p0, N'张三', '13800000000', 'a@b.c', N'大道1号', 1, 1, 1, 1, 5);" +
              "INSERT INTO Qygoldmanage (qyname, RemainAmount, addgoldtime) VALUES (@p0, 100, getdate())", pname, Site.Md5("pw"));
         return new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
-            "INSERT INTO invite_info (zpzw, zprs, zpfromid, zpother, qyname, qyname2, addtime, SalaryTypeID, lookcount) " +
-            "VALUES (@p0, 3, 1, N'要求', @p1, N'公司' + @p1, getdate(), 1, @p2); SELECT @@IDENTITY", "职位" + i + pname, pname, lookcount + i))).ToArray();
+            "INSERT INTO invite_info (zpzw, zprs, zpfromid, zpother, qyname, qyname2, addtime, SalaryTypeID, lookcount, zpzwid) " +
+            "VALUES (@p0, 3, 1, N'要求', @p1, N'公司' + @p1, getdate(), 1, @p2, @p2); SELECT @@IDENTITY", "职位" + i + pname, pname, lookcount + i))).ToArray();
     }
 
     /// <summary>Posts the JSON as the app does: the whole body is the URL-encoded JSON, sent as a form.</summary>
@@ -128,7 +128,7 @@ public class WapTests
         Assert.Equal(regs + 2, Today("ralraTia/FusionDate/CompanyReg.aspx?s=a&t=3"));
         Assert.Equal(gold + 2, Today("ralraTia/FusionDate/CompanyGold.aspx?t=3"));
         Assert.Contains("<set name='职位2" + tag + "' value='900002'", b.Get("ralraTia/FusionDate/invite_infoFusion.aspx").Html);
-        Assert.Matches("value='4'", b.Get("ralraTia/FusionDate/showMoney.aspx?work=" + tag).Html);
+        Assert.Matches("value='2'", b.Get("ralraTia/FusionDate/showMoney.aspx?work=900001,900002&adds=1").Html);
         Assert.Contains("<td>" + DateTime.Today.ToString("MM-dd") + "</td>", b.Get("ralraTia/CompanyReg.aspx?t=2").Html);
     }
 }
