@@ -63,7 +63,7 @@ namespace BrivaNor.Admin.Hunter
                     int money = Int32.Parse(q("moneytxt"));
                     int hid = Int32.Parse(q("hid"));
                     Qygoldmanage entity = new Qygoldmanage();
-                    entity.GetModel_QyName(hid.ToString());//公司
+                    if (q("type") == "ltcompany") entity.GetModel_HunterGs(hid.ToString()); else entity.GetModel_QyName(hid.ToString());//公司
                     if (zy == "jb")
                     {
                         entity.Amount = money;
