@@ -17,7 +17,7 @@ public class PersonTests
 
     /// <summary>A company and one open job of it; returns the job's id.</summary>
     int SeedPost(string company, string job) => Convert.ToInt32(site.Sql(
-        "if not exists (select 1 from Company_Basemeans where pname=@p0) insert into Company_Basemeans (pname, qyname) values (@p0, @p1);" +
+        "if not exists (select 1 from Company_Basemeans where pname=@p0) insert into Company_Basemeans (pname, qyname, qycltime, famous, isPast) values (@p0, @p1, getdate(), 1, 1);" +
         "insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (@p2, @p0, '', dateadd(day, 30, getdate()), getdate()); select @@IDENTITY",
         company, company + "有限公司", job));
 
@@ -133,9 +133,12 @@ public class PersonTests
     public void P03_back_office_shows_the_signed_in_seeker()
     {
         string mobile = Mobile();
-        var page = Register(mobile).Get("Person/Default.aspx");
+        var b = Register(mobile);
+        b.PostMultipart(b.Get("Person/Register/Profile.aspx"), Profile(mobile).Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        var page = b.Get("Person/Default.aspx");
         Assert.Equal(HttpStatusCode.OK, page.Status);
         Assert.Contains(mobile, page.Html);
+        Assert.Equal("普通用户", page.Doc.QuerySelector("[id$=l_now_account_status]").TextContent);
         // Signed out, the back office sends to the login page.
         Assert.Contains("/login.aspx", new Browser(site).Get("Person/Profile/Default.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
@@ -231,18 +234,34 @@ public class PersonTests
         Assert.Equal(HttpStatusCode.OK, b.Get("Person/UpVideo/" + name).Status);
     }
 
+    /// <summary>The job's page (CompanyHome/Post.aspx) as the seeker opens it from a job list.</summary>
+    Page JobPage(Browser b, string company, int job) => b.Get("companyhome/post.aspx?pn=" + company + "&id=" + job);
+
+    /// <summary>Submits the job page's apply form (a GET form) with the resume <paramref name="wid"/> chosen in its list.</summary>
+    static Page Apply(Browser b, Page job, string wid)
+    {
+        var form = job.Doc.QuerySelector("#form_apply");
+        Assert.Contains(form.QuerySelectorAll("select[name=wid] option"), o => o.GetAttribute("value") == wid);
+        var fields = form.QuerySelectorAll("input[type=hidden]").Select(i => i.GetAttribute("name") + "=" + Uri.EscapeDataString(i.GetAttribute("value"))).Append("wid=" + wid);
+        return b.Get(form.GetAttribute("action").TrimStart('/') + "?" + string.Join("&", fields));
+    }
+
+    /// <summary>Follows the job page's favourite link.</summary>
+    static Page Favourite(Browser b, Page job) =>
+        b.Get(job.Doc.QuerySelectorAll("a").Single(a => a.TextContent == "收藏职位").GetAttribute("href").TrimStart('/'));
+
     [Fact]
     public void P09_apply_for_jobs_and_track_them()
     {
         var b = Register(Mobile());
         string company = Unique("co");
         int job1 = SeedPost(company, "会计"), job2 = SeedPost(company, "出纳");
-        Assert.Contains("您还没填写求职意向", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=1").Html);
+        Assert.Empty(JobPage(b, company, job1).Doc.QuerySelectorAll("#form_apply option"));
         var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
         string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
-        Assert.Contains("您的简历已经提交成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=" + wid).Html);
-        Assert.Contains("您已经发送过该记录了", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=send&wid=" + wid).Html);
-        Assert.Contains("您的简历已经提交成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job2 + "&type=send&wid=" + wid).Html);
+        Assert.Contains("您的简历已经提交成功", Apply(b, JobPage(b, company, job1), wid).Html);
+        Assert.Contains("您已经发送过该记录了", Apply(b, JobPage(b, company, job1), wid).Html);
+        Assert.Contains("您的简历已经提交成功", Apply(b, JobPage(b, company, job2), wid).Html);
         page = b.Get("Person/Job/Apply.aspx");
         var rows = page.Doc.QuerySelectorAll("span.apply").Select(x => x.TextContent).ToList();
         Assert.Equal(2, rows.Count);
@@ -259,9 +278,9 @@ public class PersonTests
         string company = Unique("co");
         int job1 = SeedPost(company, "司机"), job2 = SeedPost(company, "厨师");
         b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
-        Assert.Contains("收藏企业资料成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=favorite").Html);
-        Assert.Contains("您已经收藏过该记录了", b.Get("Company/Lookzl_sendapp.aspx?id=" + job1 + "&type=favorite").Html);
-        Assert.Contains("收藏企业资料成功", b.Get("Company/Lookzl_sendapp.aspx?id=" + job2 + "&type=favorite").Html);
+        Assert.Contains("收藏企业资料成功", Favourite(b, JobPage(b, company, job1)).Html);
+        Assert.Contains("您已经收藏过该记录了", Favourite(b, JobPage(b, company, job1)).Html);
+        Assert.Contains("收藏企业资料成功", Favourite(b, JobPage(b, company, job2)).Html);
         var page = b.Get("Person/Job/Favorite.aspx");
         Assert.Equal(2, page.Doc.QuerySelectorAll("span.favorite").Length);
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });

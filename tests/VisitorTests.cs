@@ -401,6 +401,7 @@ public class VisitorTests
         Assert.Contains("姓名 看简历" + tag, resume.Html);
         // a visitor who is not signed in as a company sees neither the contact details nor a way to get them
         Assert.DoesNotContain("13600000000", resume.Html);
+        Assert.DoesNotContain("ps4" + tag, resume.Html);
         Assert.DoesNotContain("btn_look_contact", resume.Html);
         Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT lookcount FROM Person_Basemeans WHERE pname=@p0", "ps4" + tag)));
         Assert.Contains("<h1>简历人" + tag, b.Get("PersonHome/Resume.aspx?pname=ps3" + tag).Html);

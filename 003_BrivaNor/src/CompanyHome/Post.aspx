@@ -35,6 +35,11 @@
         </ItemTemplate>
         </asp:Repeater>
     </form>
+    <form id="form_apply" action="/Company/Lookzl_sendapp.aspx" method="get">
+        <input type="hidden" name="id" value="<%= postid %>" /><input type="hidden" name="type" value="send" />
+        <select name="wid"><%= _option %></select> <input type="submit" value="申请职位" />
+        <a href="/Company/Lookzl_sendapp.aspx?id=<%= postid %>&amp;type=favorite">收藏职位</a>
+    </form>
     <div>
     <%= company_name %>
     <%= post_name %>

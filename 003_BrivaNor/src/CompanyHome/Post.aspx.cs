@@ -21,6 +21,7 @@ namespace BrivaNor.CompanyHome
         public int postid = 0; public string company_logo = "";
         public string Contact = "";
         public string Bztx = "";
+        public string _option = "";
 
         protected BrivaNor.UC.Common.Nav Nav1;
         protected System.Web.UI.WebControls.Image Image_VIP;
@@ -54,6 +55,7 @@ namespace BrivaNor.CompanyHome
             BindPostDetails();
             BindCompanyDetails();
             Operate(pname);
+            _option = new WillJob().selectOption(Account.GetCurrentUserUsername());
         }
 
 

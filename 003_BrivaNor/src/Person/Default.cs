@@ -118,7 +118,7 @@ namespace BrivaNor.Person
             DataRow drAccount = personal.Rows[0];
             
             //账户状态
-            AccountStatus status = (AccountStatus)Convert.ToInt32(drAccount["status"]);
+            AccountStatus status = (AccountStatus)Convert.ToInt32(drAccount["status1"]);
             switch (status)
             {
                                 case AccountStatus.Common: //个人普通账户
@@ -141,7 +141,7 @@ namespace BrivaNor.Person
 
             img_face.ImageUrl = BrivaNor.BLL.Person.FileManage.ShowFaceImage(drAccount["Picture"].ToString());
 
-            As = drAccount["status"].ToString();
+            As = drAccount["status1"].ToString();
             Ap = drAccount["picture"].ToString();
 
             int newMsgCount = 0;

@@ -40,15 +40,5 @@
         </asp:Repeater>
         <uc:FooterMini ID="FooterMini1" runat="server" />
     </form>
-    <div>
-    <%= pnsName %>
-    <%= pageID %>
-    <%= JobName %>
-    <%= Contact_ShoworDisable %>
-    <%= person_pname %>
-    <%= phone %>
-    <%= qq %>
-    <%= email %>
-    </div>
 </body>
 </html>
