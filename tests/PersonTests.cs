@@ -416,16 +416,46 @@ public class PersonTests
         Assert.Equal("已经发送过了", Msg(b.Get(send).Html));
     }
 
+    /// <summary>Registers a seeker through the account form (/person/register/default.aspx) in browser <paramref name="b"/>.</summary>
+    void RegisterAccount(Browser b, string user)
+    {
+        var page = b.Post(b.Get("Person/Register/Default.aspx"), new Dictionary<string, string> { ["t_Username"] = user, ["t_Pwd"] = "abc123",
+            ["t_Pwd2"] = "abc123", ["T_Email"] = user + "@example.com", ["T_mobile"] = Mobile(), ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
+        Assert.EndsWith("/CreateAccountSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+    }
+
     [Fact]
     public void P16_referral_points_and_cash_out_request()
     {
-        var b = Register(Mobile());
-        Assert.Contains("action=promote", b.Get("Person/Default.aspx").Html);
+        // A seeker with a doctorate (7 points) shares the referral link of the dashboard; three visitors open it and
+        // register, the admin approves them (1 point each): 10 points, 1 yuan to cash out.
+        string mobile = Mobile();
+        var b = Register(mobile);
+        b.PostMultipart(b.Get("Person/Register/Profile.aspx"), new Dictionary<string, string>(Profile(mobile)) { ["DDL_EducationTypeID$hd_Value"] = "8" }
+            .Concat(Image("UC_EditProfile1$btn_save")).ToDictionary());
+        string link = new Uri(Regex.Match(b.Get("Person/Default.aspx").Html, @"http://[^""'<\s]+action=promote[^""'<\s]+").Value).PathAndQuery.TrimStart('/');
+        var admin = new Browser(site);
+        var form = admin.Get("Admin/Default.aspx");
+        admin.Get("Admin/ValidateCode.ashx");
+        admin.Post(form, new Dictionary<string, string> { ["AdminName"] = "admin", ["AdminPassWord"] = "admin888",
+            ["validate"] = admin.Cookies.GetCookies(new Uri(site.Url))["AdminLoginCode"].Value });
+        for (int i = 0; i < 3; i++)
+        {
+            var visitor = new Browser(site);
+            visitor.Get(link);
+            string user = Unique("ref");
+            RegisterAccount(visitor, user);
+            var row = admin.Get("Admin/Person/Account.aspx").Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(user));
+            Assert.Equal("0", admin.Get("Admin/Person/" + row.QuerySelectorAll("a").Single(a => a.TextContent == "审核").GetAttribute("href")).Html.Trim());
+        }
         var page = b.Get("Person/Pay.aspx");
-        Assert.Equal("0", page.Doc.QuerySelector("#integral").TextContent);
+        Assert.Equal("10", page.Doc.QuerySelector("#integral").TextContent);
+        // The page's button posts the cash-out it shows.
+        string money = Regex.Match(page.Html, @"money=(\d+)").Groups[1].Value;
+        Assert.Equal("1", money);
         Assert.Contains("积分不够", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "0"), ("alipay", "a@example.com"))));
-        Assert.Contains("已提交申请", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "5"), ("alipay", "a@example.com"))));
-        Assert.Contains("已经申请了提现", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", "5"), ("alipay", "a@example.com"))));
+        Assert.Contains("已提交申请", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", money), ("alipay", "a@example.com"))));
+        Assert.Contains("已经申请了提现", Msg(Ajax(b, "Person/Pay.aspx?action=tixian", ("money", money), ("alipay", "a@example.com"))));
         Assert.Contains("a@example.com", b.Get("Person/Pay.aspx").Doc.QuerySelector("div.tixian").TextContent);
     }
 

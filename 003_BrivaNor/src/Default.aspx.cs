@@ -186,9 +186,6 @@ namespace BrivaNor
             htmlFile = htmlFile.Replace("{{picNews}}", newpicnum);
             htmlFile =htmlFile.Replace("{{newsTmp}}", newnum); 
             #endregion
-            Response.Write(htmlFile);
-            Response.End();
-
             if (c1.q("action") == "promote")
             {
                 string user = c1.MyFormatstr(c1.q("user"));
@@ -210,6 +207,9 @@ namespace BrivaNor
                 myCookie2.Value = tg.Pid.ToString();
                 Response.Cookies.Add(myCookie2);
             }
+            Response.Write(htmlFile);
+            Response.End();
+
 
 
 
