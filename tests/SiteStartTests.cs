@@ -55,7 +55,7 @@ public class SiteStartTests
     {
         string p = Unique("a01p"), c = Unique("a01c");
         site.Db("insert into Person_Login (username, userpwd, regtime, LoginTime) values (@p0, @p1, @p2, @p2)", p, Site.Md5("secret1"), Site.Date());
-        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast) values (@p0, @p1, @p2, 1)", c, Site.Md5("secret2"), Site.Date());
+        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast, serverTime) values (@p0, @p1, @p2, 1, @p2)", c, Site.Md5("secret2"), Site.Date());
         Company(c, "公司" + c, 1);
 
         var person = new Browser(site);
@@ -73,6 +73,16 @@ public class SiteStartTests
         page = wrong.Post(wrong.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = p, ["t_login_p_psw_person"] = "nope" }, "btn_person_signin");
         Assert.Contains("PopMessageBox(100, 300, '消息提示', '密码错误！')", page.Html);
         Assert.Null(wrong.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
+
+        // The page's other form (个人|企业, ImageButton1) lands in the same back offices, not in a redirect loop.
+        Assert.Contains("用户名或密码错误", wrong.Post(wrong.Get("/login.aspx"), new Dictionary<string, string> { ["username"] = p, ["password"] = "nope" }, "ImageButton1").Html);
+        foreach (var (name, pwd, kind, home) in new[] { (p, "secret1", "user", "/Person/Default.aspx"), (c, "secret2", "company", "/Company/Default.aspx") })
+        {
+            var old = new Browser(site);
+            page = old.Post(old.Get("/login.aspx"), new Dictionary<string, string> { ["username"] = name, ["password"] = pwd, ["RadioButtonList1"] = kind }, "ImageButton1");
+            Assert.Equal(HttpStatusCode.OK, page.Status);
+            Assert.Equal(home, page.Url.AbsolutePath, ignoreCase: true);
+        }
     }
 
     [Fact]
