@@ -114,8 +114,11 @@ public class SchoolHunterFirmTests
         Assert.Equal("旧密码不正确", Pop(b.Post(pwd, new Dictionary<string, string> { ["t_oldPwd"] = "wrong", ["t_newPwd"] = "n1", ["t_newPwd2"] = "n1", ["__EVENTTARGET"] = "btn_submit" })));
         Assert.Equal("密码已经修改！", Pop(b.Post(pwd, new Dictionary<string, string> { ["t_oldPwd"] = "abc123", ["t_newPwd"] = "new456", ["t_newPwd2"] = "new456", ["__EVENTTARGET"] = "btn_submit" })));
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
-        b.Get("/School/Account/logout.aspx");
+        var home = b.Get("/School/Account/logout.aspx");
         Assert.Null(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
+        // Sign-out lands on the school home page (~/school/) with its sign-in box.
+        Assert.Equal(System.Net.HttpStatusCode.OK, home.Status);
+        Assert.NotNull(home.Doc.QuerySelector("input[name$=t_login_p_uid_school]"));
     }
 
     static string Json(Page p) => Regex.Unescape(p.Html);
