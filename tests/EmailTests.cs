@@ -63,13 +63,16 @@ public class EmailTests
         Assert.Contains("密码：secret1<br />", mail.HtmlBody);
     }
 
+    /// <summary>A t_yyzz_msg key gets the name of a licence uploaded through the form's file input.</summary>
     Page MobileRegister(string page, Dictionary<string, string> form)
     {
         var b = new Browser(site);
         b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
         form["ucode"] = "abcd";
         form["t_Pwd"] = form["t_Pwd2"] = "secret1";
-        return b.Post(b.Get(page), form, "btn_register");
+        var p = b.Get(page);
+        if (form.ContainsKey("t_yyzz_msg")) form["t_yyzz_msg"] = MobileTests.UploadLicence(b, p);
+        return b.Post(p, form, "btn_register");
     }
 
     [Fact]
@@ -91,7 +94,7 @@ public class EmailTests
     {
         string email = "c" + Uniq() + "@mail.test";
         Assert.Equal("/m/company/", MobileRegister("m/company/register/default.aspx", new Dictionary<string, string> { ["t_Username"] = email,
-            ["t_CompanyName"] = "企业" + email, ["t_qylxr"] = "李四", ["t_qylxmobile"] = "13812345678", ["t_yyzz_msg"] = "licence.jpg" }).Url.AbsolutePath.ToLower());
+            ["t_CompanyName"] = "企业" + email, ["t_qylxr"] = "李四", ["t_qylxmobile"] = "13812345678", ["t_yyzz_msg"] = null }).Url.AbsolutePath.ToLower());
         AssertAccountMail(email, email, "企业");
     }
 

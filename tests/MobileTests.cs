@@ -351,10 +351,10 @@ public class MobileTests
 
     /// <summary>Chooses a licence image in the form's file input: its script posts the file where it says and puts
     /// the stored name the answer ("1|name") gives into the licence field; returns that name.</summary>
-    string UploadLicence(Browser b, Page form)
+    internal static string UploadLicence(Browser b, Page form)
     {
-        string script = form.Doc.QuerySelector("input[type=file][onchange^=uploadZhiZhao]") != null ? form.Html : "";
-        string url = Regex.Match(script, @"xhr\.open\(""POST"", ""([^""]+)""").Groups[1].Value, field = Regex.Match(script, @"data\.append\(""(\w+)""").Groups[1].Value;
+        Assert.NotNull(form.Doc.QuerySelector("input[type=file][onchange^=uploadZhiZhao]"));
+        string script = form.Html, url = Regex.Match(script, @"xhr\.open\(""POST"", ""([^""]+)""").Groups[1].Value, field = Regex.Match(script, @"data\.append\(""(\w+)""").Groups[1].Value;
         using var http = new HttpClient(new SocketsHttpHandler { CookieContainer = b.Cookies });
         var png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
         var content = new MultipartFormDataContent { { new ByteArrayContent(png) { Headers = { { "Content-Type", "image/png" } } }, field, "licence.png" } };
