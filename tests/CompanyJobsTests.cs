@@ -270,15 +270,29 @@ public class CompanyJobsTests
         Assert.Equal("/", other.Get("/company/recruitment/applyjobagree.aspx?id=" + ids[0]).Url.AbsolutePath);
     }
 
+    /// <summary>A job seeker with one resume (rows of the seeker's registration); returns the resume's id.</summary>
+    int Resume(string name) => Convert.ToInt32(site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
+        "INSERT INTO Person_Basemeans (pname, realname, Sex, Birthday, EducationTypeID, WorkYears, mobile, addtime, LatestUpdate, status, lookcount) " +
+        "VALUES (@p0, @p1, N'男', '1990-01-01', 5, 2, '13600000000', getdate(), getdate(), 0, 0);" +
+        "INSERT INTO WillJob (pname, Jobtype, WorkCityID, TradeID, JobID, SalaryTypeID, AddTime, LatestUpdate, DefaultResume, IsStop) " +
+        "VALUES (@p0, 1, 2, 1, 2, 1, getdate(), getdate(), 1, 0); SELECT @@IDENTITY", Unique("pp"), name));
+
+    /// <summary>The company opens the resume page and clicks one of its buttons (btn_invite with the job chosen, btn_favorite).</summary>
+    static Page OnResume(Browser b, int resume, string button) => b.Post(b.Get("/PersonHome/Resume.aspx?id=" + resume), null, button);
+
     [Fact]
     public void C09_Invitations_ListAndResend()
     {
         var b = NewCompany(out string user);
-        Seed(user, "Company", 30, "受邀甲", "受邀乙");
+        site.Sql("insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (N'保安', @p0, '', dateadd(day, 30, getdate()), getdate())", user);
+        int[] resumes = { Resume("受邀甲"), Resume("受邀乙") };
+        foreach (int r in resumes) Says(OnResume(b, r, "btn_invite"), "面试邀请已经发出");
+        Says(OnResume(b, resumes[0], "btn_invite"), "已经邀请过了");
         Seed(user, "Person", 0, "应聘者");
         var list = b.Get("/company/recruitment/invitation.aspx");
         Assert.Contains("受邀甲", list.Html);
         Assert.Contains("受邀乙", list.Html);
+        Assert.Contains("保安", list.Html);
         Assert.DoesNotContain("应聘者", list.Html);
         string id = Regex.Match(list.Html, @"InvitationEdit.aspx\?id=(\d+)").Groups[1].Value;
         var edit = b.Post(b.Get("/company/recruitment/InvitationEdit.aspx?id=" + id), V("t_Msg", "请周三来面试"), "btn_save");
@@ -290,15 +304,19 @@ public class CompanyJobsTests
     public void C10_FavouriteAndDownloadedResumes()
     {
         var b = NewCompany(out string user);
-        Seed(user, "Companyfavorite", 0, "收藏甲", "收藏乙");
-        Seed(user, "Company", 30, "受邀者");
+        site.Sql("insert into invite_info (zpzw, qyname, zpemail, overtime, uptime) values (N'保安', @p0, '', dateadd(day, 30, getdate()), getdate())", user);
+        foreach (string n in new[] { "收藏甲", "收藏乙" }) Says(OnResume(b, Resume(n), "btn_favorite"), "收藏成功");
+        int invited = Resume("受邀者");
+        Says(OnResume(b, invited, "btn_invite"), "面试邀请已经发出");
+        Says(OnResume(b, invited, "btn_favorite"), "收藏成功");
+        Says(OnResume(b, invited, "btn_favorite"), "已经收藏过了");
         var fav = b.Get("/company/recruitment/favoriteresumes.aspx");
         Assert.Contains("收藏甲", fav.Html);
         Assert.Contains("收藏乙", fav.Html);
-        Assert.DoesNotContain("受邀者", fav.Html);
+        Assert.Equal(3, fav.Doc.QuerySelectorAll("a[id*=lb_delete]").Length);
         var del = fav.Doc.QuerySelectorAll("a[id*=lb_delete]").First().GetAttribute("href");
         fav = b.Post(fav, V("__EVENTTARGET", Regex.Match(del, @"'([^']+)'").Groups[1].Value));
-        Assert.Single(fav.Doc.QuerySelectorAll("a[id*=lb_delete]"));
+        Assert.Equal(2, fav.Doc.QuerySelectorAll("a[id*=lb_delete]").Length);
         Assert.Contains("还没有下载简历", b.Get("/company/recruitment/downloadedresumes.aspx").Html);
     }
 

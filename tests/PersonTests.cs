@@ -294,10 +294,18 @@ public class PersonTests
         var b = Register(mobile);
         var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
         int wid = int.Parse(Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value);
+        // A company (registered and verified by other jobs) with two jobs invites the seeker from the resume page, once for each job.
         string company = Unique("co");
+        site.Sql("insert into Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) values (@p0, @p1, getdate(), 1, N'普通服务', 30, 0);" +
+            "insert into Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous, qycltime) values (@p0, @p2, N'路1号', N'赵六', 'yz', 1, 1, getdate())", company, Site.Md5("pw"), company + "有限公司");
+        var co = new Browser(site);
+        co.Post(co.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = company, ["t_login_p_psw_company"] = "pw" }, "btn_company_signin");
         foreach (var job in new[] { "保安", "保洁" })
-            site.Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID, CompanyMsg) values (@p0, @p1, @p2, 'Company', 30, @p3, @p4)",
-                mobile, SeedPost(company, job), company, wid, "请来面试" + job);
+        {
+            string post = SeedPost(company, job).ToString();
+            var resume = co.Get("PersonHome/Resume.aspx?id=" + wid);
+            Assert.Contains("面试邀请已经发出", co.Post(resume, new Dictionary<string, string> { ["ddl_post"] = post }, "btn_invite").Html);
+        }
         page = b.Get("Person/Job/Invitation.aspx");
         Assert.Equal(2, page.Doc.QuerySelectorAll("span.invitation").Length);
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "接受面试") });

@@ -38,6 +38,11 @@
             <a href="?action=AddGroup&groupID=<%# Eval("id") %>&WillJobID=<%= pageID %>"><%# Eval("name") %></a>
         </ItemTemplate>
         </asp:Repeater>
+        <asp:Panel ID="p_company" runat="server" Visible="false">
+        <asp:DropDownList ID="ddl_post" runat="server" DataTextField="zpzw" DataValueField="id" />
+        <asp:Button ID="btn_invite" runat="server" Text="邀请面试" OnClick="btn_invite_Click" />
+        <asp:Button ID="btn_favorite" runat="server" Text="收藏简历" OnClick="btn_favorite_Click" />
+        </asp:Panel>
         <uc:FooterMini ID="FooterMini1" runat="server" />
     </form>
 </body>

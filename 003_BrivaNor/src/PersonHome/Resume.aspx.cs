@@ -45,6 +45,10 @@ namespace BrivaNor.PersonHome
         protected Repeater qzyx;
         protected Repeater grouplayerList;
         protected BrivaNor.UC.Common.FooterMini FooterMini1;
+        protected Panel p_company;
+        protected DropDownList ddl_post;
+        protected Button btn_invite;
+        protected Button btn_favorite;
         public List<WorkHistoryListItem> WorkHistory
         {
             get { return ((List<WorkHistoryListItem>)ViewState["WorkHistory"]); }
@@ -355,6 +359,9 @@ namespace BrivaNor.PersonHome
             string myqyname = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
             if (!String.IsNullOrEmpty(myqyname))
             { //(1)是否是企业开始
+                p_company.Visible = true;
+                ddl_post.DataSource = DbHelper.ExecuteTable(CommandType.Text, "select id, zpzw from invite_info where qyname=@qyname order by id desc", new System.Data.SqlClient.SqlParameter("@qyname", myqyname));
+                ddl_post.DataBind();
                 if (!BrivaNor.BLL.Company.Account.IsFinishDetails(myqyname))
                 {
                     l_look_contact_message.Text = "您的资料未填写完整，所以暂时无法查阅人才的联系方式！";
@@ -643,6 +650,39 @@ namespace BrivaNor.PersonHome
                     BindContact();
                 }
             }
+        }
+        /// <summary>
+        /// 企业收藏简历
+        /// </summary>
+        protected void btn_favorite_Click(object sender, EventArgs e)
+        {
+            BindResume();
+            string myqyname = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
+            var key = new BrivaNor.Model.PersonYPmanage.Models.SearchKey { CompanyPName = myqyname, WillJobID = resumeid, WhoSend = BrivaNor.Model.PersonYPmanage.Enums.WhoSendType.Companyfavorite };
+            if (BLL.PersonYPmanage.PersonYPmanage.GetData(key, 1).Rows.Count > 0)
+            {
+                JsWindows("已经收藏过了");
+                return;
+            }
+            BLL.PersonYPmanage.PersonYPmanage.Add_CompanyFavResume(resumeid, person_pname, myqyname);
+            JsWindows("收藏成功");
+        }
+        /// <summary>
+        /// 企业向求职者发面试邀请（所选职位）
+        /// </summary>
+        protected void btn_invite_Click(object sender, EventArgs e)
+        {
+            BindResume();
+            string myqyname = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
+            int postid = Convert.ToInt32(ddl_post.SelectedValue);
+            var key = new BrivaNor.Model.PersonYPmanage.Models.SearchKey { CompanyPName = myqyname, WillJobID = resumeid, PostID = postid, WhoSend = BrivaNor.Model.PersonYPmanage.Enums.WhoSendType.Company };
+            if (BLL.PersonYPmanage.PersonYPmanage.GetData(key, 1).Rows.Count > 0)
+            {
+                JsWindows("已经邀请过了");
+                return;
+            }
+            BLL.PersonYPmanage.PersonYPmanage.Add(resumeid, person_pname, postid, myqyname, BrivaNor.Model.PersonYPmanage.Enums.WhoSendType.Company, BrivaNor.Model.PersonYPmanage.Enums.PersonYPmanageStatus.CompanyInvitation);
+            JsWindows("面试邀请已经发出");
         }
         /// <summary>
         /// 看联系方式
