@@ -196,6 +196,10 @@ public class MobileTests
         Assert.Contains("职位不存在", b.Get($"m/post/details.aspx?pn={tag}&id=999999").Html);
     }
 
+    /// <summary>A signed-in seeker's question on the post's mobile page.</summary>
+    void Ask(Browser b, string company, int post, string text) => Assert.Equal("咨询已经发送给企业，请等待企业的回复",
+        Message(b.Post(b.Get($"m/post/details.aspx?pn={company}&id={post}"), new Dictionary<string, string> { ["t_GuestBook_Message"] = text }, "btn_write_notebook2")));
+
     [Fact]
     public void M06_Dashboard()
     {
@@ -289,8 +293,10 @@ public class MobileTests
         string user = "n" + tag;
         Seeker(b, user);
         Assert.Contains("还没有留言", b.Get("m/person/guestbook/default.aspx").Html);
-        site.Sql("INSERT INTO GuestBook (PostID, username, qyname, neirong, huifu) VALUES (@p0, @p1, @p2, N'问题一', N'回复一');" +
-             "INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (@p3, @p1, @p2, N'问题二')", ids[0], user, tag, ids[1]);
+        Ask(b, tag, ids[0], "问题一问题一");
+        Ask(b, tag, ids[1], "问题二问题二");
+        // the company's reply (M18)
+        site.Sql("UPDATE GuestBook SET huifu = N'回复一' WHERE username = @p0 AND PostID = @p1", user, ids[0]);
         var book = b.Get("m/person/guestbook/default.aspx");
         Assert.Contains("回复一", book.Html);
         Assert.Contains("问题二", book.Html);
@@ -522,17 +528,18 @@ public class MobileTests
     [Fact]
     public void M18_CompanyGuestbook()
     {
-        string company = "cg" + tag + "@test.cn";
+        var ids = CompanyWithPosts(tag);
         var c = new Browser(site);
-        RegisterCompany(c, company);
+        Login(c, tag, "pw123", "企业");
         Assert.Contains("还没有留言", c.Get("m/company/guestbook/default.aspx").Html);
-        string user = "g" + tag;
-        Seeker(new Browser(site), user);
-        int id = Convert.ToInt32(site.Sql("INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题甲'); INSERT INTO GuestBook (PostID, username, qyname, neirong) VALUES (0, @p0, @p1, N'问题乙'); SELECT @@IDENTITY", user, company));
+        var p = new Browser(site);
+        Seeker(p, "g" + tag);
+        Ask(p, tag, ids[0], "问题甲问题甲");
+        Ask(p, tag, ids[1], "问题乙问题乙");
         var book = c.Get("m/company/guestbook/default.aspx");
         Assert.Contains("问题甲", book.Html);
         Assert.Contains("问题乙", book.Html);
-        var reply = c.Get("m/company/guestbook/reply.aspx?id=" + id);
+        var reply = c.Get(book.Doc.QuerySelector("a[href*='reply.aspx']").GetAttribute("href"));
         Assert.Contains("问题乙", reply.Html);
         Assert.Contains("请填写回复内容！", c.Post(reply, new Dictionary<string, string> { ["t_reply"] = "" }, "btn_reply").Html);
         Assert.Equal("已经回复！", Message(c.Post(reply, new Dictionary<string, string> { ["t_reply"] = "回复" + tag }, "btn_reply")));
