@@ -56,11 +56,22 @@ public class VisitorTests
     {
         var b = new Browser(site);
         CompanyWithPosts(tag);
+        // opened bare, the old lists open: every job, the resume list with its count
+        Assert.Contains("职位plain" + tag, b.Get("Default_search2.aspx").Html);
+        Assert.Matches(@"共\s*<span id=""LbRecord"">\d+</span>\s*条", b.Get("Default_search.aspx").Html);
+        // the home page's 搜索职位 box and the company page's link search jobs
+        var box = b.Get("").Doc.QuerySelector("form#search");
+        var found = b.Get(box.GetAttribute("action") + "?" + box.QuerySelector("input[type=text]").GetAttribute("name") + "=plain" + tag);
+        Assert.Contains("职位plain" + tag, found.Html);
+        Assert.DoesNotContain("职位urgent" + tag, found.Html);
+        site.Sql("UPDATE invite_info SET qyname2=@p1 WHERE qyname=@p0", tag, "公司" + tag); // as the company's posting leaves it
+        var company = b.Get("CompanyHome/Company.aspx?pn=" + tag);
+        Assert.Contains("职位urgent" + tag, b.Get(company.Doc.Links.First(a => a.TextContent == "搜索该公司的全部职位").GetAttribute("href")).Html);
         var list = b.Get("Default_search2.aspx?s5=" + tag);
         Assert.Contains("职位urgent" + tag, list.Html);
         Assert.Contains("职位plain" + tag, list.Html);
         // the search button sends the form's keyword back as s5
-        var found = b.Post(list, new Dictionary<string, string> { ["keyword"] = "plain" + tag, ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
+        found = b.Post(list, new Dictionary<string, string> { ["keyword"] = "plain" + tag, ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
         Assert.Contains("职位plain" + tag, found.Html);
         Assert.DoesNotContain("职位urgent" + tag, found.Html);
     }
@@ -75,6 +86,25 @@ public class VisitorTests
         Assert.Contains("职位plain" + tag, post.Html);
         var home = b.Get("CompanyHome/Company.aspx?pn=" + tag);
         Assert.Contains("公司" + tag, home.Html);
+        // every job link of the company page opens its job
+        var links = home.Doc.Links.Select(a => a.GetAttribute("href")).Where(h => h.Contains("post.aspx")).Distinct().ToList();
+        Assert.NotEmpty(links);
+        Assert.All(links, h => Assert.Contains("<h1>职位", b.Get(h).Html));
+    }
+
+    [Fact]
+    public void V04_RewrittenAddresses()
+    {
+        // the forms sitemap.xml holds (the company page sends template 1 on to Company_Lookzl1/pn-X.html)
+        var b = new Browser(site);
+        int[] ids = CompanyWithPosts(tag);
+        var company = b.Get($"Company_Lookzl/pn-{tag}.html");
+        Assert.EndsWith($"/Company_Lookzl1/pn-{tag}.html", company.Url.AbsolutePath);
+        Assert.Contains("公司" + tag, company.Html);
+        Assert.Contains("职位plain" + tag, b.Get($"Company_Lookzl2/pn-{tag}-id-{ids[1]}.html").Html);
+        Seeker("pr" + tag, "重写" + tag);
+        int person = Convert.ToInt32(site.Sql("SELECT id FROM Person_Basemeans WHERE pname=@p0", "pr" + tag));
+        Assert.Contains("重写" + tag, b.Get($"Person_LookAll/id-{person}.html").Html);
     }
 
     [Fact]
@@ -91,10 +121,21 @@ public class VisitorTests
     [Fact]
     public void V05_MapFilters()
     {
-        // The map's filters come from the dictionaries: each salary level links to its filter.
-        var page = new Browser(site).Get("map/default.aspx");
-        foreach (var (id, name) in new[] { (2, "1500以下"), (7, "8000以上") })
-            Assert.Contains("<a href=\"?salary=" + id + "\">" + name + "</a>", page.Html);
+        CompanyWithPosts(tag);
+        site.Sql("UPDATE invite_info SET SalaryTypeID=2 WHERE qyname=@p0;" +
+            "INSERT INTO mapkey (username, map_x, map_y) VALUES (@p0, 113.3, 23.1)", tag);
+        var b = new Browser(site);
+        var map = b.Get("map/default.aspx");
+        // a filter link reloads the map, whose stand-in asks its tag feed for the markers of that filter
+        string Markers(string filter)
+        {
+            var page = b.Get(new Uri(map.Url, map.Doc.Links.First(a => a.TextContent == filter).GetAttribute("href")).ToString());
+            Assert.Contains("function show_search(", page.Html);
+            Assert.Contains("function clearAll(", page.Html);
+            return b.Get(page.Doc.QuerySelector("#map").GetAttribute("data-tags") + page.Url.Query).Html;
+        }
+        Assert.Contains("\"公司" + tag + "\"", Markers("1500以下"));
+        Assert.DoesNotContain("\"公司" + tag + "\"", Markers("8000以上"));
     }
 
     [Fact]
@@ -278,8 +319,13 @@ public class VisitorTests
         Assert.Contains("职位说明书范本", tools.Html);
         Assert.Contains("劳动合同范本", tools.Html);
         var b = PersonSignedIn("hr" + tag);
-        var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_JobTree$hd_Value"] = "2", ["DDL_City$hd_Value"] = "2" }, "btn_save");
-        Assert.Contains("薪酬报告：岗位 2", report.Html);
+        CompanyWithPosts(tag);
+        int job = Convert.ToInt32(site.Sql("SELECT max(id) FROM JobTree WHERE pid<>0")), city = Convert.ToInt32(site.Sql("SELECT max(id) FROM FromTree WHERE pid<>0"));
+        site.Sql("UPDATE invite_info SET zpzwid=@p1, zpfromid=@p2, SalaryTypeID=7 WHERE qyname=@p0", tag, job, city);
+        var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_JobTree$hd_Value"] = job.ToString(), ["DDL_City$hd_Value"] = city.ToString() }, "btn_save");
+        // the report shows the statistics page's salary chart for that post and place
+        var chart = b.Get(report.Doc.QuerySelector("#salary_chart").GetAttribute("src"));
+        Assert.Contains("<set name='8000以上' value='2'", chart.Html);
     }
 
     /// <summary>A job seeker signed in through /login.aspx (the salary report is in the person area).</summary>
@@ -349,7 +395,8 @@ public class VisitorTests
     public void V16_ViewPoll()
     {
         site.Sql("INSERT INTO vote (vote_title, vote_content) VALUES (@p0, N'3,很好|1,一般')", "调查" + tag);
-        var poll = new Browser(site).Get("LookVote.aspx");
+        var b = new Browser(site);
+        var poll = b.Get(b.Get("").Doc.Links.First(a => a.TextContent == "调查").GetAttribute("href"));
         Assert.Contains("<h1>调查" + tag, poll.Html);
         Assert.Matches(@"很好</td><td width=60>3票</td><td><img [^>]*width=75(\.0+)?%>", poll.Html);
         // a poll nobody voted in yet shows 0% instead of dividing by zero
@@ -376,7 +423,7 @@ public class VisitorTests
         Assert.Contains("人才二" + tag, b.Get("CompanyDH/Default.aspx").Html);
         var latest = b.Get("CompanyDH/Latest.aspx");
         Assert.Contains("人才一" + tag, latest.Html);
-        Assert.Contains($"/PersonHome/Resume.aspx?id={id}", latest.Html);
+        Assert.Contains("<h1>人才二" + tag, b.Get(latest.Doc.Links.First(a => a.GetAttribute("href") == $"/PersonHome/Resume.aspx?id={id}").GetAttribute("href")).Html);
         // a stopped resume is no longer listed
         site.Sql("UPDATE WillJob SET IsStop=1 WHERE pname=@p0", "ps1" + tag);
         Assert.DoesNotContain("人才一" + tag, b.Get("CompanyDH/Latest.aspx").Html);
@@ -385,9 +432,12 @@ public class VisitorTests
     [Fact]
     public void V18_TalentMap()
     {
-        var map = new Browser(site).Get("CompanyDH/Map.aspx");
-        Assert.Contains("/companydh/latest.aspx?job=2\">软件工程师", map.Html);
-        Assert.Contains("/companydh/latest.aspx?trade=", map.Html);
+        var b = new Browser(site);
+        Seeker("ps8" + tag, "地图人才" + tag);
+        var map = b.Get("CompanyDH/Map.aspx");
+        string Talent(object job) => b.Get(map.Doc.Links.First(a => a.GetAttribute("href").EndsWith("?job=" + job)).GetAttribute("href")).Html;
+        Assert.Contains("地图人才" + tag, Talent(2));
+        Assert.DoesNotContain("地图人才" + tag, Talent(site.Sql("SELECT max(id) FROM JobTree WHERE pid<>0 AND pid<>(SELECT pid FROM JobTree WHERE id=2)")));
     }
 
     [Fact]
