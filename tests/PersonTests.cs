@@ -223,11 +223,14 @@ public class PersonTests
         string src = page.Doc.QuerySelector("img[id$=img_face]").GetAttribute("src");
         Assert.DoesNotContain("default_face", src);
         Assert.Equal(HttpStatusCode.OK, b.Get(src.TrimStart('/')).Status);
-        // The video CV: the upload handler stores the file, the page records its path (1 = added, 2 = replaced).
+        // The video CV: the page's button posts the chosen file (cv.mp4) to the upload handler as its script types it
+        // (a browser sends video/mp4 for a bare file), then records the file name the handler answers.
+        string script = b.Get("Person/Profile/VCR.aspx").Doc.QuerySelector("input[value=上传视频简历]").GetAttribute("onclick");
+        string type = Regex.Match(script, @"type:'([^']+)'") is { Success: true } t ? t.Groups[1].Value : "video/mp4";
         using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(site.Url + "/") };
-        var video = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 0, 0, 0, 24, 102, 116, 121, 112 }), "Filedata", "cv.mp4" } };
-        string name = http.PostAsync("js/uploadify/Handler1.ashx?folder=/Person/UpVideo", video).Result.Content.ReadAsStringAsync().Result;
-        Assert.EndsWith(".mp4", name);
+        var file = new ByteArrayContent(new byte[] { 0, 0, 0, 24, 102, 116, 121, 112 }) { Headers = { { "Content-Type", type } } };
+        string name = http.PostAsync(Regex.Match(script, @"x\.open\('POST','/([^']+)'").Groups[1].Value, new MultipartFormDataContent { { file, "Filedata", "cv.mp4" } }).Result.Content.ReadAsStringAsync().Result;
+        Assert.Matches(@"^\d+\.mp4$", name);
         Assert.Equal("1", b.Get("Person/Profile/VCR.aspx?action=addvcr&path=/Person/UpVideo/" + name).Html.Trim());
         Assert.Equal("2", b.Get("Person/Profile/VCR.aspx?action=addvcr&path=/Person/UpVideo/" + name).Html.Trim());
         Assert.Equal("/Person/UpVideo/" + name, b.Get("Person/Profile/VCR.aspx").Doc.QuerySelector("video").GetAttribute("src"));
