@@ -450,11 +450,16 @@ public class PersonTests
     {
         string mobile = Mobile(), uin = Random.Shared.Next(10000, 99999999).ToString();
         var b = Register(mobile);
+        // Each QQ page names its callback on the site's host with its port.
+        Assert.Contains("redirect_uri=" + site.Url + "/Person/updateQQ1.aspx", Location(b, site.Url + "/Person/updateQQ.aspx"));
         var page = b.Get(QQRoundTrip(b, "Person/updateQQ.aspx", uin));
         Assert.Equal("重新绑定QQ成功", page.Alert);
+        Assert.Contains("window.location='" + site.Url + "/Person/Default.aspx?token=", page.Html);
 
         var fresh = new Browser(site);
+        Assert.Contains("redirect_uri=" + site.Url + "/InterLogin1.aspx", Location(fresh, site.Url + "/InterLogin.aspx"));
         string landing = Location(fresh, site.Url + "/" + QQRoundTrip(fresh, "InterLogin.aspx", uin));
+        Assert.StartsWith(site.Url + "/Person/Default.aspx?token=", landing);
         // The landing page signs in by the QQ token; under Mono the new cookie is not seen by the same request's
         // login check, which sends to the login page; the cookie is set, so the back office opens next.
         fresh.Get(new Uri(landing).PathAndQuery.TrimStart('/'));
@@ -462,10 +467,14 @@ public class PersonTests
         Assert.Equal("/Person/Default.aspx", page.Url.AbsolutePath, ignoreCase: true);
         Assert.Contains(mobile, page.Html);
 
-        // A QQ number that no seeker bound: the back office says so.
+        // A QQ number that no seeker bound: the back office says so and sends to the seeker registration.
         var stranger = new Browser(site);
         landing = Location(stranger, site.Url + "/" + QQRoundTrip(stranger, "InterLogin.aspx", uin + "1"));
-        Assert.Contains("您还未注册个人用户", stranger.Get(new Uri(landing).PathAndQuery.TrimStart('/')).Html);
+        page = stranger.Get(new Uri(landing).PathAndQuery.TrimStart('/'));
+        Assert.Equal("您还未注册个人用户，请重新注册。或在主页手动登录后台重新申请绑定。", page.Alert);
+        page = stranger.Get(Regex.Match(page.Html, @"window\.location='([^']+)'").Groups[1].Value);
+        Assert.Equal(HttpStatusCode.OK, page.Status);
+        Assert.NotNull(page.Doc.QuerySelector("input[name$=t_Username]"));
     }
 
     [Fact]

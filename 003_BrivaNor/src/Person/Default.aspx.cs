@@ -35,7 +35,7 @@ namespace BrivaNor.Person
                             string username = Account.GetUsernameByQQToken(token);
                             if (string.IsNullOrEmpty(username))
                             {
-                                BLL.CommonFunction.WebPage.Js.JsWindows("您还未注册个人用户，请重新注册。或在主页手动登录后台重新申请绑定。", "/Person/Register/Default.aspx");
+                                BLL.CommonFunction.WebPage.Js.JsWindows("您还未注册个人用户，请重新注册。或在主页手动登录后台重新申请绑定。", "/person/register.aspx");
                                 Response.End();
                             }
                             else

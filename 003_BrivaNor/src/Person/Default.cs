@@ -54,7 +54,7 @@ namespace BrivaNor.Person
                     string name = BrivaNor.BLL.Person.Account.GetUsernameByQQToken(Request.QueryString["token"].ToString());
                     if (string.IsNullOrEmpty(name))
                     {
-                        Js.JsWindows("您还未注册个人用户，请重新注册。或在主页手动登录后台重新申请绑定。", "/person/register.aspx");
+                        Js.JsWindows("您还未注册个人用户，请重新注册。或在主页手动登录后台重新申请绑定。", "/Person/Register/Default.aspx");
                         Response.End();
                     }
                     else
