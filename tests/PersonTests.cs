@@ -480,29 +480,33 @@ public class PersonTests
     [Fact]
     public void A03_recover_a_forgotten_password_by_email()
     {
-        // A seeker registered through the account form (/person/register/default.aspx) with the e-mail as user name.
-        string email = Unique("a03") + "@example.com";
-        var b = new Browser(site);
-        var page = b.Get("Person/Register/Default.aspx");
-        page = b.Post(page, new Dictionary<string, string> { ["t_Username"] = email, ["t_Pwd"] = "old123", ["t_Pwd2"] = "old123", ["T_Email"] = email,
-            ["T_mobile"] = Mobile(), ["btn_register.x"] = "1", ["btn_register.y"] = "1" });
-        Assert.EndsWith("/CreateAccountSuccessfully.aspx", page.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        // A seeker registered by phone (user name: the number) with an e-mail in the profile; a company whose
+        // registered e-mail is in its details, not its user name.
+        string mobile = Mobile(), email = Unique("a03") + "@example.com", company = Unique("a03c"), cmail = company + "@example.com";
+        Register(mobile, "old123");
+        site.Sql("update Person_Basemeans set email=@p0 where pname=@p1", email, mobile);
+        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast, serverTime) values (@p0, @p1, @p2, 1, @p2)", company, Site.Md5("old123"), Site.Date());
+        site.Db("insert into Company_Basemeans (pname, qyemail) values (@p0, @p1)", company, cmail);
 
         var m = new Browser(site);
-        page = m.Get("m/GetPwd.aspx");
+        var page = m.Get("m/GetPwd.aspx");
         Assert.Contains("Email格式不正确", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "nobody" }, "btn_get_password").Html);
         Assert.Contains("用户不存在", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "x" + email }, "btn_get_password").Html);
-        Assert.Contains("找回密码邮件已发送", m.Post(page, new Dictionary<string, string> { ["t_Username"] = email }, "btn_get_password").Html);
-        string body = Assert.Single(site.Mails(email), mail => mail.Subject.StartsWith("找回您在")).HtmlBody;
-        string code = Regex.Match(body, @"/m/GetPwd\.aspx\?code=([0-9A-F]{32})", RegexOptions.IgnoreCase).Groups[1].Value;
-        Assert.NotEmpty(code);
-
         Assert.NotNull(m.Get("m/GetPwd.aspx?code=0000").Doc.QuerySelector("#p_email_link_error"));
-        page = m.Get("m/GetPwd.aspx?code=" + code);
-        Assert.Null(page.Doc.QuerySelector("#p_step1"));
-        Assert.Contains("两次填写密码不一致", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new457" }, "btn_change_password").Html);
-        Assert.Contains("您的密码已经修改", m.Post(page, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new456" }, "btn_change_password").Html);
-        OldSignIn(new Browser(site), email, "new456");
+        foreach (var (address, kind) in new[] { (email, "个人"), (cmail, "企业") })
+        {
+            Assert.Contains("找回密码邮件已发送", m.Post(page, new Dictionary<string, string> { ["t_Username"] = address, ["rb_usertype"] = kind }, "btn_get_password").Html);
+            string body = Assert.Single(site.Mails(address), mail => mail.Subject.StartsWith("找回您在")).HtmlBody;
+            string code = Regex.Match(body, @"/m/GetPwd\.aspx\?code=([0-9A-F]{32})", RegexOptions.IgnoreCase).Groups[1].Value;
+            var change = m.Get("m/GetPwd.aspx?code=" + code);
+            Assert.Null(change.Doc.QuerySelector("#p_step1"));
+            Assert.Contains("两次填写密码不一致", m.Post(change, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new457" }, "btn_change_password").Html);
+            Assert.Contains("您的密码已经修改", m.Post(change, new Dictionary<string, string> { ["t_new_password"] = "new456", ["t_new_password2"] = "new456" }, "btn_change_password").Html);
+        }
+        OldSignIn(new Browser(site), mobile, "new456");
+        var c = new Browser(site);
+        c.Post(c.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = company, ["t_login_p_psw_company"] = "new456" }, "btn_company_signin");
+        Assert.NotNull(c.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
     }
 
 }
