@@ -94,6 +94,7 @@ namespace BrivaNor
             if (isTrue == true)
             {
                 C1.UserCookie(Pname.Trim());
+                BrivaNor.BLL.Person.Account.Signin(Pname.Trim());
                 string Url = "http://" + Request.Url.Authority + "/Person/Default.aspx";
                 Response.Redirect(Url, false);
                             
@@ -122,6 +123,7 @@ namespace BrivaNor
             else
             {
                 C1.qyCookie(Cname);
+                BrivaNor.BLL.Company.Account.Signin(Cname);
                 string Url = "http://" + Request.Url.Authority + "/Company/Default.aspx";
                 Response.Redirect(Url, false);
             }
