@@ -272,15 +272,25 @@ public class AdminTests
     [Fact]
     public void AD09_PointsLedgerAndPaymentSettings()
     {
+        // A company (its account, top-up and unpublished job seeded) publishes the job for 3 days on its own pages.
         string pname = Company(), other = Company();
-        foreach (var (who, add, amount) in new[] { (pname, 1, 100), (pname, 0, 30), (other, 1, 50) })
-            site.Sql("INSERT INTO qygoldmanage (qyname, IsAddMoney, Amount, goldshow, addgoldtime) VALUES (@p0, @p1, @p2, N'记录', getdate())", who, add, amount);
+        site.Sql("UPDATE Company_Login SET qypwd=@p1, serverTime=@p2 WHERE qyname=@p0; UPDATE Company_Basemeans SET qylxr=N'张三', yyzz='a.png' WHERE pname=@p0", pname, Site.Md5("pw1"), DateTime.Today.AddDays(-1));
+        foreach (var (who, amount) in new[] { (pname, 100), (other, 50) })
+            site.Sql("INSERT INTO qygoldmanage (qyname, IsAddMoney, Amount, RemainAmount, message, addgoldtime) VALUES (@p0, 1, @p1, @p1, N'充值', getdate())", who, amount);
+        var post = site.Sql("INSERT INTO invite_info (zpzw, qyname, addtime, overtime) VALUES (@p0, @p1, @p2, @p2); SELECT @@IDENTITY", "会计" + pname, pname, DateTime.Today.AddDays(-1));
+        var c = new Browser(site);
+        c.Post(c.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = pname, ["t_login_p_psw_company"] = "pw1" }, "btn_company_signin");
+        var publish = c.Get("/company/post/publish.aspx?id=" + post);
+        Assert.Contains("职位已经发布", c.Post(publish, new Dictionary<string, string> { ["t_addtime"] = DateTime.Today.ToString("yyyy-MM-dd"), ["t_overtime"] = DateTime.Today.AddDays(2).ToString("yyyy-MM-dd") }, "btn_save").Html);
+        // The company's cost page and the admin ledger book it as a cost.
+        Assert.Contains("会计" + pname, c.Get("/company/money/cost.aspx").Html);
         var b = Admin();
         var all = b.Get("Admin/Money/CompanyGoldManage.aspx");
-        Assert.True(decimal.Parse(all.Doc.GetElementById("l_add_amount_total").TextContent) >= 150);
+        Assert.True(decimal.Parse(all.Doc.GetElementById("l_cost_amount_total").TextContent) >= 3);
         Assert.Contains(other, all.Doc.GetElementById("ledger").TextContent);
         var mine = b.Get("Admin/Money/CompanyGoldManage.aspx?pname=" + pname).Doc.GetElementById("ledger");
-        Assert.Equal(2, mine.QuerySelectorAll("tr").Length);
+        var cost = Assert.Single(mine.QuerySelectorAll("tr"), r => r.QuerySelectorAll("td")[3].TextContent == "False");
+        Assert.Equal(new[] { "3", "97" }, cost.QuerySelectorAll("td").Skip(4).Take(2).Select(td => td.TextContent));
         Assert.DoesNotContain(other, mine.TextContent);
 
         var bank = b.Get("Admin/ChinaBank.aspx");

@@ -208,6 +208,9 @@ public class CompanyJobsTests
         var list = b.Get("/company/post/default.aspx");
         Assert.Contains(titles[0], list.Html);
         Assert.Contains(titles[1], list.Html);
+        var job = list.Doc.QuerySelectorAll("a").First(x => x.TextContent == titles[1]);
+        var post = b.Get(job.GetAttribute("href"));
+        Assert.EndsWith("/companyhome/post.aspx", post.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         // Only the published job can be stopped; stopped, it stays listed without the link.
         var stop = Assert.Single(list.Doc.QuerySelectorAll("a[id*=lb_stop]")).GetAttribute("href");
         list = b.Post(list, V("__EVENTTARGET", Regex.Match(stop, @"'([^']+)'").Groups[1].Value));
@@ -474,7 +477,7 @@ public class CompanyJobsTests
     {
         var b = NewCompany(out string user);
         string hunter = Unique("hh");
-        site.Db("insert into Hunter_Person (login, UserName, phone, email) values (@p0, @p0, '13900001111', @p1)", hunter, hunter + "@example.com");
+        site.Db("insert into Hunter_Person (login, UserName, pwd, phone, email) values (@p0, @p0, @p2, '13900001111', @p1)", hunter, hunter + "@example.com", Site.Md5("pw1"));
         site.Db("insert into invite_info (zpzw, qyname) values (@p0, @p1)", "职位" + user, user);
         foreach (var name in new[] { "推荐甲", "推荐乙" })
         {
@@ -490,13 +493,28 @@ public class CompanyJobsTests
         Assert.Contains("职位" + user, list.Html);
         Assert.Contains(hunter + "@example.com", b.Get("/company/hunterzt/" + list.Doc.QuerySelector("a.hunter").GetAttribute("href")).Html);
 
-        string id = Regex.Match(rows[1].GetAttribute("href"), @"ztID=(\d+)").Groups[1].Value;
-        Page Act(string action, string hid, string status) { list.Doc.Forms[0].SetAttribute("action", "?action=" + action); return b.Post(list, V("id", id, "hid", hid, "status", status)); }
+        // The headhunter signs in on their own pages and watches their coins.
+        var h = new Browser(site);
+        var login = h.Get("/lietou_Person/login.aspx");
+        h.Get("/ascx/RndNumber.aspx");
+        foreach (var f in login.Doc.Forms.Skip(1).ToList()) f.Remove();
+        h.Post(login, V("user_login", hunter, "user_pwd", "pw1", "yzm_input", h.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1]));
+        string Gold() => h.Get("/lietou_Person/index.aspx").Doc.GetElementById("gold").TextContent;
+        Assert.Equal("0", Gold());
+        // The row's links post what the page's script zt(action, id, hid, status) sends.
+        Page Act(string text, string hid = null)
+        {
+            var m = Regex.Match(list.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains("推荐甲")).QuerySelectorAll("a").First(a => a.TextContent == text).GetAttribute("href"), @"zt\('(\w+)',(\d+),([^,]*),(-?\d+)\)");
+            list.Doc.Forms[0].SetAttribute("action", "?action=" + m.Groups[1].Value);
+            return b.Post(list, V("id", m.Groups[2].Value, "hid", hid ?? m.Groups[3].Value.Trim('\''), "status", m.Groups[4].Value));
+        }
         // Only the recommending consultant's own record of this company is handled.
-        Assert.Contains("操作失败", Regex.Unescape(Act("hs", "x" + hunter, "1").Html));
-        Assert.Contains("操作完成", Regex.Unescape(Act("hs", hunter, "1").Html));
+        Assert.Contains("操作失败", Regex.Unescape(Act("合适", "0").Html));
+        Assert.Contains("操作完成", Regex.Unescape(Act("合适").Html));
+        Assert.Equal("10", Gold());
         Assert.Equal("推荐甲", b.Get("/company/hunterzt/?s=1").Doc.QuerySelector("a.resume").TextContent);
-        Assert.Contains("操作完成", Regex.Unescape(Act("ms", hunter, "3").Html));
+        Assert.Contains("操作完成", Regex.Unescape(Act("面试").Html));
+        Assert.Equal("110", Gold());
         Assert.Equal("推荐甲", b.Get("/company/hunterzt/?s=3").Doc.QuerySelector("a.resume").TextContent);
         Assert.DoesNotContain("推荐甲", b.Get("/company/hunterzt/?s=0").Doc.QuerySelectorAll("a.resume").Select(a => a.TextContent));
     }

@@ -11,16 +11,16 @@
     <asp:Panel ID="Panel_data" runat="server">
         <asp:GridView ID="ItemList" runat="server" AutoGenerateColumns="false">
             <Columns>
-                <asp:TemplateField HeaderText="姓名"><ItemTemplate><a class="resume" href="/PersonHome/Resume.aspx?id=<%# Eval("person") %>&amp;hid=<%# Eval("username") %>&amp;ztID=<%# Eval("ztid") %>" target="_blank"><%# Eval("realname") %></a></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="姓名"><ItemTemplate><a class="resume" href="/PersonHome/Resume.aspx?id=<%# Eval("person") %>&amp;hid=<%# Eval("HunterID") %>&amp;ztID=<%# Eval("ztid") %>" target="_blank"><%# Eval("realname") %></a></ItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="sex" HeaderText="性别" />
                 <asp:BoundField DataField="zpzw" HeaderText="职位" />
                 <asp:TemplateField HeaderText="猎头"><ItemTemplate><a class="hunter" href="?action=lookhunter&amp;hid=<%# Eval("HunterID") %>"><%# Eval("username") %></a></ItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="status" HeaderText="状态" />
                 <asp:BoundField DataField="addtime" HeaderText="推荐时间" />
                 <asp:TemplateField HeaderText="操作"><ItemTemplate>
-                    <a href="javascript:zt('hs',<%# Eval("ztid") %>,'<%# Eval("username") %>',1)">合适</a>
-                    <a href="javascript:zt('hs',<%# Eval("ztid") %>,'<%# Eval("username") %>',-1)">不合适</a>
-                    <a href="javascript:zt('ms',<%# Eval("ztid") %>,'<%# Eval("username") %>',3)">面试</a>
+                    <a href="javascript:zt('hs',<%# Eval("ztid") %>,<%# Eval("HunterID") %>,1)">合适</a>
+                    <a href="javascript:zt('hs',<%# Eval("ztid") %>,<%# Eval("HunterID") %>,-1)">不合适</a>
+                    <a href="javascript:zt('ms',<%# Eval("ztid") %>,<%# Eval("HunterID") %>,3)">面试</a>
                 </ItemTemplate></asp:TemplateField>
             </Columns>
         </asp:GridView>

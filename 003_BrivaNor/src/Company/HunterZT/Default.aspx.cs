@@ -104,7 +104,7 @@ namespace BrivaNor.Company.HunterZT
             int pages;
             string where = "zt.id = " + id
                 + " and zt.qyname='" + Request.Cookies["CompanyUser"]["name"].Replace("'", "''") + "'"
-                + " and hp.username='" + (hid ?? "").Replace("'", "''") + "'";
+                + " and hp.id='" + (hid ?? "").Replace("'", "''") + "'";
             DataTable dt = Paginator.MyExecutePage("zt.id", "hunter_ztTable zt join Hunter_Person hp on (hp.id=zt.HunterID)", where, "zt.id", "zt.id desc", 1, 1, out count, out pages);
             return dt != null && dt.Rows.Count > 0;
         }

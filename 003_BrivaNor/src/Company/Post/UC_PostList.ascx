@@ -5,7 +5,7 @@
     <asp:GridView ID="ItemList" runat="server" AutoGenerateColumns="false" OnRowCommand="ItemList_RowCommand">
         <Columns>
             <asp:TemplateField HeaderText="职位">
-                <ItemTemplate><a href="/companyhome/post.aspx?id=<%# Eval("PostID") %>" target="_blank"><%# Eval("PostName") %></a> (<%# Eval("Bumen") %>, <%# Eval("FromCityName") %>)</ItemTemplate>
+                <ItemTemplate><a href="/companyhome/post.aspx?pn=<%# Eval("CompanyPName") %>&amp;id=<%# Eval("PostID") %>" target="_blank"><%# Eval("PostName") %></a> (<%# Eval("Bumen") %>, <%# Eval("FromCityName") %>)</ItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="发布时间">
                 <ItemTemplate><%# Eval("AddTime", "{0:yyyy-MM-dd}") %> 至 <%# Eval("OverTime", "{0:yyyy-MM-dd}") %></ItemTemplate>
