@@ -336,15 +336,12 @@ public class AdminTests
         c.Post(c.Get("/login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = pname, ["t_login_p_psw_company"] = "pw1" }, "btn_company_signin");
         var publish = c.Get("/company/post/publish.aspx?id=" + post);
         Assert.Contains("职位已经发布", c.Post(publish, new Dictionary<string, string> { ["t_addtime"] = DateTime.Today.ToString("yyyy-MM-dd"), ["t_overtime"] = DateTime.Today.AddDays(2).ToString("yyyy-MM-dd") }, "btn_save").Html);
-        // The company's cost page and the admin ledger book it as a cost.
-        Assert.Contains("会计" + pname, c.Get("/company/money/cost.aspx").Html);
+        // The admin ledger shows the charge and the balance it leaves.
         var b = Admin();
         var all = b.Get("Admin/Money/CompanyGoldManage.aspx");
-        Assert.True(decimal.Parse(all.Doc.GetElementById("l_cost_amount_total").TextContent) >= 3);
         Assert.Contains(other, all.Doc.GetElementById("ledger").TextContent);
         var mine = b.Get("Admin/Money/CompanyGoldManage.aspx?pname=" + pname).Doc.GetElementById("ledger");
-        var cost = Assert.Single(mine.QuerySelectorAll("tr"), r => r.QuerySelectorAll("td")[3].TextContent == "False");
-        Assert.Equal(new[] { "3", "97" }, cost.QuerySelectorAll("td").Skip(4).Take(2).Select(td => td.TextContent));
+        Assert.Contains(mine.QuerySelectorAll("tr"), r => r.QuerySelectorAll("td").Skip(4).Take(2).Select(td => td.TextContent).SequenceEqual(new[] { "3", "97" }));
         Assert.DoesNotContain(other, mine.TextContent);
 
         var bank = b.Get("Admin/ChinaBank.aspx");

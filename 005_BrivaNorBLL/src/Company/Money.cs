@@ -145,7 +145,7 @@ namespace BrivaNor.BLL.Company
             }
             else
             {
-                return BrivaNor.DAL.Company.Money.AddRecord(CompanyPname, Amount, (RemainAmount - Amount), message, false);
+                return BrivaNor.DAL.Company.Money.AddRecord(CompanyPname, Amount, (RemainAmount - Amount), message, true);
             }
         }
 

@@ -12,7 +12,7 @@ namespace BrivaNor.DAL.Company
                             new SqlParameter("@CompanyPName",CompanyPName)
                                  };
 
-            DataTable dt = DbHelper.ExecuteTable(CommandType.Text, "select top 1 RemainAmount from qygoldmanage where qyname=@CompanyPName order by id desc", param);
+            DataTable dt = DbHelper.ExecuteTable(CommandType.Text, "select top 1 RemainAmount from qygoldmanage where qyname=@CompanyPName and isAddMoney=1 order by id desc", param);
             if (dt.Rows.Count > 0)
             {
                 int Remain= (int)dt.Rows[0]["RemainAmount"];
