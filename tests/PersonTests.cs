@@ -280,12 +280,16 @@ public class PersonTests
         var b = Register(Mobile());
         string company = Unique("co");
         int job1 = SeedPost(company, "司机"), job2 = SeedPost(company, "厨师");
-        b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
         Assert.Contains("收藏企业资料成功", Favourite(b, JobPage(b, company, job1)).Html);
         Assert.Contains("您已经收藏过该记录了", Favourite(b, JobPage(b, company, job1)).Html);
         Assert.Contains("收藏企业资料成功", Favourite(b, JobPage(b, company, job2)).Html);
-        var page = b.Get("Person/Job/Favorite.aspx");
+        page = b.Get("Person/Job/Favorite.aspx");
         Assert.Equal(2, page.Doc.QuerySelectorAll("span.favorite").Length);
+        // A kept job is applied for from the list: its 申请 link opens the job's apply form.
+        string apply = page.Doc.QuerySelectorAll("a").First(a => a.TextContent == "申请").GetAttribute("href");
+        Assert.Contains("您的简历已经提交成功", Apply(b, b.Get(apply.TrimStart('/')), wid).Html);
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.favorite"));
     }

@@ -9,7 +9,7 @@
                 <ItemTemplate>
                     <span class="favorite"><a href="/companyhome/post.aspx?pn=<%# Eval("CompanyPName") %>&amp;id=<%# Eval("PostID") %>"><%# Eval("PostName") %></a>
                     <a href="/companyhome/company.aspx?pn=<%# Eval("CompanyPName") %>"><%# Eval("CompanyName") %></a> <%# Eval("Status") %> <%# Eval("AddTime") %> <%# Eval("CompanyMsg") %></span>
-                    <a href="/Company/Lookzl_sendapp.aspx?id=<%# Eval("PostID") %>&amp;type=send">申请</a>
+                    <a href="/companyhome/post.aspx?pn=<%# Eval("CompanyPName") %>&amp;id=<%# Eval("PostID") %>#form_apply">申请</a>
                     <asp:LinkButton ID="btn_delete" runat="server" CommandName="_Delete" CommandArgument='<%# Eval("ID") %>' Text="删除" />
                 </ItemTemplate>
             </asp:TemplateField>
