@@ -67,10 +67,9 @@ public class EmailTests
     Page MobileRegister(string page, Dictionary<string, string> form)
     {
         var b = new Browser(site);
-        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
-        form["ucode"] = "abcd";
         form["t_Pwd"] = form["t_Pwd2"] = "secret1";
         var p = b.Get(page);
+        form["ucode"] = Captcha(b);
         if (form.ContainsKey("t_yyzz_msg")) form["t_yyzz_msg"] = MobileTests.UploadLicence(b, p);
         return b.Post(p, form, "btn_register");
     }
