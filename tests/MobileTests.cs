@@ -268,15 +268,22 @@ public class MobileTests
         var b = new Browser(site);
         string user = "a" + tag;
         int resume = Seeker(b, user);
-        // whosend holds the name the site writes for each WhoSendType
-        foreach (var (post, who) in new[] { (ids[0], "Person"), (ids[1], "Person"), (ids[0], "Personfavorite"), (ids[1], "Company") })
-            site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, @p1, @p2, @p3, 0, @p4)", user, post, tag, who, resume);
+        // from the mobile job list to each job's page: apply to 甲 with the resume chosen (the link's script adds wid), keep 乙
+        var latest = b.Get("m/persondh/latest.aspx?key=" + tag);
+        Page Job(int id) => b.Get(latest.Doc.QuerySelector($"a[href$='&id={id}']").GetAttribute("href"));
+        var job = Job(ids[0]);
+        string wid = job.Doc.QuerySelectorAll("#wid option").Last().GetAttribute("value");
+        Assert.Equal(resume.ToString(), wid);
+        Assert.Equal("您的简历已经提交成功，请等待企业审核", b.Get(job.Doc.QuerySelector("a#apply").GetAttribute("href") + "&wid=" + wid).Html);
+        Assert.Equal("收藏企业资料成功！", b.Get(Job(ids[1]).Doc.QuerySelector("a[href*='type=favorite']").GetAttribute("href")).Html);
+        // the company's invitation (C09)
+        site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, @p1, @p2, 'Company', 0, @p3)", user, ids[1], tag, resume);
         var apply = b.Get("m/person/job/apply.aspx");
         Assert.Contains("职位甲" + tag, apply.Html);
-        Assert.Contains("职位乙" + tag, apply.Html);
+        Assert.DoesNotContain("职位乙" + tag, apply.Html);
         var fav = b.Get("m/person/job/favorite.aspx");
-        Assert.Contains("职位甲" + tag, fav.Html);
-        Assert.DoesNotContain("职位乙" + tag, fav.Html);
+        Assert.Contains("职位乙" + tag, fav.Html);
+        Assert.DoesNotContain("职位甲" + tag, fav.Html);
         var del = b.Post(fav, null, "ctl01$btn_delete");
         Assert.Contains("还没有收藏职位", del.Html);
         var inv = b.Get("m/person/job/invitation.aspx");

@@ -12,6 +12,9 @@
     </asp:Repeater>
     <div><a href="/m/post/company.aspx?pn=<%= pname %>"><%= company_name %></a> <%= Bztx %></div>
     <div><%= Contact %></div>
+    <div><select id="wid"><%= new BrivaNor.WillJob().selectOption(BrivaNor.BLL.Person.Account.GetCurrentUserUsername()) %></select>
+    <a id="apply" href="/Company/Lookzl_sendapp.aspx?id=<%= postid %>&amp;type=send" onclick="location.href = this.href + '&amp;wid=' + document.getElementById('wid').value; return false;">申请职位</a>
+    <a href="/Company/Lookzl_sendapp.aspx?id=<%= postid %>&amp;type=favorite">收藏职位</a></div>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <div>向企业咨询 <asp:TextBox ID="t_GuestBook_Message" runat="server" TextMode="MultiLine" />
