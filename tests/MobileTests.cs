@@ -522,7 +522,13 @@ public class MobileTests
         Assert.Contains("会议室" + tag, (string)site.Sql("SELECT CompanyMsg FROM Person_YPmanage WHERE id = @p0", apply));
         // another company's id sends back to the list
         Assert.EndsWith("/applyjob.aspx", RegisterCompanyAndGet("cx" + tag + "@test.cn", "m/company/recruitment/applyjobagree.aspx?id=" + apply).Url.AbsolutePath.ToLower());
+        // the company downloads the resume from the list, past its package's free days with one download left (the admin's package)
         Assert.Contains("没有下载的简历", c.Get("m/company/recruitment/downloadedresumes.aspx").Html);
+        site.Sql("UPDATE Company_Login SET baoTime = 0, lxfs_time = 1 WHERE qyname = @p0", company);
+        var view = c.Get(list.Doc.QuerySelector("a[href*='personhome/resume.aspx']").GetAttribute("href"));
+        Assert.Contains("13900000000", c.Post(view, null, "btn_look_contact_by_download").Html);
+        var down = c.Get("m/company/recruitment/downloadedresumes.aspx");
+        Assert.Contains("姓名" + user, down.Doc.QuerySelector($"a[href='/m/personhome/resume.aspx?id={resume}']").TextContent);
     }
 
     Page RegisterCompanyAndGet(string user, string url)
