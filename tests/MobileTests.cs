@@ -29,11 +29,18 @@ public class MobileTests
     /// <summary>The text of the page's first mobile message (show_message / show_message_g_and_go), or null.</summary>
     static string Message(Page p) => Regex.Match(p.Html, @"show_message(?:_g_and_go)?\('(.*?)'") is { Success: true } m ? Regex.Unescape(m.Groups[1].Value) : null;
 
-    /// <summary>Registers a job seeker through /m/person/register/ (the image code comes as the cookie the captcha sets).</summary>
-    Page Register(Browser b, string user, string code = "abcd")
+    /// <summary>The image code of the form's captcha image (/ascx/RndNumber.aspx), as the cookie it sets holds it.</summary>
+    string Captcha(Browser b)
     {
-        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
+        b.Get("ascx/RndNumber.aspx");
+        return b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
+    }
+
+    /// <summary>Registers a job seeker through /m/person/register/ (the image code comes as the cookie the captcha sets).</summary>
+    Page Register(Browser b, string user, string code = null)
+    {
         var form = b.Get("m/person/register/default.aspx");
+        code ??= Captcha(b);
         return b.Post(form, new Dictionary<string, string> { ["t_Username"] = user, ["T_Email"] = user + "@test.cn",
             ["t_Pwd"] = "secret1", ["t_Pwd2"] = "secret1", ["ucode"] = code }, "btn_register");
     }
@@ -356,10 +363,9 @@ public class MobileTests
     /// <summary>Registers a company through /m/company/register/ (the licence field holds the name of an uploaded file).</summary>
     Page RegisterCompany(Browser b, string user, string mobile = "13812345678", string licence = "licence.jpg")
     {
-        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
         var form = b.Get("m/company/register/default.aspx");
         return b.Post(form, new Dictionary<string, string> { ["t_Username"] = user, ["t_Pwd"] = "secret1", ["t_Pwd2"] = "secret1",
-            ["t_CompanyName"] = "企业" + user, ["t_qylxr"] = "李四", ["t_qylxmobile"] = mobile, ["t_yyzz_msg"] = licence, ["ucode"] = "abcd" }, "btn_register");
+            ["t_CompanyName"] = "企业" + user, ["t_qylxr"] = "李四", ["t_qylxmobile"] = mobile, ["t_yyzz_msg"] = licence, ["ucode"] = Captcha(b) }, "btn_register");
     }
 
     /// <summary>Chooses a licence image in the form's file input: its script posts the file where it says and puts
@@ -381,11 +387,10 @@ public class MobileTests
     {
         var b = new Browser(site);
         string user = "co" + tag + "@test.cn";
-        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
         var form = b.Get("m/company/register/default.aspx");
         string licence = UploadLicence(b, form);
         var home = b.Post(form, new Dictionary<string, string> { ["t_Username"] = user, ["t_Pwd"] = "secret1", ["t_Pwd2"] = "secret1",
-            ["t_CompanyName"] = "企业" + user, ["t_qylxr"] = "李四", ["t_qylxmobile"] = "13812345678", ["t_yyzz_msg"] = licence, ["ucode"] = "abcd" }, "btn_register");
+            ["t_CompanyName"] = "企业" + user, ["t_qylxr"] = "李四", ["t_qylxmobile"] = "13812345678", ["t_yyzz_msg"] = licence, ["ucode"] = Captcha(b) }, "btn_register");
         Assert.Equal("/m/company/", home.Url.AbsolutePath.ToLower());
         Assert.Contains("企业" + user, home.Html);
         Assert.Equal(licence, site.Sql("SELECT yyzz FROM Company_Basemeans WHERE pname = @p0", user));
@@ -622,12 +627,12 @@ public class MobileTests
     public void M23_OneFoldAds()
     {
         var b = new Browser(site);
-        b.Cookies.Add(new Uri(site.Url), new Cookie("yzmCookiestr", "ImgCode=abcd"));
         var page = b.Get("m/_1zp/default.aspx");
+        string code = Captcha(b);
         var ad = new Dictionary<string, string> { ["zw_text"] = "保安" + tag, ["pCount_text"] = "2", ["yaoqiu_text"] = "要求", ["company"] = "公司" + tag,
             ["mobile_text"] = "13800000000", ["lxr_text"] = "周", ["dizhi_text"] = "街道", ["yzm_text"] = "zzzz" };
         Assert.Equal("验证码不正确！", Message(b.Post(page, ad, "btn_save")));
-        ad["yzm_text"] = "ABCD"; ad["pCount_text"] = "两";
+        ad["yzm_text"] = code.ToUpper(); ad["pCount_text"] = "两";
         Assert.Equal("招聘人数请输入数字！", Message(b.Post(page, ad, "btn_save")));
         ad["pCount_text"] = "2";
         Assert.Equal("职位已经发布！", Message(b.Post(page, ad, "btn_save")));
