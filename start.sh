@@ -29,7 +29,8 @@ mkdir -p "$RUN/data" "$RUN/log" "$RUN/nginx" "$SITE"
 cp -a -u "$SRC/." "$SITE/"
 sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
        -e "s#key=\"PageUrl\" value=\"[^\"]*\"#key=\"PageUrl\" value=\"http://localhost:$SITE_PORT\"#" \
-       -e "s#value=\"http://127\.0\.0\.1:[0-9]*/weixin-standin\"#value=\"http://127.0.0.1:$SITE_PORT/weixin-standin\"#" "$SITE/web.config"
+       -e "s#value=\"http://127\.0\.0\.1:[0-9]*/weixin-standin\"#value=\"http://127.0.0.1:$SITE_PORT/weixin-standin\"#" \
+       -e "s#value=\"http://127\.0\.0\.1:[0-9]*/bank-standin/#value=\"http://127.0.0.1:$SITE_PORT/bank-standin/#" "$SITE/web.config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
     host/nginx.conf > "$RUN/nginx/nginx.conf"
 # The statistics pages (001_ralraTia) are a second application at /ralraTia, with their own root and bin/.

@@ -391,7 +391,13 @@ public class CompanyJobsTests
         Assert.Contains("新用户注册", all.Html);
         Assert.Contains("新用户注册", b.Get("/company/money/add.aspx").Html);
         Assert.Contains("还没有记录", b.Get("/company/money/cost.aspx").Html);
-        Assert.Contains("/InternetBank.aspx", b.Get("/company/money/checkout.aspx").Html);
+        // Online bank: default -> checkout -> InternetBank, whose form goes to the bank (stand-in: unpaid), whose answer goes back.
+        var checkout = b.Get(all.Doc.QuerySelector("a[href$='checkout.aspx']").GetAttribute("href"));
+        var bank = b.Post(b.Get(checkout.Doc.QuerySelector("a[href$='InternetBank.aspx']").GetAttribute("href")), V("v_amount", "100.00"));
+        var back = b.Post(bank);
+        Assert.EndsWith("/InterBank/ReceiveSe.aspx", back.Url.AbsolutePath);
+        Assert.Contains("支付失败", back.Html);
+        Assert.Contains("请保留以下信息并联系管理员后", back.Html);
         site.Db("insert into agent (name, buy, get_fj, get_fjover) values (@p0, '1000', '10', '20')", "代理" + user);
         Assert.Contains("代理" + user, b.Get("/company/money/agent.aspx").Html);
         // The old billing page (old sign-in) lists the same ledger.

@@ -26,7 +26,8 @@ namespace BrivaNor.InterBank
         protected string str;
         protected void Page_Load(object sender, EventArgs e)
         {
-            string key = Request["v_key"];
+            // The MD5 key is the merchant's (interBank row '网银在线', as InternetBank.aspx reads it); the bank does not send it back.
+            string key = Convert.ToString(BrivaNor.Code.DbHelper.ExecuteScalar(System.Data.CommandType.Text, "select BankMS from interBank where BankName=@name", new System.Data.SqlClient.SqlParameter("@name", "网银在线")));
             v_oid = Request["v_oid"];
             v_pstatus = Request["v_pstatus"];
             v_pstring = Request["v_pstring"];
