@@ -433,17 +433,32 @@ public class CompanyJobsTests
     [Fact]
     public void C11_SearchTalent_OldPages()
     {
+        // A seeker (P01/P02 rows) saves an old-form resume: sign in, basic data page, its 求职意向 link.
+        string seeker = Unique("sk"), name = Unique("才");
+        site.Sql("insert into Person_Login (username, userpwd, regtime, status) values (@p0, @p1, getdate(), 1);" +
+            "insert into Person_Basemeans (pname, realname, Sex, [Year], studylevel, studyhis, nengli, workhis, personintro) values (@p0, @p2, '女', '25', '本科', 'a', 'b', 'c', 'd')",
+            seeker, Site.Md5("secret1"), name);
+        var s = new Browser(site);
+        s.Post(s.Get("/login.aspx"), V("username", seeker, "password", "secret1", "RadioButtonList1", "user"), "ImageButton1");
+        var form = s.Get(s.Get("/Person/reg_Basemeans.aspx").Doc.QuerySelector(".leftdh a[href$='WillJob.aspx']").GetAttribute("href"));
+        string Opt(Page p, string list, string text) => p.Doc.QuerySelectorAll($"select[name$={list}] option").Cast<AngleSharp.Html.Dom.IHtmlOptionElement>()
+            .First(o => o.Text.Trim('　', '├', ' ') == text).Value;
+        Assert.Equal("个人求职意向添加成功", s.Post(form, V("DropDownList1", Opt(form, "DropDownList1", "全职"), "workadd", Opt(form, "workadd", "广州"),
+            "position", Opt(form, "position", "软件工程师"), "TextBox1", "细心", "TextBox2", "开朗"), "Button1").Alert);
+
+        // A company finds it by post, job type, update time and sex.
         NewCompany(out string user);
-        string name = Unique("才");
-        site.Db("insert into WillJob (pname, prealname, psex, Professional, LatestUpdate) values (@p0, @p1, '女', '会计', @p2)", Unique("pp"), name, Site.Date());
         var b = new Browser(site);
         b.Post(b.Get("/login.aspx"), V("username", user, "password", "secret1", "RadioButtonList1", "company"), "ImageButton1");
-        Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["qyUser"]);
         var search = b.Get("/company/search_person.aspx");
-        var found = b.Post(search, V("TextBox1", name), "Button2");
-        Assert.EndsWith("/search_Personzl.aspx", found.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        var filters = V("DropDownList1", Opt(search, "DropDownList1", "软件工程师"), "DropDownList2", Opt(search, "DropDownList2", "全职"),
+            "DropDownList4", Opt(search, "DropDownList4", "近一周"), "RadioButtonList1", "女");
+        var found = b.Post(search, filters, "Button1");
+        Assert.EndsWith("/search_Personzl2.aspx", found.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Contains(name, found.Html);
-        Assert.DoesNotContain(name, b.Post(search, V("TextBox1", "无此人" + name), "Button2").Html);
+        filters["RadioButtonList1"] = "男";
+        Assert.DoesNotContain(name, b.Post(search, filters, "Button1").Html);
+        Assert.Contains(name, b.Post(search, V("TextBox1", name), "Button2").Html);
         // Signed out: the old pages send to the login page.
         Assert.EndsWith("/login.aspx", new Browser(site).Get("/company/search_person.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
     }
