@@ -433,14 +433,15 @@ public class CompanyJobsTests
     [Fact]
     public void C11_SearchTalent_OldPages()
     {
-        // A seeker (P01/P02 rows) saves an old-form resume: sign in, basic data page, its 求职意向 link.
+        // A seeker (P01/P02 rows) saves an old-form resume: sign in, the old pages' start (P02), basic data, its 求职意向 link.
         string seeker = Unique("sk"), name = Unique("才");
         site.Sql("insert into Person_Login (username, userpwd, regtime, status) values (@p0, @p1, getdate(), 1);" +
             "insert into Person_Basemeans (pname, realname, Sex, [Year], studylevel, studyhis, nengli, workhis, personintro) values (@p0, @p2, '女', '25', '本科', 'a', 'b', 'c', 'd')",
             seeker, Site.Md5("secret1"), name);
         var s = new Browser(site);
         s.Post(s.Get("/login.aspx"), V("username", seeker, "password", "secret1", "RadioButtonList1", "user"), "ImageButton1");
-        var form = s.Get(s.Get("/Person/reg_Basemeans.aspx").Doc.QuerySelector(".leftdh a[href$='WillJob.aspx']").GetAttribute("href"));
+        var basics = s.Get("/Person/" + s.Get("/Person/reg.aspx").Doc.QuerySelector("a[href$='reg_Basemeans.aspx']").GetAttribute("href"));
+        var form = s.Get(basics.Doc.QuerySelector(".leftdh a[href$='WillJob.aspx']").GetAttribute("href"));
         string Opt(Page p, string list, string text) => p.Doc.QuerySelectorAll($"select[name$={list}] option").Cast<AngleSharp.Html.Dom.IHtmlOptionElement>()
             .First(o => o.Text.Trim('　', '├', ' ') == text).Value;
         Assert.Equal("个人求职意向添加成功", s.Post(form, V("DropDownList1", Opt(form, "DropDownList1", "全职"), "workadd", Opt(form, "workadd", "广州"),
