@@ -265,11 +265,7 @@ public class VisitorTests
         handIn["DDL_Salary$hd_Value"] = "2";
         Assert.Contains("简历已经提交", b.Post(b.Get("Hunter/PersonRequest.aspx"), handIn).Html);
         Assert.DoesNotContain("猎才" + tag, b.Get("Hunter/Resumes.aspx").Html);
-        var admin = new Browser(site);
-        var signIn = admin.Get("Admin/Default.aspx");
-        admin.Get("Admin/ValidateCode.ashx");
-        admin.Post(signIn, new Dictionary<string, string> { ["AdminName"] = "admin", ["AdminPassWord"] = "admin888",
-            ["validate"] = admin.Cookies.GetCookies(new Uri(site.Url))["AdminLoginCode"].Value });
+        var admin = AdminSignedIn();
         var row = admin.Get("Admin/Hunter_Resumes.aspx").Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains("猎才" + tag));
         var edit = admin.Get("Admin/" + row.QuerySelector("a[href^='Hunter_Resume.aspx']").GetAttribute("href"));
         Assert.Equal("简历已经修改！", admin.Post(edit, new Dictionary<string, string> { ["DropDownList_Status"] = "3" }, "Button_Save").Alert);
@@ -297,6 +293,17 @@ public class VisitorTests
         int id = Convert.ToInt32(site.Sql("SELECT id FROM Hunter_Manage WHERE jobclass=@p0", "待审" + tag));
         Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id}").Alert);
         Assert.Equal("职位不存在!", b.Get($"Hunter/Post.aspx?id={id + 1000}").Alert);
+    }
+
+    /// <summary>The admin signed in through the back office's sign-in page.</summary>
+    Browser AdminSignedIn()
+    {
+        var admin = new Browser(site);
+        var signIn = admin.Get("Admin/Default.aspx");
+        admin.Get("Admin/ValidateCode.ashx");
+        admin.Post(signIn, new Dictionary<string, string> { ["AdminName"] = "admin", ["AdminPassWord"] = "admin888",
+            ["validate"] = admin.Cookies.GetCookies(new Uri(site.Url))["AdminLoginCode"].Value });
+        return admin;
     }
 
     Dictionary<string, string> HunterResume(string name, string birthday) => new()
@@ -348,8 +355,14 @@ public class VisitorTests
     {
         site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, LoginTime, status) VALUES (@p0, @p1, getdate(), getdate(), 1)",
              pname, Site.Md5("pw"));
+        return SignIn("person", pname);
+    }
+
+    /// <summary>Signs a job seeker (kind person) or company (kind company) in through /login.aspx with password pw.</summary>
+    Browser SignIn(string kind, string name)
+    {
         var b = new Browser(site);
-        b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = pname, ["t_login_p_psw_person"] = "pw" }, "btn_person_signin");
+        b.Post(b.Get("login.aspx"), new Dictionary<string, string> { [$"t_login_p_uid_{kind}"] = name, [$"t_login_p_psw_{kind}"] = "pw" }, $"btn_{kind}_signin");
         return b;
     }
 
@@ -392,18 +405,40 @@ public class VisitorTests
         Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM Pgzp WHERE zw IN (@p0, @p1)", "错码" + tag, "错数" + tag)));
     }
 
+    /// <summary>Uploads a small video from the video page as its upload button's script does: posts it as Filedata with the
+    /// type the script gives the file (else the browser's own, video/mp4) and, where the script then records the
+    /// handler's answer at a second address, asks that too; returns the handler's answer.</summary>
+    string UploadVideo(Browser b, string url, string fileName)
+    {
+        var page = b.Get(url);
+        string script = page.Doc.QuerySelector("input[type=file] ~ input[type=button]").GetAttribute("onclick");
+        string type = Regex.Match(script, @"type:'([^']+)'") is { Success: true } t ? t.Groups[1].Value : "video/mp4";
+        using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies });
+        var file = new ByteArrayContent(new byte[] { 0, 0, 0, 24, 102, 116, 121, 112 }) { Headers = { { "Content-Type", type } } };
+        string answer = http.PostAsync(new Uri(page.Url, Regex.Match(script, @"x\.open\('POST','([^']+)'").Groups[1].Value),
+            new MultipartFormDataContent { { file, "Filedata", fileName } }).Result.Content.ReadAsStringAsync().Result;
+        if (Regex.Match(script, @"y\.open\('GET','([^']+)'\+x\.responseText") is { Success: true } record)
+            b.Get(new Uri(page.Url, record.Groups[1].Value + answer).ToString());
+        return answer;
+    }
+
     [Fact]
     public void V15_Videos()
     {
-        CompanyWithPosts(tag);
-        foreach (var t in new[] { "甲", "乙" })
-            site.Sql("INSERT INTO Person_Basemeans (pname, realname, Sex, studylevel, xianjudi, addtime) VALUES (@p0, @p1, N'女', N'本科', N'广州', getdate());" +
-                 "INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'个人', N'个人简介', N'自我介绍', 1)", "vp" + t + tag, "视频人" + t + tag);
-        site.Sql("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj) VALUES (@p0, N'企业', N'企业简介', N'公司介绍', 1)", tag);
-        var page = new Browser(site).Get("Video/VideoDefault.aspx");
-        Assert.Contains("视频人甲" + tag, page.Html);
-        Assert.Contains("视频人乙" + tag, page.Html);
-        Assert.Contains("公司" + tag, page.Html);
+        // a seeker and a company upload their videos from their video pages; the admin recommends both (AD16)
+        Seeker("vp" + tag, "视频人" + tag);
+        Assert.Matches(@"^\d+\.mp4$", UploadVideo(SignIn("person", "vp" + tag), "Person/Profile/VCR.aspx", "cv.mp4"));
+        Assert.Equal("1", UploadVideo(CompanySignedIn("vc" + tag, 0, 0), "Company/Profile/VCR.aspx", "intro.flv"));
+        var admin = AdminSignedIn();
+        foreach (string user in new[] { "vp" + tag, "vc" + tag })
+        {
+            var row = admin.Get("Admin/VideoManage.aspx").Doc.QuerySelectorAll("#videos tr").First(r => r.TextContent.Contains(user));
+            admin.Get("Admin/" + row.QuerySelectorAll("a").First(a => a.TextContent == "推荐").GetAttribute("href"));
+        }
+        var b = new Browser(site);
+        var page = b.Get("Video/VideoDefault.aspx");
+        Assert.Contains("/companyhome/company.aspx?pn=vc" + tag, page.Html);
+        Assert.Contains("<h1>视频人" + tag, b.Get(page.Doc.Links.First(a => a.TextContent == "视频人" + tag).GetAttribute("href")).Html);
     }
 
     [Fact]
@@ -422,11 +457,11 @@ public class VisitorTests
     /// <summary>A job seeker (login, profile, one resume) as the person pages would leave them; returns the resume id.</summary>
     int Seeker(string pname, string name)
     {
-        return Convert.ToInt32(site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, 'x', getdate(), 1);" +
+        return Convert.ToInt32(site.Sql("INSERT INTO Person_Login (username, userpwd, regtime, status) VALUES (@p0, @p2, getdate(), 1);" +
             "INSERT INTO Person_Basemeans (pname, realname, Sex, Birthday, EducationTypeID, WorkYears, Professional, mobile, email, addtime, LatestUpdate, status, lookcount) " +
             "VALUES (@p0, @p1, N'男', '1990-01-01', 5, 2, N'会计', '13600000000', 's@x.cn', getdate(), getdate(), 1, 0);" +
             "INSERT INTO WillJob (pname, Jobtype, WorkCityID, TradeID, JobID, SalaryTypeID, AddTime, LatestUpdate, DefaultResume, IsStop) " +
-            "VALUES (@p0, 1, 2, 1, 2, 1, getdate(), getdate(), 1, 0); SELECT @@IDENTITY", pname, name));
+            "VALUES (@p0, 1, 2, 1, 2, 1, getdate(), getdate(), 1, 0); SELECT @@IDENTITY", pname, name, Site.Md5("pw")));
     }
 
     [Fact]
@@ -485,9 +520,7 @@ public class VisitorTests
         site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3);" +
              "INSERT INTO Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous) VALUES (@p0, @p0, N'路1号', N'赵六', 'yz', 1, 1)",
              pname, Site.Md5("pw"), baoTime, quota);
-        var b = new Browser(site);
-        b.Post(b.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = pname, ["t_login_p_psw_company"] = "pw" }, "btn_company_signin");
-        return b;
+        return SignIn("company", pname);
     }
 
     [Fact]
