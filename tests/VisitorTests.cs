@@ -428,7 +428,13 @@ public class VisitorTests
         // a seeker and a company upload their videos from their video pages; the admin recommends both (AD16)
         Seeker("vp" + tag, "视频人" + tag);
         Assert.Matches(@"^\d+\.mp4$", UploadVideo(SignIn("person", "vp" + tag), "Person/Profile/VCR.aspx", "cv.mp4"));
-        Assert.Equal("1", UploadVideo(CompanySignedIn("vc" + tag, 0, 0), "Company/Profile/VCR.aspx", "intro.flv"));
+        // the company's row comes from its address box (the handler's given insert fits no Video table that also holds
+        // VideoUrl and Approved), and the upload then points it at the stored file
+        var company = CompanySignedIn("vc" + tag, 0, 0);
+        var vcr = company.Get("Company/Profile/VCR.aspx");
+        string save = vcr.Doc.QuerySelector("input[type=image][id$=btn_save]").GetAttribute("name");
+        company.Post(vcr, new Dictionary<string, string> { [vcr.Doc.QuerySelector("input[id$=t_VideoUrl]").GetAttribute("name")] = "intro.flv", [save + ".x"] = "1", [save + ".y"] = "1" });
+        Assert.Equal("1", UploadVideo(company, "Company/Profile/VCR.aspx", "intro.flv"));
         var admin = AdminSignedIn();
         foreach (string user in new[] { "vp" + tag, "vc" + tag })
         {

@@ -51,13 +51,13 @@ namespace BrivaNor.Company.Profile
                     if (dr.Read())
                     {
                         // The old file is removed before the row is repointed, so only the newest
-                        // video stays on disk.
-                        File.Delete(diskPath + dr["VideoName"].ToString());
+                        // video stays on disk (a row saved from the address box has no file yet).
+                        if (dr["VideoName"].ToString() != "") File.Delete(diskPath + dr["VideoName"].ToString());
                         DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName=@VideoName where UserName=@UserName", new SqlParameter[] { new SqlParameter("@VideoName", getFileName), new SqlParameter("@UserName", UserName) });
                     }
                     else
                     {
-                        DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video (UserName,UserClass,VideoClass,VideoName,Videotj) values(@UserName,'企业','企业简介',@VideoName,0)", new SqlParameter[] { new SqlParameter("@UserName", UserName), new SqlParameter("@VideoName", getFileName) });
+                        DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values(@UserName,'企业','企业简介',@VideoName,0)", new SqlParameter[] { new SqlParameter("@UserName", UserName), new SqlParameter("@VideoName", getFileName) });
                     }
                     context.Response.Write("1");
                     return;
