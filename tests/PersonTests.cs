@@ -371,27 +371,58 @@ public class PersonTests
         Assert.Equal("清华大学", page.Doc.QuerySelector("input[name$=TextBox8]").GetAttribute("value"));
     }
 
-    [Fact]
-    public void P12_P13_companies_that_viewed_the_resume_and_their_guestbook_answers()
+    /// <summary>A company account of C01 (verified by the admin), signed in through /login.aspx.</summary>
+    Browser Company(string company)
     {
-        string mobile = Mobile();
-        var b = Register(mobile);
-        string company = Unique("co");
-        int post = SeedPost(company, "文员");
-        site.Sql("insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate());" +
-            "insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate())", mobile, company);
-        var page = b.Get("Person/Soldaria/Default.aspx");
-        Assert.Equal(2, page.Doc.QuerySelectorAll("span.soldaria").Length);
-        Assert.Contains(company + "有限公司", page.Doc.QuerySelector("span.soldaria").TextContent);
+        site.Sql("insert into Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time, baoCount, serverTime) values (@p0, @p1, getdate(), 1, N'普通服务', 30, 0, 10, dateadd(year, 1, getdate()));" +
+            "insert into Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous, qycltime) values (@p0, @p2, N'路1号', N'赵六', 'yz', 1, 1, getdate())", company, Site.Md5("pw"), company + "有限公司");
+        var co = new Browser(site);
+        co.Post(co.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = company, ["t_login_p_psw_company"] = "pw" }, "btn_company_signin");
+        return co;
+    }
+
+    /// <summary>Follows the link with this text on the page.</summary>
+    static Page Follow(Browser b, Page page, string text) =>
+        b.Get(page.Doc.Links.First(a => a.TextContent.Trim() == text).GetAttribute("href").TrimStart('/'));
+
+    [Fact]
+    public void P12_companies_that_viewed_the_resume()
+    {
+        var b = Register(Mobile());
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        string href = "/PersonHome/Resume.aspx?id=" + Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        // Two companies open the resume from the latest talent list; the same company again that day adds no notice.
+        string c1 = Unique("co"), c2 = Unique("co");
+        foreach (var co in new[] { Company(c1), Company(c2) })
+            for (int i = 0; i < 2; i++)
+                Assert.Equal(HttpStatusCode.OK, co.Get(co.Get("CompanyDH/Latest.aspx").Doc.Links.First(a => a.GetAttribute("href") == href).GetAttribute("href").TrimStart('/')).Status);
+        page = Follow(b, b.Get("Person/Default.aspx"), "谁看过我");
+        var rows = page.Doc.QuerySelectorAll("span.soldaria").Select(s => s.TextContent).ToList();
+        Assert.Equal(2, rows.Count);
+        Assert.Contains(rows, r => r.Contains(c1 + "有限公司"));
+        Assert.Contains(rows, r => r.Contains(c2 + "有限公司"));
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.soldaria"));
+    }
 
-        site.Sql("insert into GuestBook (PostID, username, qyname, neirong, huifu, addtime) values (@p0, @p1, @p2, '还招人吗', '招', getdate());" +
-            "insert into GuestBook (PostID, username, qyname, neirong, addtime) values (@p0, @p1, @p2, '工资多少', getdate())", post, mobile, company);
-        var notes = b.Get("Person/GuestBook/Default.aspx").Doc.QuerySelectorAll("div.guestbook").Select(d => d.TextContent).ToList();
-        Assert.Equal(2, notes.Count);
-        Assert.Contains(notes, n => n.Contains("还招人吗") && n.Contains("招") && n.Contains("文员"));
-        Assert.Contains(notes, n => n.Contains("工资多少"));
+    [Fact]
+    public void P13_ask_a_company_and_read_its_answer()
+    {
+        var b = Register(Mobile());
+        string company = Unique("co");
+        var co = Company(company);
+        int post = SeedPost(company, "文员");
+        // The seeker asks on the job page; the company answers from its dashboard's 回复 link.
+        var job = JobPage(b, company, post);
+        Assert.Contains("'咨询内容不要少于5个字'", b.Post(job, new Dictionary<string, string> { ["t_GuestBook_Message"] = "在吗" }, "btn_write_notebook").Html);
+        Assert.Contains("'咨询已经发送给企业，请等待企业的回复'", b.Post(job, new Dictionary<string, string> { ["t_GuestBook_Message"] = "还招人吗，工资多少" }, "btn_write_notebook").Html);
+        var reply = Follow(co, co.Get("company/"), "回复");
+        Assert.Contains("已经回复", co.Post(reply, new Dictionary<string, string> { ["t_reply"] = "招，面议" }, "btn_save").Html);
+        var notes = Follow(b, b.Get("Person/Default.aspx"), "留言").Doc.QuerySelectorAll("div.guestbook").ToList();
+        Assert.Single(notes);
+        Assert.Equal("还招人吗，工资多少", notes[0].QuerySelector("p.ask").TextContent);
+        Assert.Equal("招，面议", notes[0].QuerySelector("p.answer").TextContent);
+        Assert.Contains("文员", notes[0].TextContent);
     }
 
     [Fact]
