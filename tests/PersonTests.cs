@@ -425,35 +425,41 @@ public class PersonTests
         Assert.Contains("文员", notes[0].TextContent);
     }
 
+    /// <summary>The address an onclick asks with XMLHttpRequest, the chosen list item's value and text put in as the script does.</summary>
+    static string XhrUrl(string onclick, string value, string text = "") =>
+        Regex.Match(onclick, @"x\.open\('GET','(.*?),false\)").Groups[1].Value.TrimEnd('\'').Replace("'+w+'", value).Replace("'+d.value+'", value)
+            .Replace("'+encodeURIComponent(d.options[d.selectedIndex].text)", Uri.EscapeDataString(text));
+
     [Fact]
     public void P15_take_a_headhunter_recommendation()
     {
-        string mobile = Mobile();
-        var b = Register(mobile);
+        var b = Register(Mobile());
         var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
         string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
-        // A headhunter (id 7) recommends two of its jobs (rows a headhunter's page writes).
+        // A headhunter (registered by SMS, H01) with an open job of its own recommends it from the resume in the latest talent list.
+        var h = new Browser(site);
+        string hm = Mobile();
+        Ajax(h, "lietou_Person/login.aspx?action=sendYZM", ("user_mobile", hm));
+        Assert.Contains("注册成功", Msg(Ajax(h, "lietou_Person/login.aspx?action=zhuce", ("user_mobile", hm), ("verifyCode", SmsCode(hm)), ("user_pwd", "pw1"))));
         int post = SeedPost(Unique("co"), "销售经理");
-        var yp = new List<int>();
-        foreach (var job in new[] { post, SeedPost(Unique("co"), "区域经理") })
-            yp.Add(Convert.ToInt32(site.Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, PersonMsg) values (@p0, @p1, '7', 'hunter', 0, @p2); select @@IDENTITY",
-                mobile, job, "猎头向您推荐了一个不错的岗位" + job)));
-        page = b.Get("Person/Job/HunterSendJob.aspx");
-        Assert.Equal(2, page.Doc.QuerySelectorAll("div.hunterjob").Length);
-        string accept = "Person/Job/HunterSendJob.aspx?action=ypjob&jobid=" + wid + "&hid=7&h_jobID=" + post + "&YPID=" + yp[0];
+        site.Sql("update invite_info set Hunter=(select id from Hunter_Person where login=@p0), ispast=0, jobtitle=zpzw where id=@p1", hm, post);
+        string href = "/PersonHome/Resume.aspx?id=" + wid;
+        var layer = Follow(h, h.Get(h.Get("CompanyDH/Latest.aspx").Doc.Links.First(a => a.GetAttribute("href") == href).GetAttribute("href").TrimStart('/')), "推荐职位");
+        var job = layer.Doc.QuerySelectorAll("#tj_ddl option").First(o => o.GetAttribute("value") == post.ToString());
+        layer.Doc.Forms[0].Remove();
+        Assert.Equal("推荐完成", Msg(h.Post(layer, new Dictionary<string, string> { ["ddlID"] = job.GetAttribute("value"), ["ddlval"] = job.TextContent, ["message_context"] = "很适合你" }).Html));
+        // The seeker takes it from the start page's 猎头推荐, once, and applies through the job's link.
+        page = Follow(b, b.Get("Person/Default.aspx"), "猎头推荐");
+        var rec = page.Doc.QuerySelector("div.hunterjob");
+        Assert.Contains("很适合你", rec.TextContent);
+        string accept = "Person/Job/" + XhrUrl(rec.QuerySelectorAll("a").First(a => a.TextContent == "接收推荐").GetAttribute("onclick"), wid);
         Assert.Contains("\"code\":0", b.Get(accept).Html);
         Assert.Contains("\"code\":-1", b.Get(accept).Html);
-        var states = b.Get("Person/Job/HunterSendJob.aspx").Doc.QuerySelectorAll("span.state").Select(x => x.TextContent).ToList();
-        Assert.Contains("已接收", states);
-        Assert.Contains("未处理", states);
-
-        // The headhunter's own job page: the seeker sends a resume to the headhunter, once.
-        int hunter = Convert.ToInt32(site.Sql("insert into Hunter_Person (login, UserName, Company) values (@p0, '王猎头', '猎头公司'); select @@IDENTITY", Unique("h")));
-        site.Sql("update invite_info set Hunter=@p0, desp='年薪面议' where id=@p1", hunter, post);
-        page = b.Get("lietou_Person/lookJob_qt.aspx?id=" + post);
+        Assert.Equal("已接收", Follow(b, b.Get("Person/Default.aspx"), "猎头推荐").Doc.QuerySelector("span.state").TextContent);
+        page = b.Get(rec.QuerySelector("a[href*=lookJob_qt]").GetAttribute("href").TrimStart('/'));
         Assert.Equal("销售经理", page.Doc.QuerySelector("h1.job").TextContent);
-        Assert.Contains("王猎头", page.Doc.QuerySelector("div.hunter").TextContent);
-        string send = "lietou_Person/lookJob_qt.aspx?action=sendhunter&pageID=" + post + "&hid=" + hunter + "&ddlID=" + wid + "&ddltxt=" + wid;
+        var resume = page.Doc.QuerySelector("select option");
+        string send = "lietou_Person/" + XhrUrl(page.Doc.QuerySelector("input[value=应聘]").GetAttribute("onclick"), resume.GetAttribute("value"), resume.TextContent);
         Assert.Equal("操作完成", Msg(b.Get(send).Html));
         Assert.Equal("已经发送过了", Msg(b.Get(send).Html));
     }

@@ -38,6 +38,7 @@
             <a href="?action=AddGroup&groupID=<%# Eval("id") %>&WillJobID=<%= pageID %>"><%# Eval("name") %></a>
         </ItemTemplate>
         </asp:Repeater>
+        <% if (Request.Cookies["hunter_person"] != null) { %><a href="/lietou_Person/Layer_tuijian.aspx?pageID=<%= pageID %>">推荐职位</a><% } %>
         <asp:Panel ID="p_company" runat="server" Visible="false">
         <asp:DropDownList ID="ddl_post" runat="server" DataTextField="zpzw" DataValueField="id" />
         <asp:Button ID="btn_invite" runat="server" Text="邀请面试" OnClick="btn_invite_Click" />

@@ -10,9 +10,9 @@
     <form id="form1" runat="server">
         <asp:DropDownList ID="tj_ddl" runat="server" />
     </form>
-    <form method="post" action="Layer_tuijian.aspx?action=tj">
+    <form method="post" action="Layer_tuijian.aspx?action=tj" onsubmit="var d=document.getElementById('tj_ddl');this.ddlID.value=d.value;this.ddlval.value=d.options[d.selectedIndex].text;">
         <input type="text" name="pageID" value="<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["pageID"] ?? "") %>" /> <input type="text" name="pname" />
-        <input type="text" name="ddlID" /> <input type="text" name="ddlval" /> <textarea name="message_context"></textarea>
+        <input type="hidden" name="ddlID" /> <input type="hidden" name="ddlval" /> <textarea name="message_context"></textarea>
         <input type="submit" value="tj" />
     </form>
 </body>
