@@ -510,6 +510,7 @@ public class PersonTests
     [Fact]
     public void P17_match_jobs_by_name()
     {
+        // The match list only reads jobs (C06's rows): one a page, newest first, paged on through its own links.
         string job = Unique("职位");
         string c1 = Unique("co"), c2 = Unique("co");
         SeedPost(c1, job);
@@ -517,7 +518,7 @@ public class PersonTests
         var b = Register(Mobile());
         var page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job));
         Assert.Contains(c2, page.Doc.QuerySelector("div.pipei").TextContent);
-        page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job) + "&Page=2");
+        page = b.Get(new Uri(page.Url, page.Doc.Links.First(a => a.TextContent == "下一页").GetAttribute("href")).PathAndQuery.TrimStart('/'));
         Assert.Contains(c1, page.Doc.QuerySelector("div.pipei").TextContent);
         Assert.Empty(b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job + "x")).Doc.QuerySelectorAll("div.pipei"));
     }
