@@ -375,58 +375,95 @@ public class PersonTests
         Assert.Equal("清华大学", page.Doc.QuerySelector("input[name$=TextBox8]").GetAttribute("value"));
     }
 
-    [Fact]
-    public void P12_P13_companies_that_viewed_the_resume_and_their_guestbook_answers()
+    /// <summary>A company account of C01 (verified by the admin), signed in through /login.aspx.</summary>
+    Browser Company(string company)
     {
-        string mobile = Mobile();
-        var b = Register(mobile);
-        string company = Unique("co");
-        int post = SeedPost(company, "文员");
-        site.Sql("insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate());" +
-            "insert into Soldaria (LoginName_gr, LoginName_qy, content, AddTime) values (@p0, @p1, '查看了您的简历', getdate())", mobile, company);
-        var page = b.Get("Person/Soldaria/Default.aspx");
-        Assert.Equal(2, page.Doc.QuerySelectorAll("span.soldaria").Length);
-        Assert.Contains(company + "有限公司", page.Doc.QuerySelector("span.soldaria").TextContent);
+        site.Sql("insert into Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time, baoCount, serverTime) values (@p0, @p1, getdate(), 1, N'普通服务', 30, 0, 10, dateadd(year, 1, getdate()));" +
+            "insert into Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous, qycltime) values (@p0, @p2, N'路1号', N'赵六', 'yz', 1, 1, getdate())", company, Site.Md5("pw"), company + "有限公司");
+        var co = new Browser(site);
+        co.Post(co.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_company"] = company, ["t_login_p_psw_company"] = "pw" }, "btn_company_signin");
+        return co;
+    }
+
+    /// <summary>Follows the link with this text on the page.</summary>
+    static Page Follow(Browser b, Page page, string text) =>
+        b.Get(page.Doc.Links.First(a => a.TextContent.Trim() == text).GetAttribute("href").TrimStart('/'));
+
+    [Fact]
+    public void P12_companies_that_viewed_the_resume()
+    {
+        var b = Register(Mobile());
+        var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
+        string href = "/PersonHome/Resume.aspx?id=" + Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        // Two companies open the resume from the latest talent list; the same company again that day adds no notice.
+        string c1 = Unique("co"), c2 = Unique("co");
+        foreach (var co in new[] { Company(c1), Company(c2) })
+            for (int i = 0; i < 2; i++)
+                Assert.Equal(HttpStatusCode.OK, co.Get(co.Get("CompanyDH/Latest.aspx").Doc.Links.First(a => a.GetAttribute("href") == href).GetAttribute("href").TrimStart('/')).Status);
+        page = Follow(b, b.Get("Person/Default.aspx"), "谁看过我");
+        var rows = page.Doc.QuerySelectorAll("span.soldaria").Select(s => s.TextContent).ToList();
+        Assert.Equal(2, rows.Count);
+        Assert.Contains(rows, r => r.Contains(c1 + "有限公司"));
+        Assert.Contains(rows, r => r.Contains(c2 + "有限公司"));
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.soldaria"));
-
-        site.Sql("insert into GuestBook (PostID, username, qyname, neirong, huifu, addtime) values (@p0, @p1, @p2, '还招人吗', '招', getdate());" +
-            "insert into GuestBook (PostID, username, qyname, neirong, addtime) values (@p0, @p1, @p2, '工资多少', getdate())", post, mobile, company);
-        var notes = b.Get("Person/GuestBook/Default.aspx").Doc.QuerySelectorAll("div.guestbook").Select(d => d.TextContent).ToList();
-        Assert.Equal(2, notes.Count);
-        Assert.Contains(notes, n => n.Contains("还招人吗") && n.Contains("招") && n.Contains("文员"));
-        Assert.Contains(notes, n => n.Contains("工资多少"));
     }
+
+    [Fact]
+    public void P13_ask_a_company_and_read_its_answer()
+    {
+        var b = Register(Mobile());
+        string company = Unique("co");
+        var co = Company(company);
+        int post = SeedPost(company, "文员");
+        // The seeker asks on the job page; the company answers from its dashboard's 回复 link.
+        var job = JobPage(b, company, post);
+        Assert.Contains("'咨询内容不要少于5个字'", b.Post(job, new Dictionary<string, string> { ["t_GuestBook_Message"] = "在吗" }, "btn_write_notebook").Html);
+        Assert.Contains("'咨询已经发送给企业，请等待企业的回复'", b.Post(job, new Dictionary<string, string> { ["t_GuestBook_Message"] = "还招人吗，工资多少" }, "btn_write_notebook").Html);
+        var reply = Follow(co, co.Get("company/"), "回复");
+        Assert.Contains("已经回复", co.Post(reply, new Dictionary<string, string> { ["t_reply"] = "招，面议" }, "btn_save").Html);
+        var notes = Follow(b, b.Get("Person/Default.aspx"), "留言").Doc.QuerySelectorAll("div.guestbook").ToList();
+        Assert.Single(notes);
+        Assert.Equal("还招人吗，工资多少", notes[0].QuerySelector("p.ask").TextContent);
+        Assert.Equal("招，面议", notes[0].QuerySelector("p.answer").TextContent);
+        Assert.Contains("文员", notes[0].TextContent);
+    }
+
+    /// <summary>The address an onclick asks with XMLHttpRequest, the chosen list item's value and text put in as the script does.</summary>
+    static string XhrUrl(string onclick, string value, string text = "") =>
+        Regex.Match(onclick, @"x\.open\('GET','(.*?),false\)").Groups[1].Value.TrimEnd('\'').Replace("'+w+'", value).Replace("'+d.value+'", value)
+            .Replace("'+encodeURIComponent(d.options[d.selectedIndex].text)", Uri.EscapeDataString(text));
 
     [Fact]
     public void P15_take_a_headhunter_recommendation()
     {
-        string mobile = Mobile();
-        var b = Register(mobile);
+        var b = Register(Mobile());
         var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
         string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
-        // A headhunter (id 7) recommends two of its jobs (rows a headhunter's page writes).
+        // A headhunter (registered by SMS, H01) with an open job of its own recommends it from the resume in the latest talent list.
+        var h = new Browser(site);
+        string hm = Mobile();
+        Ajax(h, "lietou_Person/login.aspx?action=sendYZM", ("user_mobile", hm));
+        Assert.Contains("注册成功", Msg(Ajax(h, "lietou_Person/login.aspx?action=zhuce", ("user_mobile", hm), ("verifyCode", SmsCode(hm)), ("user_pwd", "pw1"))));
         int post = SeedPost(Unique("co"), "销售经理");
-        var yp = new List<int>();
-        foreach (var job in new[] { post, SeedPost(Unique("co"), "区域经理") })
-            yp.Add(Convert.ToInt32(site.Sql("insert into Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, PersonMsg) values (@p0, @p1, '7', 'hunter', 0, @p2); select @@IDENTITY",
-                mobile, job, "猎头向您推荐了一个不错的岗位" + job)));
-        page = b.Get("Person/Job/HunterSendJob.aspx");
-        Assert.Equal(2, page.Doc.QuerySelectorAll("div.hunterjob").Length);
-        string accept = "Person/Job/HunterSendJob.aspx?action=ypjob&jobid=" + wid + "&hid=7&h_jobID=" + post + "&YPID=" + yp[0];
+        site.Sql("update invite_info set Hunter=(select id from Hunter_Person where login=@p0), ispast=0, jobtitle=zpzw where id=@p1", hm, post);
+        string href = "/PersonHome/Resume.aspx?id=" + wid;
+        var layer = Follow(h, h.Get(h.Get("CompanyDH/Latest.aspx").Doc.Links.First(a => a.GetAttribute("href") == href).GetAttribute("href").TrimStart('/')), "推荐职位");
+        var job = layer.Doc.QuerySelectorAll("#tj_ddl option").First(o => o.GetAttribute("value") == post.ToString());
+        layer.Doc.Forms[0].Remove();
+        Assert.Equal("推荐完成", Msg(h.Post(layer, new Dictionary<string, string> { ["ddlID"] = job.GetAttribute("value"), ["ddlval"] = job.TextContent, ["message_context"] = "很适合你" }).Html));
+        // The seeker takes it from the start page's 猎头推荐, once, and applies through the job's link.
+        page = Follow(b, b.Get("Person/Default.aspx"), "猎头推荐");
+        var rec = page.Doc.QuerySelector("div.hunterjob");
+        Assert.Contains("很适合你", rec.TextContent);
+        string accept = "Person/Job/" + XhrUrl(rec.QuerySelectorAll("a").First(a => a.TextContent == "接收推荐").GetAttribute("onclick"), wid);
         Assert.Contains("\"code\":0", b.Get(accept).Html);
         Assert.Contains("\"code\":-1", b.Get(accept).Html);
-        var states = b.Get("Person/Job/HunterSendJob.aspx").Doc.QuerySelectorAll("span.state").Select(x => x.TextContent).ToList();
-        Assert.Contains("已接收", states);
-        Assert.Contains("未处理", states);
-
-        // The headhunter's own job page: the seeker sends a resume to the headhunter, once.
-        int hunter = Convert.ToInt32(site.Sql("insert into Hunter_Person (login, UserName, Company) values (@p0, '王猎头', '猎头公司'); select @@IDENTITY", Unique("h")));
-        site.Sql("update invite_info set Hunter=@p0, desp='年薪面议' where id=@p1", hunter, post);
-        page = b.Get("lietou_Person/lookJob_qt.aspx?id=" + post);
+        Assert.Equal("已接收", Follow(b, b.Get("Person/Default.aspx"), "猎头推荐").Doc.QuerySelector("span.state").TextContent);
+        page = b.Get(rec.QuerySelector("a[href*=lookJob_qt]").GetAttribute("href").TrimStart('/'));
         Assert.Equal("销售经理", page.Doc.QuerySelector("h1.job").TextContent);
-        Assert.Contains("王猎头", page.Doc.QuerySelector("div.hunter").TextContent);
-        string send = "lietou_Person/lookJob_qt.aspx?action=sendhunter&pageID=" + post + "&hid=" + hunter + "&ddlID=" + wid + "&ddltxt=" + wid;
+        var resume = page.Doc.QuerySelector("select option");
+        string send = "lietou_Person/" + XhrUrl(page.Doc.QuerySelector("input[value=应聘]").GetAttribute("onclick"), resume.GetAttribute("value"), resume.TextContent);
         Assert.Equal("操作完成", Msg(b.Get(send).Html));
         Assert.Equal("已经发送过了", Msg(b.Get(send).Html));
     }
@@ -477,6 +514,7 @@ public class PersonTests
     [Fact]
     public void P17_match_jobs_by_name()
     {
+        // The match list only reads jobs (C06's rows): one a page, newest first, paged on through its own links.
         string job = Unique("职位");
         string c1 = Unique("co"), c2 = Unique("co");
         SeedPost(c1, job);
@@ -484,7 +522,7 @@ public class PersonTests
         var b = Register(Mobile());
         var page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job));
         Assert.Contains(c2, page.Doc.QuerySelector("div.pipei").TextContent);
-        page = b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job) + "&Page=2");
+        page = b.Get(new Uri(page.Url, page.Doc.Links.First(a => a.TextContent == "下一页").GetAttribute("href")).PathAndQuery.TrimStart('/'));
         Assert.Contains(c1, page.Doc.QuerySelector("div.pipei").TextContent);
         Assert.Empty(b.Get("Person/pipei_Company.aspx?zw=" + Uri.EscapeDataString(job + "x")).Doc.QuerySelectorAll("div.pipei"));
     }
