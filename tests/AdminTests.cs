@@ -108,6 +108,8 @@ public class AdminTests
         var b = Admin();
         string name = Unique("adm");
         var add = b.Get("Admin/Admin_Manage.aspx?Action=Add");
+        var box = add.Doc.GetElementById("company1").ParentElement; // code 13, the first box of the 企业管理 row
+        Assert.Equal("企业管理：查看", box.PreviousSibling.TextContent.Trim() + box.TextContent);
         var fields = new Dictionary<string, string> { ["AddID"] = name, ["AddPWD"] = "pw123456", ["AddPwd2"] = "pw123456",
             ["AddName"] = "管理员" + name, ["AddQQ"] = "10001", ["AddEMail"] = name + "@example.com", ["admin1"] = "on", ["company1"] = "on" };
         Assert.Equal("添加成功！", b.Post(add, fields, "Button1").Alert);

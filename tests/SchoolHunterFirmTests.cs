@@ -64,7 +64,8 @@ public class SchoolHunterFirmTests
         Assert.Equal("Beijing", profile.Doc.QuerySelector("input[name$=hd_Text]").GetAttribute("value"));
         Assert.Equal("成立日期格式不正确", Pop(b.Post(profile, new Dictionary<string, string> { ["t_StartDate"] = "not a date", ["__EVENTTARGET"] = "btn_submit" })));
         var home = b.Get("/School/Account/Default.aspx");
-        Assert.Contains("lookCount: 1", home.Html);
+        Assert.Contains("浏览次数：1", home.Html);
+        Assert.Contains(">院校基本资料</a>", home.Html);
         Assert.Contains("未审核会员", home.Html);
         Assert.Equal("资料提交成功", b.Get("/School/Account/Default.aspx?Action=pic").Alert);
         Assert.Contains("申请图招中", b.Get("/School/Account/Default.aspx").Html);
@@ -101,7 +102,7 @@ public class SchoolHunterFirmTests
         Assert.Equal("出生日期格式不正确", Pop(Add("Bad", "x")));
         var list = b.Get("/School/Account/Manage_Student.aspx");
         Assert.Equal(2, Items(list));
-        Assert.Contains("2", b.Get("/School/Account/Default.aspx").Doc.Body.TextContent.Split("studentCount:")[1].Trim().Substring(0, 1));
+        Assert.Contains("2", b.Get("/School/Account/Default.aspx").Doc.Body.TextContent.Split("毕业生信息：")[1].Trim().Substring(0, 1));
     }
 
     [Fact]

@@ -37,83 +37,83 @@
         </asp:Panel>
         <asp:Panel ID="Panel1" runat="server" Visible="false">
             <p>权限：</p>
-            <label><input id="article1" runat="server" type="checkbox" value="01" />article1</label>
-            <label><input id="article2" runat="server" type="checkbox" value="02" />article2</label>
-            <label><input id="article3" runat="server" type="checkbox" value="03" />article3</label>
-            <label><input id="article4" runat="server" type="checkbox" value="04" />article4</label>
-            <label><input id="article5" runat="server" type="checkbox" />article5</label>
-            <label><input id="article6" runat="server" type="checkbox" />article6</label>
-            <label><input id="article7" runat="server" type="checkbox" />article7</label>
-            <label><input id="article8" runat="server" type="checkbox" />article8</label>
-            <label><input id="article9" runat="server" type="checkbox" />article9</label>
-            <label><input id="article10" runat="server" type="checkbox" />article10</label>
-            <label><input id="article11" runat="server" type="checkbox" />article11</label>
-            <label><input id="article12" runat="server" type="checkbox" />article12</label>
-            <label><input id="coll1" runat="server" type="checkbox" value="05" />coll1</label>
-            <label><input id="coll2" runat="server" type="checkbox" value="06" />coll2</label>
-            <label><input id="coll3" runat="server" type="checkbox" value="07" />coll3</label>
-            <label><input id="coll4" runat="server" type="checkbox" value="08" />coll4</label>
-            <label><input id="person1" runat="server" type="checkbox" value="09" />person1</label>
-            <label><input id="person2" runat="server" type="checkbox" value="10" />person2</label>
-            <label><input id="person3" runat="server" type="checkbox" value="11" />person3</label>
-            <label><input id="person4" runat="server" type="checkbox" value="12" />person4</label>
-            <label><input id="person5" runat="server" type="checkbox" value="personPromote" />person5</label>
-            <label><input id="school1" runat="server" type="checkbox" value="LookSchool" />school1</label>
-            <label><input id="school2" runat="server" type="checkbox" value="EditSchool" />school2</label>
-            <label><input id="school3" runat="server" type="checkbox" value="DelSchool" />school3</label>
-            <label><input id="company1" runat="server" type="checkbox" value="13" />company1</label>
-            <label><input id="company2" runat="server" type="checkbox" value="14" />company2</label>
-            <label><input id="company3" runat="server" type="checkbox" value="15" />company3</label>
-            <label><input id="company4" runat="server" type="checkbox" value="16" />company4</label>
-            <label><input id="company5" runat="server" type="checkbox" value="16_0" />company5</label>
-            <label><input id="company6" runat="server" type="checkbox" value="16_1" />company6</label>
-            <label><input id="company7" runat="server" type="checkbox" value="16_2" />company7</label>
-            <label><input id="company8" runat="server" type="checkbox" value="16_3" />company8</label>
-            <label><input id="company9" runat="server" type="checkbox" value="16_4" />company9</label>
-            <label><input id="company10" runat="server" type="checkbox" />company10</label>
-            <label><input id="zh1" runat="server" type="checkbox" value="zhLook" />zh1</label>
-            <label><input id="zh2" runat="server" type="checkbox" value="zhAdd" />zh2</label>
-            <label><input id="zh3" runat="server" type="checkbox" value="zhEdit" />zh3</label>
-            <label><input id="zh4" runat="server" type="checkbox" value="zhDel" />zh4</label>
-            <label><input id="admin1" runat="server" type="checkbox" value="17" />admin1</label>
-            <label><input id="admin2" runat="server" type="checkbox" value="18" />admin2</label>
-            <label><input id="admin3" runat="server" type="checkbox" value="19" />admin3</label>
-            <label><input id="admin4" runat="server" type="checkbox" value="20" />admin4</label>
-            <label><input id="ad1" runat="server" type="checkbox" value="21" />ad1</label>
-            <label><input id="ad2" runat="server" type="checkbox" value="22" />ad2</label>
-            <label><input id="ad3" runat="server" type="checkbox" value="23" />ad3</label>
-            <label><input id="ad4" runat="server" type="checkbox" value="24" />ad4</label>
-            <label><input id="friend1" runat="server" type="checkbox" value="25" />friend1</label>
-            <label><input id="friend2" runat="server" type="checkbox" value="26" />friend2</label>
-            <label><input id="friend3" runat="server" type="checkbox" value="27" />friend3</label>
-            <label><input id="system1" runat="server" type="checkbox" value="28" />system1</label>
-            <label><input id="system2" runat="server" type="checkbox" value="29" />system2</label>
-            <label><input id="system3" runat="server" type="checkbox" value="30" />system3</label>
-            <label><input id="system4" runat="server" type="checkbox" value="31" />system4</label>
-            <label><input id="system5" runat="server" type="checkbox" value="32" />system5</label>
-            <label><input id="system6" runat="server" type="checkbox" value="32_0" />system6</label>
-            <label><input id="sjk1" runat="server" type="checkbox" value="33" />sjk1</label>
-            <label><input id="sjk2" runat="server" type="checkbox" value="34" />sjk2</label>
-            <label><input id="Template1" runat="server" type="checkbox" value="35" />Template1</label>
-            <label><input id="Template2" runat="server" type="checkbox" value="36" />Template2</label>
-            <label><input id="Template3" runat="server" type="checkbox" value="37_0" />Template3</label>
-            <label><input id="Template4" runat="server" type="checkbox" value="37_1" />Template4</label>
-            <label><input id="InterBank1" runat="server" type="checkbox" value="38_0" />InterBank1</label>
-            <label><input id="InterBank2" runat="server" type="checkbox" value="38_1" />InterBank2</label>
-            <label><input id="SiteMap1" runat="server" type="checkbox" value="39_0" />SiteMap1</label>
-            <label><input id="SiteMap2" runat="server" type="checkbox" value="39_1" />SiteMap2</label>
-            <label><input id="ChildHost1" runat="server" type="checkbox" />ChildHost1</label>
-            <label><input id="ChildHost2" runat="server" type="checkbox" />ChildHost2</label>
-            <label><input id="ChildHost3" runat="server" type="checkbox" />ChildHost3</label>
-            <label><input id="Video1" runat="server" type="checkbox" value="LookVideo" />Video1</label>
-            <label><input id="Video2" runat="server" type="checkbox" value="EditVideo" />Video2</label>
-            <label><input id="Video3" runat="server" type="checkbox" value="DelVideo" />Video3</label>
-            <label><input id="vote1" runat="server" type="checkbox" value="14_1" />vote1</label>
-            <label><input id="vote2" runat="server" type="checkbox" value="14_2" />vote2</label>
-            <label><input id="vote3" runat="server" type="checkbox" value="14_3" />vote3</label>
-            <label><input id="vote4" runat="server" type="checkbox" value="14_4" />vote4</label>
-            <label><input id="onezp1" runat="server" type="checkbox" value="Look1zp" />onezp1</label>
-            <label><input id="onezp2" runat="server" type="checkbox" value="Manage_Look1zp" />onezp2</label>
+            新闻文章：<label><input id="article1" runat="server" type="checkbox" value="01" />查看</label>
+            <label><input id="article2" runat="server" type="checkbox" value="02" />添加</label>
+            <label><input id="article3" runat="server" type="checkbox" value="03" />修改</label>
+            <label><input id="article4" runat="server" type="checkbox" value="04" />删除</label>
+            <label><input id="article5" runat="server" type="checkbox" />备用</label>
+            <label><input id="article6" runat="server" type="checkbox" />备用</label>
+            <label><input id="article7" runat="server" type="checkbox" />备用</label>
+            <label><input id="article8" runat="server" type="checkbox" />备用</label>
+            <label><input id="article9" runat="server" type="checkbox" />备用</label>
+            <label><input id="article10" runat="server" type="checkbox" />备用</label>
+            <label><input id="article11" runat="server" type="checkbox" />备用</label>
+            <label><input id="article12" runat="server" type="checkbox" />备用</label><br />
+            采集：<label><input id="coll1" runat="server" type="checkbox" value="05" />查看</label>
+            <label><input id="coll2" runat="server" type="checkbox" value="06" />添加</label>
+            <label><input id="coll3" runat="server" type="checkbox" value="07" />修改</label>
+            <label><input id="coll4" runat="server" type="checkbox" value="08" />删除</label><br />
+            个人管理：<label><input id="person1" runat="server" type="checkbox" value="09" />查看</label>
+            <label><input id="person2" runat="server" type="checkbox" value="10" />修改</label>
+            <label><input id="person3" runat="server" type="checkbox" value="11" />删除</label>
+            <label><input id="person4" runat="server" type="checkbox" value="12" />审核</label>
+            <label><input id="person5" runat="server" type="checkbox" value="personPromote" />推广提现</label><br />
+            学校管理：<label><input id="school1" runat="server" type="checkbox" value="LookSchool" />查看</label>
+            <label><input id="school2" runat="server" type="checkbox" value="EditSchool" />修改</label>
+            <label><input id="school3" runat="server" type="checkbox" value="DelSchool" />删除</label><br />
+            企业管理：<label><input id="company1" runat="server" type="checkbox" value="13" />查看</label>
+            <label><input id="company2" runat="server" type="checkbox" value="14" />修改</label>
+            <label><input id="company3" runat="server" type="checkbox" value="15" />删除</label>
+            <label><input id="company4" runat="server" type="checkbox" value="16" />紧急职位</label>
+            <label><input id="company5" runat="server" type="checkbox" value="16_0" />审核推荐</label><br />
+            服务套餐：<label><input id="company6" runat="server" type="checkbox" value="16_1" />查看</label>
+            <label><input id="company7" runat="server" type="checkbox" value="16_2" />添加</label>
+            <label><input id="company8" runat="server" type="checkbox" value="16_3" />修改</label>
+            <label><input id="company9" runat="server" type="checkbox" value="16_4" />删除</label>
+            <label><input id="company10" runat="server" type="checkbox" />备用</label><br />
+            招聘会：<label><input id="zh1" runat="server" type="checkbox" value="zhLook" />查看</label>
+            <label><input id="zh2" runat="server" type="checkbox" value="zhAdd" />添加</label>
+            <label><input id="zh3" runat="server" type="checkbox" value="zhEdit" />修改</label>
+            <label><input id="zh4" runat="server" type="checkbox" value="zhDel" />删除</label><br />
+            管理员：<label><input id="admin1" runat="server" type="checkbox" value="17" />查看</label>
+            <label><input id="admin2" runat="server" type="checkbox" value="18" />添加</label>
+            <label><input id="admin3" runat="server" type="checkbox" value="19" />修改</label>
+            <label><input id="admin4" runat="server" type="checkbox" value="20" />删除</label><br />
+            广告管理：<label><input id="ad1" runat="server" type="checkbox" value="21" />查看</label>
+            <label><input id="ad2" runat="server" type="checkbox" value="22" />添加</label>
+            <label><input id="ad3" runat="server" type="checkbox" value="23" />修改</label>
+            <label><input id="ad4" runat="server" type="checkbox" value="24" />删除</label><br />
+            友情链接：<label><input id="friend1" runat="server" type="checkbox" value="25" />查看</label>
+            <label><input id="friend2" runat="server" type="checkbox" value="26" />修改</label>
+            <label><input id="friend3" runat="server" type="checkbox" value="27" />删除</label><br />
+            系统设置：<label><input id="system1" runat="server" type="checkbox" value="28" />查看</label>
+            <label><input id="system2" runat="server" type="checkbox" value="29" />添加</label>
+            <label><input id="system3" runat="server" type="checkbox" value="30" />修改</label>
+            <label><input id="system4" runat="server" type="checkbox" value="31" />删除</label>
+            <label><input id="system5" runat="server" type="checkbox" value="32" />备用</label>
+            <label><input id="system6" runat="server" type="checkbox" value="32_0" />邮件群发</label><br />
+            执行SQL：<label><input id="sjk1" runat="server" type="checkbox" value="33" />查看</label>
+            <label><input id="sjk2" runat="server" type="checkbox" value="34" />执行</label><br />
+            模板管理：<label><input id="Template1" runat="server" type="checkbox" value="35" />查看</label>
+            <label><input id="Template2" runat="server" type="checkbox" value="36" />修改</label><br />
+            样式管理：<label><input id="Template3" runat="server" type="checkbox" value="37_0" />查看</label>
+            <label><input id="Template4" runat="server" type="checkbox" value="37_1" />修改</label><br />
+            支付与推广设置：<label><input id="InterBank1" runat="server" type="checkbox" value="38_0" />查看</label>
+            <label><input id="InterBank2" runat="server" type="checkbox" value="38_1" />修改</label><br />
+            网站地图：<label><input id="SiteMap1" runat="server" type="checkbox" value="39_0" />查看</label>
+            <label><input id="SiteMap2" runat="server" type="checkbox" value="39_1" />生成</label><br />
+            分站：<label><input id="ChildHost1" runat="server" type="checkbox" />备用</label>
+            <label><input id="ChildHost2" runat="server" type="checkbox" />备用</label>
+            <label><input id="ChildHost3" runat="server" type="checkbox" />备用</label><br />
+            视频管理：<label><input id="Video1" runat="server" type="checkbox" value="LookVideo" />查看</label>
+            <label><input id="Video2" runat="server" type="checkbox" value="EditVideo" />修改</label>
+            <label><input id="Video3" runat="server" type="checkbox" value="DelVideo" />删除</label><br />
+            投票管理：<label><input id="vote1" runat="server" type="checkbox" value="14_1" />查看</label>
+            <label><input id="vote2" runat="server" type="checkbox" value="14_2" />添加</label>
+            <label><input id="vote3" runat="server" type="checkbox" value="14_3" />修改</label>
+            <label><input id="vote4" runat="server" type="checkbox" value="14_4" />删除</label><br />
+            一折招聘：<label><input id="onezp1" runat="server" type="checkbox" value="Look1zp" />查看</label>
+            <label><input id="onezp2" runat="server" type="checkbox" value="Manage_Look1zp" />修改</label>
             <br />
             <asp:Button ID="Button1" runat="server" Text="添加" OnClick="Button1_Click" />
             <asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />

@@ -17,7 +17,7 @@
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TextBox1" ErrorMessage="*" />
         <asp:TextBox ID="TextBox3" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="TextBox3" ErrorMessage="*" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="提交" OnClick="Button1_Click" />
         <uc:PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

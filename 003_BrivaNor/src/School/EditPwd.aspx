@@ -18,7 +18,7 @@
         <asp:TextBox ID="newPwd" runat="server" />
         <asp:TextBox ID="newPwd2" runat="server" />
         <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="newPwd2" ControlToCompare="newPwd" ErrorMessage="*" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="修改" OnClick="Button1_Click" />
         <asp:Label ID="Label1" runat="server" />
         <uc:PageFooter ID="PageFooter" runat="server" />
     </form>

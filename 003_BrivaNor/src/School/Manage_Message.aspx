@@ -13,7 +13,7 @@
     <form id="form1" runat="server">
         <uc:PageTop2 ID="PageTop2" runat="server" />
         <asp:Repeater ID="Repeater1" runat="server">
-            <ItemTemplate><p class="item"><a href="/School/message.aspx?id=<%# Eval("id") %>"><%# Eval("sl_title") %></a> <%# Eval("sl_time") %> <a href="AddMessage.aspx?Action=Edit&amp;id=<%# Eval("id") %>">Edit</a> <a href="Manage_Message.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></p></ItemTemplate>
+            <ItemTemplate><p class="item"><a href="/School/message.aspx?id=<%# Eval("id") %>"><%# Eval("sl_title") %></a> <%# Eval("sl_time") %> <a href="AddMessage.aspx?Action=Edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Manage_Message.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></p></ItemTemplate>
         </asp:Repeater>
         <uc:PageFooter ID="PageFooter" runat="server" />
     </form>

@@ -14,7 +14,7 @@
         <uc:PageTop2 ID="PageTop2" runat="server" />
         <uc:left_DH ID="Left_dh" runat="server" />
         <asp:Repeater ID="Repeater1" runat="server">
-            <ItemTemplate><p class="item"><a href="/School/student.aspx?id=<%# Eval("id") %>"><%# Eval("name") %></a> <%# Eval("zy") %> <a href="AddStudent.aspx?id=<%# Eval("id") %>">Edit</a> <a href="Manage_Student.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></p></ItemTemplate>
+            <ItemTemplate><p class="item"><a href="/School/student.aspx?id=<%# Eval("id") %>"><%# Eval("name") %></a> <%# Eval("zy") %> <a href="AddStudent.aspx?id=<%# Eval("id") %>">修改</a> <a href="Manage_Student.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></p></ItemTemplate>
         </asp:Repeater>
         <uc:PageFooter ID="PageFooter" runat="server" />
     </form>

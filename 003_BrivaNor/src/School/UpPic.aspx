@@ -14,7 +14,7 @@
         <uc:PageTop2 ID="PageTop2" runat="server" />
         <uc:left_DH ID="Left_dh" runat="server" />
         <input id="File1" runat="server" type="file" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="上传" OnClick="Button1_Click" />
         <uc:PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

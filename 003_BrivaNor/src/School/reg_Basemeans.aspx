@@ -31,7 +31,7 @@
         <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="TextBox6" ErrorMessage="*" />
         <asp:TextBox ID="TextBox7" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="TextBox7" ErrorMessage="*" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="提交" OnClick="Button1_Click" />
         <uc:PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

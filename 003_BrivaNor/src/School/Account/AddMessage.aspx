@@ -15,11 +15,11 @@
     <uc:HotPosts ID="HotPosts1" runat="server" />
     <form id="form1" runat="server">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
-        <p>Title: <asp:TextBox ID="t_title" runat="server" />
+        <p>标题：<asp:TextBox ID="t_title" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="t_title" ErrorMessage="*" /></p>
-        <p>Content: <asp:TextBox ID="t_content" runat="server" TextMode="MultiLine" />
+        <p>内容：<asp:TextBox ID="t_content" runat="server" TextMode="MultiLine" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="t_content" ErrorMessage="*" /></p>
-        <asp:LinkButton ID="btn_submit" runat="server" Text="Submit" OnClick="btn_submit_Click" />
+        <asp:LinkButton ID="btn_submit" runat="server" Text="提交" OnClick="btn_submit_Click" />
     </form>
 </body>
 </html>

@@ -13,13 +13,13 @@
     <uc:HotPosts ID="HotPosts1" runat="server" />
     <uc:LeftMenu ID="LeftMenu1" runat="server" />
     <div>
-    <p>slname: <%= slname %></p>
-    <p>vipIsPast: <%= vipIsPast %></p>
-    <p>lookCount: <%= lookCount %></p>
-    <p>logTime: <%= logTime %></p>
-    <p><img src="/school/Logo/<%= imgUrl %>" alt="" /> imgIsPast: <%= imgIsPast %> <a href="Default.aspx?Action=pic">pic</a></p>
-    <p>studentCount: <%= studentCount %></p>
-    <p>messageCount: <%= messageCount %></p>
+    <p>院校用户：<%= slname %></p>
+    <p>会员状态：<%= vipIsPast %></p>
+    <p>浏览次数：<%= lookCount %></p>
+    <p>更新时间：<%= logTime %></p>
+    <p><img src="/school/Logo/<%= imgUrl %>" alt="" /> 图片招聘：<%= imgIsPast %> <a href="Default.aspx?Action=pic">提交</a></p>
+    <p>毕业生信息：<%= studentCount %>条</p>
+    <p>校园活动信息：<%= messageCount %>条</p>
     </div>
 </body>
 </html>

@@ -18,7 +18,7 @@
     <asp:Repeater ID="rp_data" runat="server">
         <ItemTemplate>
         <tr class="item"><td><a href="/School/Message.aspx?id=<%# Eval("id") %>"><%# Eval("sl_title") %></a></td><td><%# Eval("sl_time") %></td>
-        <td><a href="AddMessage.aspx?Action=Edit&amp;id=<%# Eval("id") %>">Edit</a> <a href="Manage_Message.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></td></tr>
+        <td><a href="AddMessage.aspx?Action=Edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Manage_Message.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
         </ItemTemplate>
     </asp:Repeater>
     </table>

@@ -18,7 +18,7 @@
     <asp:Repeater ID="rp_data" runat="server">
         <ItemTemplate>
         <tr class="item"><td><a href="/School/Student.aspx?id=<%# Eval("id") %>"><%# Eval("name") %></a></td><td><%# Eval("sex") %></td><td><%# Eval("zy") %></td><td><%# Eval("xl") %></td><td><%# Eval("workText") %></td><td><%# Eval("addTime") %></td>
-        <td><a href="AddStudent.aspx?Action=Edit&amp;id=<%# Eval("id") %>">Edit</a> <a href="Manage_Student.aspx?Action=Del&amp;id=<%# Eval("id") %>">Del</a></td></tr>
+        <td><a href="AddStudent.aspx?Action=Edit&amp;id=<%# Eval("id") %>">修改</a> <a href="Manage_Student.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
         </ItemTemplate>
     </asp:Repeater>
     </table>

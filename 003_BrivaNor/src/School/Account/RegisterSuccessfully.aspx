@@ -10,6 +10,6 @@
 <body>
     <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <uc:HotPosts ID="HotPosts1" runat="server" />
-    <p>OK. <a href="profile.aspx">Profile</a> <a href="Default.aspx">Default</a></p>
+    <p>注册成功！<a href="profile.aspx">完善院校基本资料</a> <a href="Default.aspx">进入管理中心</a></p>
 </body>
 </html>

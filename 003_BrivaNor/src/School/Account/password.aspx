@@ -15,14 +15,14 @@
     <uc:HotPosts ID="HotPosts1" runat="server" />
     <form id="form1" runat="server">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
-        <p>User: <asp:Label ID="l_username" runat="server" /></p>
-        <p>Old: <asp:TextBox ID="t_oldPwd" runat="server" TextMode="Password" />
+        <p>用户名：<asp:Label ID="l_username" runat="server" /></p>
+        <p>旧密码：<asp:TextBox ID="t_oldPwd" runat="server" TextMode="Password" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="t_oldPwd" ErrorMessage="*" /></p>
-        <p>New: <asp:TextBox ID="t_newPwd" runat="server" TextMode="Password" />
+        <p>新密码：<asp:TextBox ID="t_newPwd" runat="server" TextMode="Password" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="t_newPwd" ErrorMessage="*" /></p>
-        <p>Confirm: <asp:TextBox ID="t_newPwd2" runat="server" TextMode="Password" />
+        <p>确认新密码：<asp:TextBox ID="t_newPwd2" runat="server" TextMode="Password" />
         <asp:CompareValidator ID="CompareValidator2" runat="server" ControlToValidate="t_newPwd2" ControlToCompare="t_newPwd" ErrorMessage="*" /></p>
-        <asp:LinkButton ID="btn_submit" runat="server" Text="Save" OnClick="btn_submit_Click" />
+        <asp:LinkButton ID="btn_submit" runat="server" Text="修改" OnClick="btn_submit_Click" />
     </form>
 </body>
 </html>

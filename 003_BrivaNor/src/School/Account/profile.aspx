@@ -16,27 +16,27 @@
     <uc:HotPosts ID="HotPosts1" runat="server" />
     <form id="form1" runat="server">
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
-        <p>Name: <asp:TextBox ID="t_SchoolName" runat="server" />
+        <p>院校名称：<asp:TextBox ID="t_SchoolName" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="t_SchoolName" ErrorMessage="*" /></p>
-        <p>Type: <asp:DropDownList ID="ddl_SchoolType" runat="server">
+        <p>院校类型：<asp:DropDownList ID="ddl_SchoolType" runat="server">
             <asp:ListItem>综合类</asp:ListItem><asp:ListItem>理工类</asp:ListItem><asp:ListItem>师范类</asp:ListItem><asp:ListItem>职业技术类</asp:ListItem><asp:ListItem>其他</asp:ListItem>
         </asp:DropDownList></p>
-        <p>Size: <asp:DropDownList ID="ddl_SchoolSize" runat="server">
+        <p>院校规模：<asp:DropDownList ID="ddl_SchoolSize" runat="server">
             <asp:ListItem>1000人以下</asp:ListItem><asp:ListItem>1000-5000人</asp:ListItem><asp:ListItem>5000-10000人</asp:ListItem><asp:ListItem>10000人以上</asp:ListItem>
         </asp:DropDownList></p>
-        <p>Start date: <asp:TextBox ID="t_StartDate" runat="server" />
+        <p>成立日期：<asp:TextBox ID="t_StartDate" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="t_StartDate" ErrorMessage="*" /></p>
-        <p>City: <uc:PopDivSelecter ID="DDL_City" runat="server" /></p>
-        <p>Description: <asp:TextBox ID="t_desp" runat="server" TextMode="MultiLine" />
+        <p>所在地区：<uc:PopDivSelecter ID="DDL_City" runat="server" /></p>
+        <p>院校简介：<asp:TextBox ID="t_desp" runat="server" TextMode="MultiLine" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="t_desp" ErrorMessage="*" /></p>
-        <p>Contact: <asp:TextBox ID="t_contact_person" runat="server" />
+        <p>联系人：<asp:TextBox ID="t_contact_person" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="t_contact_person" ErrorMessage="*" /></p>
-        <p>Tel: <asp:TextBox ID="t_contact_tel" runat="server" />
+        <p>联系电话：<asp:TextBox ID="t_contact_tel" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="t_contact_tel" ErrorMessage="*" /></p>
-        <p>Address: <asp:TextBox ID="t_address" runat="server" />
+        <p>地址：<asp:TextBox ID="t_address" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="t_address" ErrorMessage="*" /></p>
-        <p>Email: <asp:Label ID="l_email" runat="server" /></p>
-        <asp:LinkButton ID="btn_submit" runat="server" Text="Save" OnClick="btn_submit_Click" />
+        <p>邮箱：<asp:Label ID="l_email" runat="server" /></p>
+        <asp:LinkButton ID="btn_submit" runat="server" Text="保存" OnClick="btn_submit_Click" />
     </form>
 </body>
 </html>

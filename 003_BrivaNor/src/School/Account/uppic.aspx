@@ -17,7 +17,7 @@
         <uc:LeftMenu ID="LeftMenu1" runat="server" />
         <asp:Image ID="img_logo" runat="server" />
         <asp:FileUpload ID="FileUpload1" runat="server" />
-        <asp:LinkButton ID="btn_submit" runat="server" Text="Upload" OnClick="btn_submit_Click" />
+        <asp:LinkButton ID="btn_submit" runat="server" Text="上传" OnClick="btn_submit_Click" />
     </form>
 </body>
 </html>
