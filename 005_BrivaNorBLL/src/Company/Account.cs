@@ -70,7 +70,7 @@ namespace BrivaNor.BLL.Company
                 }
                 Config.UIConfig co = new Config.UIConfig();
                 string MaxUrgent = co.puMaxZW;
-                DAL.Company.Account.CreateAccount(pname, pwd, useriP, (int)IsPast, MaxUrgent);
+                DAL.Company.Account.CreateAccount(pname, pwd, Phone, Email, CompanyName, lxr, useriP, (int)IsPast, MaxUrgent);
                 int gold = Convert.ToInt32(HttpContext.Current.Application["PageAddgold"]);
                 Money.AddCheckOutRecord(pname, gold, "新用户注册");
                 if (!string.IsNullOrEmpty(Email))

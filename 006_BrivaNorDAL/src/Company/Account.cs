@@ -214,6 +214,23 @@ namespace BrivaNor.DAL.Company
 
         }
 
+        /// <summary>
+        /// 注册雇主，连同注册表单的联系人手机、邮箱、公司名称和联系人
+        /// </summary>
+        public static bool CreateAccount(string username, string password, string Phone, string Email, string CompanyName, string lxr, string IPAdd, int ispast, string baoCount)
+        {
+            CreateAccount(username, password, IPAdd, ispast, baoCount);
+            SqlParameter[] param ={
+                                  new SqlParameter("@username",username),
+                                  new SqlParameter("@Phone",Phone),
+                                  new SqlParameter("@Email",Email),
+                                  new SqlParameter("@CompanyName",CompanyName),
+                                  new SqlParameter("@lxr",lxr)
+                                  };
+            DbHelper.ExecuteNonQuery(CommandType.Text, "update [Company_Basemeans] set qylxmobile=@Phone,qyemail=@Email,qyname=@CompanyName,qylxr=@lxr where pname=@username", param);
+            return true;
+        }
+
         public static bool CreateAccount(string username, string password,string IPAdd,int ispast,string baoCount)
         {
             SqlParameter[] param ={                

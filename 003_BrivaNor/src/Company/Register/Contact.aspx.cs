@@ -51,7 +51,7 @@ namespace BrivaNor.Company.Register
             string lxMobile = t_Contact_Mobile.Text.Trim();
             string fax = t_Contact_Fax.Text.Trim();
             string qq = t_Contact_QQ.Text.Trim();
-            string email = pname;
+            string email = l_Contact_Email.Text;
             string address = t_Contact_Address.Text.Trim();
             string website = t_Contact_WebSite.Text.Trim();
 
