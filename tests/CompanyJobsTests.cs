@@ -39,14 +39,17 @@ public class CompanyJobsTests
         return new Page { Url = response.RequestMessage.RequestUri, Status = response.StatusCode, Html = html, Doc = new AngleSharp.Html.Parser.HtmlParser().ParseDocument(html) };
     }
 
-    /// <summary>C01's first step: licence upload, captcha, account form. Returns the page it lands on.</summary>
-    Page Register(Browser b, string user, string mobile, bool rightCode = true)
+    /// <summary>C01's first step, from the start page's 企业注册 link: licence upload (where the form's script posts it),
+    /// captcha (the form's image), account form with the e-mail user@example.com. Returns the page it lands on.</summary>
+    internal Page Register(Browser b, string user, string mobile, bool rightCode = true)
     {
-        string licence = Upload(b, "/company/register/UploadZhiZhao.aspx", "file_upload").Html;
+        var form = b.Get(b.Get("/").Doc.QuerySelectorAll("a").First(a => a.TextContent == "企业注册").GetAttribute("href"));
+        string upload = new Uri(form.Url, Regex.Match(form.Html, @"xhr\.open\(""POST"", ""([^""]+)""").Groups[1].Value).AbsolutePath;
+        string licence = Upload(b, upload, "file_upload").Html;
         Assert.StartsWith("1|", licence);
-        b.Get("/ascx/RndNumber.aspx");
+        b.Get(form.Doc.QuerySelector("img[alt=验证码]").GetAttribute("src"));
         string code = b.Cookies.GetCookies(new Uri(site.Url))["yzmCookiestr"].Value.Split('=')[1];
-        return b.Post(b.Get("/company/register/register.aspx"), V("t_Username", user, "T_Email", user + "@example.com", "t_Pwd", "secret1",
+        return b.Post(form, V("t_Username", user, "T_Email", user + "@example.com", "t_Pwd", "secret1",
             "t_Pwd2", "secret1", "t_CompanyName", "公司" + user, "t_qylxr", "张三", "t_qylxmobile", mobile,
             "t_yyzz_msg", licence.Substring(2), "ucode", rightCode ? code : "wrong1"), "btn_register");
     }
@@ -88,6 +91,7 @@ public class CompanyJobsTests
         Assert.EndsWith("/Company/Register/Contact.aspx", contact.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Contains(user, contact.Html);
         Assert.Equal("张三", contact.Doc.QuerySelector("input[name$=t_Contact_Person]").GetAttribute("value"));
+        Assert.Equal(user + "@example.com", contact.Doc.QuerySelector("[id$=l_Contact_Email]").TextContent);
         // The fixed-line number is checked before anything is saved.
         Says(b.Post(contact, V("t_Contact_Fax", "12"), "btn_next_step"), "固话号码格式不正确");
         // Saved, the wizard ends in the back office (~/Company, its folder's Default.aspx).
@@ -98,6 +102,9 @@ public class CompanyJobsTests
         var details = b.Get("/company/profile/default.aspx");
         Assert.Equal("介绍" + user, details.Doc.QuerySelector("textarea[name$=t_Introduce]").TextContent);
         Assert.True(details.Doc.QuerySelector("input[name$='cb_Fuli$1']").HasAttribute("checked"));
+        // The wizard's last step keeps the registered e-mail.
+        var mine = b.Get(details.Doc.QuerySelectorAll("a").First(a => a.TextContent == "联系方式").GetAttribute("href"));
+        Assert.Equal(user + "@example.com", mine.Doc.QuerySelector("input[name$=t_Contact_Email]").GetAttribute("value"));
     }
 
     [Fact]

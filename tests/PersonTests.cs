@@ -582,13 +582,12 @@ public class PersonTests
     [Fact]
     public void A03_recover_a_forgotten_password_by_email()
     {
-        // A seeker registered by phone (user name: the number) with an e-mail in the profile; a company whose
-        // registered e-mail is in its details, not its user name.
+        // A seeker registered by phone (user name: the number) with an e-mail in the profile; a company registered
+        // through the wizard (C01) with an e-mail other than its user name.
         string mobile = Mobile(), email = Unique("a03") + "@example.com", company = Unique("a03c"), cmail = company + "@example.com";
         Register(mobile, "old123");
         site.Sql("update Person_Basemeans set email=@p0 where pname=@p1", email, mobile);
-        site.Db("insert into Company_Login (qyname, qypwd, regtime, isPast, serverTime) values (@p0, @p1, @p2, 1, @p2)", company, Site.Md5("old123"), Site.Date());
-        site.Db("insert into Company_Basemeans (pname, qyemail) values (@p0, @p1)", company, cmail);
+        new CompanyJobsTests(site).Register(new Browser(site), company, Mobile());
 
         var m = new Browser(site);
         var page = m.Get("m/GetPwd.aspx");
