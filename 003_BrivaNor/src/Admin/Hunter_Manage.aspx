@@ -12,7 +12,7 @@
         <table id="hunts">
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
-                <tr><td><%# Eval("id") %></td><td><%# Eval("jobtitle") %></td><td><%# Eval("CompanyName") %></td><td><%# Eval("isPast") %></td><td><a href="Hunter_Manage.aspx?Action=hunter&amp;id=<%# Eval("id") %>">切换状态</a> <a href="Hunter_Manage.aspx?Action=Edit&amp;id=<%# Eval("id") %>&amp;pname=<%# Eval("pname") %>">修改</a> <a href="Hunter_Manage.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
+                <tr><td><%# Eval("id") %></td><td><%# Eval("jobclass") %></td><td><%# Eval("jobtitle") %></td><td><%# Eval("CompanyName") %></td><td><%# Eval("isPast") %></td><td><a href="Hunter_Manage.aspx?Action=hunter&amp;id=<%# Eval("id") %>">切换状态</a> <a href="Hunter_Manage.aspx?Action=Edit&amp;id=<%# Eval("id") %>&amp;pname=<%# Eval("pname") %>">修改</a> <a href="Hunter_Manage.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
         </table>

@@ -9,15 +9,15 @@
 <body>
     <uc:dh ID="dh_child" runat="server" />
     <form method="post" action="addaccounts.aspx?action=add&amp;id=<%= HttpUtility.UrlEncode(Request.QueryString["id"] ?? "") %>">
-        <p>Company: <input type="text" name="hd_name" value="<%= gs.CompanyName %>" /></p>
-        <p>Login: <input type="text" name="hcomp_login" value="<%= gs.login %>" /></p>
-        <p>Password: <input type="password" name="hcomp_pwd" /></p>
-        <p>Head: <input type="text" name="hd_head" value="<%= gs.lxr %>" /></p>
-        <p>Phone: <input type="text" name="hd_phone" value="<%= gs.phone %>" /></p>
-        <p>Mail: <input type="text" name="hd_mail" value="<%= gs.email %>" /></p>
-        <p>Gold (<%= yeJB %>): <input type="text" name="goldcoin_cnt" value="0" /> Silver (<%= yeLB %>): <input type="text" name="lpcoin_cnt" value="0" /></p>
-        <p><%= gold.RemainAmount %> / <%= gold.HunterGold %> <%= JB %> <%= LB %></p>
-        <input type="submit" value="Save" />
+        <p>公司名称：<input type="text" name="hd_name" value="<%= gs.CompanyName %>" /></p>
+        <p>登录名：<input type="text" name="hcomp_login" value="<%= gs.login %>" /></p>
+        <p>密码：<input type="password" name="hcomp_pwd" /></p>
+        <p>联系人：<input type="text" name="hd_head" value="<%= gs.lxr %>" /></p>
+        <p>联系电话：<input type="text" name="hd_phone" value="<%= gs.phone %>" /></p>
+        <p>邮箱：<input type="text" name="hd_mail" value="<%= gs.email %>" /></p>
+        <p>金币（余额<%= yeJB %>）：<input type="text" name="goldcoin_cnt" value="0" /> 银币（余额<%= yeLB %>）：<input type="text" name="lpcoin_cnt" value="0" /></p>
+        <p>金币：<%= gold.RemainAmount %> 银币：<%= gold.HunterGold %> <%= JB %> <%= LB %></p>
+        <input type="submit" value="保存" />
     </form>
 </body>
 </html>

@@ -9,8 +9,8 @@
 <body>
     <form method="post" action="findpwd2.aspx?action=gostep2&amp;Code=<%= md5url %>&amp;loginname=<%= HttpUtility.UrlEncode(Request.QueryString["n"] ?? "") %>">
         <input type="hidden" id="loginname" runat="server" />
-        <p>New password: <input type="password" name="pwd" /></p>
-        <input type="submit" value="Save" />
+        <p>新密码：<input type="password" name="pwd" /></p>
+        <input type="submit" value="保存" />
     </form>
     <p><%= UI.Phone %></p>
     <uc:LPFooter ID="LPFooter" runat="server" />

@@ -9,10 +9,10 @@
 <body>
     <uc:dh ID="dh_child" runat="server" />
     <form method="post" action="pwd.aspx?action=edit">
-        <p>Old: <input type="password" name="user_old_password" /></p>
-        <p>New: <input type="password" name="user_new_password" /></p>
-        <p>Again: <input type="password" name="user_new_password_again" /></p>
-        <input type="submit" value="Save" />
+        <p>老密码：<input type="password" name="user_old_password" /></p>
+        <p>新密码：<input type="password" name="user_new_password" /></p>
+        <p>确认新密码：<input type="password" name="user_new_password_again" /></p>
+        <input type="submit" value="修改" />
     </form>
 </body>
 </html>

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="Default.Master" AutoEventWireup="true" CodeBehind="yuangongList.aspx.cs" Inherits="BrivaNor.lietou_Company.yuangongList" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <form method="get" action="yuangongList.aspx"><input type="text" name="key" /> <input type="hidden" name="status" value="<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["status"] ?? "") %>" /> <input type="submit" value="search" /></form>
+    <form method="get" action="yuangongList.aspx">姓名：<input type="text" name="key" /> <input type="hidden" name="status" value="<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["status"] ?? "") %>" /> <input type="submit" value="搜索" /></form>
     <form method="get" action="yuangongList.aspx"><input type="hidden" name="action" value="guanlianall" />
     <table>
     <asp:Repeater ID="rpList" runat="server">
