@@ -292,7 +292,7 @@ public class AdminTests
     {
         string pname = Company();
         int[] ids = new[] { "甲", "乙" }.Select(t => Convert.ToInt32(site.Sql(
-            "INSERT INTO Hunter_Manage (pname, jobtitle, isPast) VALUES (@p0, @p1, N'申请猎头'); SELECT @@IDENTITY", pname, "猎头职位" + t + pname))).ToArray();
+            "INSERT INTO Hunter_Manage (pname, jobclassid, jobclass, jobtitle, isPast) VALUES (@p0, 1, @p1, N'广东某大型企业', N'申请猎头'); SELECT @@IDENTITY", pname, "猎头职位" + t + pname))).ToArray();
         var b = Admin();
         var list = b.Get("Admin/Hunter_Manage.aspx");
         Assert.Contains("猎头职位甲" + pname, list.Doc.GetElementById("hunts").TextContent);
@@ -550,6 +550,10 @@ public class AdminTests
         Assert.Contains("猎头公司乙" + tag, list.Doc.GetElementById("list").TextContent);
         Assert.Equal("以改变审核状态", System.Text.Json.JsonDocument.Parse(b.Post(list, new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Html).RootElement.GetProperty("msg").GetString());
         Assert.Equal(1, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
+        // 修改 asks for the firm's new password and sends it
+        Assert.Equal("修改完成", SchoolHunterFirmTests.RowForm(b, b.Get("Admin/Hunter/Hunter_Company.aspx"), "pwd", "猎头公司甲" + tag, new() { ["p"] = "np" + tag }));
+        var firm = new Browser(site);
+        Assert.Contains("\"code\":0", firm.Post(firm.Get("lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = "甲" + tag, ["user_pwd"] = "np" + tag }).Html);
         b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]);
         Assert.Equal(ids[1].ToString(), b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
     }

@@ -135,20 +135,19 @@ public class HunterTests
     public void H07_coins()
     {
         var b = Hunter(out string mobile);
-        // a headhunting firm with the consultant's id has coins of its own (its registration's ledger row)
-        site.Sql("INSERT INTO Qygoldmanage (qyname, Amount, RemainAmount, HunterGold, message, addgoldtime, IsAddMoney, hunterType) " +
-            "SELECT CAST(id AS nvarchar(20)), 100, 100, 100, N'firm', getdate(), 1, 1 FROM Hunter_Person WHERE login = @p0", mobile);
+        Assert.Equal("充值完成", SchoolHunterFirmTests.AdminTopUp(site, "猎头顾问", mobile, "20", "jb"));
         var gold = b.Get("/lietou_Person/showGold.aspx");
         Assert.Contains("【新注册猎头】赠送10点金币", gold.Html);
+        string Remain(Page p, string message) => p.Doc.QuerySelectorAll(".item").First(r => r.TextContent.Contains(message)).QuerySelectorAll("td")[2].TextContent;
+        Assert.Equal("30", Remain(gold, "为您充值了 20 金币"));
         int rows = Items(gold);
         site.Sql("UPDATE Hunter_Person SET qiandao = dateadd(day, -2, getdate()) WHERE login = @p0", mobile);
         b.Get("/lietou_Person/index.aspx?action=qiandao");
         gold = b.Get("/lietou_Person/showGold.aspx");
         Assert.Equal(rows + 1, Items(gold));
-        Assert.Contains("签到奖励金币5点", gold.Html);
-        Assert.Contains("gold: 15", gold.Html);
+        Assert.Equal("35", Remain(gold, "签到奖励金币5点"));
         Assert.Equal(0, Items(b.Get("/lietou_Person/showGold.aspx?startTime=" + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"))));
-        Assert.Contains("gold: 15", b.Get("/lietou_Person/buygold.aspx").Html);
+        Assert.Equal("35", b.Get("/lietou_Person/index.aspx").Doc.GetElementById("gold").TextContent);
     }
 
     /// <summary>Two job seekers with a resume each (data of the person role); returns the resume (WillJob) ids.</summary>

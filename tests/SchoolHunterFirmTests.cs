@@ -123,24 +123,55 @@ public class SchoolHunterFirmTests
 
     static string Json(Page p) => Regex.Unescape(p.Html);
 
+    static Page Follow(Browser b, Page page, string text) =>
+        b.Get(new Uri(page.Url, page.Doc.QuerySelectorAll("a").First(a => a.TextContent == text).GetAttribute("href")).ToString());
+
+    /// <summary>A firm registered from the site's start (猎头公司登录, then 注册) and signed in on the sign-in page.</summary>
     Browser Firm(out string login, out string company)
     {
         var b = new Browser(site);
         login = "lt" + Uniq(); company = "Firm" + Uniq();
-        var reg = b.Get("/lietou_Company/reg.aspx");
+        var signIn = Follow(b, b.Get("/"), "猎头公司登录");
+        var reg = Follow(b, signIn, "注册");
         string code = Captcha(b);
         Assert.Contains("\"code\":0", b.Post(reg, new Dictionary<string, string> { ["user_login"] = login, ["hcomp_name"] = company,
             ["user_pwd"] = "p1", ["repassword"] = "p1", ["rand"] = code }).Html);
-        var page = b.Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "p1" });
-        Assert.Contains("\"code\":0", page.Html);
+        Assert.Contains("\"code\":0", b.Post(signIn, new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "p1" }).Html);
         return b;
+    }
+
+    /// <summary>The firm's home: the sign-in page (reloaded by its script after signing in) links 进入猎头公司后台.</summary>
+    static Page Home(Browser b) => Follow(b, Follow(b, b.Get("/"), "猎头公司登录"), "进入猎头公司后台");
+
+    /// <summary>Posts the admin list's form <paramref name="form"/> (pwd, topup) for the row holding <paramref name="row"/>, as the
+    /// row's link (javascript:choose(form, id)) fills it in and the page's script sends it; returns the answer's msg.</summary>
+    internal static string RowForm(Browser b, Page list, string form, string row, Dictionary<string, string> values)
+    {
+        string link = list.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(row)).QuerySelector($"a[href*=\"'{form}'\"]").GetAttribute("href");
+        var f = list.Doc.GetElementById(form);
+        foreach (var other in list.Doc.Forms.Where(o => o != f).ToList()) other.Remove();
+        f.QuerySelector("input[type=hidden]").SetAttribute("value", Regex.Match(link, @"\d+").Value);
+        return System.Text.Json.JsonDocument.Parse(b.Post(list, values).Html).RootElement.GetProperty("msg").GetString();
+    }
+
+    /// <summary>The admin signs in, opens <paramref name="menu"/> (猎头公司, 猎头顾问) from the console's menu and tops up the row
+    /// holding <paramref name="row"/> with <paramref name="amount"/> coins (money jb: 金币, lb: 银币); returns the answer.</summary>
+    internal static string AdminTopUp(Site site, string menu, string row, string amount, string money)
+    {
+        var b = new Browser(site);
+        var form = b.Get("Admin/Default.aspx");
+        b.Get("Admin/ValidateCode.ashx");
+        var main = b.Post(form, new Dictionary<string, string> { ["AdminName"] = "admin", ["AdminPassWord"] = "admin888",
+            ["validate"] = b.Cookies.GetCookies(new Uri(site.Url))["AdminLoginCode"].Value });
+        var left = b.Get(new Uri(main.Url, main.Doc.QuerySelector("frame[name=left]").GetAttribute("src")).ToString());
+        return RowForm(b, Follow(b, left, menu), "topup", row, new() { ["moneytxt"] = amount, ["money"] = money });
     }
 
     [Fact]
     public void F01_register_and_sign_in_firm()
     {
         var b = Firm(out string login, out string company);
-        Assert.Contains(company, b.Get("/lietou_Company/_default.aspx").Html);
+        Assert.Contains(company, Home(b).Doc.QuerySelector("#companyName").TextContent);
         var other = new Browser(site);
         var reg = other.Get("/lietou_Company/reg.aspx");
         string code = Captcha(other);
@@ -177,19 +208,18 @@ public class SchoolHunterFirmTests
     [Fact]
     public void F03_consultant_sub_accounts()
     {
-        var b = Firm(out _, out _);
-        // a consultant with the firm's id has coins of his own
-        site.Sql("INSERT INTO Qygoldmanage (qyname, Amount, RemainAmount, HunterGold, message, addgoldtime, IsAddMoney, hunterType) VALUES (@p0, 100, 100, 100, N'consultant', getdate(), 1, 0)",
-            b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
+        var b = Firm(out string login, out _);
+        Assert.Equal("充值完成", AdminTopUp(site, "猎头公司", login, "10", "jb"));
         string sub = "sub" + Uniq();
         Page Add(string login, string gold) => b.Post(b.Get("/lietou_Company/addaccounts.aspx"), new Dictionary<string, string> { ["hd_name"] = "C" + login,
             ["hcomp_login"] = login, ["hcomp_pwd"] = "x", ["hd_head"] = "H", ["hd_phone"] = "1", ["hd_mail"] = "m@x.test", ["goldcoin_cnt"] = gold, ["lpcoin_cnt"] = "0" });
         Assert.Contains("操作完成", Json(Add(sub, "0")));
-        Assert.Contains("操作完成", Json(Add(sub + "b", "0")));
+        Assert.Contains("操作完成", Json(Add(sub + "b", "4")));
         Assert.Contains("账号或公司名已经存在", Json(Add(sub, "0")));
-        Assert.Contains("金币不够了", Json(Add(sub + "c", "5")));
+        Assert.Contains("金币不够了", Json(Add(sub + "c", "7")));
         var accounts = b.Get("/lietou_Company/accounts.aspx");
-        Assert.Single(accounts.Doc.QuerySelectorAll("#myself .item"));
+        Assert.Equal("6", Assert.Single(accounts.Doc.QuerySelectorAll("#myself .item")).QuerySelectorAll("td")[2].TextContent);
+        Assert.Equal("4", accounts.Doc.QuerySelectorAll("#myCreate .item").First(r => r.TextContent.Contains(sub + "b")).QuerySelectorAll("td")[4].TextContent);
         Assert.Contains(">" + sub + "<", accounts.Html);
         Assert.Contains(">" + sub + "b<", accounts.Html);
         Assert.Contains("新猎头公司注册", b.Get("/lietou_Company/moneyList.aspx").Html);
@@ -236,10 +266,10 @@ public class SchoolHunterFirmTests
         var waiting = b.Get("/lietou_Company/yuangongList.aspx?status=0");
         Assert.Equal(2, Items(waiting));
         Assert.Contains("操作完成", Json(b.Get("/lietou_Company/" + waiting.Doc.QuerySelector(".item a[href*='action=guanlian&']").GetAttribute("href"))));
-        Assert.Contains("hunterCount: 1", b.Get("/lietou_Company/_default.aspx").Html);
+        Assert.Contains("猎头顾问：1", Home(b).Html);
         Assert.Contains("都关联了", Json(Form(b, b.Get("/lietou_Company/yuangongList.aspx?status=0"), "guanlianall", page =>
             { foreach (var box in page.Doc.QuerySelectorAll("input[name=arrayid]")) box.SetAttribute("checked", "checked"); })));
-        Assert.Contains("hunterCount: 2", b.Get("/lietou_Company/_default.aspx").Html);
+        Assert.Contains("猎头顾问：2", Home(b).Html);
         // the firm reviews the newest consultant's certificate
         Assert.Contains("审核完成", Json(Form(b, b.Get("/lietou_Company/yuangongList.aspx?status=1"), "action=shenhe", null, new() { ["sure"] = "congyeSure", ["type"] = "1", ["text"] = "ok " + company })));
         Assert.Contains("ok " + company, other.Get("/lietou_Person/Layer_congye.aspx").Html);
