@@ -82,7 +82,7 @@ public class HunterTests
         Assert.Contains(firm, Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", firm))));
         Assert.Contains("无此公司", Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", "nothing" + firm))));
         Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/certification.aspx", "edit_Company", F("hcompName", firm, "currentTitle", "Partner", "mail", "h@x.test"))));
-        Assert.Contains("company: " + firm, b.Get("/lietou_Person/certification.aspx").Html);
+        Assert.Contains("所在公司：" + firm, b.Get("/lietou_Person/certification.aspx").Html);
         var pwd = b.Get("/lietou_Person/editpwd.aspx");
         foreach (var f in pwd.Doc.Forms.Skip(1).ToList()) f.Remove();
         Assert.Contains("密码错误", b.Post(pwd, F("oldpwd", "bad", "user_pwd", "n1", "ok_new_password", "n1"), "editPwdButton").Html);
@@ -146,22 +146,24 @@ public class HunterTests
         gold = b.Get("/lietou_Person/showGold.aspx");
         Assert.Equal(rows + 1, Items(gold));
         Assert.Contains("签到奖励金币5点", gold.Html);
-        Assert.Contains("gold: 15", gold.Html);
+        Assert.Contains("金币：15", gold.Html);
         Assert.Equal(0, Items(b.Get("/lietou_Person/showGold.aspx?startTime=" + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"))));
-        Assert.Contains("gold: 15", b.Get("/lietou_Person/buygold.aspx").Html);
+        Assert.Contains("金币：15", b.Get("/lietou_Person/buygold.aspx").Html);
     }
 
-    /// <summary>Two job seekers with a resume each (data of the person role); returns the resume (WillJob) ids.</summary>
+    /// <summary>Two job seekers with a resume each (data of the person role; A: industry and job 2 in city 3, B: 5 in 6);
+    /// returns the resume (WillJob) ids.</summary>
     int[] Seekers(string tag)
     {
         site.Sql("INSERT INTO CanGoWorkStatus (CanGoWorkStatus_ID, name) SELECT 1, N'随时' WHERE NOT EXISTS (SELECT 1 FROM CanGoWorkStatus WHERE CanGoWorkStatus_ID = 1)");
         var ids = new List<int>();
-        foreach (var n in new[] { "A", "B" })
+        foreach (var (n, dic) in new[] { ("A", 2), ("B", 5) })
         {
             string pname = "p" + n + tag;
             site.Sql("INSERT INTO Person_Login (username, userpwd) VALUES (@p0, 'x');" +
                 "INSERT INTO Person_Basemeans (pname, realname, Professional, workhis, studyhis, EducationTypeID, Birthday, LatestUpdate) VALUES (@p0, @p1, @p2, '', '', 6, '1990-01-01', getdate());" +
-                "INSERT INTO WillJob (pname, status, IsStop, CanGoWorkStatus, ExperienceID, SalaryTypeID, AddTime, LatestUpdate) VALUES (@p0, 0, 0, 1, 1, 1, getdate(), getdate())", pname, "Name" + n + tag, "Prof" + tag);
+                "INSERT INTO WillJob (pname, status, IsStop, CanGoWorkStatus, ExperienceID, SalaryTypeID, TradeID, JobID, WorkCityID, AddTime, LatestUpdate) VALUES (@p0, 0, 0, 1, 1, 1, @p3, @p3, @p3 + 1, getdate(), getdate())",
+                pname, "Name" + n + tag, "Prof" + tag, dic);
             ids.Add(Convert.ToInt32(site.Sql("SELECT id FROM WillJob WHERE pname = @p0", pname)));
         }
         return ids.ToArray();
@@ -180,9 +182,20 @@ public class HunterTests
         var b = Hunter(out string mobile);
         string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
         int[] seekers = Seekers(tag);
-        var found = b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=" + tag);
-        Assert.Equal(2, Items(found));
-        Assert.Equal(0, Items(b.Get("/lietou_Person/searchWillJob_res.aspx?button=search&keys=none" + tag)));
+        var search = b.Get(b.Get("/lietou_Person/index.aspx").Doc.QuerySelectorAll("a").First(a => a.TextContent == "搜索简历").GetAttribute("href"));
+        foreach (var (picker, item) in new[] { ("行业", "计算机软件"), ("职位类别", "软件工程师"), ("工作地区", "深圳") })
+        {   // the picker's list as its script fetches it; 确定 writes the ticked item into the hidden fields
+            var box = search.Doc.QuerySelector($"a.uc_popdiv_open[title='{picker}']").ParentElement;
+            var cb = b.Get(box.QuerySelector("a").GetAttribute("href")).Doc.QuerySelectorAll("input.cb").First(i => i.GetAttribute("text") == item);
+            box.QuerySelector("input[id$=hd_Value]").SetAttribute("value", cb.GetAttribute("value"));
+            box.QuerySelector("input[id$=hd_Text]").SetAttribute("value", item);
+        }
+        search.Doc.QuerySelector("input[name=keys]").SetAttribute("value", tag);
+        var form = search.Doc.Forms[0]; // method="get": the browser sends its fields in the address
+        var fields = form.Elements.Where(e => e.HasAttribute("name") && e.GetAttribute("type") != "submit")
+            .Select(e => KeyValuePair.Create(e.GetAttribute("name"), e is AngleSharp.Html.Dom.IHtmlSelectElement s ? s.Value : ((AngleSharp.Html.Dom.IHtmlInputElement)e).Value));
+        var found = b.Get(new Uri(search.Url, form.GetAttribute("action")) + "?" + string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
+        Assert.Equal("NameA" + tag, found.Doc.QuerySelectorAll(".item a").Single(a => a.TextContent.Contains(tag)).TextContent);
         string follow = found.Doc.QuerySelectorAll(".item").First(i => i.TextContent.Contains("NameA" + tag)).QuerySelector("a[href*='action=gz']").GetAttribute("href");
         Assert.Contains("关注成功", Json(b.Get("/lietou_Person/" + follow)));
         Assert.Contains("已经关注过此人了", Json(b.Get("/lietou_Person/" + follow)));
@@ -221,7 +234,7 @@ public class HunterTests
         var mine = b.Get("/lietou_Person/ztMyList.aspx");
         Assert.Equal(1, Items(mine));
         Assert.Contains("Post" + tag, mine.Html);
-        Assert.Contains("gold: 20", b.Get("/lietou_Person/showGold.aspx").Html);
+        Assert.Contains("金币：20", b.Get("/lietou_Person/showGold.aspx").Html);
         // a job of the consultant's recommended to a job seeker
         Assert.Contains("推荐完成", Json(Submit(b, "/lietou_Person/Layer_tuijian.aspx?pageID=" + seekers[0], "action=tj", F("ddlID", "1", "ddlval", "Post", "message_context", "Hi"))));
     }

@@ -14,7 +14,7 @@
     </form>
     <form method="post" action="GroupWindow.aspx?action=zf">
         <input type="text" name="arr" /> <input type="text" name="WillJobID" value="WillJobID=<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["WillJobID"] ?? "") %>" />
-        <input type="submit" value="zf" />
+        <input type="submit" value="转发" />
     </form>
 </body>
 </html>

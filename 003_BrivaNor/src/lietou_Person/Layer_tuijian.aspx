@@ -13,7 +13,7 @@
     <form method="post" action="Layer_tuijian.aspx?action=tj" onsubmit="var d=document.getElementById('tj_ddl');this.ddlID.value=d.value;this.ddlval.value=d.options[d.selectedIndex].text;">
         <input type="text" name="pageID" value="<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["pageID"] ?? "") %>" /> <input type="text" name="pname" />
         <input type="hidden" name="ddlID" /> <input type="hidden" name="ddlval" /> <textarea name="message_context"></textarea>
-        <input type="submit" value="tj" />
+        <input type="submit" value="推荐" />
     </form>
 </body>
 </html>

@@ -2,6 +2,6 @@
 <%@ Register Src="ascx/renzhen_dh.ascx" TagPrefix="uc" TagName="renzhen_dh" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:renzhen_dh ID="renzhen_dh" runat="server" />
-    <p><%= model.UserName %> gold: <%= gold.RemainAmount %> silver: <%= gold.HunterGold %></p>
-    <p><a href="showGold.aspx">showGold</a></p>
+    <p><%= model.UserName %> 金币：<%= gold.RemainAmount %> 银币：<%= gold.HunterGold %></p>
+    <p><a href="showGold.aspx">金币记录</a></p>
 </asp:Content>

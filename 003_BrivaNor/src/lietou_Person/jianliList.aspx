@@ -7,7 +7,7 @@
         <ItemTemplate><a class="group" href="jianliList.aspx?group=<%# Eval("id") %>"><%# Eval("name") %></a> </ItemTemplate>
     </asp:Repeater>
     <asp:Repeater ID="jobList" runat="server">
-        <ItemTemplate><p class="item"><a href="/PersonHome/Resume.aspx?id=<%# Eval("WillJobID") %>"><%# Eval("realname") %></a> <%# Eval("ename") %> <%# Eval("phone") %> <%# birthday() %> <%# workhis() %> <%# Education() %> <a href="GroupWindow.aspx?WillJobID=<%# Eval("WillJobID") %>">GroupWindow</a> <span class="qid"><%# Eval("qid") %></span></p></ItemTemplate>
+        <ItemTemplate><p class="item"><a href="/PersonHome/Resume.aspx?id=<%# Eval("WillJobID") %>"><%# Eval("realname") %></a> <%# Eval("ename") %> <%# Eval("phone") %> <%# birthday() %> <%# workhis() %> <%# Education() %> <a href="GroupWindow.aspx?WillJobID=<%# Eval("WillJobID") %>">转发给同事</a> <span class="qid"><%# Eval("qid") %></span></p></ItemTemplate>
     </asp:Repeater>
     <select name="GroupID">
     <asp:Repeater ID="grouplayerList" runat="server">
@@ -21,6 +21,6 @@
     <%= paging %>
     <%= _url %>
     </div>
-    <form method="post" action="jianliList.aspx?action=create"><input type="text" name="groupName" /> <input type="submit" value="create" /></form>
-    <form method="get" action="jianliList.aspx"><input type="text" name="search" /> <input type="submit" value="search" /></form>
+    <form method="post" action="jianliList.aspx?action=create"><input type="text" name="groupName" /> <input type="submit" value="创建分组" /></form>
+    <form method="get" action="jianliList.aspx"><input type="text" name="search" /> <input type="submit" value="搜索" /></form>
 </asp:Content>

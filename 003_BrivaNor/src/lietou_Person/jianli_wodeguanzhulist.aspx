@@ -17,6 +17,6 @@
     <div>
     <%= paging %>
     </div>
-    <form method="post" action="jianli_wodeguanzhulist.aspx?action=create"><input type="text" name="name" /> <input type="submit" value="create" /></form>
+    <form method="post" action="jianli_wodeguanzhulist.aspx?action=create"><input type="text" name="name" /> <input type="submit" value="创建分组" /></form>
     <form method="post" action="jianli_wodeguanzhulist.aspx"><input type="text" name="beizhuid" /> <input type="text" name="rc_context" /> <input type="submit" name="beizhusubmit" value="确定" /></form>
 </asp:Content>

@@ -17,7 +17,7 @@
         <input type="text" name="qyname" value="<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["qyname"] ?? "") %>" />
         <input type="text" name="postID" value="<%= HttpUtility.HtmlAttributeEncode(Request.QueryString["postID"] ?? "") %>" />
         <input type="text" name="willjobID" />
-        <input type="submit" value="tjtoCompany" />
+        <input type="submit" value="推荐给企业" />
     </form>
     <div>
     <%= paging %>

@@ -7,19 +7,19 @@
 </head>
 <body>
     <form method="post" action="login.aspx?action=login">
-        <p>Login: <input type="text" name="user_login" /></p>
-        <p>Password: <input type="password" name="user_pwd" /></p>
-        <p>Code: <input type="text" name="yzm_input" /> <img src="/ascx/RndNumber.aspx" alt="" /></p>
-        <input type="submit" value="Login" />
+        <p>用户名：<input type="text" name="user_login" /></p>
+        <p>密码：<input type="password" name="user_pwd" /></p>
+        <p>验证码：<input type="text" name="yzm_input" /> <img src="/ascx/RndNumber.aspx" alt="" /></p>
+        <input type="submit" value="登录" />
     </form>
     <form method="post" action="login.aspx?action=sendYZM">
-        <p>Mobile: <input type="text" name="user_mobile" /> <input type="submit" value="sendYZM" /></p>
+        <p>手机号码：<input type="text" name="user_mobile" /> <input type="submit" value="发送验证码" /></p>
     </form>
     <form method="post" action="login.aspx?action=zhuce">
-        <p>Mobile: <input type="text" name="user_mobile" /></p>
-        <p>SMS code: <input type="text" name="verifyCode" /></p>
-        <p>Password: <input type="password" name="user_pwd" /></p>
-        <input type="submit" value="Register" />
+        <p>手机号码：<input type="text" name="user_mobile" /></p>
+        <p>手机短信验证码：<input type="text" name="verifyCode" /></p>
+        <p>密码：<input type="password" name="user_pwd" /></p>
+        <input type="submit" value="注册" />
     </form>
     <p><%= UI.Phone %></p>
 </body>

@@ -4,7 +4,7 @@
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:zt_LeftDH ID="zt_LeftDH" runat="server" />
     <asp:Repeater ID="ztList" runat="server">
-        <ItemTemplate><p class="item"><a href="/CompanyHome/Post.aspx?id=<%# Eval("iid") %>"><%# Eval("zpzw") %></a> <%# Eval("CompanyName") %> <%# Eval("money") %> <%# statusCount(0) %> <a href="ztMyList.aspx?action=look&amp;ztID=<%# Eval("iid") %>">look</a></p></ItemTemplate>
+        <ItemTemplate><p class="item"><a href="/CompanyHome/Post.aspx?id=<%# Eval("iid") %>"><%# Eval("zpzw") %></a> <%# Eval("CompanyName") %> <%# Eval("money") %> <%# statusCount(0) %> <a href="ztMyList.aspx?action=look&amp;ztID=<%# Eval("iid") %>">查看</a></p></ItemTemplate>
     </asp:Repeater>
     <div>
     <%= paging %>
