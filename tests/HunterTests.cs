@@ -194,7 +194,7 @@ public class HunterTests
         var form = search.Doc.Forms[0]; // method="get": the browser sends its fields in the address
         var fields = form.Elements.Where(e => e.HasAttribute("name") && e.GetAttribute("type") != "submit")
             .Select(e => KeyValuePair.Create(e.GetAttribute("name"), e is AngleSharp.Html.Dom.IHtmlSelectElement s ? s.Value : ((AngleSharp.Html.Dom.IHtmlInputElement)e).Value));
-        var found = b.Get(new Uri(search.Url, form.GetAttribute("action")) + "?" + string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
+        var found = b.Get(new Uri(search.Url, form.GetAttribute("action")) + "?" + string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value ?? ""))));
         Assert.Equal("NameA" + tag, found.Doc.QuerySelectorAll(".item a").Single(a => a.TextContent.Contains(tag)).TextContent);
         string follow = found.Doc.QuerySelectorAll(".item").First(i => i.TextContent.Contains("NameA" + tag)).QuerySelector("a[href*='action=gz']").GetAttribute("href");
         Assert.Contains("关注成功", Json(b.Get("/lietou_Person/" + follow)));
