@@ -442,7 +442,7 @@ public class CompanyJobsTests
         // A seeker (P01/P02 rows) saves an old-form resume: sign in, the old pages' start (P02), basic data, its 求职意向 link.
         string seeker = Unique("sk"), name = Unique("才");
         site.Sql("insert into Person_Login (username, userpwd, regtime, status) values (@p0, @p1, getdate(), 1);" +
-            "insert into Person_Basemeans (pname, realname, Sex, [Year], studylevel, studyhis, nengli, workhis, personintro) values (@p0, @p2, '女', '25', '本科', 'a', 'b', 'c', 'd')",
+            "insert into Person_Basemeans (pname, realname, Sex, [Year], studylevel, studyhis, nengli, workhis, personintro, EducationTypeID, WorkYears) values (@p0, @p2, '女', '25', '本科', 'a', 'b', 'c', 'd', 5, 2)",
             seeker, Site.Md5("secret1"), name);
         var s = new Browser(site);
         s.Post(s.Get("/login.aspx"), V("username", seeker, "password", "secret1", "RadioButtonList1", "user"), "ImageButton1");
@@ -463,6 +463,14 @@ public class CompanyJobsTests
         var found = b.Post(search, filters, "Button1");
         Assert.EndsWith("/search_Personzl2.aspx", found.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Contains(name, found.Html);
+        // The old form's row reads on the newer pages too (issue 33): the result's resume page, the talent lists, the seeker's 我的简历.
+        string resume = found.Doc.Links.First(a => a.TextContent == name).GetAttribute("href");
+        Assert.Contains("<h1>" + name, b.Get(resume).Html);
+        var talent = b.Get(b.Get("/").Doc.Links.First(a => a.TextContent == "找人才").GetAttribute("href"));
+        Assert.Contains(name, talent.Html);
+        foreach (var list in new[] { "最新简历", "兼职人才" })
+            Assert.Equal(HttpStatusCode.OK, b.Get(talent.Doc.Links.First(a => a.TextContent == list).GetAttribute("href")).Status);
+        Assert.Contains("Edit.aspx?" + resume.Split('?')[1] + "\"", s.Get(s.Get("/person/default.aspx").Doc.Links.First(a => a.TextContent == "我的简历").GetAttribute("href")).Html);
         filters["RadioButtonList1"] = "男";
         Assert.DoesNotContain(name, b.Post(search, filters, "Button1").Html);
         Assert.Contains(name, b.Post(search, V("TextBox1", name), "Button2").Html);

@@ -488,7 +488,7 @@ namespace BrivaNor.PersonHome
             else
             {
                 this.resume_add_time = Convert.ToDateTime(dtresumes.Rows[0]["LatestUpdate"]);
-                goldWill = String.IsNullOrEmpty( dtresumes.Rows[0]["status"].ToString())?0:int.Parse( dtresumes.Rows[0]["status"].ToString());
+                int.TryParse(dtresumes.Rows[0]["status"].ToString(), out goldWill);
                 qzyx.DataSource = dtresumes;
                 qzyx.DataBind();
             }

@@ -362,7 +362,7 @@ namespace BrivaNor.BLL.Person
                     SalaryTypeID = Convert.ToInt32(DR["SalaryTypeID"]),
                     SalaryTypeName = DR["SalaryTypeName"].ToString(),
                     Sex = DR["Sex"].ToString(),
-                    Status = (ResumeStatus)Convert.ToInt32(DR["Status"]),
+                    Status = (ResumeStatus)(int.TryParse(DR["Status"].ToString(), out int status) ? status : 0),
                     WorkCityID = Convert.ToInt32(DR["WorkCityID"]),
                     WorkCityName = DR["WorkCityName"].ToString(),
                     AddTime = Convert.ToDateTime(DR["AddTime"]),
