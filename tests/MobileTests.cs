@@ -287,6 +287,7 @@ public class MobileTests
         site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast, WillJobID) VALUES (@p0, @p1, @p2, 'Company', 0, @p3)", user, ids[1], tag, resume);
         var apply = b.Get("m/person/job/apply.aspx");
         Assert.Contains("职位甲" + tag, apply.Html);
+        Assert.Contains("申请中", apply.Html);
         Assert.DoesNotContain("职位乙" + tag, apply.Html);
         var fav = b.Get("m/person/job/favorite.aspx");
         Assert.Contains("职位乙" + tag, fav.Html);

@@ -268,7 +268,7 @@ public class PersonTests
         page = b.Get("Person/Job/Apply.aspx");
         var rows = page.Doc.QuerySelectorAll("span.apply").Select(x => x.TextContent).ToList();
         Assert.Equal(2, rows.Count);
-        Assert.Contains(rows, r => r.Contains("会计") && r.Contains(company + "有限公司"));
+        Assert.Contains(rows, r => r.Contains("会计") && r.Contains(company + "有限公司") && r.Contains("申请中"));
         Assert.Contains(rows, r => r.Contains("出纳"));
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.apply"));
@@ -318,8 +318,8 @@ public class PersonTests
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "接受面试") });
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "拒绝邀请", 1) });
         var rows = page.Doc.QuerySelectorAll("span.invitation").Select(x => x.TextContent).ToList();
-        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+20\s"));
-        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+21\s"));
+        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+同意面试\s"));
+        Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+拒绝面试\s"));
     }
 
     [Fact]

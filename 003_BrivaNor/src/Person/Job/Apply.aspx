@@ -8,7 +8,7 @@
             <asp:TemplateField HeaderText="已申请的职位">
                 <ItemTemplate>
                     <span class="apply"><a href="/companyhome/post.aspx?pn=<%# Eval("CompanyPName") %>&amp;id=<%# Eval("PostID") %>"><%# Eval("PostName") %></a>
-                    <a href="/companyhome/company.aspx?pn=<%# Eval("CompanyPName") %>"><%# Eval("CompanyName") %></a> <%# Eval("Status") %> <%# Eval("AddTime") %> <%# Eval("CompanyMsg") %></span>
+                    <a href="/companyhome/company.aspx?pn=<%# Eval("CompanyPName") %>"><%# Eval("CompanyName") %></a> <%# BrivaNor.BLL.CommonFunction.Data.EnumHelper.GetEnumDescription(Eval("Status")) %> <%# Eval("AddTime") %> <%# Eval("CompanyMsg") %></span>
                     <asp:LinkButton ID="btn_delete" runat="server" CommandName="_Delete" CommandArgument='<%# Eval("ID") %>' Text="删除" />
                 </ItemTemplate>
             </asp:TemplateField>

@@ -8,7 +8,7 @@
             <asp:TemplateField HeaderText="面试邀请">
                 <ItemTemplate>
                     <span class="invitation"><a href="/companyhome/post.aspx?pn=<%# Eval("CompanyPName") %>&amp;id=<%# Eval("PostID") %>"><%# Eval("PostName") %></a>
-                    <a href="/companyhome/company.aspx?pn=<%# Eval("CompanyPName") %>"><%# Eval("CompanyName") %></a> <%# (int)Eval("Status") %> <%# Eval("AddTime") %> <%# Eval("CompanyMsg") %></span>
+                    <a href="/companyhome/company.aspx?pn=<%# Eval("CompanyPName") %>"><%# Eval("CompanyName") %></a> <%# BrivaNor.BLL.CommonFunction.Data.EnumHelper.GetEnumDescription(Eval("Status")) %> <%# Eval("AddTime") %> <%# Eval("CompanyMsg") %></span>
                     <asp:LinkButton ID="btn_agree" runat="server" CommandName="_Agree" CommandArgument='<%# Eval("ID") %>' Text="接受面试" />
                     <asp:LinkButton ID="btn_reject" runat="server" CommandName="_Reject" CommandArgument='<%# Eval("ID") %>' Text="拒绝邀请" />
                 </ItemTemplate>

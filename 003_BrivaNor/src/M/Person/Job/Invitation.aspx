@@ -9,7 +9,7 @@
                 <ItemTemplate>
                     <a href="/m/post/details.aspx?pn=<%# Eval("CompanyPName") %>&id=<%# Eval("PostID") %>"><%# Eval("PostName") %></a>
                     <a href="/m/post/company.aspx?pn=<%# Eval("CompanyPName") %>"><%# Eval("CompanyName") %></a>
-                    <%# Eval("AddTime", "{0:yyyy-MM-dd}") %> <%# Eval("Status") %> <%# Eval("CompanyMsg") %>
+                    <%# Eval("AddTime", "{0:yyyy-MM-dd}") %> <%# BrivaNor.BLL.CommonFunction.Data.EnumHelper.GetEnumDescription(Eval("Status")) %> <%# Eval("CompanyMsg") %>
                     <asp:Button ID="btn_agree" runat="server" Text="接受" CommandName="_Agree" CommandArgument='<%# Eval("ID") %>' />
                     <asp:Button ID="btn_reject" runat="server" Text="拒绝" CommandName="_Reject" CommandArgument='<%# Eval("ID") %>' />
                 </ItemTemplate>
