@@ -11,7 +11,7 @@
     <form id="form1" runat="server">
         <asp:Repeater ID="RB1" runat="server">
             <ItemTemplate>
-            <h1><%# Eval("prealname") %></h1><div><%# Eval("JobPostText") %></div>
+            <h1><%# Eval("realname") %></h1><div><%# s_userJob %></div>
         </ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="qzyx" runat="server">
