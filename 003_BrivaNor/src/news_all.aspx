@@ -14,7 +14,7 @@
         <asp:TreeView ID="TreeView1" runat="server" />
         <asp:DropDownList ID="DropDownList1" runat="server"><asp:ListItem Value="title">标题</asp:ListItem><asp:ListItem Value="content">内容</asp:ListItem></asp:DropDownList>
         <asp:TextBox ID="TextBox1" runat="server" />
-        <asp:Button ID="SearchArticle_Button" runat="server" Text="SearchArticle_Button" OnClick="SearchArticle_Button_Click" />
+        <asp:Button ID="SearchArticle_Button" runat="server" Text="搜索" OnClick="SearchArticle_Button_Click" />
         <asp:Repeater ID="lefttop" runat="server">
             <ItemTemplate>
             <div><a href="/news/news.aspx?id=<%# Eval("id") %>.html"><%# Eval("title") %></a></div>

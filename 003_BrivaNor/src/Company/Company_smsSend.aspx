@@ -14,7 +14,7 @@
         <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:CheckBoxList ID="CheckBoxList1" runat="server"><asp:ListItem Value="s">收到应聘时短信通知我</asp:ListItem><asp:ListItem Value="f">收到留言时短信通知我</asp:ListItem></asp:CheckBoxList>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

@@ -20,7 +20,7 @@
         <asp:TextBox ID="TextBox5" runat="server" />
         <asp:TextBox ID="TextBox6" runat="server" />
         <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="TextBox6" ControlToCompare="TextBox5" ErrorMessage="两次密码不一致" Display="Dynamic" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="修改密码" OnClick="Button1_Click" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
 </body>

@@ -14,7 +14,7 @@
         <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
         <uc:LeftDH ID="LeftPage" runat="server" />
         <asp:TextBox ID="TextBox2" runat="server" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="发送" OnClick="Button1_Click" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

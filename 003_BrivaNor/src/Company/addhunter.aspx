@@ -26,7 +26,7 @@
         <asp:DropDownList ID="jobxz" runat="server"><asp:ListItem>全职</asp:ListItem><asp:ListItem>兼职</asp:ListItem></asp:DropDownList>
         <textarea id="FreeTextBox1" runat="server"></textarea>
         <textarea id="FreeTextBox2" runat="server"></textarea>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="提 交" OnClick="Button1_Click" />
         <asp:Panel ID="P2" runat="server">
         </asp:Panel>
         <table><tr><th>职位</th><th>添加时间</th><th>操作</th></tr>

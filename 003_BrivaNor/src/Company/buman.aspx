@@ -18,7 +18,7 @@
             <ItemTemplate><tr><td><%# Eval("bumen_name") %></td><td><%# Eval("addtime") %></td></tr></ItemTemplate>
         </asp:Repeater>
         </table>
-        <asp:Button ID="del_Button1" runat="server" Text="del_Button1" OnClick="del_Button1_Click" />
+        <asp:Button ID="del_Button1" runat="server" Text="删除" OnClick="del_Button1_Click" />
         <div id="paging" runat="server"></div>
         <uc:ascx_PageFooter ID="PageFooter1" runat="server" />
     </form>

@@ -33,7 +33,7 @@
         <asp:TextBox ID="TextBox9" runat="server" />
         <asp:TextBox ID="TextBox10" runat="server" />
         <asp:TextBox ID="TextBox11" runat="server" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="提 交" OnClick="Button1_Click" />
         <asp:Label ID="Label1" runat="server" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>

@@ -19,8 +19,8 @@
         </asp:Repeater>
         </table>
         <div id="paging" runat="server"></div>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
-        <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+        <asp:Button ID="Button1" runat="server" Text="发送面试通知" OnClick="Button1_Click" />
+        <asp:Button ID="Button2" runat="server" Text="发送拒绝通知" OnClick="Button2_Click" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

@@ -14,7 +14,7 @@
         <uc:ascx_PageTop2 ID="PageTop2" runat="server" />
         <uc:LeftDH ID="LeftPage" runat="server" />
         <textarea id="Article_Text" runat="server"></textarea>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="更新模板" OnClick="Button1_Click" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

@@ -16,7 +16,7 @@
         <asp:TextBox ID="TextBox1" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" />
         <input id="File1" runat="server" type="file" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click1" />
+        <asp:Button ID="Button1" runat="server" Text="上传" OnClick="Button1_Click1" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
     <div>

@@ -19,7 +19,7 @@
             </ItemTemplate>
         </asp:Repeater>
         <div id="paging" runat="server"></div>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="发送拒绝通知" OnClick="Button1_Click" />
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
     </form>
 </body>
