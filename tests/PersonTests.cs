@@ -373,6 +373,7 @@ public class PersonTests
         page = b.Get("Person/reg_Basemeans.aspx");
         Assert.Equal("王五", page.Doc.QuerySelector("input[name$=TextBox1]").GetAttribute("value"));
         Assert.Equal("清华大学", page.Doc.QuerySelector("input[name$=TextBox8]").GetAttribute("value"));
+        Assert.Equal("发送拒绝通知", Follow(b, page, "应聘记录").Doc.QuerySelector("input[name$=Button1]").GetAttribute("value"));
     }
 
     /// <summary>A company account of C01 (verified by the admin), signed in through /login.aspx.</summary>
