@@ -26,6 +26,7 @@
         <asp:Repeater ID="RB1" runat="server">
             <ItemTemplate>
             <div>姓名 <%# Eval("realname") %> 性别 <%# Eval("Sex") %> 学历 <%# Eval("EducationTypeName") %> 专业 <%# Eval("Professional") %> 出生 <%# Eval("Birthday", "{0:yyyy-MM}") %></div>
+            <%# Eval("videoApp") as bool? == true ? "<div class=\"video\"><video src=\"" + Eval("videourl") + "\" controls=\"controls\"></video></div>" : "" %>
         </ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="qzyx" runat="server">
