@@ -59,14 +59,21 @@ public class VisitorTests
         // opened bare, the old lists open: every job, the resume list with its count
         Assert.Contains("职位plain" + tag, b.Get("Default_search2.aspx").Html);
         Assert.Matches(@"共\s*<span id=""LbRecord"">\d+</span>\s*条", b.Get("Default_search.aspx").Html);
-        // the home page's 搜索职位 box and the company page's link search jobs
+        // the home page's 搜索职位 box searches jobs
         var box = b.Get("").Doc.QuerySelector("form#search");
-        var found = b.Get(box.GetAttribute("action") + "?" + box.QuerySelector("input[type=text]").GetAttribute("name") + "=plain" + tag);
+        Page Search(string key) => b.Get(box.GetAttribute("action") + "?" + box.QuerySelector("input[type=text]").GetAttribute("name") + "=" + key);
+        var found = Search("plain" + tag);
         Assert.Contains("职位plain" + tag, found.Html);
         Assert.DoesNotContain("职位urgent" + tag, found.Html);
-        site.Sql("UPDATE invite_info SET qyname2=@p1 WHERE qyname=@p0", tag, "公司" + tag); // as the company's posting leaves it
-        var company = b.Get("CompanyHome/Company.aspx?pn=" + tag);
-        Assert.Contains("职位urgent" + tag, b.Get(company.Doc.Links.First(a => a.TextContent == "搜索该公司的全部职位").GetAttribute("href")).Html);
+        // a company posts a job through its posting pages (C06); the box finds it, and the company's page (linked
+        // from the results) lists its jobs by its 搜索该公司的全部职位
+        var co = CompanySignedIn("cp" + tag, 0, 0);
+        var desk = co.Get("login.aspx"); // a signed-in company is sent on to its dashboard
+        co.Post(Follow(co, Follow(co, desk, "我的账号"), "部门管理"), new Dictionary<string, string> { ["t_name"] = "人事部" }, "btn_save");
+        co.Post(Follow(co, Follow(co, desk, "职位管理"), "发布新职位"), new Dictionary<string, string> { ["t_PostName"] = "会计" + tag, ["DDL_JobTree$hd_Value"] = "1",
+            ["DDL_JobType$hd_Value"] = "1", ["t_PersonNum"] = "2", ["t_AgeMin"] = "20", ["t_AgeMax"] = "40", ["DDL_Edu$hd_Value"] = "1", ["DDL_Exp$hd_Value"] = "1",
+            ["DDL_WorkCity$hd_Value"] = "1", ["DDL_SalaryType$hd_Value"] = "1", ["t_Other"] = "负责账务" }, "btn_save");
+        Assert.Contains("会计" + tag, Follow(b, Follow(b, Search("会计" + tag), "cp" + tag), "搜索该公司的全部职位").Html);
         var list = b.Get("Default_search2.aspx?s5=" + tag);
         Assert.Contains("职位urgent" + tag, list.Html);
         Assert.Contains("职位plain" + tag, list.Html);
@@ -337,18 +344,23 @@ public class VisitorTests
     [Fact]
     public void V13_HRTools()
     {
-        var tools = new Browser(site).Get("HRTool/Default.aspx");
+        var visitor = new Browser(site);
+        var tools = Follow(visitor, visitor.Get(""), "HR工具");
         Assert.Contains("职位说明书范本", tools.Html);
         Assert.Contains("劳动合同范本", tools.Html);
         var b = PersonSignedIn("hr" + tag);
         CompanyWithPosts(tag);
         int job = Convert.ToInt32(site.Sql("SELECT max(id) FROM JobTree WHERE pid<>0")), city = Convert.ToInt32(site.Sql("SELECT max(id) FROM FromTree WHERE pid<>0"));
         site.Sql("UPDATE invite_info SET zpzwid=@p1, zpfromid=@p2, SalaryTypeID=7 WHERE qyname=@p0", tag, job, city);
-        var report = b.Post(b.Get("Person/Tools/SalaryReport.aspx"), new Dictionary<string, string> { ["DDL_JobTree$hd_Value"] = job.ToString(), ["DDL_City$hd_Value"] = city.ToString() }, "btn_save");
+        // the seeker's back office (where /login.aspx sends a signed-in seeker) links the report
+        var report = b.Post(Follow(b, b.Get("login.aspx"), "薪酬报告"), new Dictionary<string, string> { ["DDL_JobTree$hd_Value"] = job.ToString(), ["DDL_City$hd_Value"] = city.ToString() }, "btn_save");
         // the report shows the statistics page's salary chart for that post and place
         var chart = b.Get(report.Doc.QuerySelector("#salary_chart").GetAttribute("src"));
         Assert.Contains("<set name='8000以上' value='2'", chart.Html);
     }
+
+    /// <summary>Follows the link with this text on the page.</summary>
+    Page Follow(Browser b, Page page, string text) => b.Get(page.Doc.Links.First(a => a.TextContent.Trim() == text).GetAttribute("href"));
 
     /// <summary>A job seeker signed in through /login.aspx (the salary report is in the person area).</summary>
     Browser PersonSignedIn(string pname)
@@ -426,8 +438,11 @@ public class VisitorTests
     public void V15_Videos()
     {
         // a seeker and a company upload their videos from their video pages; the admin recommends both (AD16)
+        // and approves the seeker's once the unapproved video is seen not to show
         Seeker("vp" + tag, "视频人" + tag);
-        Assert.Matches(@"^\d+\.mp4$", UploadVideo(SignIn("person", "vp" + tag), "Person/Profile/VCR.aspx", "cv.mp4"));
+        var seeker = SignIn("person", "vp" + tag);
+        string file = UploadVideo(seeker, Follow(seeker, seeker.Get("login.aspx"), "视频简历").Url.ToString(), "cv.mp4");
+        Assert.Matches(@"^\d+\.mp4$", file);
         // the company's row comes from its address box (the handler's given insert fits no Video table that also holds
         // VideoUrl and Approved), and the upload then points it at the stored file
         var company = CompanySignedIn("vc" + tag, 0, 0);
@@ -436,15 +451,22 @@ public class VisitorTests
         company.Post(vcr, new Dictionary<string, string> { [vcr.Doc.QuerySelector("input[id$=t_VideoUrl]").GetAttribute("name")] = "intro.flv", [save + ".x"] = "1", [save + ".y"] = "1" });
         Assert.Equal("1", UploadVideo(company, "Company/Profile/VCR.aspx", "intro.flv"));
         var admin = AdminSignedIn();
-        foreach (string user in new[] { "vp" + tag, "vc" + tag })
+        void Moderate(string user, string action)
         {
             var row = admin.Get("Admin/VideoManage.aspx").Doc.QuerySelectorAll("#videos tr").First(r => r.TextContent.Contains(user));
-            admin.Get("Admin/" + row.QuerySelectorAll("a").First(a => a.TextContent == "推荐").GetAttribute("href"));
+            admin.Get("Admin/" + row.QuerySelectorAll("a").First(a => a.TextContent == action).GetAttribute("href"));
         }
+        Moderate("vp" + tag, "推荐");
+        Moderate("vc" + tag, "推荐");
         var b = new Browser(site);
-        var page = b.Get("Video/VideoDefault.aspx");
+        var page = Follow(b, b.Get(""), "视频招聘");
         Assert.Contains("/companyhome/company.aspx?pn=vc" + tag, page.Html);
-        Assert.Contains("<h1>视频人" + tag, b.Get(page.Doc.Links.First(a => a.TextContent == "视频人" + tag).GetAttribute("href")).Html);
+        // the seeker's resume shows the video once the admin has approved it
+        Assert.DoesNotContain("<video", Follow(b, page, "视频人" + tag).Html);
+        Moderate("vp" + tag, "审核");
+        var resume = Follow(b, page, "视频人" + tag);
+        Assert.Contains("<h1>视频人" + tag, resume.Html);
+        Assert.Contains($"<video src=\"/Person/UpVideo/{file}\"", resume.Html);
     }
 
     [Fact]
@@ -490,7 +512,7 @@ public class VisitorTests
     {
         var b = new Browser(site);
         Seeker("ps8" + tag, "地图人才" + tag);
-        var map = b.Get("CompanyDH/Map.aspx");
+        var map = Follow(b, Follow(b, b.Get(""), "找人才"), "人才地图");
         string Talent(object job) => b.Get(map.Doc.Links.First(a => a.GetAttribute("href").EndsWith("?job=" + job)).GetAttribute("href")).Html;
         Assert.Contains("地图人才" + tag, Talent(2));
         Assert.DoesNotContain("地图人才" + tag, Talent(site.Sql("SELECT max(id) FROM JobTree WHERE pid<>0 AND pid<>(SELECT pid FROM JobTree WHERE id=2)")));
@@ -520,11 +542,11 @@ public class VisitorTests
     }
 
     /// <summary>A company whose service package gives free downloads of resumes newer than <paramref name="baoTime"/> days
-    /// and <paramref name="quota"/> more, signed in through /login.aspx.</summary>
+    /// and <paramref name="quota"/> more (rows as the registration leaves them, the registration's 10 posts), signed in through /login.aspx.</summary>
     Browser CompanySignedIn(string pname, int baoTime, int quota)
     {
-        site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3);" +
-             "INSERT INTO Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous) VALUES (@p0, @p0, N'路1号', N'赵六', 'yz', 1, 1)",
+        site.Sql("INSERT INTO Company_Login (qyname, qypwd, regtime, isPast, baotimetype, baoTime, lxfs_time, serverTime, baoCount) VALUES (@p0, @p1, getdate(), 1, N'普通服务', @p2, @p3, getdate(), 10);" +
+             "INSERT INTO Company_Basemeans (pname, qyname, qydizhi, qylxr, yyzz, isPast, famous, overtime) VALUES (@p0, @p0, N'路1号', N'赵六', 'yz', 1, 1, getdate())",
              pname, Site.Md5("pw"), baoTime, quota);
         return SignIn("company", pname);
     }
