@@ -40,7 +40,7 @@
         <asp:TextBox ID="emailE" runat="server" />
         <asp:TextBox ID="dizhiS" runat="server" />
         <asp:TextBox ID="dizhiE" runat="server" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" />
     </form>
     <div>
     <%= session %>

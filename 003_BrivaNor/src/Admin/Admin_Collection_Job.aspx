@@ -52,7 +52,7 @@
         <asp:TextBox ID="moneyE" runat="server" />
         <asp:TextBox ID="zwS" runat="server" />
         <asp:TextBox ID="zwE" runat="server" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" />
     </form>
     <div>
     <%= session %>

@@ -18,7 +18,7 @@
             </asp:Repeater>
             </table>
             <div id="paging" runat="server"></div>
-            <asp:Button ID="del_Button" runat="server" Text="del_Button" OnClick="del_Button_Click" />
+            <asp:Button ID="del_Button" runat="server" Text="删除所选" OnClick="del_Button_Click" />
         </asp:Panel>
         <asp:Panel ID="EditPwd" runat="server" Visible="false">
             <asp:Label ID="Label1" runat="server" />
@@ -26,7 +26,7 @@
             <asp:TextBox ID="tb_question" runat="server" />
             <asp:TextBox ID="answer" runat="server" />
             <asp:TextBox ID="TextBox2" runat="server" />
-            <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+            <asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />
         </asp:Panel>
     </form>
 </body>

@@ -10,7 +10,7 @@
     <form id="form1" runat="server">
         <asp:Panel ID="Manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
-            <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <asp:Button ID="searchButton" runat="server" Text="搜索" OnClick="searchButton_Click" />
             <table id="list">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
@@ -18,13 +18,13 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="ungent_Yes" runat="server" Text="ungent_Yes" OnClick="ungent_Yes_Click" />
-            <asp:Button ID="ungent_No" runat="server" Text="ungent_No" OnClick="ungent_No_Click" />
-            <asp:Button ID="height_Yes" runat="server" Text="height_Yes" OnClick="height_Yes_Click" />
-            <asp:Button ID="height_No" runat="server" Text="height_No" OnClick="height_No_Click" />
-            <asp:Button ID="hot_Yes" runat="server" Text="hot_Yes" OnClick="hot_Yes_Click" />
-            <asp:Button ID="hot_No" runat="server" Text="hot_No" OnClick="hot_No_Click" />
-            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <asp:Button ID="ungent_Yes" runat="server" Text="紧急通过" OnClick="ungent_Yes_Click" />
+            <asp:Button ID="ungent_No" runat="server" Text="紧急不通过" OnClick="ungent_No_Click" />
+            <asp:Button ID="height_Yes" runat="server" Text="高薪通过" OnClick="height_Yes_Click" />
+            <asp:Button ID="height_No" runat="server" Text="高薪不通过" OnClick="height_No_Click" />
+            <asp:Button ID="hot_Yes" runat="server" Text="热门通过" OnClick="hot_Yes_Click" />
+            <asp:Button ID="hot_No" runat="server" Text="热门不通过" OnClick="hot_No_Click" />
+            <asp:Button ID="del_button" runat="server" Text="删除所选" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
         <asp:Panel ID="Add" runat="server" Visible="false">
@@ -49,7 +49,7 @@
             <asp:TextBox ID="TextBox9" runat="server" />
             <asp:TextBox ID="TextBox10" runat="server" />
             <asp:TextBox ID="TextBox11" runat="server" />
-            <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+            <asp:Button ID="Button1" runat="server" Text="修改" OnClick="Button1_Click" />
             <asp:Label ID="Label1" runat="server" />
         </asp:Panel>
     </form>

@@ -17,7 +17,7 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <asp:Button ID="del_button" runat="server" Text="删除所选" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
         <asp:Panel ID="EditPwd" runat="server" Visible="false">
@@ -25,7 +25,7 @@
             <asp:TextBox ID="TextBox1" runat="server" />
             <asp:TextBox ID="TextBox2" runat="server" />
             <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="TextBox2" ControlToCompare="TextBox1" ErrorMessage="*" />
-            <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+            <asp:Button ID="Button2" runat="server" Text="修改密码" OnClick="Button2_Click" />
         </asp:Panel>
     </form>
 </body>

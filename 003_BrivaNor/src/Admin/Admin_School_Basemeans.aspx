@@ -17,7 +17,7 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <asp:Button ID="del_button" runat="server" Text="删除所选" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
     </form>

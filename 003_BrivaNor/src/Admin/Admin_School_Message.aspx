@@ -17,14 +17,14 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <asp:Button ID="del_button" runat="server" Text="删除所选" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
         <asp:Panel ID="EditMessage" runat="server" Visible="false">
             <asp:TextBox ID="message_title" runat="server" />
             <asp:DropDownList ID="TitleColor" runat="server"><asp:ListItem Value="">默认</asp:ListItem><asp:ListItem Value="red">红色</asp:ListItem><asp:ListItem Value="blue">蓝色</asp:ListItem></asp:DropDownList>
             <asp:TextBox ID="message_Content" runat="server" />
-            <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+            <asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />
         </asp:Panel>
     </form>
 </body>

@@ -9,7 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:TextBox ID="searchArticle" runat="server" />
-        <asp:Button ID="Search_Button" runat="server" Text="Search_Button" OnClick="Search_Button_Click" />
+        <asp:Button ID="Search_Button" runat="server" Text="搜索" OnClick="Search_Button_Click" />
         <table id="articles">
         <asp:Repeater ID="Manage_News" runat="server">
             <ItemTemplate>
@@ -17,7 +17,7 @@
             </ItemTemplate>
         </asp:Repeater>
         </table>
-        <asp:Button ID="DelNews_Button" runat="server" Text="DelNews_Button" OnClick="DelNews_Button_Click" />
+        <asp:Button ID="DelNews_Button" runat="server" Text="删除所选" OnClick="DelNews_Button_Click" />
         <div id="paging" runat="server"></div>
     </form>
     <div>

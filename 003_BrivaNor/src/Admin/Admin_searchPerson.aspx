@@ -10,7 +10,7 @@
     <form id="form1" runat="server">
         <asp:Panel ID="Manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
-            <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <asp:Button ID="searchButton" runat="server" Text="搜索" OnClick="searchButton_Click" />
             <table id="list">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
@@ -18,10 +18,10 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="ungent_Yes" runat="server" Text="ungent_Yes" OnClick="ungent_Yes_Click" />
-            <asp:Button ID="ungent_No" runat="server" Text="ungent_No" OnClick="ungent_No_Click" />
-            <asp:Button ID="smsSendAll" runat="server" Text="smsSendAll" OnClick="smsSendAll_Click" />
-            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <asp:Button ID="ungent_Yes" runat="server" Text="设为推荐" OnClick="ungent_Yes_Click" />
+            <asp:Button ID="ungent_No" runat="server" Text="设为普通" OnClick="ungent_No_Click" />
+            <asp:Button ID="smsSendAll" runat="server" Text="群发短信" OnClick="smsSendAll_Click" />
+            <asp:Button ID="del_button" runat="server" Text="删除所选" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
         <asp:Panel ID="EditPwd" runat="server">
@@ -32,7 +32,7 @@
             <asp:TextBox ID="TextBox1" runat="server" />
             <asp:TextBox ID="TextBox2" runat="server" />
             <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="TextBox2" ControlToCompare="TextBox1" ErrorMessage="*" />
-            <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+            <asp:Button ID="Button2" runat="server" Text="修改密码" OnClick="Button2_Click" />
         </asp:Panel>
         <asp:Panel ID="EditMessage" runat="server" Visible="false">
             <asp:TextBox ID="TextBox3" runat="server" />
@@ -62,7 +62,7 @@
             <asp:TextBox ID="TextBox16" runat="server" />
             <asp:TextBox ID="TextBox17" runat="server" />
             <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="TextBox17" ErrorMessage="*" />
-            <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+            <asp:Button ID="Button1" runat="server" Text="修改资料" OnClick="Button1_Click" />
         </asp:Panel>
         <asp:Panel ID="mb" runat="server" Visible="false">
             <asp:RadioButtonList ID="mbRBL" runat="server" />

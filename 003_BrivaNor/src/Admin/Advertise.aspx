@@ -18,7 +18,7 @@
         <label><input id="Radio6" runat="server" type="radio" name="ADType" />Radio6</label>
         图片地址：<input id="ImgUrl" runat="server" type="text" />
         <asp:FileUpload ID="FileUpload1" runat="server" />
-        <asp:Button ID="UpImgButton" runat="server" Text="UpImgButton" OnClick="UpImgButton_Click" />
+        <asp:Button ID="UpImgButton" runat="server" Text="上传图片" OnClick="UpImgButton_Click" />
         宽：<input id="ImgWidth" runat="server" type="text" />
         高：<input id="ImgHeight" runat="server" type="text" />
         链接：<input id="LinkUrl" runat="server" type="text" />
@@ -27,7 +27,7 @@
         <textarea id="ADIntro" runat="server"></textarea>
         动画地址：<input id="FlashUrl" runat="server" type="text" />
         <asp:FileUpload ID="FileUpload_Flash" runat="server" />
-        <asp:Button ID="UpFlashButton" runat="server" Text="UpFlashButton" OnClick="UpFlashButton_Click" />
+        <asp:Button ID="UpFlashButton" runat="server" Text="上传动画" OnClick="UpFlashButton_Click" />
         宽：<input id="FlashWidth" runat="server" type="text" />
         高：<input id="FlashHeight" runat="server" type="text" />
         <asp:RadioButtonList ID="FlashWmode" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="0" Selected="True">不透明</asp:ListItem><asp:ListItem Value="1">透明</asp:ListItem></asp:RadioButtonList>

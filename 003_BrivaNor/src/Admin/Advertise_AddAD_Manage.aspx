@@ -15,7 +15,7 @@
             </ItemTemplate>
         </asp:Repeater>
         </table>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="删除所选" OnClick="Button1_Click" />
         <asp:Label ID="LbRecord" runat="server" />
         <asp:Label ID="CurrentPage" runat="server" />
         <asp:Label ID="TotalPage" runat="server" />

@@ -10,9 +10,9 @@
     <form id="form1" runat="server">
         <asp:TextBox ID="TextBox1" runat="server" />
         <asp:ListBox ID="ListBox1" runat="server" />
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
-        <asp:Button ID="Button3" runat="server" Text="Button3" OnClick="Button3_Click" />
-        <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+        <asp:Button ID="Button1" runat="server" Text="添加栏目" OnClick="Button1_Click" />
+        <asp:Button ID="Button3" runat="server" Text="修改栏目" OnClick="Button3_Click" />
+        <asp:Button ID="Button2" runat="server" Text="删除栏目" OnClick="Button2_Click" />
         <asp:Label ID="Label1" runat="server" />
     </form>
 </body>

@@ -38,7 +38,7 @@
         <asp:TextBox ID="TextBox_Email" runat="server" />
         <asp:TextBox ID="TextBox_GootAt" runat="server" />
         <asp:TextBox ID="TextBox_Resume" runat="server" />
-        <asp:Button ID="Button_Save" runat="server" Text="Button_Save" OnClick="Button_Save_Click" />
+        <asp:Button ID="Button_Save" runat="server" Text="保存" OnClick="Button_Save_Click" />
         <asp:Panel ID="Panel_message" runat="server">
             <asp:Label ID="Label_message" runat="server" />
         </asp:Panel>

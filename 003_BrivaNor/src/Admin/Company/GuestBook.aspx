@@ -16,7 +16,7 @@
         </asp:Repeater>
         </table>
         <div id="pading" runat="server"></div>
-        <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+        <asp:Button ID="Button1" runat="server" Text="删除所选" OnClick="Button1_Click" />
     </form>
 </body>
 </html>

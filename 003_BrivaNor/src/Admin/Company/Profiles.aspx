@@ -10,7 +10,7 @@
     <form id="form1" runat="server">
         <asp:Panel ID="manage" runat="server">
             <asp:TextBox ID="searchText" runat="server" />
-            <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+            <asp:Button ID="searchButton" runat="server" Text="搜索" OnClick="searchButton_Click" />
             <table id="companies">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
@@ -18,15 +18,15 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="isPast_Yes" runat="server" Text="isPast_Yes" OnClick="isPast_Yes_Click" />
-            <asp:Button ID="isPast_No" runat="server" Text="isPast_No" OnClick="isPast_No_Click" />
-            <asp:Button ID="del_Button" runat="server" Text="del_Button" OnClick="del_Button_Click" />
+            <asp:Button ID="isPast_Yes" runat="server" Text="审核通过" OnClick="isPast_Yes_Click" />
+            <asp:Button ID="isPast_No" runat="server" Text="审核不通过" OnClick="isPast_No_Click" />
+            <asp:Button ID="del_Button" runat="server" Text="删除所选" OnClick="del_Button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
         <asp:Panel ID="zwCountPanel" runat="server" Visible="false">
             <asp:TextBox ID="zwCountText" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="zwCountText" ErrorMessage="*" />
-            <asp:Button ID="zwCountButton" runat="server" Text="zwCountButton" OnClick="zwCountButton_Click" />
+            <asp:Button ID="zwCountButton" runat="server" Text="修改" OnClick="zwCountButton_Click" />
         </asp:Panel>
         <asp:Panel ID="Addgold" runat="server" Visible="false">
             <asp:Label ID="l_company_name" runat="server" />
@@ -35,8 +35,8 @@
             <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="goldshow" ErrorMessage="*" />
             <asp:TextBox ID="addgolddl" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="addgolddl" ErrorMessage="*" />
-            <asp:Button ID="AddGold_Button" runat="server" Text="AddGold_Button" OnClick="AddGold_Button_Click" />
-            <asp:Button ID="Back_Button" runat="server" Text="Back_Button" OnClick="Back_Button_Click" />
+            <asp:Button ID="AddGold_Button" runat="server" Text="充值" OnClick="AddGold_Button_Click" />
+            <asp:Button ID="Back_Button" runat="server" Text="返回" OnClick="Back_Button_Click" />
             <table>
             <asp:Repeater ID="addgoldList" runat="server">
                 <ItemTemplate>
@@ -49,8 +49,8 @@
             <asp:RadioButtonList ID="Team_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Team_DDL_SelectedIndexChanged" />
             <asp:TextBox ID="start_time" runat="server" />
             <asp:TextBox ID="end_time" runat="server" />
-            <asp:Button ID="Team_Button" runat="server" Text="Team_Button" OnClick="Team_Button_Click" />
-            <asp:Button ID="Team_Button_Back" runat="server" Text="Team_Button_Back" />
+            <asp:Button ID="Team_Button" runat="server" Text="确认变更" OnClick="Team_Button_Click" />
+            <asp:Button ID="Team_Button_Back" runat="server" Text="返回" />
         </asp:Panel>
         <asp:Panel ID="EditPwd" runat="server" Visible="false">
             <asp:Label ID="Label1" runat="server" />
@@ -60,7 +60,7 @@
             <asp:TextBox ID="TextBox1" runat="server" />
             <asp:TextBox ID="TextBox2" runat="server" />
             <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="TextBox2" ControlToCompare="TextBox1" ErrorMessage="*" />
-            <asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" />
+            <asp:Button ID="Button2" runat="server" Text="修改密码" OnClick="Button2_Click" />
         </asp:Panel>
         <asp:Panel ID="EditMessage" runat="server" Visible="false">
             <asp:TextBox ID="TextBox3" runat="server" />
@@ -85,7 +85,7 @@
             <asp:TextBox ID="TextBox16" runat="server" />
             <asp:TextBox ID="TextBox17" runat="server" />
             <asp:TextBox ID="TextBox18" runat="server" />
-            <asp:Button ID="EditMessageButton" runat="server" Text="EditMessageButton" OnClick="EditMessageButton_Click" />
+            <asp:Button ID="EditMessageButton" runat="server" Text="修改资料" OnClick="EditMessageButton_Click" />
         </asp:Panel>
         <asp:Panel ID="mb" runat="server" Visible="false">
             <ul>

@@ -9,7 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:TextBox ID="searchText" runat="server" />
-        <asp:Button ID="searchButton" runat="server" Text="searchButton" OnClick="searchButton_Click" />
+        <asp:Button ID="searchButton" runat="server" Text="搜索" OnClick="searchButton_Click" />
         <asp:Panel ID="Manage" runat="server">
             <table id="resumes">
             <asp:Repeater ID="RP1" runat="server">
@@ -18,9 +18,9 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="status_Yes" runat="server" Text="status_Yes" />
-            <asp:Button ID="status_No" runat="server" Text="status_No" />
-            <asp:Button ID="del_button" runat="server" Text="del_button" OnClick="del_button_Click" />
+            <asp:Button ID="status_Yes" runat="server" Text="推荐通过" />
+            <asp:Button ID="status_No" runat="server" Text="推荐不通过" />
+            <asp:Button ID="del_button" runat="server" Text="删除所选" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
         <asp:Panel ID="Add" runat="server" Visible="false">
@@ -30,7 +30,7 @@
             <asp:DropDownList ID="DropDownList4" runat="server"><asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem>面议</asp:ListItem><asp:ListItem>1500以下</asp:ListItem><asp:ListItem>1500-2000</asp:ListItem><asp:ListItem>2000-3000</asp:ListItem><asp:ListItem>3000-5000</asp:ListItem><asp:ListItem>5000-8000</asp:ListItem><asp:ListItem>8000以上</asp:ListItem></asp:DropDownList>
             <asp:TextBox ID="TextBox1" runat="server" />
             <asp:TextBox ID="TextBox2" runat="server" />
-            <asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" />
+            <asp:Button ID="Button1" runat="server" Text="修改" OnClick="Button1_Click" />
             <asp:Label ID="Label1" runat="server" />
         </asp:Panel>
     </form>
