@@ -145,7 +145,8 @@ public class AdminTests
     {
         string a = Company(), c = Company();
         var b = Admin();
-        var list = b.Get("Admin/Company/Profiles.aspx");
+        var list = b.Get(b.Get("Admin/Admin_Index_Left.aspx").Doc.QuerySelectorAll("a").First(l => l.TextContent == "企业管理").GetAttribute("href").TrimStart('/'));
+        Assert.Equal("审核不通过", list.Doc.QuerySelector("input[name=isPast_No]").GetAttribute("value"));
         Assert.Contains(a, list.Doc.GetElementById("companies").TextContent);
         Assert.Contains(c, list.Doc.GetElementById("companies").TextContent);
         string id = site.Sql("SELECT id FROM Company_Basemeans WHERE pname=@p0", a).ToString();
