@@ -256,6 +256,8 @@ public class AdminTests
         var wish = b.Get("Admin/Person/Resume.aspx?Action=Edit&id=" + resume);
         Assert.Equal("修改成功", b.Post(wish, new Dictionary<string, string> { ["DropDownList1"] = "2", ["DropDownList4"] = "3000-5000" }, "Button1").Alert);
         Assert.Equal("3000-5000", site.Sql("SELECT JobMoney FROM WillJob WHERE id=@p0", resume));
+        Assert.Equal("操作成功", b.Post(b.Get("Admin/Person/Resume.aspx"), new Dictionary<string, string> { ["checkbox"] = resume.ToString() }, "status_Yes").Alert);
+        Assert.Equal(2, Convert.ToInt32(site.Sql("SELECT Status FROM WillJob WHERE id=@p0", resume)));
 
         string id = site.Sql("SELECT id FROM Person_Basemeans WHERE pname=@p0", a).ToString();
         var pwd = b.Get("Admin/Person/Profile.aspx?Action=EditMessage&id=" + id);
@@ -559,5 +561,7 @@ public class AdminTests
         Assert.Contains("\"code\":0", firm.Post(firm.Get("lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = "甲" + tag, ["user_pwd"] = "np" + tag }).Html);
         b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]);
         Assert.Equal(ids[1].ToString(), b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
+        Assert.Equal("删除成功！", b.Post(b.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["checkbox"] = ids[1].ToString() }, "Button1").Alert);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM Hunter_gs_Basemeans WHERE id=@p0", ids[1]));
     }
 }

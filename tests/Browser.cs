@@ -79,7 +79,7 @@ public sealed class Browser
         }
         string action = form.GetAttribute("action");
         var url = string.IsNullOrEmpty(action) ? page.Url : new Uri(page.Url, action);
-        return Send(new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(fields) });
+        return Send(new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(fields), Headers = { Referrer = page.Url } });
     }
 
     /// <summary>Posts the page's form as a browser does when it holds a file input (multipart/form-data, an empty

@@ -15,7 +15,7 @@
             </ItemTemplate>
         </asp:Repeater>
         </table>
-        <asp:Button ID="Button1" runat="server" Text="删除所选" />
+        <asp:Button ID="Button1" runat="server" Text="删除所选" OnClick="del_button_Click" />
     </form>
     <form id="pwd" method="post" action="Hunter_Person.aspx?action=edit" onsubmit="return send(this)" style="display:none">
         <input type="hidden" name="id" />新密码：<input type="password" name="p" /> <input type="submit" value="修改" />

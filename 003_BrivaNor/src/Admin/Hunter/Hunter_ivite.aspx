@@ -16,7 +16,7 @@
             </ItemTemplate>
         </asp:Repeater>
         </table>
-        <asp:Button ID="Button1" runat="server" Text="删除所选" />
+        <asp:Button ID="Button1" runat="server" Text="删除所选" OnClick="del_button_Click" />
     </form>
     <script type="text/javascript">
         document.querySelectorAll("a.status").forEach(function (a) {

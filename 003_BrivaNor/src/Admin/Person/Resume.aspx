@@ -18,8 +18,8 @@
                 </ItemTemplate>
             </asp:Repeater>
             </table>
-            <asp:Button ID="status_Yes" runat="server" Text="推荐通过" />
-            <asp:Button ID="status_No" runat="server" Text="推荐不通过" />
+            <asp:Button ID="status_Yes" runat="server" Text="推荐通过" OnClick="ungent_Yes_Click" />
+            <asp:Button ID="status_No" runat="server" Text="推荐不通过" OnClick="ungent_No_Click" />
             <asp:Button ID="del_button" runat="server" Text="删除所选" OnClick="del_button_Click" />
             <div id="paging" runat="server"></div>
         </asp:Panel>
