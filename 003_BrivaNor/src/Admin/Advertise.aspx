@@ -15,7 +15,7 @@
         <label><input id="Radio3" runat="server" type="radio" name="ADType" />文字</label>
         <label><input id="Radio4" runat="server" type="radio" name="ADType" />代码</label>
         <label><input id="Radio5" runat="server" type="radio" name="ADType" />页面</label>
-        <label><input id="Radio6" runat="server" type="radio" name="ADType" />Radio6</label>
+        <input id="Radio6" runat="server" type="radio" name="ADType" visible="false" />
         图片地址：<input id="ImgUrl" runat="server" type="text" />
         <asp:FileUpload ID="FileUpload1" runat="server" />
         <asp:Button ID="UpImgButton" runat="server" Text="上传图片" OnClick="UpImgButton_Click" />

@@ -19,8 +19,8 @@
         <label><input id="Radio4" runat="server" type="radio" name="ZoneType" />固定位置</label>
         <label><input id="Radio5" runat="server" type="radio" name="ZoneType" />漂浮移动</label>
         <label><input id="Radio6" runat="server" type="radio" name="ZoneType" />代码</label>
-        <label><input id="Radio7" runat="server" type="radio" name="Radio78" />Radio7</label>
-        <label><input id="Radio8" runat="server" type="radio" name="Radio78" />Radio8</label>
+        <input id="Radio7" runat="server" type="radio" name="Radio78" visible="false" />
+        <input id="Radio8" runat="server" type="radio" name="Radio78" visible="false" />
         弹出方式：<select id="Select1" runat="server"><option value="1">前台弹出</option><option value="2">后台弹出</option></select>
         左：<input id="Pop_Left" runat="server" type="text" />
         上：<input id="Pop_Top" runat="server" type="text" />
