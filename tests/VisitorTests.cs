@@ -446,14 +446,15 @@ public class VisitorTests
         // the company's row comes from its address box (the handler's given insert fits no Video table that also holds
         // VideoUrl and Approved), and the upload then points it at the stored file
         var company = CompanySignedIn("vc" + tag, 0, 0);
-        var vcr = company.Get("Company/Profile/VCR.aspx");
+        var vcr = Follow(company, Follow(company, company.Get("login.aspx"), "企业资料"), "企业视频");
         string save = vcr.Doc.QuerySelector("input[type=image][id$=btn_save]").GetAttribute("name");
         company.Post(vcr, new Dictionary<string, string> { [vcr.Doc.QuerySelector("input[id$=t_VideoUrl]").GetAttribute("name")] = "intro.flv", [save + ".x"] = "1", [save + ".y"] = "1" });
-        Assert.Equal("1", UploadVideo(company, "Company/Profile/VCR.aspx", "intro.flv"));
+        Assert.Equal("1", UploadVideo(company, vcr.Url.ToString(), "intro.flv"));
         var admin = AdminSignedIn();
+        string videos = Follow(admin, admin.Get("Admin/Admin_Index_Left.aspx"), "视频管理").Url.ToString();
         void Moderate(string user, string action)
         {
-            var row = admin.Get("Admin/VideoManage.aspx").Doc.QuerySelectorAll("#videos tr").First(r => r.TextContent.Contains(user));
+            var row = admin.Get(videos).Doc.QuerySelectorAll("#videos tr").First(r => r.TextContent.Contains(user));
             admin.Get("Admin/" + row.QuerySelectorAll("a").First(a => a.TextContent == action).GetAttribute("href"));
         }
         Moderate("vp" + tag, "推荐");
