@@ -591,7 +591,7 @@ public class PersonTests
         new CompanyJobsTests(site).Register(new Browser(site), company, Mobile());
 
         var m = new Browser(site);
-        var page = m.Get("m/GetPwd.aspx");
+        var page = m.Get(m.Get("").Doc.Links.First(a => a.TextContent == "找回密码").GetAttribute("href"));
         Assert.Contains("Email格式不正确", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "nobody" }, "btn_get_password").Html);
         Assert.Contains("用户不存在", m.Post(page, new Dictionary<string, string> { ["t_Username"] = "x" + email }, "btn_get_password").Html);
         Assert.NotNull(m.Get("m/GetPwd.aspx?code=0000").Doc.QuerySelector("#p_email_link_error"));
