@@ -175,6 +175,16 @@ public class HunterTests
             site.Sql("INSERT INTO QyDownWillJob (CompanyPName, WillJobID, DownloadDate, status, type, WillJobClassID) SELECT CAST(id AS nvarchar(20)), @p1, getdate(), 0, 1, 0 FROM Hunter_Person WHERE login = @p0", mobile, w);
     }
 
+    /// <summary>Chooses an item in the page's dictionary picker titled picker: the list as its script fetches it; 确定 writes the ticked item into the hidden fields.</summary>
+    static string Pick(Browser b, Page page, string picker, string item)
+    {
+        var box = page.Doc.QuerySelector($"a.uc_popdiv_open[title='{picker}']").ParentElement;
+        var cb = b.Get(box.QuerySelector("a").GetAttribute("href")).Doc.QuerySelectorAll("input.cb").First(i => i.GetAttribute("text") == item);
+        box.QuerySelector("input[id$=hd_Value]").SetAttribute("value", cb.GetAttribute("value"));
+        box.QuerySelector("input[id$=hd_Text]").SetAttribute("value", item);
+        return cb.GetAttribute("value");
+    }
+
     [Fact]
     public void H05_search_resumes_and_talent_pool()
     {
@@ -183,12 +193,7 @@ public class HunterTests
         int[] seekers = Seekers(tag);
         var search = b.Get(b.Get("/lietou_Person/index.aspx").Doc.QuerySelectorAll("a").First(a => a.TextContent == "搜索简历").GetAttribute("href"));
         foreach (var (picker, item) in new[] { ("行业", "计算机软件"), ("职位类别", "软件工程师"), ("工作地区", "深圳") })
-        {   // the picker's list as its script fetches it; 确定 writes the ticked item into the hidden fields
-            var box = search.Doc.QuerySelector($"a.uc_popdiv_open[title='{picker}']").ParentElement;
-            var cb = b.Get(box.QuerySelector("a").GetAttribute("href")).Doc.QuerySelectorAll("input.cb").First(i => i.GetAttribute("text") == item);
-            box.QuerySelector("input[id$=hd_Value]").SetAttribute("value", cb.GetAttribute("value"));
-            box.QuerySelector("input[id$=hd_Text]").SetAttribute("value", item);
-        }
+            Pick(b, search, picker, item);
         search.Doc.QuerySelector("input[name=keys]").SetAttribute("value", tag);
         var form = search.Doc.Forms[0]; // method="get": the browser sends its fields in the address
         var fields = form.Elements.Where(e => e.HasAttribute("name") && e.GetAttribute("type") != "submit")
