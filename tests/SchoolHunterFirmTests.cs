@@ -83,7 +83,11 @@ public class SchoolHunterFirmTests
         string id = Regex.Match(list.Html, @"Action=Edit&amp;id=(\d+)").Groups[1].Value;
         b.Post(b.Get("/School/Account/AddMessage.aspx?Action=Edit&id=" + id), new Dictionary<string, string> { ["t_title"] = "N1b", ["__EVENTTARGET"] = "btn_submit" });
         Assert.Contains(">N1b<", b.Get("/School/Account/Manage_Message.aspx").Html);
-        Assert.Equal(1, Items(b.Get("/School/Account/Manage_Message.aspx?Action=Del&id=" + id)));
+        // 管理校园活动信息 in the menu, then the first row's 删除 (N1b): the school is told and the row is gone
+        var gone = Follow(b, Follow(b, b.Get("/School/Account/Default.aspx"), "管理校园活动信息"), "删除");
+        Assert.Equal("校园活动信息已经删除", Pop(gone));
+        Assert.Equal(1, Items(gone));
+        Assert.DoesNotContain(">N1b<", gone.Html);
         // another school's sign-in neither sees nor deletes these notices
         var other = SchoolWithProfile();
         Assert.Equal(0, Items(other.Get("/School/Account/Manage_Message.aspx")));
@@ -100,9 +104,14 @@ public class SchoolHunterFirmTests
         Assert.Equal("毕业生信息已经发布", Pop(Add("Wang", "2000-01-02")));
         Assert.Equal("毕业生信息已经发布", Pop(Add("Zhao", "2000-03-04")));
         Assert.Equal("出生日期格式不正确", Pop(Add("Bad", "x")));
-        var list = b.Get("/School/Account/Manage_Student.aspx");
+        var list = Follow(b, b.Get("/School/Account/Default.aspx"), "管理毕业生信息");
         Assert.Equal(2, Items(list));
         Assert.Contains("2", b.Get("/School/Account/Default.aspx").Doc.Body.TextContent.Split("毕业生信息：")[1].Trim().Substring(0, 1));
+        // the first row's 删除 on 管理毕业生信息: the school is told and the row is gone
+        var gone = Follow(b, list, "删除");
+        Assert.Equal("毕业生信息已经删除！", Pop(gone));
+        Assert.Equal(1, Items(gone));
+        Assert.DoesNotContain(">" + list.Doc.QuerySelector(".item a").TextContent + "<", gone.Html);
     }
 
     [Fact]

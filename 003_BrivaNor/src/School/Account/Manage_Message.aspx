@@ -13,6 +13,7 @@
 <body>
     <uc:Nav ID="Nav2" runat="server" CurrentNavItem="School" />
     <uc:HotPosts ID="HotPosts1" runat="server" />
+    <form id="form1" runat="server">
     <uc:LeftMenu ID="LeftMenu1" runat="server" />
     <table>
     <asp:Repeater ID="rp_data" runat="server">
@@ -22,5 +23,6 @@
         </ItemTemplate>
     </asp:Repeater>
     </table>
+    </form>
 </body>
 </html>
