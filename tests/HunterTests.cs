@@ -238,6 +238,20 @@ public class HunterTests
         var mine = b.Get("/lietou_Person/ztMyList.aspx");
         Assert.Equal(1, Items(mine));
         Assert.Contains("Post" + tag, mine.Html);
+        // 查看 (look(id, status) -> goPage(1)) and the status links post the job's id where the page's script sends it.
+        var script = Regex.Match(mine.Html, @"\$\.post\(""([^""]*)"" \+ ztStatus \+ ""([^""]*)"" \+ page, \{ (\w+): ztID \}").Groups;
+        string id = Regex.Match(mine.Doc.QuerySelector(".item a[href^='javascript:look(']").GetAttribute("href"), @"look\((\d+)").Groups[1].Value;
+        var form = mine.Doc.Body.AppendChild(mine.Doc.CreateElement("form")) as AngleSharp.Dom.IElement;
+        System.Text.Json.JsonElement Look(string link)
+        {
+            string status = Regex.Match(mine.Doc.QuerySelectorAll("a").First(a => a.TextContent == link).GetAttribute("href"), @"'(\w*)'").Groups[1].Value;
+            form.SetAttribute("action", script[1].Value + status + script[2].Value + "1");
+            return System.Text.Json.JsonDocument.Parse(b.Post(mine, F(script[3].Value, id)).Html).RootElement.GetProperty("msg");
+        }
+        var look = Look("查看");
+        Assert.Equal(new[] { "NameA" + tag, "NameB" + tag }, look.GetProperty("array").EnumerateArray().Select(p => p.GetProperty("realname").GetString()).Order());
+        Assert.Contains("共2条", look.GetProperty("page").GetString());
+        Assert.Equal(0, Look("不合适").GetProperty("array").GetArrayLength());
         Assert.Contains("金币：20", b.Get("/lietou_Person/showGold.aspx").Html);
         // a job of the consultant's recommended to a job seeker
         Assert.Contains("推荐完成", Json(Submit(b, "/lietou_Person/Layer_tuijian.aspx?pageID=" + seekers[0], "action=tj", F("ddlID", "1", "ddlval", "Post", "message_context", "Hi"))));

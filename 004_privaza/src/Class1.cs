@@ -128,6 +128,14 @@ namespace ClassLibrary1
             {
                 msg.SetJsonType(JsonType.Array);
             }
+            else if (msg != null && msg.IsObject)
+            {
+                // 对象里未加入任何项的列表同样写成空数组
+                foreach (string key in msg.Keys)
+                {
+                    if (msg[key] != null && msg[key].GetJsonType() == JsonType.None) msg[key].SetJsonType(JsonType.Array);
+                }
+            }
             JsonData jd = new JsonData();
             jd["code"] = code;
             jd["msg"] = msg;
