@@ -96,14 +96,18 @@ public class HunterTests
         Assert.Contains("value=\"" + tel + "\"", b.Get("/lietou_Person/editpwd.aspx").Html);
     }
 
-    /// <summary>Saves a job from the job form, choosing the company's type and size in their drop-downs.</summary>
-    Page PostJob(Browser b, string title, string close, string type = "国有企业", string size = "20人以下")
+    /// <summary>Saves a job from the job form, choosing the company's type and size in their drop-downs and its
+    /// industry, job category and city in the dictionary pickers.</summary>
+    Page PostJob(Browser b, string title, string close, string type = "国有企业", string size = "20人以下",
+        string trade = "计算机软件", string job = "软件工程师", string city = "深圳")
     {
         var page = b.Get("/lietou_Person/addJob.aspx");
         Choose(page, "companyType", type);
         Choose(page, "guimo", size);
-        return b.Post(page, F("hcomp_name", "Client", "Industry", "1",
-            "Industrys", "IT", "hjob_title", title, "joblist", "1", "joblists", "Dev", "icity", "1", "icitys", "Beijing", "hjob_closedate", close,
+        Pick(b, page, "行业", trade);
+        Pick(b, page, "职位类别", job);
+        Pick(b, page, "工作地区", city);
+        return b.Post(page, F("hcomp_name", "Client", "hjob_title", title, "hjob_closedate", close,
             "hjob_salarylow", "10", "hjob_salaryhigh", "20", "detail_agelow", "25", "detail_agehigh", "40", "detail_sex", "不限", "detail_workyears", "3"));
     }
 
@@ -118,7 +122,7 @@ public class HunterTests
         var b = Hunter(out _);
         string close = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd");
         Assert.Contains("保存草稿成功", Json(PostJob(b, "Job One", close)));
-        Assert.Contains("保存草稿成功", Json(PostJob(b, "Job Two", close, "外资企业", "100-499人")));
+        Assert.Contains("保存草稿成功", Json(PostJob(b, "Job Two", close, "外资企业", "100-499人", "电子/通信", "销售代表", "上海市")));
         var list = b.Get("/lietou_Person/JobManage.aspx");
         Assert.Equal(2, Items(list));
         string id = Regex.Match(list.Html, @"addJob.aspx\?action=edit&amp;id=(\d+)").Groups[1].Value;
@@ -126,6 +130,14 @@ public class HunterTests
         Assert.Contains("value=\"Job Two\"", edit.Html);
         Assert.Equal("外资企业", Chosen(edit, "companyType"));
         Assert.Equal("100-499人", Chosen(edit, "guimo"));
+        foreach (var (picker, item) in new[] { ("行业", "电子/通信"), ("职位类别", "销售代表"), ("工作地区", "上海市") })
+        {
+            var box = edit.Doc.QuerySelector($"a.uc_popdiv_open[title='{picker}']").ParentElement;
+            Assert.Equal(item, box.QuerySelector("a").TextContent);
+            Assert.Equal(item, box.QuerySelector("input[id$=hd_Text]").GetAttribute("value"));
+            string saved = box.QuerySelector("input[id$=hd_Value]").GetAttribute("value");
+            Assert.Equal(Pick(b, edit, picker, item), saved);
+        }
         Assert.Contains("修改完成", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
         site.Sql("UPDATE invite_info SET overtime = dateadd(day, -1, getdate()) WHERE id = @p0", int.Parse(id));
         Assert.Contains("不能刷新了", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));

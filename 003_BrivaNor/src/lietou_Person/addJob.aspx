@@ -11,11 +11,15 @@
         <p>企业名称：<input type="text" name="hcomp_name" value="<%= invite.hunter_qyname %>" /> 备注：<input type="text" name="hcomp_alias" value="<%= invite.hunter_qyname_beizhu %>" /></p>
         <p>公司性质：<asp:DropDownList ID="DropDownList1" runat="server" Visible="false" /><select name="companyType"><% foreach (ListItem i in DropDownList1.Items) { %><option<%= i.Text == invite.CompanyTypeText ? " selected=\"selected\"" : "" %>><%= i.Text %></option><% } %></select></p>
         <p>公司规模：<asp:DropDownList ID="companyguimo" runat="server" Visible="false" /><select name="guimo"><% foreach (ListItem i in companyguimo.Items) { %><option<%= i.Text == invite.guimo ? " selected=\"selected\"" : "" %>><%= i.Text %></option><% } %></select></p>
-        <p>行业：<input type="text" name="Industry" value="<%= invite.TradeID %>" /> <input type="text" name="Industrys" value="<%= invite.TradeText %>" /></p>
+        <script type="text/javascript" src="/js/popdivselecter.js"></script>
+        <div class="uc_popdiv">行业：<a class="uc_popdiv_open" href="/Ajax/js_selecter_dic_items.aspx?t=1&amp;m=1&amp;r=1" title="行业" data-max="1" onclick="return PopDivSelecter_Open(this)"><%= string.IsNullOrEmpty(invite.TradeText) ? "-不限-" : invite.TradeText %></a>
+            <input type="hidden" id="Industry_hd_Value" name="Industry" value="<%= invite.TradeID %>" /><input type="hidden" id="Industry_hd_Text" name="Industrys" value="<%= invite.TradeText %>" /></div>
         <p>公司介绍：<textarea name="hcomp_desc"><%= invite.desp %></textarea></p>
         <p>职位名称：<input type="text" name="hjob_title" value="<%= invite.jobtitle %>" /></p>
-        <p>职位类别：<input type="text" name="joblist" value="<%= invite.zpzwid %>" /> <input type="text" name="joblists" value="<%= invite.zpzw %>" /></p>
-        <p>工作地区：<input type="text" name="icity" value="<%= invite.zpfromid %>" /> <input type="text" name="icitys" value="<%= invite.zpfrom %>" /></p>
+        <div class="uc_popdiv">职位类别：<a class="uc_popdiv_open" href="/Ajax/js_selecter_dic_items.aspx?t=0&amp;m=0&amp;r=1" title="职位类别" data-max="1" onclick="return PopDivSelecter_Open(this)"><%= string.IsNullOrEmpty(invite.zpzw) ? "-不限-" : invite.zpzw %></a>
+            <input type="hidden" id="joblist_hd_Value" name="joblist" value="<%= invite.zpzwid %>" /><input type="hidden" id="joblist_hd_Text" name="joblists" value="<%= invite.zpzw %>" /></div>
+        <div class="uc_popdiv">工作地区：<a class="uc_popdiv_open" href="/Ajax/js_selecter_dic_items.aspx?t=2&amp;m=0&amp;r=1" title="工作地区" data-max="1" onclick="return PopDivSelecter_Open(this)"><%= string.IsNullOrEmpty(invite.zpfrom) ? "-不限-" : invite.zpfrom %></a>
+            <input type="hidden" id="icity_hd_Value" name="icity" value="<%= invite.zpfromid %>" /><input type="hidden" id="icity_hd_Text" name="icitys" value="<%= invite.zpfrom %>" /></div>
         <p>截止日期：<input type="text" name="hjob_closedate" value="<%= invite.overtime %>" /></p>
         <p>年薪（万）：<input type="text" name="hjob_salarylow" value="<%= (invite.jobMoney ?? "-").Split('-')[0] %>" /> - <input type="text" name="hjob_salaryhigh" value="<%= (invite.jobMoney ?? "-").Split('-')[1] %>" /></p>
         <p>福利待遇：<input type="text" name="xinzi_check" /> <input type="text" name="jiaotong" /> (<%= invite.fuli %>)</p>
