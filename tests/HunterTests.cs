@@ -82,7 +82,20 @@ public class HunterTests
         Assert.Contains(firm, Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", firm))));
         Assert.Contains("无此公司", Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", "nothing" + firm))));
         Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/certification.aspx", "edit_Company", F("hcompName", firm, "currentTitle", "Partner", "mail", "h@x.test"))));
-        Assert.Contains("所在公司：" + firm, b.Get("/lietou_Person/certification.aspx").Html);
+        var cert = b.Get("/lietou_Person/certification.aspx");
+        Assert.Contains("所在公司：" + firm, cert.Html);
+        var picked = new[] { ("工作地区", "深圳"), ("擅长行业", "计算机软件"), ("擅长职位", "软件工程师") }
+            .Select(p => (picker: p.Item1, value: Pick(b, cert, p.Item1, p.Item2), text: p.Item2)).ToList();
+        foreach (var other in cert.Doc.Forms.Where(f => !f.GetAttribute("action").Contains("edit_congye")).ToList()) other.Remove();
+        Assert.Contains("修改完成", Json(b.Post(cert, F("modules", "5"))));
+        var saved = b.Get("/lietou_Person/certification.aspx");
+        foreach (var (picker, value, text) in picked)
+        {
+            var box = saved.Doc.QuerySelector($"a.uc_popdiv_open[title='{picker}']").ParentElement;
+            Assert.Equal(new[] { text, value, text }, new[] { box.QuerySelector("a").TextContent, box.QuerySelector("input[id$=hd_Value]").GetAttribute("value"), box.QuerySelector("input[id$=hd_Text]").GetAttribute("value") });
+        }
+        Assert.Equal(string.Join("|", picked.Select(p => p.value + "|" + p.text)),
+            site.Sql("SELECT addressID + '|' + address + '|' + TradeID + '|' + TradeText + '|' + JobID + '|' + JobText FROM Hunter_Person WHERE login = @p0", mobile));
         var pwd = b.Get("/lietou_Person/editpwd.aspx");
         foreach (var f in pwd.Doc.Forms.Skip(1).ToList()) f.Remove();
         Assert.Contains("密码错误", b.Post(pwd, F("oldpwd", "bad", "user_pwd", "n1", "ok_new_password", "n1"), "editPwdButton").Html);

@@ -15,9 +15,14 @@
         <input type="submit" value="提交公司认证" />
     </form>
     <form method="post" action="certification.aspx?action=edit_congye">
-        <p>工作地区：<input type="text" name="workadd" value="<%= model.addressID %>" /> <input type="text" name="workadds" value="<%= model.address %>" /> 从业年限：<input type="text" name="modules" value="<%= model.workingTime %>" /></p>
-        <p>擅长行业：<input type="text" name="TradeID" value="<%= model.TradeID %>" /> <input type="text" name="TradeIDs" value="<%= model.TradeText %>" /></p>
-        <p>擅长职位：<input type="text" name="position" value="<%= model.JobID %>" /> <input type="text" name="positions" value="<%= model.JobText %>" /></p>
+        <script type="text/javascript" src="/js/popdivselecter.js"></script>
+        <div class="uc_popdiv">工作地区：<a class="uc_popdiv_open" href="/Ajax/js_selecter_dic_items.aspx?t=2&amp;m=0&amp;r=1" title="工作地区" data-max="1" onclick="return PopDivSelecter_Open(this)"><%= string.IsNullOrEmpty(model.address) ? "-不限-" : model.address %></a>
+            <input type="hidden" id="workadd_hd_Value" name="workadd" value="<%= model.addressID %>" /><input type="hidden" id="workadd_hd_Text" name="workadds" value="<%= model.address %>" /></div>
+        <p>从业年限：<input type="text" name="modules" value="<%= model.workingTime %>" /></p>
+        <div class="uc_popdiv">擅长行业：<a class="uc_popdiv_open" href="/Ajax/js_selecter_dic_items.aspx?t=1&amp;m=1&amp;r=0" title="擅长行业" data-max="3" onclick="return PopDivSelecter_Open(this)"><%= string.IsNullOrEmpty(model.TradeText) ? "-不限-" : model.TradeText %></a>
+            <input type="hidden" id="TradeID_hd_Value" name="TradeID" value="<%= model.TradeID %>" /><input type="hidden" id="TradeID_hd_Text" name="TradeIDs" value="<%= model.TradeText %>" /></div>
+        <div class="uc_popdiv">擅长职位：<a class="uc_popdiv_open" href="/Ajax/js_selecter_dic_items.aspx?t=0&amp;m=0&amp;r=0" title="擅长职位" data-max="3" onclick="return PopDivSelecter_Open(this)"><%= string.IsNullOrEmpty(model.JobText) ? "-不限-" : model.JobText %></a>
+            <input type="hidden" id="position_hd_Value" name="position" value="<%= model.JobID %>" /><input type="hidden" id="position_hd_Text" name="positions" value="<%= model.JobText %>" /></div>
         <input type="submit" value="提交从业认证" />
     </form>
 </asp:Content>
