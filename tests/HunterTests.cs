@@ -114,7 +114,7 @@ public class HunterTests
     Page PostJob(Browser b, string title, string close, string type = "国有企业", string size = "20人以下",
         string trade = "计算机软件", string job = "软件工程师", string city = "深圳")
     {
-        var page = b.Get("/lietou_Person/addJob.aspx");
+        var page = b.Get(b.Get("/lietou_Person/index.aspx").Doc.QuerySelectorAll("a").First(a => a.TextContent == "发布职位").GetAttribute("href"));
         Choose(page, "companyType", type);
         Choose(page, "guimo", size);
         Pick(b, page, "行业", trade);
