@@ -82,7 +82,7 @@ public class HunterTests
         Assert.Contains(firm, Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", firm))));
         Assert.Contains("无此公司", Json(Submit(b, "/lietou_Person/certification.aspx", "searchCompany", F("name", "nothing" + firm))));
         Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/certification.aspx", "edit_Company", F("hcompName", firm, "currentTitle", "Partner", "mail", "h@x.test"))));
-        var cert = b.Get("/lietou_Person/certification.aspx");
+        var cert = Menu(b, "认证");
         Assert.Contains("所在公司：" + firm, cert.Html);
         var picked = new[] { ("工作地区", "深圳"), ("擅长行业", "计算机软件"), ("擅长职位", "软件工程师") }
             .Select(p => (picker: p.Item1, value: Pick(b, cert, p.Item1, p.Item2), text: p.Item2)).ToList();
@@ -114,7 +114,7 @@ public class HunterTests
     Page PostJob(Browser b, string title, string close, string type = "国有企业", string size = "20人以下",
         string trade = "计算机软件", string job = "软件工程师", string city = "深圳")
     {
-        var page = b.Get(b.Get("/lietou_Person/index.aspx").Doc.QuerySelectorAll("a").First(a => a.TextContent == "发布职位").GetAttribute("href"));
+        var page = Menu(b, "发布职位");
         Choose(page, "companyType", type);
         Choose(page, "guimo", size);
         Pick(b, page, "行业", trade);
@@ -200,6 +200,10 @@ public class HunterTests
             site.Sql("INSERT INTO QyDownWillJob (CompanyPName, WillJobID, DownloadDate, status, type, WillJobClassID) SELECT CAST(id AS nvarchar(20)), @p1, getdate(), 0, 1, 0 FROM Hunter_Person WHERE login = @p0", mobile, w);
     }
 
+    /// <summary>Opens a page of the consultant's back office by its menu link on the dashboard.</summary>
+    static Page Menu(Browser b, string link) =>
+        b.Get(b.Get("/lietou_Person/index.aspx").Doc.QuerySelectorAll("a").First(a => a.TextContent == link).GetAttribute("href"));
+
     /// <summary>Chooses an item in the page's dictionary picker titled picker: the list as its script fetches it; 确定 writes the ticked item into the hidden fields.</summary>
     static string Pick(Browser b, Page page, string picker, string item)
     {
@@ -216,7 +220,7 @@ public class HunterTests
         var b = Hunter(out string mobile);
         string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
         int[] seekers = Seekers(tag);
-        var search = b.Get(b.Get("/lietou_Person/index.aspx").Doc.QuerySelectorAll("a").First(a => a.TextContent == "搜索简历").GetAttribute("href"));
+        var search = Menu(b, "搜索简历");
         foreach (var (picker, item) in new[] { ("行业", "计算机软件"), ("职位类别", "软件工程师"), ("工作地区", "深圳") })
             Pick(b, search, picker, item);
         search.Doc.QuerySelector("input[name=keys]").SetAttribute("value", tag);
@@ -260,7 +264,7 @@ public class HunterTests
         Assert.Contains("已推荐给该企业", Json(b.Post(layer, F("willjobID", seekers[0].ToString()))));
         Assert.Contains("已推荐给该企业", Json(b.Post(layer, F("willjobID", seekers[1].ToString()))));
         Assert.Contains("此人已经重复推荐过了", Json(b.Post(layer, F("willjobID", seekers[0].ToString()))));
-        var mine = b.Get("/lietou_Person/ztMyList.aspx");
+        var mine = Menu(b, "我的直推");
         Assert.Equal(1, Items(mine));
         Assert.Contains("Post" + tag, mine.Html);
         // 查看 (look(id, status) -> goPage(1)) and the status links post the job's id where the page's script sends it.
