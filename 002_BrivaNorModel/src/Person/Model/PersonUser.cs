@@ -8,14 +8,12 @@ namespace BrivaNor.Model.Person.Model
     public class PersonUserEduHistoryItem
     {
         /// <summary>
-        /// The ID is the current time to the second in 12-hour form, because "hh" drops AM/PM. Two
-        /// items made in the same second, or twelve hours apart, get the same ID.
+        /// The ID is a new GUID, so every item gets its own ID.
         /// </summary>
         public PersonUserEduHistoryItem()
         {
-            // A dated ID such as "20240105031500". Because "hh" is used, the afternoon produces
-            // the same digits as the morning.
-            ID = DateTime.Now.ToString("yyyyMMddhhmmss");
+            // A GUID in 32 hex digits without dashes.
+            ID = Guid.NewGuid().ToString("N");
             // Both dates start at now, so an unfilled item shows a zero-length period.
             FromDate = DateTime.Now;
             ToDate = DateTime.Now;
@@ -58,12 +56,12 @@ namespace BrivaNor.Model.Person.Model
     public class PersonUserWorkHistoryItem
     {
         /// <summary>
-        /// The ID follows the same rule as the education item. It is built from the current time in
-        /// 12-hour form, so items made in the same second can collide.
+        /// The ID follows the same rule as the education item. It is a new GUID, so items do not
+        /// collide.
         /// </summary>
         public PersonUserWorkHistoryItem()
         {
-            ID = DateTime.Now.ToString("yyyyMMddhhmmss");
+            ID = Guid.NewGuid().ToString("N");
             FromDate = DateTime.Now;
             ToDate = DateTime.Now;
         }
