@@ -10,9 +10,23 @@ namespace BrivaNor.Model.Weixin
     {
         public Weixin_Link_Item()
         {
-            // The ID comes from the current tick count. Two items created in the same tick would
-            // get the same ID.
-            ID = DateTime.Now.Ticks.ToString();
+            // The ID comes from the current tick count, raised past the last issued value so that
+            // items created in the same tick still get distinct IDs.
+            ID = NextId();
+        }
+
+        private static long _lastTicks;
+
+        private static string NextId()
+        {
+            long now = DateTime.Now.Ticks;
+            long last, next;
+            do
+            {
+                last = System.Threading.Interlocked.Read(ref _lastTicks);
+                next = now > last ? now : last + 1;
+            } while (System.Threading.Interlocked.CompareExchange(ref _lastTicks, next, last) != last);
+            return next.ToString();
         }
 
         public string ID { get; set; }
