@@ -44,7 +44,12 @@ using HHLimit;
                 int id;
                 int.TryParse(q("id"), out id);
                 string sql = "select * from [FriendSite] where id=" + id + "";
-                DataRow rows = MyDataSet(sql, "tb1").Tables[0].Rows[0];
+                DataTable dt = MyDataSet(sql, "tb1").Tables[0];
+                if (dt.Rows.Count == 0)
+                {
+                    return;
+                }
+                DataRow rows = dt.Rows[0];
                 SiteName.Text = rows[1].ToString();
                 SiteUrl.Text = rows[2].ToString();
                 SiteLogo.Text = rows[3].ToString();
@@ -67,6 +72,11 @@ using HHLimit;
                         NoPurview();
                         return;
                     }
+                }
+                else if (!string.IsNullOrEmpty(q("id")))
+                {
+                    NoPurview();
+                    return;
                 }
                 
                 string id = q("id");
