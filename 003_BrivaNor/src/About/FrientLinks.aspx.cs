@@ -48,7 +48,9 @@ namespace BrivaNor.About
             int idValue;
             int.TryParse(id, out idValue);
             string str = "select * from [FriendSite] where id=" + idValue;
-            DataRow r = MyDataSet(str, "tb1").Tables[0].Rows[0];
+            DataTable dt = MyDataSet(str, "tb1").Tables[0];
+            if (dt.Rows.Count == 0) { return; }
+            DataRow r = dt.Rows[0];
             SiteName.Text = r[1].ToString();
             SiteUrl.Text = r[2].ToString();
             SiteLogo.Text = r[3].ToString();
@@ -86,7 +88,7 @@ namespace BrivaNor.About
             string order = order_Text.Value.Trim().Replace("'", "''");
             color = TitleColor.SelectedValue;
             string Hostclass = Host_DDL.SelectedValue;
-            if (yzmText.Text != Request.Cookies["yzmCookiestr"]["ImgCode"].ToString())
+            if (Request.Cookies["yzmCookiestr"] == null || yzmText.Text != Request.Cookies["yzmCookiestr"]["ImgCode"])
             {
                 JsWindows("验证码错误！", ""); return;
             }
@@ -101,6 +103,10 @@ namespace BrivaNor.About
                 else
                 {
 
+                    if (Request.Cookies["AdminUser"] == null)
+                    {
+                        NoPurview(); return;
+                    }
                     Button1.Text = "修改";
                     int idValue;
                     int.TryParse(id, out idValue);
