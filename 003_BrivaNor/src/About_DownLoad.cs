@@ -20,8 +20,11 @@ namespace BrivaNor
         private string txtFile = "DownCount.htm";
         private StreamWriter sw;
         public long DownNum;
+        private static readonly object countLock = new object();
         protected void Page_Load(object sender, EventArgs e)
         {
+            lock (countLock)
+            {
             sr = new StreamReader(Server.MapPath(txtFile));
             string tmp = sr.ReadToEnd();
             sr.Close();
@@ -30,6 +33,7 @@ namespace BrivaNor
             sw.Write(tmpNum);
             sw.Dispose();
             sw.Close();
+            }
             int version_num = Convert.ToInt32(Request.QueryString["version"]);
             switch (version_num)
             {
