@@ -59,6 +59,12 @@ namespace BrivaNor
             return value == null ? null : value.Replace("'", "''");
         }
 
+        private static bool IsZoneJsName(string name)
+        {
+            return name != null && name.Length > 6 && name.IndexOf('/') >= 0 && name.IndexOf("..") < 0 && name.IndexOf('\\') < 0
+                && name.EndsWith(".js", StringComparison.OrdinalIgnoreCase);
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminLogin();
@@ -173,6 +179,16 @@ namespace BrivaNor
         protected void Button1_Click(object sender, EventArgs e)
         {
              
+            if (q("Action") == "ModifyZone" && new Code.Admin().Exists_Purview((string)Request.Cookies["AdminUser"].Values["name"], "23"))//权限检查
+            {
+                NoPurview();
+                return;//权限验证
+            }
+            if (!IsZoneJsName(this.ZoneJSName.Text))
+            {
+                Response.Write("<script>alert('JS文件名格式不正确')</script>");
+                return;
+            }
             if(MyDataReader("select pid from [FromTree] where pid='"+ToSqlText(ChannelID.SelectedValue.Trim())+"'").Read())
             {
                 LT1.Text = "←请选择子目录";
