@@ -153,6 +153,10 @@ namespace BrivaNor
                     if (Directory.Exists(Server.MapPath("~/AD/" + DirTemp1) ))
                     {
                         File.Delete(Server.MapPath("~/AD/" + DirTemp1+DirTemp2));//文件夹存在，删除文件。             
+                        if (File.Exists(Server.MapPath("~/AD/" + DirTemp1 + "/Backup" + DirTemp2)))
+                        {
+                            File.Delete(Server.MapPath("~/AD/" + DirTemp1 + "/Backup" + DirTemp2));//禁用的文件在BACKUP下
+                        }
                     }
 
                 DATA = "delete from AdZone where id=" + ID;
@@ -222,7 +226,7 @@ namespace BrivaNor
                 SqlDataReader dr3 = MyDataReader("select Passed from Advertisement where ZoneID='" + ID + "'");
                 if (dr3.Read())
                 {
-                    if (dr3[0].ToString() == "√")
+                    if (dateset[0].ToString() == "√")
                     {
                         DATA = "update Advertisement set Passed='×' where ZoneID='" + ID + "'";
                     }
