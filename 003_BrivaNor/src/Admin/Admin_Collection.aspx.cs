@@ -155,10 +155,11 @@ namespace BrivaNor.Admin
                 collection.BodyEnd = row["dizhiEnd"].ToString();
                 LxrAddress = SqlText(collection.Collection_Job_Start(urlZwzp).Trim());
                 //入库try{};catch{};
+                SqlDataReader rZpzw = null;
                 try
                 {
                     string Zsql = null;
-                    SqlDataReader rZpzw = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select pname, qyname from Company_Basemeans where qyname='" + CompanyName + "'", null);
+                    rZpzw = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select pname, qyname from Company_Basemeans where qyname='" + CompanyName + "'", null);
                     if (!rZpzw.Read())//如果没有使用该公司名称
                     {
                         Zsql = "insert into Company_Login values ('" + SqlText(zwmahkey) + "','" + md5(zwmahkey) + "',getdate(),'123','123',0,'192.168.1.1','普通服务',1,3,0,'','',getdate(), 0, 0);INSERT [Company_Basemeans] ( [pname], [qyname], [qyname_en], [yyzz], [CompanyTypeID], [CompanySizeTypeID], [TradeID], [qytype], [qyhy], [qyfrom], [qyfromid], [qymoney], [qyimg], [qyfrdb], [_qyrycount], [qycltime], [qyjj], [qylxbm], [qylxr], [qylxrzw], [qylxmobile], [qyqq], [qyemail], [qycz], [qydizhi], [qyhttp], [qylookcount], [IsPast], [Piczp], [Famous], [Up_Time], [Color], [OverTime], [MapKey], [TemplateNum], [ShowOrDisable], [smsSwitch], [Company_Skin_ID], [bztx]) VALUES ('" + SqlText(zwmahkey) + "', '" + CompanyName + "', NULL, NULL, 10, 3, 12, '私营企业', '" + SqlText(row["article_name"].ToString().Split(',')[1]) + "', '" + SqlText(row["from_name"]?.ToString()) + "', '" + SqlText(row["from_class"]?.ToString()) + "', '500', NULL, NULL, NULL, getdate(), '" + LinkMan + "', '人事部', '" + LxrForegin + "', NULL, '" + LxrMobile + "', NULL, '" + LxrEmail + "', NULL, '" + LxrAddress + "', NULL, 1, 1, 0, 0, getdate(), NULL, NULL, NULL, NULL, 's_lxdh,s_email', NULL, 0, NULL);insert into qygoldmanage ([qyname] ,[Amount] ,[RemainAmount] ,[message] ,[addgoldtime] ,[personid] ,[IsAddMoney]) values ('" + SqlText(zwmahkey) + "',0,0,'新注册企业',getdate(),NULL,1);";
@@ -173,12 +174,12 @@ namespace BrivaNor.Admin
                     rZpzw.Dispose();
                     SaveCount += 1;
                 }
-                catch { continue; }
+                catch { if (rZpzw != null) rZpzw.Close(); continue; }
                 //取得整体职位列表区域
                 collection.BodyStart = row["zwListStart"].ToString();
                 collection.BodyEnd = row["zwListEnd"].ToString();
                 Zw = collection.Collection_Job_End(urlZwzp).Trim().Replace("href=", "href=;");
-                Zw = Zw.Replace("A", "a");
+                Zw = Regex.Replace(Zw, "(</?)A\\b", "$1a");
                 Zw = Zw.Replace("\"", "");
                 Zw = Zw.Replace("amp;", "");
                 if (Zw.Contains("target=") || Zw.Contains("title="))
@@ -277,13 +278,13 @@ namespace BrivaNor.Admin
                         coll_Content = replacetitle(row["Replace"].ToString(), collection.Collection_Article_Start(row["PageUrl"].ToString(), i).Trim());
                         if (!coll_Content.Contains("无法打开页面"))
                         {
-                            TureCount++;
-                            AddHTMLUrl = "/HTML/News_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".html";
+                            AddHTMLUrl = "/HTML/News_" + DateTime.Now.ToString("yyyyMMddHHmmss") + i.ToString() + ".html";
                             article_sql = "insert into [Article_Content] (Pid,Title,TitleColor,Content,UserName,AddTime,ArticleFrom,ArticleFromName,ArticleGet,LookCount,AddHTMLUrl,orders,marquee) values ('" + class_id + "','" + SqlText(coll_title) + "','','" + SqlText(coll_Content)
                                 + "','Administrator','" + DateTime.Now.ToString() + "','-1','所有地区','互联网','0','" + AddHTMLUrl + "',0 ,0)";
                             try
                             {
                                 MysqlExecute(article_sql);
+                                TureCount++;
                             }
                             catch { }
 
