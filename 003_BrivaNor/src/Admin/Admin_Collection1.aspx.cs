@@ -204,10 +204,10 @@ namespace BrivaNor.Admin
                             BrivaNor.Code.Company_Login qyModel = new BrivaNor.Code.Company_Login()
                             {
                                 qyname = username,
-                                qypwd = md5(username),
+                                qypwd = md5(Guid.NewGuid().ToString("N")),
                                 regtime = DateTime.Now,
                                 question = "123",
-                                answer = "123",
+                                answer = Guid.NewGuid().ToString("N"),
                                 isPast = 1,
                                 IPAdd = "127.0.0.1",
                                 baoTimeType = "普通服务",
@@ -296,6 +296,7 @@ namespace BrivaNor.Admin
                 //接着采集职位详细页面
                 Regex regex_img = new Regex(@"(?is)<a[^>]*?href=(['""]?)(?<url>[^'""\s>]+)[^>]*>(?<text>(?:(?!</?a\b).)*)</a>");
                 MatchCollection matches_img = regex_img.Matches(zwList);
+                jobList = "";
                 foreach (Match match in matches_img)
                 {
                     jobList += match.Groups["url"].Value + ";";
@@ -534,7 +535,7 @@ namespace BrivaNor.Admin
                     TureCount++;          //当采集成功时，计数标示增加1
 
 
-                    AddHTMLUrl = "/HTML/News_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".html";
+                    AddHTMLUrl = "/HTML/News_" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + TureCount + ".html";
 
                     article_sql = "insert into [Article_Content] (Pid,Title,TitleColor,Content,UserName,AddTime,ArticleFrom,ArticleFromName,ArticleGet,LookCount,AddHTMLUrl,orders,marquee) values ('" + article_class + "','" + coll_title.Replace("'", "''") + "','','" + coll_Content.Replace("'", "''") + "','Administrator','" + DateTime.Now.ToString() + "','-1','所有地区','互联网','0','" + AddHTMLUrl + "',0 ,0)";
 
@@ -542,7 +543,7 @@ namespace BrivaNor.Admin
                     {
                         MysqlExecute(article_sql);
                     }
-                    catch { }
+                    catch { TureCount--; }
                 }
 
 
@@ -588,7 +589,7 @@ namespace BrivaNor.Admin
 
                     TureCount++;          //当采集成功时，计数标示增加1
 
-                    AddHTMLUrl = "/HTML/News_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".html";
+                    AddHTMLUrl = "/HTML/News_" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + TureCount + ".html";
 
                     article_sql = "insert into [Article_Content] (Pid,Title,TitleColor,Content,UserName,AddTime,ArticleFrom,ArticleFromName,ArticleGet,LookCount,AddHTMLUrl,orders,marquee) values ('" + article_class + "','" + coll_title.Replace("'", "''") + "','','" + coll_Content.Replace("'", "''") + "','Administrator','" + DateTime.Now.ToString() + "','-1','所有地区','互联网','0','" + AddHTMLUrl + "',0 ,0)";
 
@@ -596,7 +597,7 @@ namespace BrivaNor.Admin
                     {
                         MysqlExecute(article_sql);
                     }
-                    catch { }
+                    catch { TureCount--; }
                 }
 
                 JsWindows("采集完成，本次采集需完成" + Num + "条数据，共完成" + TureCount + "条数据。", "Admin_Collection.aspx");
