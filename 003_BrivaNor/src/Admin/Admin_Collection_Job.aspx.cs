@@ -151,6 +151,11 @@ namespace BrivaNor.Admin
 
                     if (q("Action") == "del")
                     {
+                        if (CA.Exists_Purview(session, "08"))
+                        {
+                            NoPurview();
+                            return;
+                        }
                         MysqlExecute("delete from collection where id='" + pid + "'");
                       
                     }
