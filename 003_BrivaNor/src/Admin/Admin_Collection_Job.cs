@@ -144,6 +144,11 @@ namespace BrivaNor.Admin
                     }
                     if (q("Action") == "del")
                     {
+                        if (CA.Exists_Purview(this.session, "08"))
+                        {
+                            this.NoPurview();
+                            return;
+                        }
                         MysqlExecute("delete from collection where id='" + pid + "'");
                     }
                 }
@@ -217,7 +222,7 @@ namespace BrivaNor.Admin
                       "','" + SqlText(ContentE.Text) +
                       "','" + SqlText(guolv.Text) +
                       "','" + SqlText(Coding.SelectedValue) +
-                       "','" + SqlText(coll_ddl.SelectedValue) + "','" + SqlText(coll_ddl.SelectedItem.Text.Trim()) + "'," + coll_from.SelectedValue + ",'" + SqlText(coll_from.SelectedItem.Text.Trim()) + "','" + SqlText(zeListHost.Text) +
+                       "','" + SqlText(coll_ddl.SelectedValue) + "','" + SqlText(coll_ddl.SelectedItem.Text.Trim() + "," + Trade_ddl.SelectedValue) + "'," + coll_from.SelectedValue + ",'" + SqlText(coll_from.SelectedItem.Text.Trim()) + "','" + SqlText(zeListHost.Text) +
                       "','" + SqlText(zwListS.Text) +
                       "','" + SqlText(zwListE.Text) +
                       "','" + SqlText(gzS.Text) +
