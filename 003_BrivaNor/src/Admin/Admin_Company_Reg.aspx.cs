@@ -50,8 +50,11 @@ namespace BrivaNor.Admin
                 myRow = MyDataSet("select * from Company_Login where id='" + SqlText(q("id")) + "'", "editLogin").Tables[0].Rows[0];
                 Label1.Text = myRow["id"].ToString();
                 Label2.Text = myRow["qyname"].ToString();
-                tb_question.Text = myRow["question"].ToString();
-                answer.Text = myRow["answer"].ToString();
+                if (!IsPostBack)
+                {
+                    tb_question.Text = myRow["question"].ToString();
+                    answer.Text = myRow["answer"].ToString();
+                }
                 return;
             }
             else if (q("Action") == "Del")
@@ -134,7 +137,7 @@ namespace BrivaNor.Admin
             DataTable dt = MyDataSet(sql_jh, "showsj").Tables[0];
             if (dt.Rows.Count > 0)
             {
-                tz = "<a href='/Company_Lookzl.aspx?pn=" + dt.Rows[0]["pname"] + "' target='_blank'>" + dt.Rows[0]["qyname"] + "</a>";
+                tz = "<a href='/Company_Lookzl.aspx?pn=" + HttpUtility.HtmlEncode(dt.Rows[0]["pname"].ToString()) + "' target='_blank'>" + HttpUtility.HtmlEncode(dt.Rows[0]["qyname"].ToString()) + "</a>";
             }
             else
             {
@@ -163,6 +166,7 @@ namespace BrivaNor.Admin
                 this.NoPurview();
                 return;
             }
+            bool deleted = true;
             try
             {
                 string[] idDelete = s_check.Split(',');
@@ -176,11 +180,11 @@ namespace BrivaNor.Admin
             }
             catch
             {
-                JsWindows("删除成功", Session["url"].ToString());
+                deleted = false;
             }
             finally
             {
-                JsWindows("删除成功", Session["url"].ToString());
+                JsWindows(deleted ? "删除成功" : "删除失败", Session["url"].ToString());
             }
         }
 
