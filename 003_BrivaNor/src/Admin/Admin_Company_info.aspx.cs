@@ -143,8 +143,9 @@ namespace BrivaNor.Admin
                     TextBox4.Text = my_row[8].ToString();      //专业要求
                     DropDownList2.SelectedValue = my_row[9].ToString();     //学历要求
                     DropDownList3.SelectedValue = my_row[10].ToString();       //经验要求
-                    DropDownList4.SelectedValue = my_row[11].ToString();      //语言
-                    DropDownList5.SelectedValue = my_row[13].ToString();      //职位类型
+                    DropDownList4.SelectedValue = my_row["langid"].ToString();      //语言
+                    SelectByText(RadioButtonList3, my_row["langlevel"].ToString());      //语言水平
+                    SelectByText(DropDownList5, my_row["zpzz"].ToString());      //职位类型
                     TextBox5.Text = my_row[15].ToString();
                     dq_Lable.Text = my_row["zpfrom"].ToString();  //发布地区
                     DropDownList7.SelectedValue = my_row[18].ToString();      //月薪要求
@@ -195,7 +196,7 @@ namespace BrivaNor.Admin
                     sql = "update [invite_info] set urgent='申请紧急' where id='" + SqlText(q("id")) + "'";
                 }
                 MysqlExecute(sql);
-                JsWindows("修改成功", Session["url"].ToString());
+                JsWindows("修改成功", Convert.ToString(Session["url"]));
                 return;
             }
             if (q("Action") == "Hot")
@@ -208,7 +209,7 @@ namespace BrivaNor.Admin
                 {
                     MysqlExecute("update [invite_info] set hot='申请热门' where id='" + SqlText(q("id")) + "'");
                 }
-                JsWindows("修改成功", Session["url"].ToString());
+                JsWindows("修改成功", Convert.ToString(Session["url"]));
                 return;
             }
             if (q("Action") == "Height")
@@ -221,7 +222,7 @@ namespace BrivaNor.Admin
                 {
                     MysqlExecute("update [invite_info] set Height='申请高薪' where id='" + SqlText(q("id")) + "'");
                 }
-                JsWindows("修改成功", Session["url"].ToString());
+                JsWindows("修改成功", Convert.ToString(Session["url"]));
                 return;
             }
 
@@ -384,12 +385,12 @@ namespace BrivaNor.Admin
                 + "',zpmoney='" + DDL7 + "',zpday='" + TB6 + "',zpother='" + TB7 + "',zpman='" + TB8
                 + "',zpmobile='" + TB9 + "',zpemail='" + TB10 + "',qylxfs='" + TB11 + "' where id=" + id;
             MysqlExecute(sql0);
-            JsWindows("修改成功！", Session["url"].ToString());
+            JsWindows("修改成功！", Convert.ToString(Session["url"]));
         }
 
         protected void searchButton_Click(object sender, EventArgs e)
         {
-            Response.Redirect("Admin_Company_info2.aspx?search=" + searchText.Text);
+            Response.Redirect("Admin_Company_info2.aspx?search=" + Server.UrlEncode(searchText.Text));
         }
 
         protected void ungent_Yes_Click(object sender, EventArgs e)
@@ -452,7 +453,7 @@ namespace BrivaNor.Admin
         {
             if (value == null)
             {
-                return null;
+                return "NULL";
             }
             List<string> ids = new List<string>();
             foreach (string part in value.Split(','))
@@ -463,7 +464,18 @@ namespace BrivaNor.Admin
                     ids.Add(n.ToString());
                 }
             }
-            return string.Join(",", ids.ToArray());
+            return ids.Count == 0 ? "NULL" : string.Join(",", ids.ToArray());
+        }
+
+        //按显示文本选中列表项
+        private static void SelectByText(ListControl list, string text)
+        {
+            ListItem item = list.Items.FindByText(text.Trim());
+            if (item != null)
+            {
+                list.ClearSelection();
+                item.Selected = true;
+            }
         }
 
     }
