@@ -129,7 +129,7 @@ namespace BrivaNor.Admin
                 {
                     continue;
                 }//对象不存在
-                else email_message = emaiConfig.sendAllEmail(row[0].ToString());//获取返回字符串
+                else email_message += emaiConfig.sendAllEmail(row[0].ToString());//获取返回字符串
             }
             if (string.IsNullOrEmpty(email_message))
             {
@@ -184,11 +184,12 @@ namespace BrivaNor.Admin
         /// <param name="e"></param>
         protected void recover_outtime_Click1(object sender, EventArgs e)
         {
-            if (select_time.Text != "")
+            int days;
+            if (select_time.Text != "" && int.TryParse(select_time.Text, out days))
             {
                 string sql;
                 string email_message = null;
-                DateTime outtime = DateTime.Now.AddDays(-int.Parse(select_time.Text));
+                DateTime outtime = DateTime.Now.AddDays(-days);
                 sql = "select qyemail from Company_Basemeans where up_time < '" + outtime + "'";
 
                 DataTable dt = DbHelper.ExecuteTable(CommandType.Text, sql, null);
