@@ -118,7 +118,11 @@ namespace BrivaNor.Admin
             {
                 if (row[0] != null && row[0].ToString() != "")
                 {
-                    aa = this.emaiConfig.sendAllEmail(row[0].ToString());
+                    string result = this.emaiConfig.sendAllEmail(row[0].ToString());
+                    if (!string.IsNullOrEmpty(result))
+                    {
+                        aa += result;
+                    }
                 }
             }
             if (string.IsNullOrEmpty(aa))
@@ -190,11 +194,12 @@ namespace BrivaNor.Admin
         }
         protected void recover_outtime_Click1(object sender, System.EventArgs e)
         {
-            if (this.select_time.Text != "")
+            int days;
+            if (int.TryParse(this.select_time.Text, out days))
             {
                 System.String sql;
                 System.String email = null;
-                System.DateTime dt1 = System.DateTime.Now.AddDays(-(int.Parse(this.select_time.Text)));
+                System.DateTime dt1 = System.DateTime.Now.AddDays(-days);
                 sql = "select qyemail from Company_Basemeans where up_time < '" + dt1.ToString() + "'";
                 System.Data.DataTable dt = BrivaNor.Code.DbHelper.ExecuteTable(System.Data.CommandType.Text, sql, null);
                 if (dt.Rows.Count > 0)
