@@ -57,6 +57,8 @@ namespace BrivaNor.Admin
                 { NoPurview(); return; }
             if (q("Action") == "status")
             {
+                if (CA.Exists_Purview(session, "10"))
+                { NoPurview(); return; }
                 if (q("sure") == "1") MysqlExecute("update WillJob set status='意向推荐中' where id='" + SafeId() + "'");
                 else MysqlExecute("update WillJob set status='推荐意向' where id='" + SafeId() + "'");
                 JsWindows("审核完成。", Session["url"].ToString());
@@ -90,13 +92,13 @@ namespace BrivaNor.Admin
             {
                 string k = SafeId();
                 DataRow dr = MyDataSet("select pname from WillJob where id=" + k, "tb11").Tables["tb11"].Rows[0];
-                string srt = dr[0].ToString();
+                string srt = dr[0].ToString().Replace("'", "''");
                 MysqlExecute("delete from [WillJob] where pname='" + srt + "' and id =" + k);
                 Response.Redirect(Session["url"].ToString());
             }
             else
             {
-                if (Pruview != "-1") { c_sql = " and JobFrom in (" + Pruview + ")"; }
+                if (Pruview != "-1") { c_sql = IsIdList(Pruview) ? " and JobFrom in (" + Pruview + ")" : " and 1=0"; }
                 int pagesize = 30, page_count, recordscount;
                 int page = Convert.ToInt32(Request.QueryString["Page"]);
                 string select_sql;
@@ -142,7 +144,7 @@ namespace BrivaNor.Admin
         }
         protected void searchButton_Click(object sender, EventArgs e)
         {
-            Response.Redirect("Admin_Person_info2.aspx?search=" + searchText.Text);
+            Response.Redirect("Admin_Person_info2.aspx?search=" + HttpUtility.UrlEncode(searchText.Text));
         }
         protected void ungent_Yes_Click(object sender, EventArgs e)
         {
