@@ -12,10 +12,7 @@ namespace BrivaNor.Admin
         {
             AdminLogin();
             session = Request.Cookies["AdminUser"]["name"];
-            if (!IsPostBack)
-            {
-                if (CA.Exists_Purview(session, "LookSchool") == true) { NoPurview(); return; }
-            }
+            if (CA.Exists_Purview(session, "LookSchool") == true) { NoPurview(); return; }
             s_check = Request["checkbox"];
             if (q("Action") == "Edit")
             {
@@ -62,7 +59,7 @@ namespace BrivaNor.Admin
             System.Data.DataTable dt = MyDataSet(sql, "showsj").Tables[0];
             if (dt.Rows.Count > 0)
             {
-                txt_reimg = "<a href='/School/School.aspx?id=" + dt.Rows[0]["id"] + "' target='_blank'>" + dt.Rows[0]["slname"] + "</a>";
+                txt_reimg = "<a href='/School/School.aspx?id=" + HttpUtility.UrlEncode(dt.Rows[0]["id"].ToString()) + "' target='_blank'>" + HttpUtility.HtmlEncode(dt.Rows[0]["slname"].ToString()) + "</a>";
             }
             else
             {
@@ -73,6 +70,7 @@ namespace BrivaNor.Admin
         protected void del_button_Click(object sender, EventArgs e)
         {
             if (CA.Exists_Purview(session, "DelSchool") == true) { NoPurview(); return; }
+            if (string.IsNullOrEmpty(s_check)) return;
             for (int i = 0; i < s_check.Split(',').Length; i++)
             {
                 string[] strcheck = s_check.Split(',');
