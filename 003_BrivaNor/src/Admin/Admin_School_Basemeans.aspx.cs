@@ -11,10 +11,7 @@ namespace BrivaNor.Admin
         {
             AdminLogin();
             session = Request.Cookies["AdminUser"]["name"];
-            if (!IsPostBack)
-            {
-                if (CA.Exists_Purview(session, "LookSchool") == true) { NoPurview(); return; }
-            }
+            if (CA.Exists_Purview(session, "LookSchool") == true) { NoPurview(); return; }
             s_check = Request["checkbox"];
             if (q("Action") == "dl")
             {
