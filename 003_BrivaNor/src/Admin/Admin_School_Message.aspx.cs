@@ -25,7 +25,9 @@ namespace BrivaNor.Admin
                 if (q("Action") == "Edit")
                 {
                     EditMessage.Visible = true;
-                    System.Data.DataRow editTB = MyDataSet("select * from School_Message where id='" + ToId(q("id")) + "'", "editTB").Tables[0].Rows[0];
+                    System.Data.DataTable editRows = MyDataSet("select * from School_Message where id='" + ToId(q("id")) + "'", "editTB").Tables[0];
+                    if (editRows.Rows.Count == 0) { EditMessage.Visible = false; return; }
+                    System.Data.DataRow editTB = editRows.Rows[0];
                     message_title.Text = editTB["sl_title"].ToString();
                     message_Content.Text = editTB["sl_Content"].ToString();
                     TitleColor.SelectedValue = editTB["sl_color"].ToString();
@@ -65,6 +67,7 @@ namespace BrivaNor.Admin
         }
         protected void Button2_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "LookSchool") == true) { NoPurview(); return; }
             int id = ToId(q("id"));
             string title, content; title = MyFormatstr(message_title.Text.Trim()); content = MyFormatstr(message_Content.Text.Trim());
             string titleColor = TitleColor.SelectedValue.Replace("'", "''");
