@@ -36,7 +36,7 @@ namespace BrivaNor.Admin
                 if (Request.Cookies["key"] == null||Request["search"]!=null)
                 {
 
-                    HttpCookie info = new System.Web.HttpCookie("key");
+                    HttpCookie info = Request.Cookies["key"] ?? new System.Web.HttpCookie("key");
                     if (info["keyText"] != Request["search"])
                     {
                         info["keyText"] = Request["search"];
@@ -73,7 +73,7 @@ namespace BrivaNor.Admin
 
         protected void Search_Button_Click(object sender, EventArgs e)
         {
-            Response.Redirect("Admin_SearchArticle.aspx?search=" + searchArticle.Text + ""); return;
+            Response.Redirect("Admin_SearchArticle.aspx?search=" + HttpUtility.UrlEncode(searchArticle.Text) + ""); return;
         }
 
 
@@ -84,6 +84,8 @@ namespace BrivaNor.Admin
         protected void DelNews_Button_Click(object sender, EventArgs e)
         {
            
+            AdminLogin();
+            session = Request.Cookies["AdminUser"].Values["name"];
             if (CA.Exists_Purview(session, "04")) { NoPurview(); return; }
             string delid = "";
             string id = "";
