@@ -69,10 +69,12 @@ namespace BrivaNor.Admin
         }
         protected void Search_Button_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("Admin_SearchArticle.aspx?search=" + this.searchArticle.Text);
+            Response.Redirect("Admin_SearchArticle.aspx?search=" + HttpUtility.UrlEncode(this.searchArticle.Text));
         }
         protected void DelNews_Button_Click(object sender, System.EventArgs e)
         {
+            AdminLogin();
+            session = Request.Cookies["AdminUser"].Values["name"];
             if (CA.Exists_Purview(this.session, "04"))
             {
                 this.NoPurview();
