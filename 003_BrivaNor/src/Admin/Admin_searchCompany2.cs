@@ -26,7 +26,7 @@ namespace BrivaNor.Admin
             string prv = Request.Cookies["pruviewCookie"]["value"];
             if (prv != "-1")
             {
-                _sqlAddQyFromID = " and qyfromID in (" + prv + ")";
+                _sqlAddQyFromID = " and qyfromID in (" + string.Join(",", Array.ConvertAll<string, string>(prv.Split(','), delegate(string s) { return int.Parse(s.Trim()).ToString(); })) + ")";
             }
 
             string keyText = null;
