@@ -19,7 +19,7 @@ namespace BrivaNor.Admin
         {
             AdminLogin();
             session = Request.Cookies["AdminUser"]["name"];//当前登录管理员[name]字段
-            if ((!IsPostBack) && CA.Exists_Purview(session, "LookSchool"))
+            if (CA.Exists_Purview(session, "LookSchool"))
             {
                 NoPurview();
                 return;
@@ -98,7 +98,7 @@ namespace BrivaNor.Admin
             DataTable dt = MyDataSet(sql, "showsj").Tables[0];
             if (dt.Rows.Count > 0)
             {
-                str = "<a href='/School/School.aspx?id=" + dt.Rows[0]["id"] + "' target='_blank'>" + dt.Rows[0]["slname"] + "</a>";
+                str = "<a href='/School/School.aspx?id=" + dt.Rows[0]["id"] + "' target='_blank'>" + HttpUtility.HtmlEncode(dt.Rows[0]["slname"].ToString()) + "</a>";
             }
             else
             {
@@ -111,7 +111,7 @@ namespace BrivaNor.Admin
             if (CA.Exists_Purview(session, "DelSchool")) NoPurview();
             else
             {
-                for (int i = 0; i < s_check.Split(',').Length; i++)
+                for (int i = 0; s_check != null && i < s_check.Split(',').Length; i++)
                 {
                     string[] arrays = s_check.Split(',');
                     DataRow dr = MyDataSet("select slname from School_Login where id in ('" + SqlStr(arrays[i]) + "')", "tb11").Tables["tb11"].Rows[0];
