@@ -15,7 +15,7 @@ namespace BrivaNor.Admin
     public class ChinaBank : Class1
     {
         BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();
-        static string mid,key;
+        string mid,key;
         string session,path;
         string sql, sql2,sql_cft;
         string s_passed, s_passed2,s_passed_cft;
