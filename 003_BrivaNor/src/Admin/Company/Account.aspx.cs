@@ -59,28 +59,28 @@ namespace BrivaNor.Admin.Company
                 foreach (DataRow dr in temp.Tables[0].Rows)
                 {
                     sb.Append("<tr>");
-                    sb.AppendFormat("<th>{0}</th>", dr["pname"]);
-                    sb.AppendFormat("<th>{0}</th>", dr["qyname"]);//企业名称
-                    sb.AppendFormat("<th>{0}</th>", "注册时间"+dr["regtime"]);
-                    sb.AppendFormat("<th>{0}</th>", "IP地址"+dr["ipadd"]);
-                    sb.AppendFormat("<th>{0}</th>", "服务身份："+dr["baoTimeType"]);
-                    sb.AppendFormat("<th>{0}</th>", "服务时间"+dr["serverTime"]);
-                    sb.AppendFormat("<th>{0}</th>", dr["ctname"]);//企业类型
-                    sb.AppendFormat("<th>{0}</th>", dr["cstname"]);//企业规模
-                    sb.AppendFormat("<th>{0}</th>", dr["tradeName"]);//行业
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["pname"])));
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["qyname"])));//企业名称
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode("注册时间"+dr["regtime"]));
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode("IP地址"+dr["ipadd"]));
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode("服务身份："+dr["baoTimeType"]));
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode("服务时间"+dr["serverTime"]));
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["ctname"])));//企业类型
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["cstname"])));//企业规模
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["tradeName"])));//行业
 
 
-                    sb.AppendFormat("<th>{0}</th>", "成立资金："+dr["qymoney"]);//注册资本
-                    sb.AppendFormat("<th>{0}</th>", "成立时间："+dr["qycltime"]);//成立时间
-                    sb.AppendFormat("<th>{0}</th>", dr["qyjj"]);//企业简介
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode("成立资金："+dr["qymoney"]));//注册资本
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode("成立时间："+dr["qycltime"]));//成立时间
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["qyjj"])));//企业简介
                     
                     
                     
-                    sb.AppendFormat("<th>{0}</th>", dr["qylxr"]);//联系人姓名
-                    sb.AppendFormat("<th>{0}</th>", dr["qylxmobile"]+"，"+dr["qycz"]);//联系电话，传真
-                    sb.AppendFormat("<th>{0}</th>", dr["qyemail"]);//邮箱地址
-                    sb.AppendFormat("<th>{0}</th>", dr["qyqq"]);//qq
-                    sb.AppendFormat("<th>{0}</th>", dr["qydizhi"]);//公司地址
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["qylxr"])));//联系人姓名
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(dr["qylxmobile"]+"，"+dr["qycz"]));//联系电话，传真
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["qyemail"])));//邮箱地址
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["qyqq"])));//qq
+                    sb.AppendFormat("<th>{0}</th>", HttpUtility.HtmlEncode(Convert.ToString(dr["qydizhi"])));//公司地址
                     
 
                     sb.Append("</tr>");
@@ -197,7 +197,7 @@ namespace BrivaNor.Admin.Company
             DataTable dt = MyDataSet(Sql, "showsj").Tables[0];
             if (dt.Rows.Count > 0)
             {
-                strHM = "<a href='/companyhome/company.aspx?pn=" + dt.Rows[0]["pname"].ToString() + "' target='_blank'>" + dt.Rows[0]["qyname"].ToString() + "</a>";
+                strHM = "<a href='/companyhome/company.aspx?pn=" + HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(dt.Rows[0]["pname"].ToString())) + "' target='_blank'>" + HttpUtility.HtmlEncode(dt.Rows[0]["qyname"].ToString()) + "</a>";
             }
             else
             {
@@ -237,14 +237,11 @@ namespace BrivaNor.Admin.Company
                 {
                     BrivaNor.BLL.Company.Account.Delete(Convert.ToInt32(temp));
                 }
+                JsWindows("删除成功", Session["url"].ToString());
             }
             catch
             {
-                JsWindows("删除成功", Session["url"].ToString());
-            }
-            finally
-            {
-                JsWindows("删除成功", Session["url"].ToString());
+                JsWindows("删除失败", Session["url"].ToString());
             }
         }
 
