@@ -592,7 +592,7 @@ namespace BrivaNor.Admin.Company
         protected void isPast_Yes_Click(object sender, EventArgs e)
         {
             if (CA.Exists_Purview(session, "16_0")) { NoPurview(); return; }
-            string[] checkbox1 = s_check.Split(',');
+            string[] checkbox1 = (s_check ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < checkbox1.Length; i++)
             {
                 string name = MyDataSet("select pname from Company_Basemeans where id='" + Convert.ToInt32(checkbox1[i]) + "'", "drrow").Tables[0].Rows[0][0].ToString();
@@ -604,7 +604,7 @@ namespace BrivaNor.Admin.Company
         protected void isPast_No_Click(object sender, EventArgs e)
         {
             if (CA.Exists_Purview(session, "16_0")) { NoPurview(); return; }
-            string[] checkbox1 = s_check.Split(',');
+            string[] checkbox1 = (s_check ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < checkbox1.Length; i++)
             {
                 string name = MyDataSet("select pname from Company_Basemeans where id='" + Convert.ToInt32(checkbox1[i]) + "'", "drrow").Tables[0].Rows[0][0].ToString();
@@ -621,7 +621,7 @@ namespace BrivaNor.Admin.Company
                 int n;
                 if (int.TryParse(checkedId.Trim(), out n)) { ids.Add(n.ToString()); }
             }
-            MysqlExecute("delete from [Company_Basemeans] where id in (" + string.Join(",", ids) + ")");
+            if (ids.Count > 0) { MysqlExecute("delete from [Company_Basemeans] where id in (" + string.Join(",", ids) + ")"); }
             JsWindows("修改成功", "../Admin_searchCompany.aspx");
         }
         protected void zwCountButton_Click(object sender, EventArgs e)
