@@ -54,7 +54,13 @@ namespace BrivaNor.Admin.Company
                         Add.Visible = true;
                         int id;
                         int.TryParse(q("id"), out id);
-                        DataRow rows = MyDataSet("select * from [Team] where id=" + id + "", "Team_table").Tables[0].Rows[0];
+                        DataTable tb = MyDataSet("select * from [Team] where id=" + id + "", "Team_table").Tables[0];
+                        if (tb.Rows.Count == 0)
+                        {
+                            JsWindows("记录不存在", "Team.aspx");
+                            return;
+                        }
+                        DataRow rows = tb.Rows[0];
                         TeamName.Text = rows["team_name"].ToString();
                         RBL_famous.SelectedValue = rows["team_famous"].ToString();
                         dayoran.SelectedValue = rows["dayoran"].ToString();
