@@ -49,7 +49,13 @@ namespace BrivaNor.Admin.Company
                     Manage.Visible = false;
                     Add.Visible = true;
                     string selectSql = "select * from [Team] where id=" + ToSafeId(q("id"));
-                    System.Data.DataRow dr = MyDataSet(selectSql, "Team_table").Tables[0].Rows[0];
+                    System.Data.DataTable dt = MyDataSet(selectSql, "Team_table").Tables[0];
+                    if (dt.Rows.Count == 0)
+                    {
+                        JsWindows("记录不存在", "Team.aspx");
+                        return;
+                    }
+                    System.Data.DataRow dr = dt.Rows[0];
                     TeamName.Text = dr["team_name"].ToString();
                     RBL_famous.SelectedValue = dr["team_famous"].ToString();
                     RadioButtonList1.SelectedValue = dr["team_pic"].ToString();
@@ -102,6 +108,13 @@ namespace BrivaNor.Admin.Company
             string Command;
             string song_tjv = (Request["song_tj"] ?? "").Replace("'", "''");
             string song_tzv = (Request["song_tz"] ?? "").Replace("'", "''");
+            BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();
+            string session = Request.Cookies["AdminUser"].Values["name"];
+            if (CA.Exists_Purview(session, q("Action") == "Add" ? "16_2" : "16_3"))
+            {
+                NoPurview();
+                return;
+            }
             if (q("Action") == "Add")
             {
                 if (Exises_TeamName(strTeamName))
