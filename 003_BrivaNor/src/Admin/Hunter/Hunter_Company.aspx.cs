@@ -100,7 +100,7 @@ namespace BrivaNor.Admin.Hunter
                     string id = q("id");
                     MysqlExecute("delete from [Hunter_gs_Basemeans] where id=" + SqlIdList(id));
 
-                    Response.Redirect(Request.UrlReferrer.ToString(), true);
+                    Response.Redirect(Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path, true);
                 }
             }
             #endregion
@@ -142,7 +142,7 @@ namespace BrivaNor.Admin.Hunter
                 }
                 if (!string.IsNullOrEmpty(q("day")))
                 {
-                    c_sql = c_sql + " and datediff(day,addtime,getdate()) <= '" + SqlEscape(q("day")) + "'";
+                    c_sql = c_sql + (q("day") == "366" ? " and datediff(day,addtime,getdate()) > 365" : " and datediff(day,addtime,getdate()) <= '" + SqlEscape(q("day")) + "'");
                 }
                 Repeater1.DataSource = Paginator.MyExecutePage("*", "Hunter_gs_Basemeans", c_sql, "id", "id desc", page, pagesize, out totalCount, out pagecount).DefaultView;
                 Repeater1.DataBind();
@@ -191,10 +191,16 @@ namespace BrivaNor.Admin.Hunter
         protected void del_button_Click(object sender, EventArgs e)
         {
             #region 删除方法
+            Code.Admin CA = new Code.Admin();
+            if (CA.Exists_Purview(Request.Cookies["AdminUser"]["name"], "15"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "delete from Hunter_gs_Basemeans where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
 
-            JsWindows("删除成功！", Request.UrlReferrer.ToString());
+            JsWindows("删除成功！", Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path);
             #endregion
         }
 
