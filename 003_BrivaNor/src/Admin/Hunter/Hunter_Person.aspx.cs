@@ -140,7 +140,7 @@ namespace BrivaNor.Admin.Hunter
                     }
                     if (!string.IsNullOrEmpty(q("day")))
                     {
-                        addwhere += " and datediff(day,qiandao,getdate()) <= '" + SqlQuote(q("day")) + "'";
+                        addwhere += q("day") == "366" ? " and datediff(day,qiandao,getdate()) > 365" : " and datediff(day,qiandao,getdate()) <= '" + SqlQuote(q("day")) + "'";
                     }
                     if (!string.IsNullOrEmpty(q("company")))
                     {
@@ -219,7 +219,11 @@ namespace BrivaNor.Admin.Hunter
 
         protected void del_button_Click(object sender, EventArgs e)
         {
-            string sql = "delete from Hunter_Person where id in (" + IdList(s_check) + ")";
+            BrivaNor.Code.Admin Admin = new BrivaNor.Code.Admin();
+            if (Admin.Exists_Purview(Request.Cookies["AdminUser"]["name"], "15")) { NoPurview(); return; }
+            string ids = IdList(s_check);
+            if (string.IsNullOrEmpty(ids)) return;
+            string sql = "delete from Hunter_Person where id in (" + ids + ")";
             this.MysqlExecute(sql);
             JsWindows("删除成功！", Request.UrlReferrer.ToString());
         }
