@@ -121,6 +121,12 @@ namespace BrivaNor.Admin.Hunter
         protected void del_button_Click(object sender, EventArgs e)
         {
             #region 删除方法
+            Code.Admin CA = new Code.Admin();
+            if (CA.Exists_Purview(Request.Cookies["AdminUser"]["name"], "15"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "delete from invite_info where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
 
