@@ -20,7 +20,9 @@ namespace BrivaNor.Admin
         BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();
         HttpPostedFile File1;
         bool upload;
-        static string pic1, pic2, pic3;
+        string pic1 { get { return (string)ViewState["pic1"]; } set { ViewState["pic1"] = value; } }
+        string pic2 { get { return (string)ViewState["pic2"]; } set { ViewState["pic2"] = value; } }
+        string pic3 { get { return (string)ViewState["pic3"]; } set { ViewState["pic3"] = value; } }
 
         String session;
 
@@ -188,6 +190,10 @@ namespace BrivaNor.Admin
                 JobFair.topPic = "top" + System.DateTime.Now.ToString("yyyyMMddHHssmm") + extension;
                 File1.SaveAs(path + "/" + JobFair.topPic);
             }
+            else
+            {
+                JobFair.topPic = pic1;
+            }
         }
 
         protected void upzst()
@@ -210,6 +216,10 @@ namespace BrivaNor.Admin
                 JobFair.zhPic = "zst" + System.DateTime.Now.ToString("yyyyMMddHHssmm") + extension;
                 File1.SaveAs(path + "/" + JobFair.zhPic);
             }
+            else
+            {
+                JobFair.zhPic = pic2;
+            }
         }
 
         protected void updoc()
@@ -231,6 +241,10 @@ namespace BrivaNor.Admin
 
                 JobFair.yqh = System.DateTime.Now.ToString("yyyyMMddHHssmm")  + extension;
                 File1.SaveAs(path + "/" + JobFair.yqh);
+            }
+            else
+            {
+                JobFair.yqh = pic3;
             }
         }
     }
