@@ -25,7 +25,7 @@ namespace BrivaNor.Admin.Money
             {
                 if (!IsPostBack)
                 {
-                    string qyWhere = " and  hunterType is not null ";
+                    string qyWhere = " and  hunterType=0 ";
                     if (!string.IsNullOrEmpty(Request.QueryString["pname"]))
                     {
                         qyWhere += " and qyname='" + BLL.CommonFunction.Str.StrEncode.FormatStr(Request.QueryString["pname"]) + "'";
