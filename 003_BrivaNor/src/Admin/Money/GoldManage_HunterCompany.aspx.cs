@@ -30,7 +30,7 @@ namespace BrivaNor.Admin.Money
                     {
                         qyWhere += " and qyname='" + BLL.CommonFunction.Str.StrEncode.FormatStr(Request.QueryString["pname"]) + "'";
                     }
-                    string sql = "select isnull((select sum(Amount) from Qygoldmanage where IsAddMoney=1" + qyWhere + "),0) as AddAmount,isnull((select sum(Amount) from Qygoldmanage where IsAddMoney=0" + qyWhere + "),0) as CostAmount";
+                    string sql = "select isnull((select sum(a.Amount) from Qygoldmanage a join Hunter_gs_Basemeans h on (a.qyname=h.id) where a.IsAddMoney=1 and hunterType=1" + qyWhere + "),0) as AddAmount,isnull((select sum(a.Amount) from Qygoldmanage a join Hunter_gs_Basemeans h on (a.qyname=h.id) where a.IsAddMoney=0 and hunterType=1" + qyWhere + "),0) as CostAmount";
                     DataTable dt3 = Code.DbHelper.ExecuteTable(sql);
 
                     l_add_amount_total.Text = Convert.ToDecimal(dt3.Rows[0]["AddAmount"]).ToString("0.00");
