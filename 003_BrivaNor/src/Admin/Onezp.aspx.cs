@@ -69,9 +69,15 @@ namespace BrivaNor.Admin
                         gsmc.Text = dr["Company"].ToString();
                         gsdz.Text = dr["dizhi"].ToString();
                     }
+                    dr.Close();
                 }
                 else if (q("Action") == "Del")
                 {
+                    if (CA.Exists_Purview(_Session, "Manage_Look1zp"))
+                    {
+                        NoPurview();
+                        return;
+                    }
                     int id;
                     int.TryParse(q("id"), out id);
                     MysqlExecute("delete from pgzp where id ="+id);
@@ -133,6 +139,11 @@ namespace BrivaNor.Admin
         }
         protected void DelNews_Button_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(_Session, "Manage_Look1zp"))
+            {
+                NoPurview();
+                return;
+            }
             string strID = String.Join(",", Array.ConvertAll((Request.Form["checkbox1"] ?? "").Split(','), s => { int n; int.TryParse(s.Trim(), out n); return n.ToString(); }));
 
             MysqlExecute("delete from pgzp where id in (" + strID + ")");
