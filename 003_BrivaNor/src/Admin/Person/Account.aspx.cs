@@ -329,7 +329,7 @@ namespace BrivaNor.Admin.Person
 
             if (rds.Rows.Count > 0)
             {
-                returnValue = "<a href='/PersonHome/Resume.aspx?pname=" + rds.Rows[0]["pname"] + "' target='_blank'>资料：" + rds.Rows[0]["realname"] + "," + rds.Rows[0]["sex"] + ", " + (rds.Rows[0]["Birthday"] is DBNull ? "" : (System.DateTime.Now.Year - Convert.ToDateTime(rds.Rows[0]["Birthday"]).Year).ToString() + "岁,") + "现居:" + rds.Rows[0]["xianjudi"] + "</a>";
+                returnValue = "<a href='/PersonHome/Resume.aspx?pname=" + HttpUtility.HtmlEncode(Convert.ToString(rds.Rows[0]["pname"])) + "' target='_blank'>资料：" + HttpUtility.HtmlEncode(Convert.ToString(rds.Rows[0]["realname"])) + "," + HttpUtility.HtmlEncode(Convert.ToString(rds.Rows[0]["sex"])) + ", " + (rds.Rows[0]["Birthday"] is DBNull ? "" : (System.DateTime.Now.Year - Convert.ToDateTime(rds.Rows[0]["Birthday"]).Year).ToString() + "岁,") + "现居:" + HttpUtility.HtmlEncode(Convert.ToString(rds.Rows[0]["xianjudi"])) + "</a>";
             }
             else
             {
