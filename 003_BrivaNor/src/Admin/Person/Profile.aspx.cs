@@ -128,10 +128,13 @@ namespace BrivaNor.Admin.Person
             {
                 Manage.Visible = false;
 
-                DropDownList2.DataSource = MyDataSet("select * from [language]", "langtb").Tables[0].DefaultView;
-                DropDownList2.DataTextField = "langname";
-                DropDownList2.DataValueField = "id";
-                DropDownList2.DataBind();
+                if (!IsPostBack)
+                {
+                    DropDownList2.DataSource = MyDataSet("select * from [language]", "langtb").Tables[0].DefaultView;
+                    DropDownList2.DataTextField = "langname";
+                    DropDownList2.DataValueField = "id";
+                    DropDownList2.DataBind();
+                }
 
                 int pid = Convert.ToInt32(q("id"));
 
@@ -177,6 +180,11 @@ namespace BrivaNor.Admin.Person
 
                     #endregion
                 }
+                else
+                {
+                    sdr.Close();
+                    sdr.Dispose();
+                }
 
                 EditMessage.Visible = true;
 
@@ -192,7 +200,12 @@ namespace BrivaNor.Admin.Person
 
                 if (q("sure") == "1")
                 {
-                    if (((SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", new SqlParameter("@pname", pname))).Read())
+                    bool hasJob;
+                    using (SqlDataReader jobReader = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", new SqlParameter("@pname", pname)))
+                    {
+                        hasJob = jobReader.Read();
+                    }
+                    if (hasJob)
                     {
                         BrivaNor.BLL.Person.Account.ChangeUserStatus(pname, AccountStatus.Recommend);
                         JsWindows("状态已修改为推荐", Session["url"].ToString());
@@ -442,7 +455,7 @@ namespace BrivaNor.Admin.Person
                 + "',study='" + study + "',studylevel='" + studyLevel + "',lang='" + SqlText(lang) + "',langid='" + langid + "',langlevel='" + langlevel
                 + "',school='" + school + "',studyhis='" + studyhis + "',nengli='" + nengli + "',worktime='" + worktime + "',workhis='" + workhis
                 + "',personintro='" + intro + "',address='" + address + "',zip='" + Zip + "',tel='" + tel + "',mobile='" + mobile
-                + "',oicq='" + oicq + "',email='" + email + "' where id='" + id.ToString()
+                + "',oicq='" + oicq + "',email='" + email + "',shengao='" + SqlText(shengao) + "' where id='" + id.ToString()
                 + "';update WillJob set psex='" + Sex + "', pyear='" + Year + "',pstudy='" + study + "',pstudylevel='" + studyLevel
                 + "',prealname='" + realname + "' where pname='" + SqlText(pname) + "'";
 
@@ -456,6 +469,11 @@ namespace BrivaNor.Admin.Person
 
         protected void ungent_Yes_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "12") == true)
+            {
+                NoPurview();
+                return;
+            }
             MysqlExecute(@"update [Person_Basemeans] set [status]=" + ((int)BrivaNor.Model.Person.Resume.Enums.AccountStatus.Recommend).ToString() + " where id in (" + IdList(s_check) + ")");
             JsWindows("修改成功", Session["url"].ToString());
         }
@@ -466,6 +484,11 @@ namespace BrivaNor.Admin.Person
 
         protected void ungent_No_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "12") == true)
+            {
+                NoPurview();
+                return;
+            }
             MysqlExecute(@"update [Person_Basemeans] set [status]=" + ((int)BrivaNor.Model.Person.Resume.Enums.AccountStatus.Normal).ToString() + " where id in (" + IdList(s_check) + ")");
             JsWindows("修改成功", Session["url"].ToString());
         }
