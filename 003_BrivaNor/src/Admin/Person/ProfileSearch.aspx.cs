@@ -60,7 +60,8 @@ namespace BrivaNor.Admin.Person
         {
             string qq = this.Eval("oicq").ToString();
             if (string.IsNullOrEmpty(qq) || qq.Length < 5) return "<span style='color:#3596E3;'>未填写QQ。</span>";
-            else return "<a target='blank' href='tencent://message/?uin=" + qq + "&Site=" + Application["PageTitle"] + "&Menu=yes'><img border='0' src='http://wpa.qq.com/pa?p=1:" + qq + ":9'></a>";
+            qq = HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(qq));
+            return "<a target='blank' href='tencent://message/?uin=" + qq + "&Site=" + Application["PageTitle"] + "&Menu=yes'><img border='0' src='http://wpa.qq.com/pa?p=1:" + qq + ":9'></a>";
         }
 
         public string PersonLogo()
