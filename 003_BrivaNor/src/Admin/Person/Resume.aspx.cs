@@ -38,7 +38,7 @@ namespace BrivaNor.Admin.Person
                 return;
             }
 
-            if (q("Action") == "Edit" && CA.Exists_Purview(session, "10"))
+            if ((q("Action") == "Edit" || q("Action") == "status") && CA.Exists_Purview(session, "10"))
             {
                 NoPurview();
                 return;
@@ -67,6 +67,8 @@ namespace BrivaNor.Admin.Person
             {
                 Manage.Visible = false;
                 System.Data.SqlClient.SqlDataReader dr = MyDataReader("select * from WillJob where id =" + ToSafeId(q("id")));
+                try
+                {
                 if (dr.Read())
                 {
                     DropDownList2.Items.Add(new System.Web.UI.WebControls.ListItem("请选择", "-1"));
@@ -83,8 +85,12 @@ namespace BrivaNor.Admin.Person
                         TextBox2.Text = dr["Jobelcet"].ToString();
                     }
                 }
-                dr.Close();
-                dr.Dispose();
+                }
+                finally
+                {
+                    dr.Close();
+                    dr.Dispose();
+                }
                 Add.Visible = true;
                 return;
             }
@@ -172,7 +178,7 @@ namespace BrivaNor.Admin.Person
 
         protected void searchButton_Click(object sender, EventArgs e)
         {
-            Response.Redirect("ResumeSearch.aspx?search=" + searchText.Text);
+            Response.Redirect("ResumeSearch.aspx?search=" + Server.UrlEncode(searchText.Text));
         }
 
         protected void ungent_Yes_Click(object sender, EventArgs e)
@@ -183,6 +189,7 @@ namespace BrivaNor.Admin.Person
                 return;
             }
 
+            if (ToSafeIdList(s_check) == "") return;
             MysqlExecute("update WillJob set status=" + (int)BrivaNor.Model.Person.Resume.Enums.ResumeStatus.Recommend + " where id in (" + ToSafeIdList(s_check) + ")");
             JsWindows("操作成功", Session["url"].ToString());
         }
@@ -194,6 +201,7 @@ namespace BrivaNor.Admin.Person
                 NoPurview();
                 return;
             }
+            if (ToSafeIdList(s_check) == "") return;
             MysqlExecute("update WillJob set status=" + (int)BrivaNor.Model.Person.Resume.Enums.ResumeStatus.None + " where id in (" + ToSafeIdList(s_check) + ")");
             JsWindows("操作成功", Session["url"].ToString());
         }
@@ -205,6 +213,7 @@ namespace BrivaNor.Admin.Person
                 NoPurview();
                 return;
             }
+            if (ToSafeIdList(s_check) == "") return;
             MysqlExecute("delete from WillJob where id in (" + ToSafeIdList(s_check) + ")");
             JsWindows("操作成功", Session["url"].ToString());
         }
