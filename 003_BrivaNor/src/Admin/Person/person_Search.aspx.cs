@@ -89,6 +89,7 @@ namespace BrivaNor.Admin.Person
             }
             else
             {
+                qq = HttpUtility.UrlEncode(qq).Replace("'", "%27");
                 return "<a target='blank' href='tencent://message/?uin=" + qq + "&Site=" + Application["PageTitle"] + "&Menu=yes'><img border='0' src='http://wpa.qq.com/pa?p=1:" + qq + ":9'></a>";
             }
         }
