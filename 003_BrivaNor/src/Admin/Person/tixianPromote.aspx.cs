@@ -82,7 +82,7 @@ namespace BrivaNor.Admin.Person
             System.Data.DataTable dt = MyDataSet(sql, "showsj").Tables[0];
             if (dt.Rows.Count > 0)
             {
-                show = "<a href='/PersonHome/Resume.aspx?pname=" + dt.Rows[0]["pname"] + "' target='_blank'>资料：" + dt.Rows[0]["realname"] + "," + dt.Rows[0]["sex"] + ", " + (dt.Rows[0]["Birthday"] is DBNull ? "" : (DateTime.Now.Year - Convert.ToDateTime(dt.Rows[0]["Birthday"]).Year) + "岁,") + "现居:" + dt.Rows[0]["xianjudi"] + "</a>";
+                show = "<a href='/PersonHome/Resume.aspx?pname=" + Server.HtmlEncode(Server.UrlEncode(dt.Rows[0]["pname"].ToString())) + "' target='_blank'>资料：" + Server.HtmlEncode(dt.Rows[0]["realname"].ToString()) + "," + Server.HtmlEncode(dt.Rows[0]["sex"].ToString()) + ", " + (dt.Rows[0]["Birthday"] is DBNull ? "" : (DateTime.Now.Year - Convert.ToDateTime(dt.Rows[0]["Birthday"]).Year) + "岁,") + "现居:" + Server.HtmlEncode(dt.Rows[0]["xianjudi"].ToString()) + "</a>";
             }
             else
             {
