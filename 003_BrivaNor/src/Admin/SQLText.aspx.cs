@@ -45,6 +45,7 @@ namespace BrivaNor.Admin
 
         protected void del_log_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "34")) { NoPurview(); return; }
             string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["0745job"].ConnectionString;
 
             try
