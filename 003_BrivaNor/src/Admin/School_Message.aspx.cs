@@ -101,6 +101,11 @@ namespace BrivaNor.Admin
         }
         protected void Button2_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "LookSchool"))
+            {
+                NoPurview();
+                return;
+            }
             string title, content;
             string id = q("id");
             title = MyFormatstr(message_title.Text.Trim());
