@@ -78,7 +78,7 @@ namespace BrivaNor.Admin
                 n++;
             Model_Time.EndTime = System.DateTime.Now;
             TimeSpan span = Model_Time.EndTime - Model_Time.StartTime;
-            l5000.Text = span.TotalSeconds.ToString("f6") + "毫秒";
+            l5000.Text = span.TotalMilliseconds.ToString("f6") + "毫秒";
 
         }
         public static string GetIP()
