@@ -48,7 +48,7 @@ namespace BrivaNor.Admin
                 xmlStr += "<url>\r\n";
                 xmlStr += "<loc>" + url + "</loc>\r\n";
                 xmlStr += "<priority>1.0</priority>\r\n";
-                xmlStr += "<lastmod>" + System.DateTime.Now.ToString("yyyy-MM-dd") + "T" + System.DateTime.Now.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
+                xmlStr += "<lastmod>" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + System.DateTime.UtcNow.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
                 xmlStr += "<changefreq>Always</changefreq>\r\n";
                 xmlStr += "</url>\r\n";
                 #region // 生成新闻
@@ -57,7 +57,7 @@ namespace BrivaNor.Admin
                 {
                     xmlStr += "<url>\r\n";
                     xmlStr += "<loc>" + url + "/LookNews/Article-" + dt.Rows[i]["id"].ToString() + ".html</loc>\r\n";
-                    xmlStr += "<lastmod>" + System.DateTime.Now.ToString("yyyy-MM-dd") + "T" + System.DateTime.Now.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
+                    xmlStr += "<lastmod>" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + System.DateTime.UtcNow.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
                     xmlStr += "<priority>0.6</priority>\r\n";
                     xmlStr += "<changefreq>Always</changefreq>\r\n";
                     xmlStr += "</url>\r\n";
@@ -69,8 +69,8 @@ namespace BrivaNor.Admin
                 for (int j = 0; j < dt.Rows.Count; j++)
                 {
                     xmlStr += "<url>\r\n";
-                    xmlStr += "<loc>" + url + "/Company_Lookzl/pn-" + dt.Rows[j]["pname"].ToString() + ".html</loc>\r\n";
-                    xmlStr += "<lastmod>" + System.DateTime.Now.ToString("yyyy-MM-dd") + "T" + System.DateTime.Now.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
+                    xmlStr += "<loc>" + url + "/Company_Lookzl/pn-" + System.Security.SecurityElement.Escape(dt.Rows[j]["pname"].ToString()) + ".html</loc>\r\n";
+                    xmlStr += "<lastmod>" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + System.DateTime.UtcNow.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
                     xmlStr += "<priority>0.8</priority>\r\n";
                     xmlStr += "<changefreq>Always</changefreq>\r\n";
                     xmlStr += "</url>\r\n";
@@ -82,8 +82,8 @@ namespace BrivaNor.Admin
                 for (int m = 0; m < dt.Rows.Count; m++)
                 {
                     xmlStr += "<url>\r\n";
-                    xmlStr += "<loc>" + url + "/Company_Lookzl2/pn-" + dt.Rows[m]["qyname"].ToString() + "-id-" + dt.Rows[m]["id"].ToString() + ".html</loc>\r\n";
-                    xmlStr += "<lastmod>" + System.DateTime.Now.ToString("yyyy-MM-dd") + "T" + System.DateTime.Now.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
+                    xmlStr += "<loc>" + url + "/Company_Lookzl2/pn-" + System.Security.SecurityElement.Escape(dt.Rows[m]["qyname"].ToString()) + "-id-" + dt.Rows[m]["id"].ToString() + ".html</loc>\r\n";
+                    xmlStr += "<lastmod>" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + System.DateTime.UtcNow.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
                     xmlStr += "<priority>0.8</priority>\r\n";
                     xmlStr += "<changefreq>Always</changefreq>\r\n";
                     xmlStr += "</url>\r\n";
@@ -96,7 +96,7 @@ namespace BrivaNor.Admin
                 {
                     xmlStr += "<url>\r\n";
                     xmlStr += "<loc>" + url + "/Person_LookAll/id-" + dt.Rows[jj]["id"].ToString() + ".html</loc>\r\n";
-                    xmlStr += "<lastmod>" + System.DateTime.Now.ToString("yyyy-MM-dd") + "T" + System.DateTime.Now.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
+                    xmlStr += "<lastmod>" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + System.DateTime.UtcNow.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
                     xmlStr += "<priority>0.6</priority>\r\n";
                     xmlStr += "<changefreq>Always</changefreq>\r\n";
                     xmlStr += "</url>\r\n";
@@ -110,7 +110,7 @@ namespace BrivaNor.Admin
                 {
                     xmlStr += "<url>\r\n";
                     xmlStr += "<loc>" + url + "/Person_LookAll/id-" + dt.Rows[k]["id"].ToString() + ".html</loc>\r\n";
-                    xmlStr += "<lastmod>" + System.DateTime.Now.ToString("yyyy-MM-dd") + "T" + System.DateTime.Now.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
+                    xmlStr += "<lastmod>" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + System.DateTime.UtcNow.ToString("HH:mm:ss") + "+00:00</lastmod>\r\n";
                     xmlStr += "<priority>0.6</priority>\r\n";
                     xmlStr += "<changefreq>Always</changefreq>\r\n";
                     xmlStr += "</url>\r\n";
@@ -128,8 +128,11 @@ namespace BrivaNor.Admin
             }
             finally
             {
-                sw.Flush();
-                sw.Close();
+                if (sw != null)
+                {
+                    sw.Flush();
+                    sw.Close();
+                }
             }
         }
 
