@@ -19,7 +19,13 @@ namespace BrivaNor.Admin
         private string session;
         protected void Page_Load(object sender, EventArgs e)
         {
-            session = Request.Cookies["AdminUser"].Values["name"];
+            HttpCookie adminCookie = Request.Cookies["AdminUser"];
+            if (adminCookie == null)
+            {
+                NoPurview();
+                return;
+            }
+            session = adminCookie.Values["name"];
             if (!this.IsPostBack)
             {
                 if (CA.Exists_Purview(session, "37_0"))
