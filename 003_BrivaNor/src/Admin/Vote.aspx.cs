@@ -38,7 +38,10 @@ namespace BrivaNor.Admin
                     { NoPurview(); return; }
                     AddVote.Visible = true;
                     ManageVote.Visible = false;
-                    DataRow Dr = MyDataSet("select * from vote where id='" + SqlText(q("id")) + "'", "vote").Tables[0].Rows[0];
+                    DataTable Dt = MyDataSet("select * from vote where id='" + SqlText(q("id")) + "'", "vote").Tables[0];
+                    if (Dt.Rows.Count == 0)
+                    { Response.Redirect("Vote.aspx?Action=Manage"); return; }
+                    DataRow Dr = Dt.Rows[0];
                     TextBox1.Text = Dr[1].ToString();
                     TextBox2.Text = Dr[2].ToString().Replace("|", "\n");
                 }
@@ -99,9 +102,9 @@ namespace BrivaNor.Admin
                 else
                 {
                     LinkPrev.Enabled = true;
-                    LinkPrev.NavigateUrl = "?ToPage=" + (ToPage - 1).ToString();
+                    LinkPrev.NavigateUrl = "?Action=Manage&ToPage=" + (ToPage - 1).ToString();
                     Linkhead.Enabled = true;
-                    Linkhead.NavigateUrl = "?ToPage=1";
+                    Linkhead.NavigateUrl = "?Action=Manage&ToPage=1";
                 }
                 if (ToPage >= Page)
                 {
@@ -112,9 +115,9 @@ namespace BrivaNor.Admin
                 else
                 {
                     LinkFoot.Enabled = true;
-                    LinkFoot.NavigateUrl = "?ToPage=" + Page.ToString();
+                    LinkFoot.NavigateUrl = "?Action=Manage&ToPage=" + Page.ToString();
                     LinkNext.Enabled = true;
-                    LinkNext.NavigateUrl = "?ToPage=" + (ToPage + 1).ToString();
+                    LinkNext.NavigateUrl = "?Action=Manage&ToPage=" + (ToPage + 1).ToString();
                 }
                 TotalPage.Text = Convert.ToString(Page);
                 CurrentPage.Text = Convert.ToString(ToPage);
