@@ -33,7 +33,7 @@ namespace BrivaNor.Admin
             AdminLogin();  //检查是否已经登陆
             //检查是公司简介管理权限所有用户
             adminlogName = Request.Cookies["AdminUser"]["name"];
-            if (CA.Exists_Purview("", "13"))
+            if (CA.Exists_Purview(adminlogName, "13"))
             {
                 NoPurview();  //转到无权限页面。
                 return;
