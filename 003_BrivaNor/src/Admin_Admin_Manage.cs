@@ -253,10 +253,12 @@ namespace BrivaNor
 			string logfrom = SafeText(DDL1.SelectedItem.Text.Trim());
 			if (this.Page.IsValid)
 			{
-				SqlDataReader DR = MyDataReader("select * from Admin_Login where LoginName='" + adminid + "' and ManName='" + manname + "'");
+				SqlDataReader DR = MyDataReader("select * from Admin_Login where LoginName='" + adminid + "'");
 				if (DR.Read())
 				{
 					Label1.Text = "已经有此管理者，请勿重复添加。";
+					DR.Close();
+					DR.Dispose();
 				}
 				else
 				{
