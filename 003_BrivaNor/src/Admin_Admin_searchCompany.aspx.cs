@@ -333,7 +333,7 @@ namespace BrivaNor
                 }
                 
 
-                qyCountGold = (int)Code.DbHelper.ExecuteScalar(System.Data.CommandType.Text, "select sum(qygold) from qygoldmanage where qyname=@pname", new DbParameter[] { SqlParam("@pname", pname) });
+                qyCountGold = (Code.DbHelper.ExecuteScalar(System.Data.CommandType.Text, "select sum(qygold) from qygoldmanage where qyname=@pname", new DbParameter[] { SqlParam("@pname", pname) }) as int?) ?? 0;
 
                 String ysql = "select top 100 t1.*, t2.qyname AS t2qyname from qygoldmanage t1 left join Company_Basemeans t2 on (t1.qyname=t2.pname) where t1.qyname=@pname order by t1.id desc";
                 DataTable DataThe = QueryTable(ysql, SqlParam("@pname", pname));
@@ -574,8 +574,8 @@ namespace BrivaNor
                 famous = eidDataThe["famous"].ToString();
                 baotimetype = eidDataThe["baotimetype"].ToString();
                 //以下为读取用户当前的点数金币
-                DataRow DataThe1 = QueryTable("select top 1 qygold from qygoldmanage where qyname=@pname order by id desc", SqlParam("@pname", q("pname"))).Rows[0];
-                qyGold = DataThe1[0].ToString();
+                DataTable goldTable = QueryTable("select top 1 qygold from qygoldmanage where qyname=@pname order by id desc", SqlParam("@pname", q("pname")));
+                qyGold = goldTable.Rows.Count > 0 ? goldTable.Rows[0][0].ToString() : "0";
                 if (!this.IsPostBack)
                 {
 
@@ -719,7 +719,7 @@ namespace BrivaNor
             if (CA.Exists_Purview(session, "16_0"))
             { NoPurview(); return; }
 
-            string[] fieldStr = s_check.Split(',');
+            string[] fieldStr = (s_check ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < fieldStr.Length; i++)
             {
                 DataRow eidDataThe = QueryTable("select pname from Company_Basemeans where id=@id", SqlParam("@id", fieldStr[i])).Rows[0];
@@ -734,7 +734,7 @@ namespace BrivaNor
             if (CA.Exists_Purview(session, "16_0"))
             { NoPurview(); return; }
 
-            string[] fieldStr = s_check.Split(',');
+            string[] fieldStr = (s_check ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < fieldStr.Length; i++)
             {
                 DataRow eidDataThe = QueryTable("select pname from Company_Basemeans where id=@id", SqlParam("@id", fieldStr[i])).Rows[0];
@@ -746,7 +746,7 @@ namespace BrivaNor
         protected void smsSendAll_Click(object sender, EventArgs e)
         {
             String fieldAll = s_check;
-            string[] fieldStr = fieldAll.Split(',');
+            string[] fieldStr = (fieldAll ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             String allphone = null;
             foreach (String field in fieldStr)
             {
@@ -928,7 +928,7 @@ namespace BrivaNor
                             if (int.Parse(qyGold) >= qxDate)
                             {
                                 string isEixst = "select baotimetype from Company_Login where qyname=@pname";
-                                SqlDataReader DataThe2 = QueryReader(isEixst, SqlParam("@pname", pname));
+                                using (SqlDataReader DataThe2 = QueryReader(isEixst, SqlParam("@pname", pname)))
                                 if (DataThe2.Read())
                                 {
                                     if (DataThe2[0].ToString() != (string)eiddba.Rows[0]["team_pic"])
