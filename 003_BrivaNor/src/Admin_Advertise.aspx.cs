@@ -262,7 +262,7 @@ namespace BrivaNor
                     {
                         string FileName = FileUpload1.PostedFile.FileName;
                         int i = FileName.LastIndexOf(".");
-                        string fileExtension = FileName.Substring(i);
+                        string fileExtension = FileUpload1.PostedFile.ContentType == "image/bmp" ? ".bmp" : FileUpload1.PostedFile.ContentType == "image/gif" ? ".gif" : ".jpg";
                         string MyFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
                         ImgUrl.Value = "/AD/UploadAdPic/" + MyFileName;
                         FileUpload1.PostedFile.SaveAs(Server.MapPath("~/AD/UploadAdPic/" + MyFileName));
@@ -294,7 +294,7 @@ namespace BrivaNor
                     {
                         string FileName = FileUpload_Flash.PostedFile.FileName;
                         int i = FileName.LastIndexOf(".");
-                        string fileExtension = FileName.Substring(i);
+                        string fileExtension = ".swf";
                         string MyFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
                         FlashUrl.Value = "/AD/UploadAdFlash/" + MyFileName;
                         FileUpload_Flash.PostedFile.SaveAs(Server.MapPath("/AD/UploadAdFlash/" + MyFileName));
