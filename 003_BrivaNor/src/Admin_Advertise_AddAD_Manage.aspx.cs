@@ -36,6 +36,7 @@ namespace BrivaNor
                 strWhere = "";
             }
             strSqlPage = "select count(id) from  Advertisement " + strWhere;
+            string zoneQuery = q("Action") == "ADList" ? "&Action=ADList&ZoneID=" + ToSafeId(q("ZoneID")) : "";
 
             //链接数据库
             String connstr = ConfigurationManager.ConnectionStrings["0745Job"].ToString();
@@ -43,8 +44,14 @@ namespace BrivaNor
 
             SqlCommand cmd = new SqlCommand(strSqlPage, conn);
             conn.Open();
-            recordCount = Convert.ToInt32(cmd.ExecuteScalar());  //计算得到数据的总条数
-            conn.Close();
+            try
+            {
+                recordCount = Convert.ToInt32(cmd.ExecuteScalar());  //计算得到数据的总条数
+            }
+            finally
+            {
+                conn.Close();
+            }
 
             //计算显示总页数
             if (recordCount % pageRecord != 0)
@@ -86,9 +93,9 @@ namespace BrivaNor
             else
             {
                 LinkPrev.Enabled = true;
-                LinkPrev.NavigateUrl = "?ToPage=" + (toPage - 1);
+                LinkPrev.NavigateUrl = "?ToPage=" + (toPage - 1) + zoneQuery;
                 Linkhead.Enabled = true;
-                Linkhead.NavigateUrl = "?ToPage=1";
+                Linkhead.NavigateUrl = "?ToPage=1" + zoneQuery;
             }
 
             //到最后一页时禁用下一页和尾页的链接
@@ -101,9 +108,9 @@ namespace BrivaNor
             else
             {
                 LinkFoot.Enabled = true;
-                LinkFoot.NavigateUrl = "?ToPage=" + pageCount;
+                LinkFoot.NavigateUrl = "?ToPage=" + pageCount + zoneQuery;
                 LinkNext.Enabled = true;
-                LinkNext.NavigateUrl = "?ToPage=" + (toPage + 1);
+                LinkNext.NavigateUrl = "?ToPage=" + (toPage + 1) + zoneQuery;
             }
 
             TotalPage.Text = System.Convert.ToString(pageCount);
