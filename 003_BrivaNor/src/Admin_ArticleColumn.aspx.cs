@@ -111,6 +111,8 @@ namespace BrivaNor
             if (dr.Read())
             {
                 this.Label1.Text = "有子目录，不能直接删除父目录";
+                dr.Close();
+                dr.Dispose();
                 return;
             }
             else
