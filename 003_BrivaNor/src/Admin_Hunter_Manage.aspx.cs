@@ -72,7 +72,13 @@ namespace BrivaNor
                 }
                 // Toggles the status: the "applied" value becomes the in-progress value, and any
                 // other stored value, including in-progress, becomes "applied".
-                if (MyDataSet("select [ispast] from Hunter_Manage where id='" + id + "'", "ispast").Tables[0].Rows[0][0].ToString() == "申请猎头")
+                System.Data.DataTable ispastTable = MyDataSet("select [ispast] from Hunter_Manage where id='" + id + "'", "ispast").Tables[0];
+                if (ispastTable.Rows.Count == 0)
+                {
+                    Response.Redirect("Hunter_Manage.aspx", true);
+                    return;
+                }
+                if (ispastTable.Rows[0][0].ToString() == "申请猎头")
                 {
                     MysqlExecute("update Hunter_Manage set ispast='猎头中..' where id='" + id + "'");
                 }
