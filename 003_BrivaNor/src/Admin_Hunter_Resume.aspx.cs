@@ -121,7 +121,13 @@ namespace BrivaNor
                 sql += " WorkYear=@WorkYear,EducationTypeID=@EducationTypeID,Specialty='@Specialty',SalaryTypeID=@SalaryTypeID,";
                 sql += " Tel='@Tel',Mobile='@Mobile',Email='@Email',GootAt='@GootAt',Resume='@Resume',UpdateDate='@UpdateDate',Status=@Status where Hunter_Resume_ID=" + id;
                 sql = sql.Replace("@Name", Name);
-                sql = sql.Replace("@Birthday", Convert.ToDateTime(TextBox_Birthday.Text.Trim()).ToString("yyyy-MM-dd").Replace("/", "-"));
+                DateTime birthday;
+                if (!DateTime.TryParse(TextBox_Birthday.Text.Trim(), out birthday))
+                {
+                    JsWindows("出生日期格式不正确！");
+                    return;
+                }
+                sql = sql.Replace("@Birthday", birthday.ToString("yyyy-MM-dd").Replace("/", "-"));
                 sql = sql.Replace("@NowPost", NowPost);
                 sql = sql.Replace("@NowCity", NowCity);
                 sql = sql.Replace("@Hometown", Hometown);
