@@ -22,6 +22,11 @@ namespace BrivaNor
             }
             else if (!Page.IsPostBack)
             {
+                string qIsRead = Request.QueryString["isRead"];
+                if (!string.IsNullOrEmpty(qIsRead) && RB1.Items.FindByValue(qIsRead) != null)
+                {
+                    RB1.SelectedValue = qIsRead;
+                }
                 BindResumes(GetToPage());//载入数据
             }
         }
@@ -63,9 +68,9 @@ namespace BrivaNor
             else
             {
                 LinkPrev.Enabled = true;
-                LinkPrev.NavigateUrl = "?ToPage=" + (ToPage - 1);
+                LinkPrev.NavigateUrl = "?ToPage=" + (ToPage - 1) + "&isRead=" + HttpUtility.UrlEncode(isRead);
                 Linkhead.Enabled = true;
-                Linkhead.NavigateUrl = "?ToPage=1";
+                Linkhead.NavigateUrl = "?ToPage=1" + "&isRead=" + HttpUtility.UrlEncode(isRead);
             }
             if (ToPage >= iPageCount)
             {
@@ -76,9 +81,9 @@ namespace BrivaNor
             else
             {
                 LinkFoot.Enabled = true;
-                LinkFoot.NavigateUrl = "?ToPage=" + iPageCount;
+                LinkFoot.NavigateUrl = "?ToPage=" + iPageCount + "&isRead=" + HttpUtility.UrlEncode(isRead);
                 LinkNext.Enabled = true;
-                LinkNext.NavigateUrl = "?ToPage=" + (ToPage + 1);
+                LinkNext.NavigateUrl = "?ToPage=" + (ToPage + 1) + "&isRead=" + HttpUtility.UrlEncode(isRead);
             }
             TotalPage.Text = Convert.ToString(iPageCount);
             CurrentPage.Text = Convert.ToString(ToPage);
