@@ -38,6 +38,8 @@ namespace BrivaNor
             }
             if (!this.Page.IsPostBack)
             {
+                string status = Request.QueryString["status"];
+                if (status != null && RB1.Items.FindByValue(status) != null) { RB1.SelectedValue = status; }
                 BindResumes(GetToPage());
             }
         }
@@ -64,6 +66,7 @@ namespace BrivaNor
         {
             string condition = "";
             string s = RB1.SelectedValue;
+            string statusQuery = "&status=" + HttpUtility.UrlEncode(s);
             int EachPageSize = 20;//设置每页显示数目
 
             string Fields = "a.Hunter_Resume_ID,a.Name,a.Sex,d.name DesirePostName,a.DesirePostDescription,c.name as Degree_Level_Name,a.AddDate,a.status";
@@ -89,13 +92,13 @@ namespace BrivaNor
             else
             {
                 LinkPrev.Enabled = true;
-                LinkPrev.NavigateUrl = "?ToPage=" + (ToPage - 1).ToString();
+                LinkPrev.NavigateUrl = "?ToPage=" + (ToPage - 1).ToString() + statusQuery;
                 Linkhead.Enabled = true;
-                Linkhead.NavigateUrl = "?ToPage=1";
+                Linkhead.NavigateUrl = "?ToPage=1" + statusQuery;
 
             }
             // With 45 records at 20 per page there are 3 pages, so page 3 disables next and last,
-            // while prev points to "?ToPage=2".
+            // while prev points to "?ToPage=2" with the status filter.
             if (ToPage >= PageCount)
             {
                 LinkFoot.Enabled = false;
@@ -105,9 +108,9 @@ namespace BrivaNor
             else
             {
                 LinkFoot.Enabled = true;
-                LinkFoot.NavigateUrl = "?ToPage=" + PageCount.ToString();
+                LinkFoot.NavigateUrl = "?ToPage=" + PageCount.ToString() + statusQuery;
                 LinkNext.Enabled = true;
-                LinkNext.NavigateUrl = "?ToPage=" + (ToPage + 1).ToString();
+                LinkNext.NavigateUrl = "?ToPage=" + (ToPage + 1).ToString() + statusQuery;
             }
 
             TotalPage.Text = Convert.ToString(PageCount);
