@@ -221,10 +221,10 @@ namespace BrivaNor
                         shengao_txt.Value = dr["shengao"].ToString();
                     }
 
-                    dr.Close();
-                    dr.Dispose();
-
                 }
+
+                dr.Close();
+                dr.Dispose();
 
                 EditMessage.Visible = true;
 
@@ -247,7 +247,11 @@ namespace BrivaNor
 
                     checkdr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", parameters) as SqlDataReader;
 
-                    if (checkdr.Read())
+                    bool found = checkdr.Read();
+                    checkdr.Close();
+                    checkdr.Dispose();
+
+                    if (found)
                     {
                         MysqlExecute("update [Person_Basemeans] set [status]='推荐', [addtime]='"
                         + DateTime.Now + "' where pname='" + SqlText(pname) + "'");
@@ -450,7 +454,7 @@ namespace BrivaNor
             string shengao = shengao_txt.Value;
 
             string mysql = "update Person_Basemeans set " +
-                " realname='" + realname + "',Sex='" + Sex + "',[Year]='" + year + "',Job='" + Job + "',huji='" + huji + "',xianjudi='" + xianjudi + "',Idcode='" + Idcode + "',Race='" + Race + "',Polity='" + Polity + "',study='" + study + "',studylevel='" + studylevel + "',lang='" + lang + "',langid='" + langid + "',langlevel='" + langlevel + "',school='" + school + "',studyhis='" + studyhis + "',nengli='" + Speciality + "',worktime='" + worktime + "',workhis='" + workhis + "',personintro='" + personintro + "',address='" + address + "',zip='" + zip + "',tel='" + tel + "',mobile='" + mobile + "',oicq='" + oicq + "',email='" + email + "'" +
+                " realname='" + realname + "',Sex='" + Sex + "',[Year]='" + year + "',Job='" + Job + "',huji='" + huji + "',xianjudi='" + xianjudi + "',Idcode='" + Idcode + "',Race='" + Race + "',Polity='" + Polity + "',study='" + study + "',studylevel='" + studylevel + "',lang='" + lang + "',langid='" + langid + "',langlevel='" + langlevel + "',school='" + school + "',studyhis='" + studyhis + "',nengli='" + Speciality + "',worktime='" + worktime + "',workhis='" + workhis + "',personintro='" + personintro + "',address='" + address + "',zip='" + zip + "',tel='" + tel + "',mobile='" + mobile + "',oicq='" + oicq + "',email='" + email + "',shengao='" + SqlText(shengao) + "'" +
                 " where id='" + id + "'" +
                 ";update WillJob set " +
                 "psex='" + Sex + "', pyear='" + year + "',pstudy='" + study + "',pstudylevel='" + studylevel + "',prealname='" + realname + "'" +
@@ -464,6 +468,12 @@ namespace BrivaNor
 
         protected void ungent_Yes_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "12"))
+            {
+                NoPurview();
+                return;
+            }
+
             MysqlExecute("update [Person_Basemeans] set [status]='推荐' where id in (" + SqlIds(s_check) + ")");
 
             JsWindows("修改成功", Session["url"].ToString());
@@ -472,6 +482,12 @@ namespace BrivaNor
 
         protected void ungent_No_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "12"))
+            {
+                NoPurview();
+                return;
+            }
+
             MysqlExecute("update [Person_Basemeans] set [status]='普通' where id in (" + SqlIds(s_check) + ")");
 
             JsWindows("修改成功", Session["url"].ToString());
@@ -497,6 +513,10 @@ namespace BrivaNor
         protected void smsSendAll_Click(object sender, EventArgs e)
         {
             string checkbox = s_check;
+            if (checkbox == null)
+            {
+                return;
+            }
             string[] check_mobile = checkbox.Split(',');
 
             string mylist = null;
