@@ -46,8 +46,14 @@ namespace BrivaNor
 			SqlConnection objConnection = new SqlConnection(ConfigurationManager.ConnectionStrings["0745Job"].ToString());
 			SqlCommand objCommand = new SqlCommand(strSQL,objConnection);
 			objConnection.Open ();
-			RecordCount = Convert.ToInt32 (objCommand.ExecuteScalar ());
-			objConnection.Close ();		
+			try
+			{
+				RecordCount = Convert.ToInt32 (objCommand.ExecuteScalar ());
+			}
+			finally
+			{
+				objConnection.Close ();
+			}
 			//总数
 			if ((RecordCount%PageSize)!=0) PageCount = RecordCount / PageSize+1; else PageCount = RecordCount / PageSize;
 			if(CurrentPageIndex == Convert.ToInt32 (null))CurrentPageIndex = 1;
@@ -59,6 +65,7 @@ namespace BrivaNor
 			else
 				SQLstring = "select top " + PageSize.ToString () + " * from Advertisement "+(strWhere==""?"where":strWhere+" and")+" id not in (select top " + (PageSize * (CurrentPageIndex - 1)).ToString () + " id from Advertisement "+strWhere+" order by id desc) order by id desc";
 			//以下是分页代码。
+			string PageQuery = q("Action")=="ADList" ? "&Action=ADList&ZoneID="+ZoneID : "";
 			if(CurrentPageIndex <= 1){
 				LinkPrev.Enabled = false;
 				Linkhead.Enabled = false;
@@ -66,9 +73,9 @@ namespace BrivaNor
 			}
 			else{
 				LinkPrev.Enabled = true;
-				LinkPrev.NavigateUrl = "?ToPage=" + (CurrentPageIndex - 1).ToString ();
+				LinkPrev.NavigateUrl = "?ToPage=" + (CurrentPageIndex - 1).ToString () + PageQuery;
 				Linkhead.Enabled = true;
-				Linkhead.NavigateUrl = "?ToPage=1";
+				Linkhead.NavigateUrl = "?ToPage=1" + PageQuery;
 			}
 			if(CurrentPageIndex >= PageCount){
 				LinkFoot.Enabled = false;
@@ -77,9 +84,9 @@ namespace BrivaNor
 			}
 			else{
 				LinkFoot.Enabled = true;
-				LinkFoot.NavigateUrl = "?ToPage="+PageCount.ToString ();
+				LinkFoot.NavigateUrl = "?ToPage="+PageCount.ToString () + PageQuery;
 				LinkNext.Enabled = true;
-				LinkNext.NavigateUrl ="?ToPage=" + (CurrentPageIndex + 1).ToString ();
+				LinkNext.NavigateUrl ="?ToPage=" + (CurrentPageIndex + 1).ToString () + PageQuery;
 			}
 			TotalPage.Text = Convert.ToString (PageCount);
 			CurrentPage.Text = Convert.ToString (CurrentPageIndex);
