@@ -33,7 +33,13 @@ namespace BrivaNor
                             NoPurview();
                         else
                         {
-                            DataRow thiszone = MyDataSet("select * from [AdZone] where id='" + zoneid + "'", "drEdit").Tables[0].Rows[0];
+                            DataTable zonetable = MyDataSet("select * from [AdZone] where id='" + zoneid + "'", "drEdit").Tables[0];
+                            if (zonetable.Rows.Count == 0)
+                            {
+                                Response.Write("<script>alert('出现非法错误，请联系管理员');window.location='Advertise_AddZone_Manage.aspx'</script>");
+                                return;
+                            }
+                            DataRow thiszone = zonetable.Rows[0];
                             ChannelID.SelectedValue = thiszone[1].ToString();
                             string zonename = thiszone[2].ToString();
                             int rowindex = zonename.IndexOf("】") + 1;
@@ -117,10 +123,17 @@ namespace BrivaNor
         protected void Button1_Click(object sender, EventArgs e)
         {
             SqlDataReader frmread1 = MyDataReader("select pid from [FromTree] where pid='" + ChannelID.SelectedValue.Trim().Replace("'", "''") + "'");
-            if (frmread1.Read())
+            bool haschild = frmread1.Read();
+            frmread1.Close();
+            if (haschild)
                 LT1.Text = "←请选择子目录";
             else
             {
+                if (!JsNameSafe(ZoneJSName.Text))
+                {
+                    Response.Write("<script>alert('版位JS名称无效')</script>");
+                    return;
+                }
                 //入库变量
                 string channelid = ChannelID.SelectedItem.Value.Replace("'", "''");
                 string zonename = MyFormatstr("【" + ChannelID.SelectedItem.Text.Trim() + "】 ") + MyFormatstr(ZoneName.Value);
@@ -273,6 +286,24 @@ namespace BrivaNor
                     sw = new StreamWriter(JsPath + JsNewName, false, System.Text.Encoding.GetEncoding("UTF-8"));
                 sw.Flush();
                 sw.Close();
+            }
+        }
+        private bool JsNameSafe(string jsname)
+        {
+            if (jsname == null || jsname.Length < 6 || MyFormatstr(jsname).LastIndexOf('/') < 0)
+                return false;
+            try
+            {
+                string root = Path.GetFullPath(Server.MapPath("~/AD")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                string dir = Server.MapPath("~/AD/" + MyFormatstr(jsname.Substring(0, 6)));
+                string name = MyFormatstr(jsname);
+                string file = Path.GetFullPath(dir + name.Substring(name.LastIndexOf('/')));
+                string fulldir = Path.GetFullPath(dir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                return fulldir.StartsWith(root, StringComparison.OrdinalIgnoreCase) && file.StartsWith(root, StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
     }
