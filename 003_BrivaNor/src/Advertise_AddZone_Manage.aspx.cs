@@ -108,7 +108,12 @@ namespace BrivaNor
                         int NeedNum = zonepath[0].ToString().IndexOf('/');
                         string JsNewName = zonepath[0].ToString().Substring(NeedNum);
                         if (Directory.Exists(Server.MapPath("~/AD/" + JsDir)))
+                        {
                             File.Delete(Server.MapPath("~/AD/" + JsDir + JsNewName));
+                            string BackupJs = Server.MapPath("~/AD/" + JsDir + "/Backup" + JsNewName.Substring(JsNewName.LastIndexOf('/')));
+                            if (File.Exists(BackupJs))
+                                File.Delete(BackupJs);//禁用的文件在Backup下
+                        }
                         textstr = "delete from AdZone where id=" + zoneid;
                         MysqlExecute(textstr);
                         textstr1 = "delete from Advertisement where ZoneID=" + zoneid;
@@ -122,6 +127,9 @@ namespace BrivaNor
                     {
                         DataRow zonepath = MyDataSet("select ZoneJsName from AdZone where id='" + zoneid + "'", "drJs").Tables[0].Rows[0];
                         string DelPath = Server.MapPath("~/AD/" + zonepath[0].ToString());
+                        string BackupJs = Server.MapPath("~/AD/" + zonepath[0].ToString().Substring(0, 6) + "/Backup" + zonepath[0].ToString().Substring(zonepath[0].ToString().LastIndexOf('/')));
+                        if (File.Exists(BackupJs))
+                            DelPath = BackupJs;//禁用的文件在Backup下
                         File.WriteAllText(DelPath, "", System.Text.Encoding.GetEncoding("UTF-8"));
                         textstr1 = "delete from Advertisement where ZoneID=" + zoneid;
                         MysqlExecute(textstr1);
@@ -167,12 +175,13 @@ namespace BrivaNor
                         SqlDataReader MyRead1 = MyDataReader("select Passed from Advertisement where ZoneID='" + zoneid + "'");
                         if (MyRead1.Read())
                         {
-                            if (MyRead1[0].ToString() == "√")
+                            if (thiszone[0].ToString() == "√")
                                 textstr = "update Advertisement set Passed='×' where ZoneID='" + zoneid + "'";
                             else
                                 textstr = "update Advertisement set Passed='√' where ZoneID='" + zoneid + "'";
                             MysqlExecute(textstr);
                         }
+                        MyRead1.Close();
                         Response.Redirect("Advertise_AddZone_Manage.aspx", true);
                     }
                 if (q("Action") == "CreateJSZone")//刷新版位JS
@@ -292,8 +301,12 @@ namespace BrivaNor
                             string Deljs = Server.MapPath("~/AD/" + FrmPath.Rows[i][0].ToString());
                             if (File.Exists(Deljs))
                                 File.Delete(Deljs);
+                            string JsPath = FrmPath.Rows[i][0].ToString();
+                            if (JsPath.Length >= 6 && JsPath.LastIndexOf('/') >= 0 && File.Exists(Server.MapPath("~/AD/" + JsPath.Substring(0, 6) + "/Backup" + JsPath.Substring(JsPath.LastIndexOf('/')))))
+                                File.Delete(Server.MapPath("~/AD/" + JsPath.Substring(0, 6) + "/Backup" + JsPath.Substring(JsPath.LastIndexOf('/'))));//禁用的文件在Backup下
                         }
                     }
+                    frmread.Close();
                     string textstr = "delete from [AdZone] where id in ("+ strId +")";
                     MysqlExecute(textstr);
                     string textstr1 = "delete from [Advertisement] where [ZoneID] in ("+ strId +")";
