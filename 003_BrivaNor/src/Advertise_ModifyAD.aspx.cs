@@ -79,7 +79,13 @@ namespace BrivaNor
 				if (Action=="ModifyAD")
 				{
 					string ADID=SafeId(q("ADID"));
-					DataRow drEdit=MyDataSet("select * from Advertisement where id ="+ADID,"drEdit").Tables[0].Rows[0];
+					DataTable dtEdit=MyDataSet("select * from Advertisement where id ="+ADID,"drEdit").Tables[0];
+					if (dtEdit.Rows.Count==0)
+					{
+						Response.Write("<script>alert('出现非法错误，请联系管理员');window.location='Advertise_AddAD_Manage.aspx'</script>");
+						return;
+					}
+					DataRow drEdit=dtEdit.Rows[0];
 					Select1.SelectedValue=drEdit["ZoneID"].ToString();
 					ADName.Value=drEdit["ADName"].ToString();
 					
@@ -395,7 +401,12 @@ namespace BrivaNor
 						int LastDotChar;
 						filename=FileUpload1.PostedFile.FileName;
 						LastDotChar=filename.LastIndexOf(".");
-						NewFileName=filename.Substring(LastDotChar);
+						NewFileName=LastDotChar<0 ? "" : filename.Substring(LastDotChar).ToLowerInvariant();
+						if (NewFileName!=".jpg" && NewFileName!=".jpeg" && NewFileName!=".bmp" && NewFileName!=".gif")
+						{
+							Response.Write("<script>alert('文件格式被禁止，只支持jpeg bmp gif格式的图片')</script>");
+							return;
+						}
 						NewFileName=DateTime.Now.ToString("yyyyMMddHHmmss")+NewFileName;
 						ImgUrl.Value="/AD/UploadAdPic/"+NewFileName;
 
@@ -433,7 +444,12 @@ namespace BrivaNor
 						int LastDotChar;
 						filename=FileUpload_Flash.PostedFile.FileName;
 						LastDotChar=filename.LastIndexOf(".");
-						NewFileName=filename.Substring(LastDotChar);
+						NewFileName=LastDotChar<0 ? "" : filename.Substring(LastDotChar).ToLowerInvariant();
+						if (NewFileName!=".swf")
+						{
+							Response.Write("<script>alert('文件格式被禁止，只支持SWF动画格式')</script>");
+							return;
+						}
 						NewFileName=DateTime.Now.ToString("yyyyMMddHHmmss")+NewFileName;
 						FlashUrl.Value="/AD/UploadAdFlash/"+NewFileName;
 						FileUpload_Flash.PostedFile.SaveAs(Server.MapPath("/AD/UploadAdFlash/"+NewFileName));
