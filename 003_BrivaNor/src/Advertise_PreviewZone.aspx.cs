@@ -15,7 +15,12 @@ namespace BrivaNor
             string PreviewZone = q("PreviewZone");
             int zoneidnum;
             string ZoneID = int.TryParse(q("ZoneID"), out zoneidnum) ? zoneidnum.ToString() : "0";
-            DataRow AdRow = MyDataSet("select ZoneJsName,ZoneTypeText from [AdZone] where id=" + ZoneID, "tb1").Tables[0].Rows[0];
+            DataTable AdTable = MyDataSet("select ZoneJsName,ZoneTypeText from [AdZone] where id=" + ZoneID, "tb1").Tables[0];
+            if (AdTable.Rows.Count == 0)
+            {
+                return;
+            }
+            DataRow AdRow = AdTable.Rows[0];
             ZoneJsUrl = AdRow[0].ToString();
             ZoneJsName = AdRow[1].ToString();
         }
