@@ -22,7 +22,7 @@ namespace BrivaNor.Ajax
                     foreach (string item in result)
                     {
                         string item_str = item.RemoveHtml().Replace("<", "").Replace(">", "").Replace("\"", "").Replace("'", "");
-                        Response.Write("<a href=\"###\" onclick=\"set_top_search_key('"+ item_str +"')\">" + item.Replace(key, "<b>" + HttpUtility.HtmlEncode(key) + "</b>") + "</a>");
+                        Response.Write("<a href=\"###\" onclick=\"set_top_search_key('"+ item_str +"')\">" + HttpUtility.HtmlEncode(item).Replace(HttpUtility.HtmlEncode(key), "<b>" + HttpUtility.HtmlEncode(key) + "</b>") + "</a>");
                     }
                 }
             }
