@@ -10,7 +10,7 @@ namespace BrivaNor.Ajax
         protected void Page_Load(object sender, EventArgs e)
         {
             string r = "";
-            string email = Server.UrlDecode(string.IsNullOrEmpty(Request.QueryString["email"]) ? "" : Request.QueryString["email"].ToString().ToLower().Trim());
+            string email = string.IsNullOrEmpty(Request.QueryString["email"]) ? "" : Request.QueryString["email"].ToString().ToLower().Trim();
 
             if (email == "")
             {
