@@ -36,7 +36,7 @@ namespace BrivaNor.Ajax
 
                 foreach (DicItem root in dicData.Where(x => x.PID == "0").ToList())
                 {
-                    html += "<ul class=\"groups-list cf dic_group_" + root.PID + "\">";
+                    html += "<ul class=\"groups-list cf dic_group_" + root.Value + "\">";
                     html += "<h4><input class=\"cb\" level=\"1\" pid=\"" + root.PID + "\" type=\"" + type_str + "\" value=\"" + root.Value + "\" text=\"" + root.Name.Replace("　", "") + "\" " + name_str + "/><i>&nbsp;</i> " + root.Name.Replace("　", "") + "</h4>";
 
                     List<DicItem> dt = dicData.Where(x => x.PID == root.Value).ToList();
