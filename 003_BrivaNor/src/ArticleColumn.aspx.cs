@@ -85,6 +85,8 @@ namespace BrivaNor
             if (sdr.Read())
             {
                 Label1.Text = "有子目录，不能直接删除父目录";
+                sdr.Close();
+                sdr.Dispose();
             }
             else
             {
