@@ -101,6 +101,7 @@ namespace BrivaNor
                 Brush objBrush = new SolidBrush(GetRandomColor());  //画笔颜色
                 Point objPoint = new Point(int_index * 8 * interval, interval * 2);
                 graph.DrawString(str_char, objFont, objBrush, objPoint);
+                objBrush.Dispose();
             }
             //保存图片数据
             MemoryStream stream = new MemoryStream();
@@ -111,6 +112,8 @@ namespace BrivaNor
             Response.BinaryWrite(stream.ToArray());
             graph.Dispose();
             oBitmap.Dispose();
+            objFont.Dispose();
+            stream.Dispose();
             Response.End();
         }
 
