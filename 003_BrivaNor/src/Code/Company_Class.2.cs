@@ -226,6 +226,7 @@ namespace BrivaNor.Code
         /// Scratch SQL text shared by several static methods. Each of them assigns it right before
         /// use, so none relies on what another method left in it.
         /// </summary>
+        [ThreadStatic]
         private static string sql;//SQL
 
         
@@ -316,7 +317,7 @@ namespace BrivaNor.Code
             parameters[30].Value = mapkey;
             parameters[31].Value = templatenum;
             parameters[32].Value = ShowOrDisable;
-            object obj = DbHelper.ExecuteNonQuery(System.Data.CommandType.Text, strSql.ToString(), parameters);
+            object obj = DbHelper.ExecuteScalar(System.Data.CommandType.Text, strSql.ToString(), parameters);
 
             // A null result from the helper is reported as 1. Any other result goes through
             // Convert.ToInt32.
