@@ -23,6 +23,7 @@ namespace BrivaNor.Code
         /// and Exists_Base_IsPast. Each of them assigns it immediately before its own query, so its
         /// value between calls is whatever the last method left there.
         /// </summary>
+        [ThreadStatic]
         static string sql;
 
         /// <summary>
@@ -468,7 +469,7 @@ namespace BrivaNor.Code
 
             // A null result from the call gives a return of 1. Any other result goes through
             // Convert.ToInt32, which throws if it is not convertible to a number.
-            object obj = DbHelper.ExecuteNonQuery(CommandType.Text, strSql.ToString(), parameters);
+            object obj = DbHelper.ExecuteScalar(CommandType.Text, strSql.ToString(), parameters);
             if (obj == null)
             {
                 return 1;
