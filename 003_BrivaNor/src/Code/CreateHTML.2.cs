@@ -10,15 +10,20 @@ using System.Xml;
 namespace BrivaNor.Code
 {
     /// <summary>
-    /// The reader, writer, XML and HTML buffer are static, so they are shared by every request that
-    /// calls these methods.
+    /// The reader, writer, XML and HTML buffer are static and thread-local, so each request thread
+    /// that calls these methods has its own copy.
     /// </summary>
     public class CreateHTML
     {
+        [ThreadStatic]
         private static string HTMLCode = "";
+        [ThreadStatic]
         private static StreamReader sr;
+        [ThreadStatic]
         private static StreamWriter sw;
+        [ThreadStatic]
         private static XmlDocument xml;
+        [ThreadStatic]
         private static SqlDataReader dr;
         
         public static string ReaderTemplate_Article(string _TemplateCode, string Action, string id)
@@ -53,8 +58,8 @@ namespace BrivaNor.Code
                 HTMLCode = HTMLCode.Replace("$PageName$", (string)HttpContext.Current.Application["PageTitle"]);
                 HTMLCode = HTMLCode.Replace("$keywords$", (string)HttpContext.Current.Application["PageKeywords"]);
                 HTMLCode = HTMLCode.Replace("$Descript$", (string)HttpContext.Current.Application["Pagede"]);
-                dr.Close();
             }
+            dr.Close();
             //获取风格数据
             xml = new XmlDocument();
             xml.Load(HttpContext.Current.Server.MapPath("../Config/UIConfig.config"));
@@ -67,8 +72,8 @@ namespace BrivaNor.Code
             if (dr.Read())
             {
                 HTMLCode = HTMLCode.Replace("$top_GG$", dr["title"].ToString());
-                dr.Close();
             }
+            dr.Close();
             //获取LOGO区广告数据
             dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select top 1 * from fast_ad where type='1' and end_time>getdate() order by id desc", null);
             if (dr.Read())
@@ -76,8 +81,8 @@ namespace BrivaNor.Code
                 HTMLCode = HTMLCode.Replace("$logo_url$", dr["go_url"].ToString());
                 HTMLCode = HTMLCode.Replace("$logo_pic$", dr["img_url"].ToString());
                 HTMLCode = HTMLCode.Replace("$logo_text$", dr["alt"].ToString());
-                dr.Close();
             }
+            dr.Close();
             //获取分站导航
             string FZDHText = "";
             DataTable dt;
@@ -86,7 +91,7 @@ namespace BrivaNor.Code
             {
                 // Lists every FromTree node with a nonzero pid, so top-level nodes are left out.
                 // Nodes are sorted by orderID, highest first, then by id.
-                FZDHText += string.Format("<div class=\"From_PR_Class\">{0}<a href=\"/from-{1}.html\"></a></div>\n", dt.Rows[i]["name"].ToString(), dt.Rows[i]["id"].ToString());
+                FZDHText += string.Format("<div class=\"From_PR_Class\"><a href=\"/from-{1}.html\">{0}</a></div>\n", dt.Rows[i]["name"].ToString(), dt.Rows[i]["id"].ToString());
             }
             HTMLCode = HTMLCode.Replace("$fzdh$", FZDHText);
             //读取中间模板
