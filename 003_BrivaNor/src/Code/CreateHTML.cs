@@ -17,8 +17,8 @@ namespace BrivaNor.Code
         static XmlDocument xml;
         static SqlDataReader dr;
         /// <summary>
-        /// The page text being built is static, so every caller shares it; it is cleared at the
-        /// start of each call.
+        /// The page text is built in a local of each call, so callers do not share it; it starts
+        /// empty on each call.
         /// </summary>
         static string HTMLCode = "";
 
@@ -43,13 +43,13 @@ namespace BrivaNor.Code
                 sql = "select * from [Article_Content] where id=@id";
                 parms = new SqlParameter[] { new SqlParameter("@id", (object)id ?? DBNull.Value) };
             }
-            HTMLCode = "";
+            string HTMLCode = "";
             //读取头部文档
-            sr = new StreamReader(HttpContext.Current.Server.MapPath("../HTML/HTMLTemplate/Head.htm"), Encoding.Default);
+            StreamReader sr = new StreamReader(HttpContext.Current.Server.MapPath("../HTML/HTMLTemplate/Head.htm"), Encoding.Default);
             HTMLCode += sr.ReadToEnd();
             sr.Close();
             //数据库相关替换
-            dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql, parms);
+            SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql, parms);
             // Head placeholders are filled only when the article row is found; otherwise $title$
             // and the three application values stay in the text. A null application value removes
             // its placeholder.
@@ -59,10 +59,10 @@ namespace BrivaNor.Code
                 HTMLCode = HTMLCode.Replace("$PageName$", (string)HttpContext.Current.Application["PageTitle"]);
                 HTMLCode = HTMLCode.Replace("$keywords$", (string)HttpContext.Current.Application["PageKeywords"]);
                 HTMLCode = HTMLCode.Replace("$Descript$", (string)HttpContext.Current.Application["Pagede"]);
-                dr.Close();
             }
+            dr.Close();
             //css风格替换
-            xml = new XmlDocument();
+            XmlDocument xml = new XmlDocument();
             xml.Load(HttpContext.Current.Server.MapPath("../Config/UIConfig.config"));
             // The value of the default_style key in UIConfig.config replaces $css$.
             string _css = xml.SelectSingleNode("configuration/appSettings/add[@key='default_style']").Attributes["value"].Value;
@@ -72,8 +72,8 @@ namespace BrivaNor.Code
             if (dr.Read())
             {
                 HTMLCode = HTMLCode.Replace("$top_GG$", dr["title"].ToString());
-                dr.Close();
             }
+            dr.Close();
             //LOGO广告
             dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select top 1 * from fast_ad where type='1' and end_time>getdate() order by id desc", null);
             if (dr.Read())
@@ -81,8 +81,8 @@ namespace BrivaNor.Code
                 HTMLCode = HTMLCode.Replace("$logo_url$", dr["go_url"].ToString());
                 HTMLCode = HTMLCode.Replace("$logo_pic$", dr["img_url"].ToString());
                 HTMLCode = HTMLCode.Replace("$logo_text$", dr["alt"].ToString());
-                dr.Close();
             }
+            dr.Close();
             //获取同类导航
             string _DH = "";
             // Only FromTree nodes with a nonzero pid are listed, ordered by orderID descending and
@@ -121,7 +121,7 @@ namespace BrivaNor.Code
         {
             // append is false, so any existing file at that path is overwritten. The stream is
             // flushed and closed before the method returns.
-            sw = new StreamWriter(_fileUrl, false, Encoding.Default);
+            StreamWriter sw = new StreamWriter(_fileUrl, false, Encoding.Default);
             sw.Write(overTemplate);
             sw.Flush();
             sw.Close();
