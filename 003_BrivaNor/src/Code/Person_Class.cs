@@ -286,6 +286,43 @@ namespace BrivaNor.Code
                 }
                 ShowOrDisable = ds.Tables[0].Rows[0]["ShowOrDisable"].ToString();
             }
+            else
+            {
+                id = 0;
+                pname = null;
+                realname = null;
+                Sex = "男";
+                Year = "";
+                Job = "待业";
+                huji = "";
+                xianjudi = "";
+                Idcode = "000000000000000000";
+                Race = "汉";
+                Polity = "";
+                picture = "nohead.jpg";
+                study = "";
+                studylevel = "";
+                lang = "";
+                langid = "";
+                langlevel = "";
+                school = "";
+                studyhis = "";
+                nengli = "";
+                worktime = "";
+                workhis = "";
+                personintro = "";
+                address = "";
+                zip = "";
+                tel = "";
+                mobile = "";
+                oicq = "";
+                email = "";
+                addtime = DateTime.Now.ToString();
+                lookcount = 0;
+                status = "普通";
+                templatenum = 0;
+                ShowOrDisable = "s_lxdh,s_email";
+            }
         }
         /// <summary>
         /// 求职者 Person_Basemeans基本信息增加方法
@@ -367,7 +404,7 @@ namespace BrivaNor.Code
             parameters[31].Value = templatenum;
             parameters[32].Value = ShowOrDisable;
 
-            object obj = DbHelper.ExecuteNonQuery(CommandType.Text, strSql.ToString(), parameters);
+            object obj = DbHelper.ExecuteTable(CommandType.Text, strSql.ToString(), parameters).Rows[0][0];
             if (obj == null)
             {
                 return 1;
@@ -422,7 +459,7 @@ namespace BrivaNor.Code
         /// <returns></returns>
         public static  bool existsMobiel(string mobile)
         {
-            sql = "select * from [Person_Basemeans] where mobile=@mobile";
+            string sql = "select * from [Person_Basemeans] where mobile=@mobile";
             SqlParameter para = new SqlParameter("@mobile", mobile);
             DataTable dt = DbHelper.ExecuteTable(CommandType.Text, sql, para);
             if (dt.Rows.Count > 0)
@@ -437,7 +474,7 @@ namespace BrivaNor.Code
         /// <returns></returns>
         public static bool Exists_Base_IsPast(string pname)
         {
-            sql = "select * from [Person_Basemeans] where pname=@pname";
+            string sql = "select * from [Person_Basemeans] where pname=@pname";
             SqlParameter para = new SqlParameter("@pname", pname);
             DataTable dt = DbHelper.ExecuteTable(CommandType.Text, sql, para);
             if (dt.Rows.Count > 0)
@@ -593,7 +630,7 @@ namespace BrivaNor.Code
         /// <returns></returns>
         public static bool login(string _name, string _pwd)
         {
-            sql = "select * from [Person_Login] where username = @LogName and userpwd = @Pwd";
+            string sql = "select * from [Person_Login] where username = @LogName and userpwd = @Pwd";
             bool ok;
             SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql,
                        new SqlParameter("@LogName", _name), new SqlParameter("@Pwd", _pwd));
@@ -758,7 +795,7 @@ namespace BrivaNor.Code
             try//防止年月日异常
             {
                 string _d = eval.ToString();
-                if (_d.Length < 9)
+                if (_d.Length < 8)
                     _d = "1980-1-1";
                 TimeSpan count = DateTime.Now - DateTime.Parse(_d);
                 returnCount = count.Days / 365;
