@@ -32,6 +32,10 @@ namespace BrivaNor.Company.Account
 
         protected void btn_save_Click1(object sender, System.Web.UI.ImageClickEventArgs e)
         {
+            if (!Page.IsValid)
+            {
+                return;
+            }
             string cookie_username=BLL.Company.Account.GetCurrentUserUsername();
             string old_password = t_old_passsword.Text.Trim();
             string new_password = t_new_passsword.Text.Trim();
