@@ -28,7 +28,16 @@ namespace BrivaNor.Company
             names = Request.Cookies["qyUser"]["name"];
 
             SqlDataReader dr = MyDataReader("select pname from Company_Basemeans where pname = '" + (names == null ? null : names.Replace("'", "''")) + "'");
-            if (!dr.Read())
+            bool hasData;
+            try
+            {
+                hasData = dr.Read();
+            }
+            finally
+            {
+                dr.Close();
+            }
+            if (!hasData)
             {
                 JsWindows("数据未填写完整，不能使用该功能。", "Default.aspx");
             }
