@@ -49,8 +49,8 @@ namespace BrivaNor.Company.GuestBook
             List<BrivaNor.Model.GuestBook.Model.ListItem> datas = BrivaNor.BLL.GuestBook.GuestBook.List4Show(SearchKey, currentPage.Value, pagesize, ref total, ref maxPage);
             if (datas.Count == 0 && total > 1)
             {
-                currentPage = (total % pagesize);
-                if (currentPage * pagesize > total)
+                currentPage = (total / pagesize);
+                if (currentPage * pagesize < total)
                 {
                     currentPage = currentPage + 1;
                 }
