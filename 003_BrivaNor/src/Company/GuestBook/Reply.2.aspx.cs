@@ -54,6 +54,12 @@ namespace BrivaNor.Company.GuestBook
                     Js.RichJsWindows(this, "请填写回复内容！");
                     return;
                 }
+                BrivaNor.Model.GuestBook.Model.ListItem item = BrivaNor.BLL.GuestBook.GuestBook.Get(Convert.ToInt32(Request["id"]), BrivaNor.BLL.Company.Account.GetCurrentUserUsername());
+                if (item == null)
+                {
+                    Response.Redirect("~/");
+                    return;
+                }
                 BrivaNor.BLL.GuestBook.GuestBook.UpdateReply(Convert.ToInt32(Request["id"]), t_reply.Text.Trim());
                 Js.RichJsWindows(this, "已经回复！");
             }
