@@ -165,7 +165,7 @@ public class UC_PostAdd : System.Web.UI.UserControl
     }
     /// <summary>
     /// Checks run in a fixed order and stop at the first missing choice, so the user sees one alert
-    /// per postback; the text boxes are left to their RequiredFieldValidators.
+    /// per postback; the headcount must parse as an int, and the other text boxes are left to their RequiredFieldValidators.
     /// </summary>
     private bool CheckInput()
     {
@@ -197,6 +197,12 @@ public class UC_PostAdd : System.Web.UI.UserControl
         if (!DDL_JobType.CheckInput)
         {
             Js.RichJsWindows(this, "请选择工作性质！");
+            return false;
+        }
+        int jobmanCount;
+        if (!int.TryParse(JobMan.Text.Trim(), out jobmanCount))
+        {
+            Js.RichJsWindows(this, "请输入正确的招聘人数！");
             return false;
         }
         return true;
