@@ -176,6 +176,12 @@ namespace BrivaNor.Company.Hunter
                 Js.RichJsWindows(this, "请选择工作性质！");
                 return false;
             }
+            int jobManNum;
+            if (!int.TryParse(JobMan.Text.Trim(), out jobManNum))
+            {
+                Js.RichJsWindows(this, "请输入正确的招聘人数！");
+                return false;
+            }
             return true;
         }
         #endregion
