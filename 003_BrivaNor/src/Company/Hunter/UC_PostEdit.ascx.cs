@@ -167,6 +167,12 @@ namespace BrivaNor.Company.Hunter
                 Js.RichJsWindows(this, "请选择工作性质！");
                 return false;
             }
+            int recruitNumber;
+            if (!int.TryParse(JobMan.Text.Trim(), out recruitNumber))
+            {
+                Js.RichJsWindows(this, "请填写正确的招聘人数！");
+                return false;
+            }
             
 
             return true;
