@@ -51,8 +51,8 @@ namespace BrivaNor.Company.Hunter
             List<PostListItem> datas = Posts.List(SearchKey, currentPage.Value, pagesize, ref total, ref maxPage);
             if (datas.Count == 0 && total > 1)
             {
-                currentPage = (total % pagesize);
-                if (currentPage * pagesize > total)
+                currentPage = (total / pagesize);
+                if (currentPage * pagesize < total)
                 {
                     currentPage = currentPage + 1;
                 }
