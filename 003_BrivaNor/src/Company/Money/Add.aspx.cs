@@ -46,8 +46,8 @@ namespace BrivaNor.Company.Money {
             // When the requested page comes back empty while more than one row matches, the list
             // is fetched again with a page number recomputed from realRowCount.
             if (list.Count == 0 && realRowCount > 1) {
-                page = realRowCount % rows;
-                if (page * rows > realRowCount) { page = page + 1; }
+                page = realRowCount / rows;
+                if (page * rows < realRowCount) { page = page + 1; }
                 list = BLL.Company.Money.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
             }
 
