@@ -52,8 +52,8 @@ namespace BrivaNor.Company.Money {
             // If the requested page is empty while more than one row matches, the list is queried
             // once more with a page number recomputed from realRowCount.
             if (list.Count == 0 && realRowCount > 1) {
-                page = realRowCount % rows;
-                if (page * rows > realRowCount) { page = page + 1; }
+                page = realRowCount / rows;
+                if (page * rows < realRowCount) { page = page + 1; }
                 list = BLL.Company.Money.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
             }
 
