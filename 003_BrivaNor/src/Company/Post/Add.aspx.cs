@@ -171,6 +171,25 @@ namespace BrivaNor.Company.Post
                 Js.RichJsWindows(this, "请选择职位类别！");
                 return false;
             }
+            try
+            {
+                Convert.ToInt32(this.t_PersonNum.Text.Trim());
+            }
+            catch (Exception)
+            {
+                Js.RichJsWindows(this, "请填写正确的招聘人数！");
+                return false;
+            }
+            try
+            {
+                Convert.ToInt32(this.t_AgeMin.Text.Trim());
+                Convert.ToInt32(this.t_AgeMax.Text.Trim());
+            }
+            catch (Exception)
+            {
+                Js.RichJsWindows(this, "请填写正确的年龄！");
+                return false;
+            }
             // The language and political landscape lists are not checked here; the save handler
             // treats an empty value from either as optional.
             return true;
