@@ -64,7 +64,7 @@ namespace BrivaNor.Company.Post
 pageSize, out total, out maxpage);
 
             //得到总记录数
-            if (modelList.Count == 0 && total > 1)
+            if (modelList.Count == 0 && total > 0)
             {
                 cu_page = total / pageSize;
                 if (cu_page.Value * pageSize < total)
