@@ -45,7 +45,7 @@ namespace BrivaNor.Company.Post
 
             SearchKey.CompanyPname = Account.GetCurrentUserUsername ();
             List<PostListItem4CompanyEdit> lt = Posts.List4CompanyEdit ( SearchKey , ThePage.Value , PageSize , ref TotalRows , ref MaxPage );
-            if ( lt.Count == 0 && TotalRows > 1 )
+            if ( lt.Count == 0 && TotalRows > 0 )
             {
                 ThePage = TotalRows / PageSize;
                 if ( ThePage * PageSize < TotalRows )
