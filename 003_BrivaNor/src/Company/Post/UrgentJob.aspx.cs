@@ -18,11 +18,11 @@ namespace BrivaNor.Company.Post
             Account.CheckLogin ();
             Account.CheckIfNeedFinishDetails ();
             this.Nav2.CurrentNavItem = BrivaNor.Company.UserControls.NavItem.Posts;
-            if ( !Page.IsPostBack )
+            if ( !Page.IsPostBack || this.UC_PostList1.SearchKey == null )
             {
                 this.UC_PostList1.SearchKey = new PostSearchKey4CompanyEdit ();
-                this.UC_PostList1.SearchKey.IsUrgentJob = true;
             }
+            this.UC_PostList1.SearchKey.IsUrgentJob = true;
         }
     }
 }
