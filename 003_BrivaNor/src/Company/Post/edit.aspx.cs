@@ -50,7 +50,7 @@ namespace BrivaNor.Company.Post
             string CurrentUserName = Account.GetCurrentUserUsername();
             System.Data.DataRow Data = Posts.Get(PostID);
 
-            if (Data["qyname"].ToString() != CurrentUserName)
+            if (Data == null || Data["qyname"].ToString() != CurrentUserName)
             {
                 Response.Redirect("~/company/");
                 return;
