@@ -134,7 +134,7 @@ namespace BrivaNor.Company.Post
                         string err = "";
                         string title = "";
                         string zpzw = Data["zpzw"].ToString();
-                        if (newAddTime == newOverTime)
+                        if (oldAddTimeInt == oldOverTimeInt || newAddTimeInt > oldOverTimeInt)
                         {
                             title = "发布职位“" + zpzw + "”(Post" + PostID.ToString("000000") + ")，发布时间至" + newOverTime.ToString("yyyy-MM-dd") + "，共计" + num.ToString() + "天";
                         }
