@@ -96,17 +96,17 @@ namespace BrivaNor.Company.Profile
             string email = t_Contact_Email.Text.Trim();
             string address = t_Contact_Address.Text.Trim();
             string website = t_Contact_WebSite.Text.Trim().ToLower();
-            if (website!=""&&!website.StartsWith("http://"))
+            if (website!=""&&!website.StartsWith("http://")&&!website.StartsWith("https://"))
             {
                 website = "http://" + website; 
             }
 
-            if (!Regex.IsMatch(fax, @"^(\d{3,4}-)?\d{6,8}$"))
+            if (fax != "" && !Regex.IsMatch(fax, @"^(\d{3,4}-)?\d{6,8}$"))
             {
                 BrivaNor.BLL.CommonFunction.WebPage.Js.RichJsWindows(this, "固话号码格式不正确！");
                 return;
             }
-            if (!Regex.IsMatch(movetel, @"^[1]+[3,5,6,8,7]+\d{9}"))
+            if (!Regex.IsMatch(movetel, @"^1[35687]\d{9}$"))
             {
                 BrivaNor.BLL.CommonFunction.WebPage.Js.RichJsWindows(this, "手机号码格式不正确！");
                 return;
