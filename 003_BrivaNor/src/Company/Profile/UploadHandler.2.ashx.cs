@@ -45,13 +45,16 @@ namespace BrivaNor.Company.Profile
                     SqlDataReader userdr=(SqlDataReader)Code.DbHelper.ExecuteReader(CommandType.Text, "select * from Video where UserName=@UserName and UserClass='企业'", new DbParameter[] { new SqlParameter("@UserName", pname ?? "") });
                     if (userdr.Read())
                     {
-                        File.Delete(SavePath + userdr["VideoName"].ToString());
+                        String oldName = userdr["VideoName"].ToString();
+                        if (!String.IsNullOrEmpty(oldName) && oldName != FileName)
+                            File.Delete(SavePath + oldName);
                         Code.DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName=@VideoName where UserName=@UserName", new DbParameter[] { new SqlParameter("@VideoName", FileName), new SqlParameter("@UserName", pname ?? "") });
                     }
                     else
                     {
                         Code.DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values(@UserName,'企业','企业简介',@VideoName,0)", new DbParameter[] { new SqlParameter("@UserName", pname ?? ""), new SqlParameter("@VideoName", FileName) });
                     }
+                    userdr.Close();
                     context.Response.Write("1");
                 }
                 else
