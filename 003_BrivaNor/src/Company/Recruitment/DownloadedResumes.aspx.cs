@@ -53,8 +53,8 @@ namespace BrivaNor.Company.Recruitment {
             // When the requested page is empty but more than one row matches, the list is fetched
             // again with a page number recomputed from realRowCount.
             if (list.Count == 0 && realRowCount > 1) {
-                page = realRowCount % rows;
-                if (page * rows > realRowCount) { page = page + 1; }
+                page = realRowCount / rows;
+                if (page * rows < realRowCount) { page = page + 1; }
                 list = BLL.Company.Download.List(key, page.Value, rows, out realRowCount, out maxPage);
             }
 
