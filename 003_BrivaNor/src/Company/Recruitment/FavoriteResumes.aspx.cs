@@ -54,8 +54,8 @@ namespace BrivaNor.Company.Recruitment {
             // matches. The list is then fetched a second time with a page number recomputed from
             // realRowCount.
             if (list.Count == 0 && realRowCount > 1) {
-                page = realRowCount % rows;
-                if (page * rows > realRowCount) { page = page + 1; }
+                page = realRowCount / rows;
+                if (page * rows < realRowCount) { page = page + 1; }
                 list = BLL.PersonYPmanage.PersonYPmanage.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
             }
 
