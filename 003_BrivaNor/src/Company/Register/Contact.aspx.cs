@@ -62,7 +62,7 @@ namespace BrivaNor.Company.Register
             }
 
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(lxMobile, @"^[1]+[3,5,6,8,7]+\d{9}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(lxMobile, @"^1[35678]\d{9}$"))
             {
                 Js.RichJsWindows(this, "手机号码格式不正确！");
                 return;
