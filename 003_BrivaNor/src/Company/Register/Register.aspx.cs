@@ -95,7 +95,7 @@ namespace BrivaNor.Company.Register
             else
             {
                
-                if (!System.Text.RegularExpressions.Regex.IsMatch(Mobile, @"[0-9]{11,11}"))
+                if (!System.Text.RegularExpressions.Regex.IsMatch(Mobile, @"^[0-9]{11,11}$"))
                 {
                     CommonFunction.WebPage.Js.RichJsWindows(this, "联系人手机号码格式不正确！");
                     return;
