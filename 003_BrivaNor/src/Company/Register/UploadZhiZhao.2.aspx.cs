@@ -38,6 +38,7 @@ namespace BrivaNor.Company.Register
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
                 result = "0|上传失败，有错误发生！";
             }
 
