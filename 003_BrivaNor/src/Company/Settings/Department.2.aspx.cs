@@ -41,7 +41,7 @@ namespace BrivaNor.Company.Settings
             List<Model.Company.Department.Model.ListItem> items = 
                 BLL.Company.Department.List4Show(key, p.Value, pageSize, ref rowCount, ref maxPage);
             //如果是空页面，并且不是第一页。则尝试到最有一页
-            if (items.Count == 0 && rowCount > 1)
+            if (items.Count == 0 && rowCount > 0)
             { 
                 p = rowCount / pageSize;
                 if (p * pageSize < rowCount)
