@@ -62,7 +62,7 @@ namespace BrivaNor.Company.Settings
             }
             catch (Exception ex)
             {
-
+                CommonFunction.WebPage.Js.RichJsWindows(this, "皮肤修改失败，请稍后重试！");
             }
         }
 
