@@ -58,7 +58,7 @@ namespace BrivaNor.Company.Settings
             }
             catch (Exception ex)
             {
-
+                Js.RichJsWindows(this, "主页皮肤修改失败！");
             }
         }
 
