@@ -37,19 +37,21 @@ namespace BrivaNor.Company
                         return;
                     }
                     file.SaveAs(sFolder + NewFilename);
-                    SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select * from Video where UserName='" + SqlEscape(sqlSessionName1) + "' and UserClass='企业'");
-                    if (dr.Read())
+                    using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select * from Video where UserName='" + SqlEscape(sqlSessionName1) + "' and UserClass='企业'"))
                     {
-                        string oldName = dr["VideoName"].ToString();
-                        if (IsPlainFileName(oldName))
+                        if (dr.Read())
                         {
-                            File.Delete(sFolder + oldName);
+                            string oldName = dr["VideoName"].ToString();
+                            if (IsPlainFileName(oldName) && !string.Equals(oldName, NewFilename, StringComparison.OrdinalIgnoreCase))
+                            {
+                                File.Delete(sFolder + oldName);
+                            }
+                            DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName='" + SqlEscape(NewFilename) + "' where UserName='" + SqlEscape(sqlSessionName1) + "' and UserClass='企业'");
                         }
-                        DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName='" + SqlEscape(NewFilename) + "' where UserName='" + SqlEscape(sqlSessionName1) + "'");
-                    }
-                    else
-                    {
-                        DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values('" + SqlEscape(sqlSessionName1) + "','企业','企业简介','" + SqlEscape(NewFilename) + "',0)");
+                        else
+                        {
+                            DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values('" + SqlEscape(sqlSessionName1) + "','企业','企业简介','" + SqlEscape(NewFilename) + "',0)");
+                        }
                     }
                     Response.Write("1");
                 }
