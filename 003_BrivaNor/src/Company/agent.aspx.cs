@@ -18,10 +18,10 @@ namespace BrivaNor.Company
             AdminLogin();
             if (q("action") == "edit")
             {
-                 string[] eduname = Request["eduname[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                 string[] buy = Request["buy[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                 string[] getPOINT = Request["get_fj[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                 string[] getPOINT2 = Request["get_fjover[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                 string[] eduname = Request["eduname[]"].Split(new string[] { "," }, StringSplitOptions.None);
+                 string[] buy = Request["buy[]"].Split(new string[] { "," }, StringSplitOptions.None);
+                 string[] getPOINT = Request["get_fj[]"].Split(new string[] { "," }, StringSplitOptions.None);
+                 string[] getPOINT2 = Request["get_fjover[]"].Split(new string[] { "," }, StringSplitOptions.None);
                  string[] ids = Request["id[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                  string  str = null;
                     for (int i = 0; i < ids.Length; i++)
