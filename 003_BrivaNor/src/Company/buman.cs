@@ -49,7 +49,7 @@ namespace BrivaNor.Company
             }
             if (string.IsNullOrEmpty(str) == false)
             {
-                MysqlExecute("delete from [bumen] where id in(" + str + ")");
+                MysqlExecute("delete from [bumen] where id in(" + str + ") and qyname='" + EscapeSql(Request.Cookies["qyUser"]["name"]) + "'");
                 JsWindows("删除成功", "bumen.aspx");
             }
             else
