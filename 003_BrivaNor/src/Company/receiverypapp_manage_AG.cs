@@ -69,7 +69,7 @@ namespace BrivaNor.Company
                     string id = q("id");
                     int delId;
                     int.TryParse(id, out delId);
-                    MysqlExecute("delete from [Person_YPmanage] where id=" + delId);
+                    MysqlExecute("delete from [Person_YPmanage] where id=" + delId + " and CompanySessName='" + SqlText(qy_User) + "'");
                     Response.Redirect("sendypapp_manage.aspx");
                 }
             }
@@ -145,7 +145,7 @@ namespace BrivaNor.Company
             }
 
             string itms = "您被看中了：" + times + times2 + "，在 " + from + "需要注意：" + msg;
-            MysqlExecute("update Person_YPmanage set CompanyMsg='" + MyFormatstr(itms) + "' where id in (" + Checkbox + ")");
+            MysqlExecute("update Person_YPmanage set CompanyMsg='" + MyFormatstr(itms) + "' where id in (" + Checkbox + ") and CompanySessName='" + SqlText(Server.UrlDecode(Request.Cookies["qyUser"]["name"])) + "'");
             JsWindows("发送面试通知完成");
         }
 
