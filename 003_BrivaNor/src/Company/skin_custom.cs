@@ -42,7 +42,7 @@ namespace BrivaNor.Company
                 BrivaNor.BLL.Config.SizeConfig MyFlvSize1 = new BrivaNor.BLL.Config.SizeConfig();
                 _ID = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 FlvSize = MyFlvSize1.C_Flv;
-                using (drUser = MyDataReader("select * from  Company_Skin where Title like '%" + EscapeSql(names) + "%'"))
+                using (drUser = MyDataReader("select * from  Company_Skin where Title = '" + EscapeSql(names) + "的自定义模板'"))
                 {
                     if (drUser.Read() == false)
                     {
@@ -88,8 +88,8 @@ namespace BrivaNor.Company
             else
             {
                 string sql;
-                sql = ("update [Company_Skin] set [TemplateFloder]=\'" + this.Format(txt1) + ("\' where [Title] like \'%" + 
-                        (EscapeSql(this.names) + "%\'")));
+                sql = ("update [Company_Skin] set [TemplateFloder]=\'" + this.Format(txt1) + ("\' where [Title] = \'" + 
+                        (EscapeSql(this.names) + "的自定义模板\'")));
                 this.MysqlExecute(sql);
                 JsWindows("模板更新完成，请在模板中心启动新模板", "Skin.aspx");
             }
@@ -107,9 +107,11 @@ namespace BrivaNor.Company
             html = reg1.Replace(html, "");
             html = reg2.Replace(html, "");
             html = reg3.Replace(html, "");
+            html = System.Text.RegularExpressions.Regex.Replace(html, "<(/?script)", "&lt;$1", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            html = System.Text.RegularExpressions.Regex.Replace(html, "([\\s/\"'])on\\w+\\s*=", "$1", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             html = reg4.Replace(html, "ｉnsert");
             html = reg5.Replace(html, "ｓelect");
-            html = reg6.Replace(html, "ｕpudate");
+            html = reg6.Replace(html, "ｕpdate");
             html = reg7.Replace(html, "ｄelete");
             html = html.Replace("\'", "‘");
             return html;
