@@ -48,6 +48,7 @@ namespace BrivaNor.Company
                 }
                 else
                 {
+                    dr.Close();
                     Response.Redirect("Default.aspx", true);
                 }
             }
@@ -60,6 +61,7 @@ namespace BrivaNor.Company
             dr = (System.Data.SqlClient.SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select id from [Company_Basemeans] where pname='" + SqlText(qyUser) + "' and isPast='通过'", null);
             if (dr.Read())
             {
+                dr.Close();
                 JsWindows("您已经通过审核，无权更改营业执照，请联系客服处理。", "Default.aspx");
                 return;
             }
@@ -68,12 +70,11 @@ namespace BrivaNor.Company
 
             if (File1.PostedFile.FileName != "")
             {
+                string oldimageName = "";
                 dr = (System.Data.SqlClient.SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select yyzz from [Company_Basemeans] where pname='" + SqlText(qyUser) + "'", null);
                 if (dr.Read())
                 {
-                    //删除原图
-                    string oldimageName = dr["yyzz"].ToString();
-                    if (System.IO.File.Exists(Server.MapPath("UpImage/yyzz/") + oldimageName)) { System.IO.File.Delete(Server.MapPath("UpImage/yyzz/") + oldimageName); }
+                    oldimageName = dr["yyzz"].ToString();
                 }
                 dr.Close();
 
@@ -90,7 +91,7 @@ namespace BrivaNor.Company
                         System.IO.Directory.CreateDirectory(Server.MapPath("UpImage/yyzz"));
                     }
 
-                    imgName = strMsg + extensions;
+                    imgName = Guid.NewGuid().ToString("N") + extensions;
                     string saveUrl = Server.MapPath("UpImage/yyzz/" + imgName);
 
                     File1.PostedFile.SaveAs(saveUrl);
@@ -104,6 +105,8 @@ namespace BrivaNor.Company
                         JsWindows("【警告】检测到非法文件，已删除文件。系统将强行退出该帐号状态！【警告】", "Login_Out.aspx");
                         return;
                     }
+                    //删除原图
+                    if (System.IO.File.Exists(Server.MapPath("UpImage/yyzz/") + oldimageName)) { System.IO.File.Delete(Server.MapPath("UpImage/yyzz/") + oldimageName); }
 
                 }
                 else
