@@ -37,6 +37,7 @@ namespace BrivaNor.CompanyDH {
                     fz_key = hostRead["Host_key"].ToString();
                     fz_de = hostRead["Host_De"].ToString();
                 }
+                hostRead.Close();
             }
             int PageSize = 12;
             int Pagenumber = Convert.ToInt32(Request.QueryString["Page"]);
@@ -74,7 +75,7 @@ namespace BrivaNor.CompanyDH {
             string gztype = Request.Form["gztype_select"];//工作性质
             string zwmoney = Request.Form["zw_select"];//职位月薪
             string xl = Request.Form["gz_select"];//学历要求
-            Response.Redirect("/Default_search.aspx?s2=" + funtype + "&s3=" + zwclass + "&s4=" + jobarea + "&s5=" + keyword + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&xl=" + xl);
+            Response.Redirect("/Default_search.aspx?s2=" + Server.UrlEncode(funtype) + "&s3=" + Server.UrlEncode(zwclass) + "&s4=" + Server.UrlEncode(jobarea) + "&s5=" + Server.UrlEncode(keyword) + "&gztype=" + Server.UrlEncode(gztype) + "&zwmoney=" + Server.UrlEncode(zwmoney) + "&xl=" + Server.UrlEncode(xl));
         }
     }
 }
