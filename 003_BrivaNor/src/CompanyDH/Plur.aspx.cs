@@ -59,6 +59,7 @@ namespace BrivaNor.CompanyDH
                     fz_key = hostreader["Host_key"].ToString();
                     fz_de = hostreader["Host_De"].ToString();
                 }
+                hostreader.Close();
             }
             #endregion
             int pageSize = 12;
