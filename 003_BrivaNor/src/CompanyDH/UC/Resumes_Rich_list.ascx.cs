@@ -39,11 +39,11 @@ namespace BrivaNor.CompanyDH.UC
         {
             int intNumTotal = 0;
             int intMaxPage = 0;
-            // A missing page size defaults to 10, and a missing or non-positive page number
-            // becomes 1.
+            // A missing or non-positive page size defaults to 10, and a missing or non-positive
+            // page number becomes 1.
             int? PageCurrent = UrlParam.GetCanNullParam_Int("page", Request, Server);
             int? PageSize = UrlParam.GetCanNullParam_Int("pagesize", Request, Server);
-            if (!PageSize.HasValue)
+            if (!PageSize.HasValue || PageSize.Value < 1)
                 PageSize = 10;
             if (!PageCurrent.HasValue || PageCurrent.Value < 1)
                 PageCurrent = 1;
@@ -56,7 +56,7 @@ namespace BrivaNor.CompanyDH.UC
             // positive. The last page is then worked out by ceiling division and fetched again.
             // Example: with 23 results and size 10, 23/10 = 2, and 2*10 < 23, so page 3 is
             // fetched.
-            if (rList.Count == 0 && intNumTotal > 1)
+            if (rList.Count == 0 && intNumTotal > 0)
             {
                 PageCurrent = intNumTotal / PageSize.Value;
                 if (PageCurrent * PageSize < intNumTotal) PageCurrent += 1;
