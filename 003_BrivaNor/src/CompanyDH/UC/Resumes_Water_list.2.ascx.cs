@@ -62,7 +62,7 @@ namespace BrivaNor.CompanyDH.UC
 
             // Recompute the last page if the request overshoots. E.g. 30 rows, pagesize 10: 30/10
             // = 3, 30 is not < 30, so page 3.
-            if (dataList.Count == 0 && totalRows > 1)
+            if (dataList.Count == 0 && totalRows > 0)
             {
                 page = totalRows / pagesize.Value;
                 if (page.Value * pagesize.Value < totalRows)
