@@ -57,7 +57,7 @@ namespace BrivaNor.CompanyDH.UC
             //如果当前爬取的结果为空，说明已经超出这个查询条件的最后一页了，则返回最后一页的结果
 
             //首先判断当前请求是否合法
-            if (list.Count == 0 && total > 1)
+            if (list.Count == 0 && total > 0)
             {
                 pageindex = total / pagesize.Value;
                 if (pageindex * pagesize.Value < total)
