@@ -10,6 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
+using System.Globalization;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Code;
 using BrivaNor.Model.Company.Account.Enums;
@@ -124,8 +125,8 @@ namespace BrivaNor.CompanyHome
             string name = dr["qyname"].ToString();
             string info = dr["qyjj"].ToString().Replace("\r\n", "<br>");
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "vip-logo", ItemText = famous == FamousType.Vip ? "<img class=viplogo src=\"/CompanyHome/Content/images/vip_view.gif\" alt=\"vip会员\" />" : "" });
-            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "pass-logo", ItemText = isPast == IsPastStatus.Past ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是未通过认证的企业\"/>" });
-            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name", ItemText = name });
+            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "pass-logo", ItemText = isPast == IsPastStatus.Past ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(name) + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(name) + "是未通过认证的企业\"/>" });
+            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name", ItemText = HttpUtility.HtmlEncode(name) });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name-encode", ItemText = Server.UrlEncode(name) });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-industry", ItemText = GetDBSrtingData(dr["TradeName"], "-") });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-person-num", ItemText = GetDBSrtingData(dr["CompanySizeTypeName"], "-") });
@@ -158,6 +159,7 @@ namespace BrivaNor.CompanyHome
             {
                 mydsp = "暂无视频";
             }
+            videoreader.Close();
 
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-video", ItemText = mydsp });
 
@@ -232,7 +234,7 @@ namespace BrivaNor.CompanyHome
                 lxfs = lxfs + "<li><span>固　　话</span>：<img src=\"/ascx/ShowPhone.aspx?value=" + ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr["qycz"], "-")) + "\" align=\"absbottom\" /></li>";
                 lxfs = lxfs + "<li><span>手　　机</span>：" + phoneShow + "</li>";
                 string emailShow = "";
-                if (show[1] == "s_email")
+                if (show.Length > 1 && show[1] == "s_email")
                 {
                     emailShow = "<img src=\"/ascx/ShowPhone.aspx?value=" + ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr["qyemail"], "-")) + "\" align=\"absbottom\" />";
                 }
@@ -247,18 +249,20 @@ namespace BrivaNor.CompanyHome
                 //显示百度地图
 
                 string baiduString = dr["mapKey"].ToString();
-                if (!string.IsNullOrEmpty(baiduString))
+                string[] mapPoint = baiduString.Split(',');
+                double mapLng = 0, mapLat = 0;
+                if (mapPoint.Length == 2 && double.TryParse(mapPoint[0], NumberStyles.Float, CultureInfo.InvariantCulture, out mapLng) && double.TryParse(mapPoint[1], NumberStyles.Float, CultureInfo.InvariantCulture, out mapLat))
                 {
                     baidumap = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
                     baidumap += "\r\n<script type=\"text/javascript\">";
                     baidumap += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    baidumap += "\r\nvar point = new BMap.Point(" + baiduString + ");";
+                    baidumap += "\r\nvar point = new BMap.Point(" + mapLng.ToString(CultureInfo.InvariantCulture) + "," + mapLat.ToString(CultureInfo.InvariantCulture) + ");";
                     baidumap += "\r\nvar marker = new BMap.Marker(point);   ";
                     baidumap += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
                     baidumap += "\r\nmarker.setLabel(label);";
                     baidumap += "\r\nmap.centerAndZoom(point, 15);";
                     baidumap += "\r\nmap.addOverlay(marker);";
-                    baidumap += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + name + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + FormatLeft(MyFormatnoHtml(info), 120, 120) + "</p></div>\"";
+                    baidumap += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(name)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(info), 120, 120)) + "</p></div>\"";
                     baidumap += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
                     baidumap += "\r\n marker.addEventListener(\"click\", function () {";
                     baidumap += "\r\nthis.openInfoWindow(infoWindow);";
