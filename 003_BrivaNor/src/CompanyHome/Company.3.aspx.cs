@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using BrivaNor.BLL.Config;
 using BrivaNor.Code;
 
@@ -147,6 +148,7 @@ namespace BrivaNor.CompanyHome
             {
                 video = "暂无视频";
             }
+            reader.Close();
             prams.Add(new TemplateReplaceItem() { ItemName = "company-video", ItemText = video });
 
             //company-contact
@@ -227,7 +229,7 @@ namespace BrivaNor.CompanyHome
                 qycontent += "<li><span>手　　机</span>：" + shouji + "</li>";
 
                 string email = "";
-                if (show_orno.Split(',')[1] == "s_email")
+                if (show_orno.Split(',').Length > 1 && show_orno.Split(',')[1] == "s_email")
                 {
                     email = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr["qyemail"], "-")) + "\" align=\"absbottom\" />";
                 }
@@ -246,7 +248,7 @@ namespace BrivaNor.CompanyHome
                     s_result += "\r\n<script type=\"text/javascript\">";
 
                     s_result += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    s_result += "\r\nvar point = new BMap.Point(" + mapKey + ");";
+                    s_result += "\r\nvar point = new BMap.Point(" + Regex.Replace(mapKey, @"[^0-9.,\-\s]", "") + ");";
                     s_result += "\r\nvar marker = new BMap.Marker(point);   ";
 
                     s_result += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
@@ -254,7 +256,7 @@ namespace BrivaNor.CompanyHome
 
                     s_result += "\r\nmap.centerAndZoom(point, 15);";
                     s_result += "\r\nmap.addOverlay(marker);";
-                    s_result += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + qyname + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + BrivaNor.BLL.Company.FileManage.ShowLogo(qyimg) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + FormatLeft(MyFormatnoHtml(qyjj), 120, 120) + "</p></div>\"";
+                    s_result += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(qyname)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + BrivaNor.BLL.Company.FileManage.ShowLogo(qyimg) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(qyjj), 120, 120)) + "</p></div>\"";
                     s_result += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
 
                     s_result += "\r\n marker.addEventListener(\"click\", function () {";
@@ -298,9 +300,9 @@ namespace BrivaNor.CompanyHome
                 for (int i = 0; i < dt2.Rows.Count; i++)
                 {
                     jobs += "\r\n<tr>";
-                    jobs += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + dt2.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(dt2.Rows[i]["zpzw"], "-") + "\">" + GetDBSrtingData(dt2.Rows[i]["zpzw"], "-") + "</a></td>";
+                    jobs += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + dt2.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(dt2.Rows[i]["zpzw"], "-")) + "\">" + HttpUtility.HtmlEncode(GetDBSrtingData(dt2.Rows[i]["zpzw"], "-")) + "</a></td>";
                     jobs += "<td align=\"center\">&nbsp;" + dt2.Rows[i]["zprs"].ToString() + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(dt2.Rows[i]["Salary"], "-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(dt2.Rows[i]["ExperienceName"], "-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(dt2.Rows[i]["FromCityName"], "-") + "</td><td align=\"center\">" + (dt2.Rows[i]["uptime"] is DBNull ? "" : Convert.ToDateTime(dt2.Rows[i]["uptime"]).ToString("yyyy-MM-dd")) + "</td>";
-                    jobs += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + dt2.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(dt2.Rows[i]["zpzw"], "-") + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td></tr>";
+                    jobs += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + dt2.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(dt2.Rows[i]["zpzw"], "-")) + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td></tr>";
                 }
                 jobs += "\r\n</table>";
                 #endregion
@@ -311,7 +313,7 @@ namespace BrivaNor.CompanyHome
 
                 foreach (DataRow dr2 in dt2.Rows)
                 {
-                    jobslist += "<li style='float:left; width:33%; overflow:hidden; padding:6px auto;'><a href='/companyhome/post.aspx?pn=" + pname + "&id=" + dr2["id"] + "'  title='" + GetDBSrtingData(dr2["zpzw"], "-") + "'>" + FormatLeft(GetDBSrtingData(dr2["zpzw"], "-"), 10, 10) + "</a> [ " + GetDBSrtingData(dr2["FromCityName"], "-") + " ]</li>";
+                    jobslist += "<li style='float:left; width:33%; overflow:hidden; padding:6px auto;'><a href='/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + dr2["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(dr2["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft(GetDBSrtingData(dr2["zpzw"], "-"), 10, 10)) + "</a> [ " + GetDBSrtingData(dr2["FromCityName"], "-") + " ]</li>";
                 }
                 jobslist += @"</ul>";
 
@@ -320,7 +322,7 @@ namespace BrivaNor.CompanyHome
 
                 foreach (DataRow dr2 in dt2.Rows)
                 {
-                    jobslist1 += "<li style='padding:2px auto;'><a href='/companyhome/post.aspx?pn=" + pname + "&id=" + dr2["id"] + "'  title='" + GetDBSrtingData(dr2["zpzw"], "-") + "'>" + FormatLeft2(GetDBSrtingData(dr2["zpzw"], "-"), 30, 30) + "</a> [ " + GetDBSrtingData(dr2["FromCityName"], "-") + " ]</li>";
+                    jobslist1 += "<li style='padding:2px auto;'><a href='/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + dr2["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(dr2["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft2(GetDBSrtingData(dr2["zpzw"], "-"), 30, 30)) + "</a> [ " + GetDBSrtingData(dr2["FromCityName"], "-") + " ]</li>";
                 }
                 jobslist1 += @"</ul>";
                 #endregion
