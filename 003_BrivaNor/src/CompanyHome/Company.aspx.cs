@@ -10,6 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using BrivaNor.Code;
 using BrivaNor.BLL.Config;
 using BrivaNor.BLL.Company;
@@ -113,8 +114,8 @@ namespace BrivaNor.CompanyHome
             string CompanyName = dr1["qyname"].ToString();
             string CompanyInfo = dr1["qyjj"].ToString().Replace("\r\n", "<br>");
             templateItems.Add(new TemplateReplaceItem { ItemName = "vip-logo", ItemText = famous == BrivaNor.Model.Company.Account.Enums.FamousType.Vip ? "<img class=viplogo src=\"/CompanyHome/Content/images/vip_view.gif\" alt=\"vip会员\" />" : "" });
-            templateItems.Add(new TemplateReplaceItem { ItemName = "pass-logo", ItemText = ispass == BrivaNor.Model.Company.Account.Enums.IsPastStatus.IsPast ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + CompanyName + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + CompanyName + "是未通过认证的企业\"/>" });
-            templateItems.Add(new TemplateReplaceItem { ItemName = "company-name", ItemText = CompanyName });
+            templateItems.Add(new TemplateReplaceItem { ItemName = "pass-logo", ItemText = ispass == BrivaNor.Model.Company.Account.Enums.IsPastStatus.IsPast ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(CompanyName) + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(CompanyName) + "是未通过认证的企业\"/>" });
+            templateItems.Add(new TemplateReplaceItem { ItemName = "company-name", ItemText = HttpUtility.HtmlEncode(CompanyName) });
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-name-encode", ItemText = Server.UrlEncode(CompanyName) });
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-industry", ItemText = GetDBSrtingData(dr1["TradeName"],"-") });
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-person-num", ItemText = GetDBSrtingData(dr1["CompanySizeTypeName"],"-") });
@@ -146,6 +147,7 @@ namespace BrivaNor.CompanyHome
                 CompanyVideo = "暂无视频";
             }
 
+            rdVideo.Close();
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-video", ItemText = CompanyVideo });
             string isdsp = "";
             string isshow = "";
@@ -211,7 +213,7 @@ namespace BrivaNor.CompanyHome
                 ConTact += "<li><span>固　　话</span>：<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qycz"],"-")) + "\" align=\"absbottom\" /></li>";
                 ConTact += "<li><span>手　　机</span>：" + s_String + "</li>";
                 string s_String2 = "";
-                if (b.Split(',')[1] == "s_email")
+                if (b.Split(',').Length > 1 && b.Split(',')[1] == "s_email")
                 {
                     s_String2 = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qyemail"],"-")) + "\" align=\"absbottom\" />";
                 }
@@ -230,13 +232,13 @@ namespace BrivaNor.CompanyHome
                     isdsp = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
                     isdsp += "\r\n<script type=\"text/javascript\">";
                     isdsp += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    isdsp += "\r\nvar point = new BMap.Point(" + mapKey + ");";
+                    isdsp += "\r\nvar point = new BMap.Point(" + Regex.Replace(mapKey, @"[^0-9.,\- ]", "") + ");";
                     isdsp += "\r\nvar marker = new BMap.Marker(point);   ";
                     isdsp += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
                     isdsp += "\r\nmarker.setLabel(label);";
                     isdsp += "\r\nmap.centerAndZoom(point, 15);";
                     isdsp += "\r\nmap.addOverlay(marker);";
-                    isdsp += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + CompanyName + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + FormatLeft(MyFormatnoHtml(CompanyInfo), 120, 120) + "</p></div>\"";
+                    isdsp += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(CompanyName)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(CompanyInfo), 120, 120)) + "</p></div>\"";
                     isdsp += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
                     isdsp += "\r\n marker.addEventListener(\"click\", function () {";
                     isdsp += "\r\nthis.openInfoWindow(infoWindow);";
