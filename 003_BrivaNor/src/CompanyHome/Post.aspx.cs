@@ -180,7 +180,7 @@ namespace BrivaNor.CompanyHome
 
             if (show){
                 Contact = "<ul>";
-                Contact += "<li><span>联 系 人</span>：" + (row["qylxr"] is DBNull ? "" : row["qylxr"].ToString()) + "</li>";
+                Contact += "<li><span>联 系 人</span>：" + System.Web.HttpUtility.HtmlEncode(row["qylxr"] is DBNull ? "" : row["qylxr"].ToString()) + "</li>";
 
                 string lxs = row["ShoworDisable"].ToString();
                 string itm= "";
@@ -194,7 +194,7 @@ namespace BrivaNor.CompanyHome
                 Contact += "<li><span>固　　话</span>：<img src=\"/ascx/ShowPhone.aspx?value=" + ShowPhone.EncodingToBase64(row["qycz"] is DBNull ? "" : row["qycz"].ToString()) + "\" align=\"absbottom\" /></li>";
                 Contact += "<li><span>手　　机</span>：" + itm + "</li>";
                 string email = "";
-                if (lxs.Split(',')[1] == "s_email")
+                if (lxs.Split(',').Length > 1 && lxs.Split(',')[1] == "s_email")
                 {
                     email = "<img src=\"/ascx/ShowPhone.aspx?value=" + ShowPhone.EncodingToBase64(row["qyemail"] is DBNull ? "" : row["qyemail"].ToString()) + "\" align=\"absbottom\" />";
                 }
@@ -204,8 +204,8 @@ namespace BrivaNor.CompanyHome
                 }
 
                 Contact += "<li><span>公司邮箱</span>：" + email + "</li>";
-                Contact += "<li><span>公司网页</span>：" + (row["qyhttp"] is DBNull ? "" : row["qyhttp"].ToString()) + "</li>";
-                Contact += "<li><span>公司地址</span>：" + (row["qydizhi"] is DBNull ? "" : row["qydizhi"].ToString()) + "</li>";
+                Contact += "<li><span>公司网页</span>：" + System.Web.HttpUtility.HtmlEncode(row["qyhttp"] is DBNull ? "" : row["qyhttp"].ToString()) + "</li>";
+                Contact += "<li><span>公司地址</span>：" + System.Web.HttpUtility.HtmlEncode(row["qydizhi"] is DBNull ? "" : row["qydizhi"].ToString()) + "</li>";
                 Contact += "</ul>";
                 string xy = row["mapKey"] is DBNull ? "" : row["mapKey"].ToString();
                 if (!string.IsNullOrEmpty(xy))
@@ -214,16 +214,16 @@ namespace BrivaNor.CompanyHome
                     mapscript = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
                     mapscript += "\r\n<script type=\"text/javascript\">";
                     mapscript += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    mapscript += "\r\nvar point = new BMap.Point(" + xy + ");";
+                    mapscript += "\r\nvar point = new BMap.Point(" + System.Text.RegularExpressions.Regex.Replace(xy, @"[^0-9.,\-\s]", "") + ");";
                     mapscript += "\r\nvar marker = new BMap.Marker(point);   ";
                     mapscript += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
                     mapscript += "\r\nmarker.setLabel(label);";
                     mapscript += "\r\nmap.centerAndZoom(point, 15);";
                     mapscript += "\r\nmap.addOverlay(marker);";
-                    mapscript += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + company_name + "</h4>" + //title
+                    mapscript += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(company_name)) + "</h4>" + //title
                                 "<img style='float:right;margin:4px' id='imgDemo' src='" + BrivaNor.BLL.Company.FileManage.ShowLogo(company_logo) + "' width='168' height='60' title='企业标志'/>" +
                                 "<p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>"
-                                + FormatLeft(MyFormatnoHtml(qyjj), 120, 120) + "</p>" +
+                                + System.Web.HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(qyjj), 120, 120)) + "</p>" +
                                 "</div>\"";
                     mapscript += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
                     mapscript += "\r\n marker.addEventListener(\"click\", function () {";
