@@ -63,7 +63,10 @@ namespace BrivaNor.CompanyHome
 
             BindPostDetails();
             BindCompanyDetails();
-            Operate(pname);
+            if (!IsPostBack)
+            {
+                Operate(pname);
+            }
             //如果不是直接访问该页,而是从上个页面进来的,并且从sendypapp_manage.aspx进来,则更改公司浏览状态
         }
         #region 私有方法
@@ -221,7 +224,7 @@ namespace BrivaNor.CompanyHome
                 if (showlxfs)
                 {
                     Contact = "<ul>";
-                    Contact += "<li><span>联 系 人</span>：" + (dr["qylxr"] is DBNull ? "" : dr["qylxr"].ToString()) + "</li>";
+                    Contact += "<li><span>联 系 人</span>：" + HttpUtility.HtmlEncode(dr["qylxr"] is DBNull ? "" : dr["qylxr"].ToString()) + "</li>";
 
                     string[] arr = dr["ShoworDisable"].ToString().Split(',');
 
@@ -239,7 +242,7 @@ namespace BrivaNor.CompanyHome
                     Contact += "<li><span>手\u3000\u3000机</span>：" + value1 + "</li>";
 
                     string value2 = "";
-                    if (arr[1] == "s_email")
+                    if (arr.Length > 1 && arr[1] == "s_email")
                     {
                         value2 = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(dr["qyemail"] is DBNull ? "" : dr["qyemail"].ToString()) + "\" align=\"absbottom\" />";
                     }
@@ -250,9 +253,9 @@ namespace BrivaNor.CompanyHome
 
                     Contact += "<li><span>公司邮箱</span>：" + value2 + "</li>";
 
-                    Contact += "<li><span>公司网页</span>：" + (dr["qyhttp"] is DBNull ? "" : dr["qyhttp"].ToString()) + "</li>";
+                    Contact += "<li><span>公司网页</span>：" + HttpUtility.HtmlEncode(dr["qyhttp"] is DBNull ? "" : dr["qyhttp"].ToString()) + "</li>";
 
-                    Contact += "<li><span>公司地址</span>：" + (dr["qydizhi"] is DBNull ? "" : dr["qydizhi"].ToString()) + "</li>";
+                    Contact += "<li><span>公司地址</span>：" + HttpUtility.HtmlEncode(dr["qydizhi"] is DBNull ? "" : dr["qydizhi"].ToString()) + "</li>";
                     Contact += "</ul>";
 
                     //地图 
@@ -264,13 +267,14 @@ namespace BrivaNor.CompanyHome
                         mapstr = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
                         mapstr += "\r\n<script type=\"text/javascript\">";
                         mapstr += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                        mapstr += "\r\nvar point = new BMap.Point(" + mapxy + ");";
+                        mapstr += "\r\nvar mapxy = \"" + HttpUtility.JavaScriptStringEncode(mapxy) + "\".split(',');";
+                        mapstr += "\r\nvar point = new BMap.Point(parseFloat(mapxy[0]), parseFloat(mapxy[1]));";
                         mapstr += "\r\nvar marker = new BMap.Marker(point);   ";
                         mapstr += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
                         mapstr += "\r\nmarker.setLabel(label);";
                         mapstr += "\r\nmap.centerAndZoom(point, 15);";
                         mapstr += "\r\nmap.addOverlay(marker);";
-                        mapstr += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + company_name + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + BrivaNor.BLL.Company.FileManage.ShowLogo(company_logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + FormatLeft(MyFormatnoHtml(qyjj), 120, 120) + "</p></div>\"";
+                        mapstr += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(company_name)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + BrivaNor.BLL.Company.FileManage.ShowLogo(company_logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(qyjj), 120, 120)) + "</p></div>\"";
                         mapstr += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
                         mapstr += "\r\n marker.addEventListener(\"click\", function () {";
                         mapstr += "\r\nthis.openInfoWindow(infoWindow);";
