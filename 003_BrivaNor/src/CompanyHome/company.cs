@@ -75,7 +75,11 @@ namespace BrivaNor.CompanyHome
 
                 if (!string.IsNullOrEmpty(c1.q("Page")))
                 {
-                    page = int.Parse(c1.q("Page"));
+                    int parsedPage;
+                    if (int.TryParse(c1.q("Page"), out parsedPage))
+                    {
+                        page = parsedPage;
+                    }
                 }
                 string wheresql = " and overtime>getdate() ";
                 if (c1.q("action") == "searchJob")//搜索
