@@ -55,7 +55,8 @@ namespace BrivaNor.CompanyHome
                     }
 
                     c1.MysqlExecute("update [Company_Basemeans] set qylookcount=qylookcount+1 where pname='" + sqlPname + "'");
-                    int inviteId = int.Parse(c1.q("id"));
+                    int inviteId;
+                    int.TryParse(c1.q("id"), out inviteId);
                     invite = new Invite_Info(inviteId);
                     cb.GetModel(pname);
 
