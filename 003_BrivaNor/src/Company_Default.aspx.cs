@@ -11,7 +11,12 @@ namespace BrivaNor
 {
     public class Company_Default : Class1
     {
-        public static string goldCount = "0", str_famous, str_qyimg, str_piczp, str_baofuwTime, str_baoTimeType, str_baotime, str_baoCount, str_fwTime, isLookGold, s_LookCount, _zt;
+        public string goldCount = "0", str_famous, str_qyimg, str_piczp, str_baofuwTime, str_baoTimeType, str_baotime, str_baoCount, str_fwTime, isLookGold, s_LookCount;
+        public string _zt
+        {
+            get { return Session["Company_Default_zt"] as string; }
+            set { Session["Company_Default_zt"] = value; }
+        }
         public int wzdCount = 3;
         public string wzdStr;
         public string sSession;
@@ -168,7 +173,7 @@ namespace BrivaNor
                             MysqlExecute(_str);
                             _zt = "2";
                         }
-                        if (baseDR["piczp"].ToString() == "申请通过图招")
+                        if (str_piczp == "申请通过图招")
                         {
                             string _str = "update [Company_Basemeans] set piczp='未通过图招' where pname = '" + sqlName + "'";
                             MysqlExecute(_str);
@@ -218,7 +223,9 @@ namespace BrivaNor
                         DataTable dt = DbHelper.ExecuteTable(CommandType.Text, s, p);
                         int serve_time = (int)dt.Rows[0]["up_time"];
                         int gold = (int)dt.Rows[0]["up_money"];
-                        if (int.Parse(goldCount) < gold)
+                        int goldNum;
+                        int.TryParse(goldCount, out goldNum);
+                        if (goldNum < gold)
                         {
                             JsWindows("点卡不够，不能转换身份，请充值。", "goldManage.aspx");
                             return;
@@ -230,7 +237,7 @@ namespace BrivaNor
                             {
                                 if (dr_num[0].ToString() != (string)dt.Rows[0]["team_pic"])
                                 {
-                                    int ss = int.Parse(goldCount) - gold;
+                                    int ss = goldNum - gold;
                                     string _fss = "insert into qygoldmanage (qyname,qygold,goldshow,addgoldtime) values ('" + sqlName + "','" + ss + "','【转换身份服务】" + dt.Rows[0]["team_name"] + "',getdate())";
                                     string _str = "update Company_Login set baotimetype='" + dt.Rows[0]["team_name"] + "',baotime+='" + dt.Rows[0]["lxfs_time"] + "',baocount+='" + dt.Rows[0]["zpcount"] + "',serverTime+=" + (int)dt.Rows[0]["up_time"] + " where qyname='" + sqlName + "'";
                                     MysqlExecute(_fss + ";" + _str);
