@@ -65,7 +65,9 @@ namespace BrivaNor
             new_pwd = MyFormatstr(FormsAuthentication.HashPasswordForStoringInConfigFile(this.TextBox5.Text, "MD5"));
             SqlDataReader MyDr;
             MyDr = MyDataReader("select * from [Company_Login] where qyname=\'" + EscapeSql(this.qy_User) + "\' and qypwd=\'" + old_pwd + "\'");
-            if (MyDr.Read())
+            bool found = MyDr.Read();
+            MyDr.Close();
+            if (found)
             {
                 string insert_Select;
                 insert_Select = "update [Company_Login] set qypwd=\'" + new_pwd + "\', question=\'" + EscapeSql(str_question) + "\', answer=\'" + EscapeSql(str_answer) + "\' where qyname=\'" + EscapeSql(qy_User) + "\'";
