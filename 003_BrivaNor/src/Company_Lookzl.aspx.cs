@@ -77,7 +77,7 @@ namespace BrivaNor {
                     break;
             }
 
-            s_qyname = dt.Rows[0]["qyname"].ToString();
+            s_qyname = HttpUtility.HtmlEncode(dt.Rows[0]["qyname"].ToString());
             Rp1.DataSource = MyDataSet(sqlc, "t1").Tables[0].DefaultView;
             s_mapKey = dt.Rows[0]["mapKey"].ToString();
             s_isPast = dt.Rows[0]["isPast"].ToString();
@@ -94,6 +94,7 @@ namespace BrivaNor {
             if (dr.Read()) {
                 VideoUrl = dr[0].ToString();
             }
+            dr.Close();
             Rp2.DataSource = Rp1.DataSource;
 
             //最新招聘
@@ -116,8 +117,10 @@ namespace BrivaNor {
                 string sql = "select * from [invite_info] where qyname='" + qpn + "' and id='" + qid + "' order by id desc";
                 DataTable AllDt = MyDataSet(sql, "allt").Tables[0];
                 AllInfo.DataSource = AllDt.DefaultView;
-                s_zw = AllDt.Rows[0]["zpzw"].ToString() + " - ";
-                zwid = AllDt.Rows[0]["id"].ToString();
+                if (AllDt.Rows.Count > 0) {
+                    s_zw = HttpUtility.HtmlEncode(AllDt.Rows[0]["zpzw"].ToString()) + " - ";
+                    zwid = AllDt.Rows[0]["id"].ToString();
+                }
                 if (Request.Cookies["AdminUser"] != null) {
                     AllInfo.Visible = true;
                 } else if (dt.Rows[0]["isPast"].ToString() == "未通过") {
@@ -151,7 +154,7 @@ namespace BrivaNor {
             }
 
             if (Request.Cookies["qyUser"] != null) {
-                string qyUserName = Request.Cookies["qyUser"]["name"];
+                string qyUserName = Server.UrlDecode(Request.Cookies["qyUser"]["name"]);
                 System.Data.SqlClient.SqlDataReader read = (System.Data.SqlClient.SqlDataReader)(DbHelper.ExecuteReader(System.Data.CommandType.Text, "select qyname from Company_Login where qyname = '" + qpn + "'", null));
                 if (read.Read() && qyUserName == read["qyname"].ToString()) {
                     showzl = true;
@@ -184,9 +187,9 @@ namespace BrivaNor {
             object uptime = Eval("uptime");
             object overtime = Eval("overtime");
             if ((DateTime)uptime == DateTime.Parse("1900-1-1 0:00:00") || (DateTime)overtime < DateTime.Now) {
-                return Eval("zpzw") + "[停止招聘]";
+                return HttpUtility.HtmlEncode(Convert.ToString(Eval("zpzw"))) + "[停止招聘]";
             }
-            return "<a class='list' href='/Company_Lookzl2/pn-" + Eval("qyname") + "-id-" + Eval("id") + ".html#Look'>" + Eval("zpzw") + "</a>";
+            return "<a class='list' href='/Company_Lookzl2/pn-" + HttpUtility.HtmlEncode(Convert.ToString(Eval("qyname"))) + "-id-" + Eval("id") + ".html#Look'>" + HttpUtility.HtmlEncode(Convert.ToString(Eval("zpzw"))) + "</a>";
         }
 
         private static string SqlText(string value) {
