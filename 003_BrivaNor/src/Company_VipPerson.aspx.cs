@@ -47,6 +47,7 @@ namespace BrivaNor
                     fz_key = sqldr["Host_key"].ToString();//分站关键词
                     fz_de = sqldr["Host_De"].ToString();//分站描述
                 }
+                sqldr.Close();
             }
 
 
@@ -111,7 +112,7 @@ namespace BrivaNor
             //工作年限
             string gz = Request.Form["gz_select"];
 
-            Response.Redirect("/Default_search.aspx?s2=" + s2 + "&s3=" + s3 + "&s4=" + s4 + "&s5=" + s5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&xl=" + gz);
+            Response.Redirect("/Default_search.aspx?s2=" + Server.UrlEncode(s2) + "&s3=" + Server.UrlEncode(s3) + "&s4=" + Server.UrlEncode(s4) + "&s5=" + Server.UrlEncode(s5) + "&gztype=" + Server.UrlEncode(gztype) + "&zwmoney=" + Server.UrlEncode(zwmoney) + "&xl=" + Server.UrlEncode(gz));
         }
     }
 }
