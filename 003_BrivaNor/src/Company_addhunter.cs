@@ -118,7 +118,7 @@ namespace BrivaNor
                 if ((this.q("Action") == "Del"))
                 {
                     string MyDataSql;
-                    MyDataSql = "delete from Hunter_Manage where id=\'" + EscapeSql(ID) + "\'";
+                    MyDataSql = "delete from Hunter_Manage where id=\'" + EscapeSql(ID) + "\' and pname=\'" + EscapeSql(this.s_qyUser) + "\'";
                     this.MysqlExecute(MyDataSql);
                 }
             }
@@ -293,7 +293,7 @@ namespace BrivaNor
                             (JobMsg1 + ("\',body2=\'" +
                             (JobMsg2 + ("\',addtime=\'" +
                             (m_Now + ("\',ispast=\'申请猎头\' where id=\'" 
-                                + (EscapeSql(MyID) + "\'"))))))))))))))))))))))))));
+                                + (EscapeSql(MyID) + "\' and pname=\'" + EscapeSql(qy_Name) + "\'"))))))))))))))))))))))))));
                 this.MysqlExecute(MyModify);
                 this.Response.Write("<script>alert(\'猎头职位修改成功！\');window.location=\'addhunter.aspx\'</script>");
             }
