@@ -144,9 +144,9 @@ namespace BrivaNor
             RP1.DataSource=ds.Tables["ShowPage"].DefaultView;
             RP1.DataBind();
 
-            DataRow row=MyDataSet("select top 1 [qygold] from [qygoldmanage] where qyname='" +SqlText(qy_User) + "' order by id desc","qygold").Tables["qygold"].Rows[0];
+            DataTable goldTable=MyDataSet("select top 1 [qygold] from [qygoldmanage] where qyname='" +SqlText(qy_User) + "' order by id desc","qygold").Tables["qygold"];
 
-            GoldCount.Text = row[0].ToString();
+            GoldCount.Text = goldTable.Rows.Count > 0 ? goldTable.Rows[0][0].ToString() : "0";
 
         }
 
