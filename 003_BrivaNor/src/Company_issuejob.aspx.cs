@@ -254,7 +254,7 @@ namespace BrivaNor
                 {
                     snum = qgold - Convert.ToInt32(addqgold * 0.6);
                 }
-                cmdstr = "update [invite_info] set gztype='" + RB1 + "',zprs='" + TB1 + "',zpsex='" + RB2 + "',zpminyear='" + TB2 + "',zpmaxyear='" + TB3 + "',zpzy='" + TB4 + "',zpxl='" + DDL2 + "',gzyear='" + DDL3 + "',langid='" + DDL4ID + "',lang='" + DDL4 + "',langlevel='" + RB3 + "',zpzz='" + DDL5 + "',zphk='" + TB5 + "',zpmoney='" + DDL7 + "',zpday='" + TB6 + "',zpother='" + TB7 + "',zpman='" + TB8 + "',zpmobile='" + TB9 + "',zpemail='" + TB10 + "',qylxfs='" + TB11 + "',addtime='" + addtime + "',overtime='" + overtime + "',qyname='" + qy_User + "',qyname2='" + sqyname2 + "',uptime=getdate() where id=" + id;
+                cmdstr = "update [invite_info] set gztype='" + RB1 + "',zprs='" + TB1 + "',zpsex='" + RB2 + "',zpminyear='" + TB2 + "',zpmaxyear='" + TB3 + "',zpzy='" + TB4 + "',zpxl='" + DDL2 + "',gzyear='" + DDL3 + "',langid='" + DDL4ID + "',lang='" + DDL4 + "',langlevel='" + RB3 + "',zpzz='" + DDL5 + "',zphk='" + TB5 + "',zpmoney='" + DDL7 + "',zpday='" + TB6 + "',zpother='" + TB7 + "',zpman='" + TB8 + "',zpmobile='" + TB9 + "',zpemail='" + TB10 + "',qylxfs='" + TB11 + "',addtime='" + addtime + "',overtime='" + overtime + "',qyname='" + qy_User + "',qyname2='" + sqyname2 + "',uptime=getdate() where id=" + id + " and qyname='" + qy_User + "'";
                 MysqlExecute(cmdstr);
                 cmdstr = "insert into [qygoldmanage] (qyname,qygold,goldshow,addgoldtime) values ('" + qy_User + "','" + snum + "','【" + "延长/修改发布企业招聘表" + "】" + DDL1 + "','" + DateTime.Now.ToShortDateString() + "')";
                 MysqlExecute(cmdstr);
@@ -302,7 +302,7 @@ namespace BrivaNor
             {
                 int id;
                 int.TryParse(q("id"), out id);
-                cmdstr = "update [invite_info] set gztype='" + RB1 + "',zprs='" + TB1 + "',zpsex='" + RB2 + "',zpminyear='" + TB2 + "',zpmaxyear='" + TB3 + "',zpzy='" + TB4 + "',zpxl='" + DDL2 + "',gzyear='" + DDL3 + "',langid='" + DDL4ID + "',lang='" + DDL4 + "',langlevel='" + RB3 + "',zpzz='" + DDL5 + "',zphk='" + TB5 + "',zpmoney='" + DDL7 + "',zpday='" + TB6 + "',zpother='" + TB7 + "',zpman='" + TB8 + "',zpmobile='" + TB9 + "',zpemail='" + TB10 + "',qylxfs='" + TB11 + "',addtime='" + addtime + "',overtime='" + overtime + "',qyname='" + qy_User + "',qyname2='" + sqyname2 + "', uptime=getdate() where id=" + id;
+                cmdstr = "update [invite_info] set gztype='" + RB1 + "',zprs='" + TB1 + "',zpsex='" + RB2 + "',zpminyear='" + TB2 + "',zpmaxyear='" + TB3 + "',zpzy='" + TB4 + "',zpxl='" + DDL2 + "',gzyear='" + DDL3 + "',langid='" + DDL4ID + "',lang='" + DDL4 + "',langlevel='" + RB3 + "',zpzz='" + DDL5 + "',zphk='" + TB5 + "',zpmoney='" + DDL7 + "',zpday='" + TB6 + "',zpother='" + TB7 + "',zpman='" + TB8 + "',zpmobile='" + TB9 + "',zpemail='" + TB10 + "',qylxfs='" + TB11 + "',addtime='" + addtime + "',overtime='" + overtime + "',qyname='" + qy_User + "',qyname2='" + sqyname2 + "', uptime=getdate() where id=" + id + " and qyname='" + qy_User + "'";
                 MysqlExecute(cmdstr);
                 cmdstr = "update [Company_Basemeans] set up_time = '" + addtime + "' where pname = '" + qy_User + "'";
                 MysqlExecute(cmdstr);
