@@ -26,7 +26,11 @@ namespace BrivaNor
         protected ascx_PageFooter PageFooter;
 
         public string qy_User; public string s_urgent;
-        public static string zt;
+        public static string zt
+        {
+            get { return HttpContext.Current.Session["zt"] as string; }
+            set { HttpContext.Current.Session["zt"] = value; }
+        }
 
         private static string SqlText(string value)
         {
@@ -64,17 +68,18 @@ namespace BrivaNor
             int pageSize = 30, pageCount, recordCount;
             int page = Convert.ToInt32(Request.QueryString["Page"]);
             string state2 = null;
+            string bumenSql = this.DropDownList1.SelectedValue == "-1" ? "" : " and bumen='" + SqlText(bumen) + "'";
 
             switch (state)
             {
                 case "发布总数":
-                    state2 = " and bumen='" + SqlText(bumen) + "'";
+                    state2 = bumenSql;
                     break;
                 case "有效信息":
-                    state2 = " and (DATEDIFF(dayofyear, overtime, '" + nowtime + "') <= 0) and bumen='" + SqlText(bumen) + "'";
+                    state2 = " and (DATEDIFF(dayofyear, overtime, '" + nowtime + "') <= 0)" + bumenSql;
                     break;
                 case "过期信息":
-                    state2 = " and (DATEDIFF(dayofyear, overtime, '" + nowtime + "') > 0) and bumen='" + SqlText(bumen) + "'";
+                    state2 = " and (DATEDIFF(dayofyear, overtime, '" + nowtime + "') > 0)" + bumenSql;
                     break;
                 default:
                     break;
@@ -92,12 +97,20 @@ namespace BrivaNor
                 SqlDataReader dr2;
                 dr2 = MyDataReader("select * from [qygoldmanage] where qyname='" + SqlText(qy_User) + "'");
 
-                if (!dr2.Read())
+                bool hasGold = dr2.Read();
+                dr2.Close();
+                if (!hasGold)
                 {
                     JsWindows("您已经没有可用资金了。请充值后在操作", "");
                     return;
                 }
-                DataRow row = MyDataSet("select qyname,overtime,uptime from invite_info where id='" + SqlText(q("id")) + "' and qyname='" + SqlText(qy_User) + "'", "uptime").Tables[0].Rows[0];
+                DataTable tb = MyDataSet("select qyname,overtime,uptime from invite_info where id='" + SqlText(q("id")) + "' and qyname='" + SqlText(qy_User) + "'", "uptime").Tables[0];
+                if (tb.Rows.Count == 0)
+                {
+                    Response.Redirect("issuejobManage.aspx");
+                    return;
+                }
+                DataRow row = tb.Rows[0];
                 if ((DateTime.Parse(row["overtime"].ToString()) > DateTime.Parse(row["uptime"].ToString()).Date))
                 {
                     sql = "update invite_info set famous='" + SqlText(soup2) + "' , uptime=getdate() where id='" + SqlText(q("id")) + "' and qyname='" + SqlText(qy_User) + "';update Company_Basemeans set up_time=getdate() where pname='" + SqlText(row["qyname"].ToString()) + "'";
@@ -112,7 +125,13 @@ namespace BrivaNor
             }
             if (q("Action") == "Pause")
             {
-                DataRow row = MyDataSet("select qyname,overtime,uptime from invite_info where id='" + SqlText(q("id")) + "' and qyname='" + SqlText(qy_User) + "'", "uptime").Tables[0].Rows[0];
+                DataTable tb = MyDataSet("select qyname,overtime,uptime from invite_info where id='" + SqlText(q("id")) + "' and qyname='" + SqlText(qy_User) + "'", "uptime").Tables[0];
+                if (tb.Rows.Count == 0)
+                {
+                    Response.Redirect("issuejobManage.aspx");
+                    return;
+                }
+                DataRow row = tb.Rows[0];
                 DateTime upTime = DateTime.Parse(row["uptime"].ToString()).Date;
                 DateTime overTime = DateTime.Parse(row["overtime"].ToString());
                 if (overTime < DateTime.Now)
