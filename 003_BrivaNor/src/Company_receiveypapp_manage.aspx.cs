@@ -47,7 +47,7 @@ namespace BrivaNor
                     int ids;
                     int.TryParse(q("id"), out ids);
                     MysqlExecute("delete from [Person_YPmanage] where id=" + ids + " and CompanySessName='" + qyUserSql + "'");
-                    Response.Redirect("sendypapp_manage.aspx");
+                    Response.Redirect("receiveypapp_manage.aspx");
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace BrivaNor
             {
                 if (dr.Read())
                 {
-                    phone = "<a href='sendSMS.aspx?phone=" + dr[0].ToString().Replace("-", "") + "&n=" + Server.UrlEncode(this.Eval("PersonName").ToString()) + "&zw=" + Server.UrlEncode(this.Eval("JobPost").ToString()) + "'>[发短信通知]</a>";
+                    phone = "<a href='sendSMS.aspx?phone=" + Server.UrlEncode(dr[0].ToString().Replace("-", "")) + "&n=" + Server.UrlEncode(this.Eval("PersonName").ToString()) + "&zw=" + Server.UrlEncode(this.Eval("JobPost").ToString()) + "'>[发短信通知]</a>";
                 }
             }
             return phone;
