@@ -126,7 +126,7 @@ namespace BrivaNor
             }
             if (!string.IsNullOrEmpty(email.Text.Trim()))
             {
-                Code.Company_Class.Reg_SendEmail("", userName, pwd.Text.Trim(), userQue, userAns, Application["PageTitle"], Application["PageUrl"], email.Text.Trim());
+                Code.Company_Class.Reg_SendEmail("", userName, pwd.Text, userQue, userAns, Application["PageTitle"], Application["PageUrl"], email.Text.Trim());
             }
             //用户cookie
             this.qyCookie(userName);
