@@ -90,6 +90,7 @@ namespace BrivaNor {
                         yc_email.Checked = (tempArray[1] == "s_email") ? false : true;
                     }
                 }
+                dataread.Close();
             }
         }
 
@@ -122,7 +123,9 @@ namespace BrivaNor {
                 if (structread.Read()) {
                     DDL3 = SqlText(structread["qyfrom"].ToString());
                     DDL3ID = SqlText(structread["qyfromid"].ToString());
+                    structread.Close();
                 } else {
+                    structread.Close();
                     JsWindows("请选择公司所在区域");
                     return;
                 }
@@ -137,7 +140,7 @@ namespace BrivaNor {
                     string filename = File1.PostedFile.FileName;
                     int subLocation = filename.LastIndexOf(".");
                     string subName = filename.Substring(subLocation).ToLower();
-                    newfilename = DateTime.Now.ToString("yyyyMMddHHmmss") + subName;
+                    newfilename = Guid.NewGuid().ToString("N") + subName;
                     File1.PostedFile.SaveAs(Server.MapPath("UpImage\\" + newfilename));
                     string relativeFilePath = Server.MapPath("UpImage\\" + newfilename);
                     netHack hackfile = new netHack();
@@ -158,6 +161,7 @@ namespace BrivaNor {
                 } else {
                     newfilename = "nologo.gif";
                 }
+                imgDR.Close();
             }
 
             mapKey = SqlText(mapkey_Text.Value.Trim());
