@@ -35,9 +35,9 @@ namespace BrivaNor
                 int ToPage = Convert.ToInt32(Request.QueryString["ToPage"]); //获取页码
                 int jobPostId;
                 int.TryParse(no1, out jobPostId);
-                DataRow jobpost = MyDataSet("select pid from JobTree where id=" + jobPostId, "dqtb")
-                    .Tables[0].Rows[0];
-                if (jobpost[0].ToString() != "0")
+                DataTable jobposts = MyDataSet("select pid from JobTree where id=" + jobPostId, "dqtb")
+                    .Tables[0];
+                if (jobposts.Rows.Count == 0 || jobposts.Rows[0][0].ToString() != "0")
                 { nwhere = "JobPost='" + jobPostId + "' and "; }
                 else
                 {
@@ -52,7 +52,7 @@ namespace BrivaNor
                             { where += ","; }
                         }
                     }
-                    nwhere = "JobPost in(" + where + "," + jobPostId + ") and ";
+                    nwhere = "JobPost in(" + (where == "" ? "" : where + ",") + jobPostId + ") and ";
                 }
 
                 if (no2 == "不限")
@@ -122,9 +122,15 @@ namespace BrivaNor
                 SqlConnection con = new SqlConnection(connection);
                 SqlCommand cmd = new SqlCommand(CountSql, con);
                 AddFilterParameters(cmd, no2, no3, no5, no6, no7);
-                con.Open();
-                iCount = Convert.ToInt32(cmd.ExecuteScalar());
-                con.Close();
+                try
+                {
+                    con.Open();
+                    iCount = Convert.ToInt32(cmd.ExecuteScalar());
+                }
+                finally
+                {
+                    con.Close();
+                }
                 if (iCount % pageRecord != 0)
                 {
                     pageCount = iCount / pageRecord + 1;
