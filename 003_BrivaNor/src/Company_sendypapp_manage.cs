@@ -37,7 +37,7 @@ namespace BrivaNor
             {
                 string del_id;
                 del_id = this.q("id");
-                this.MysqlExecute("delete from [Person_YPmanage] where id='" + EscapeSql(del_id) + "'");
+                this.MysqlExecute("delete from [Person_YPmanage] where id='" + EscapeSql(del_id) + "' and CompanySessName='" + EscapeSql(n_user) + "'");
                 Response.Redirect("sendypapp_manage.aspx");
             }
         }
@@ -75,7 +75,7 @@ namespace BrivaNor
             {
                 if (dr.Read())
                 {
-                    empPhone = "<a href='sendSMS.aspx?phone=" + dr[0].ToString().Replace("-", "") + "&n=" + Server.UrlEncode(this.Eval("PersonName").ToString()) + "&zw=" + Server.UrlEncode(this.Eval("JobPost").ToString()) + "'>[发短信通知]</a>";
+                    empPhone = "<a href='sendSMS.aspx?phone=" + Server.UrlEncode(dr[0].ToString().Replace("-", "")) + "&n=" + Server.UrlEncode(this.Eval("PersonName").ToString()) + "&zw=" + Server.UrlEncode(this.Eval("JobPost").ToString()) + "'>[发短信通知]</a>";
                 }
             }
             return empPhone;
