@@ -107,11 +107,11 @@ namespace BrivaNor
             string s4 = MyFormatstr(Request["keyword"].ToString());
             if (DropDownList1.SelectedValue == "搜索人才")
             {
-                Response.Redirect("Default_search.aspx?s2=" + s1 + "&s3=" + s3 + "&s4=" + s2 + "&s5=" + s4 + "");
+                Response.Redirect("Default_search.aspx?s2=" + Server.UrlEncode(s1) + "&s3=" + Server.UrlEncode(s3) + "&s4=" + Server.UrlEncode(s2) + "&s5=" + Server.UrlEncode(s4) + "");
             }
             else
             {
-                Response.Redirect("Default_search2.aspx?s2=" + s1 + "&s3=" + s3 + "&s4=" + s2 + "&s5=" + s4 + "");
+                Response.Redirect("Default_search2.aspx?s2=" + Server.UrlEncode(s1) + "&s3=" + Server.UrlEncode(s3) + "&s4=" + Server.UrlEncode(s2) + "&s5=" + Server.UrlEncode(s4) + "");
             }
         }
 
