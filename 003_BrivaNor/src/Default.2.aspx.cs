@@ -54,6 +54,10 @@ namespace BrivaNor
                     string _location = Ip.IPLocation().Remove(2);
                     string _url = Ip.ErrMsg;
                     _hostname = ClassLibrary1.strClass.returnHostName(_location);
+                    if (String.IsNullOrEmpty(_hostname))
+                    {
+                        _hostname = "www";
+                    }
 
                     if ((!String.IsNullOrEmpty(_hostname)) && (_hostname != "www"))
                     {
@@ -458,7 +462,7 @@ namespace BrivaNor
                 Repeater _hyList2_Child = (Repeater)e.Item.FindControl("hyList2_Child");
                 DataRowView drv = (DataRowView)e.Item.DataItem;
                 string _hy = drv.Row["name"].ToString();
-                _hyList2_Child.DataSource = MyDataSet("select top " + UIConfig1.default_qyCount + " t1.pname, t1.qyname, t1.color, t1.qyjj, t1.up_time from [Company_Basemeans] t1 where " + _company_showWhere + " qyhy='" + _hy.Replace("'", "''") + "' and famous = '普通' and pname=(select top 1 qyname from invite_info t2 where t2.qyname=t1.pname) order by up_time desc", "hy_Child_Child").Tables[0].DefaultView;
+                _hyList2_Child.DataSource = MyDataSet("select top " + UIConfig1.default_qyCount + " t1.pname, t1.qyname, t1.color, t1.qyjj, t1.up_time from [Company_Basemeans] t1 where " + _company_showWhere + " qyhy='" + _hy.Replace("'", "''") + "' and famous = '普通' and pname=(select top 1 qyname from invite_info t2 where t2.qyname=t1.pname) " + _csql + " order by up_time desc", "hy_Child_Child").Tables[0].DefaultView;
                 _hyList2_Child.DataBind();
             }
         }
