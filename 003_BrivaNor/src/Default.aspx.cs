@@ -122,7 +122,7 @@ namespace BrivaNor
                             </span>
                             <i class='index_newjob_info_line'>|</i>{5}<i class='index_newjob_info_line'>|</i> {6}
                         </div>
-                    </li>", dns2["pname"], dns2["iiid"], dns2["zpzw"], c1.FormatTime(dns2["uptime"].ToString()), dns2["Money"], dns2["gzYear"], dns2["xueli"], dns2["qyname"]);
+                    </li>", dns2["pname"], dns2["iiid"], Server.HtmlEncode(dns2["zpzw"].ToString()), c1.FormatTime(dns2["uptime"].ToString()), dns2["Money"], dns2["gzYear"], dns2["xueli"], Server.HtmlEncode(dns2["qyname"].ToString()));
             }
 
             htmlFile = htmlFile.Replace("{{newJob}}", jobStr);
