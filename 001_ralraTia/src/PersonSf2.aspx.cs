@@ -28,7 +28,14 @@ namespace ralraTia
         {
             string a = Request.Form["STime"];
             string b = Request.Form["ETime"];
-            times = (DateTime.Parse(b) - DateTime.Parse(a)).Days;
+            DateTime sd;
+            DateTime ed;
+            if (!DateTime.TryParse(a, out sd) || !DateTime.TryParse(b, out ed))
+            {
+                ClientScript.RegisterStartupScript(GetType(), "datemsg", "alert('请输入正确的日期。');", true);
+                return;
+            }
+            times = (ed - sd).Days;
             Response.Redirect("PersonSf.aspx?t=" + times);
         }
     }
