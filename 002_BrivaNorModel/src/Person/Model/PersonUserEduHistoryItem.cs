@@ -13,9 +13,9 @@ namespace BrivaNor.Model.Person.Model
     {
         public PersonUserEduHistoryItem()
         {
-            // The ID is the creation time formatted as text. Both dates start at the current time
-            // until the caller sets them.
-            this.ID = DateTime.Now.ToString("yyyyMMddhhmmss");
+            // The ID is a new GUID, so every item gets its own ID. Both dates start at the current
+            // time until the caller sets them.
+            this.ID = Guid.NewGuid().ToString("N");
             this.FromDate = DateTime.Now;
             this.ToDate = DateTime.Now;
         }

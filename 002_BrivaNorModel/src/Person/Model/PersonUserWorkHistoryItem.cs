@@ -10,10 +10,8 @@ namespace BrivaNor.Model.Person.Model
     {
         public PersonUserWorkHistoryItem()
         {
-            // The ID is the current local time to the second, so two items built in the same
-            // second share an ID. The "hh" format gives a 12-hour hour, so 01:00 and 13:00 both
-            // print as 01.
-            this.ID = DateTime.Now.ToString("yyyyMMddhhmmss");
+            // The ID is a new GUID, so every item gets its own ID.
+            this.ID = Guid.NewGuid().ToString("N");
             // Both dates start at the current time, so a new entry spans no time until the caller
             // sets them.
             this.FromDate = DateTime.Now;
