@@ -14,10 +14,26 @@ namespace BrivaNor.Model.Weixin
     {
         public Weixin_Link_Item()
         {
-            // The ID is DateTime.Now.Ticks as text. When an item is read from JSON, the setter
-            // runs after this constructor, so the stored ID replaces this one.
-            this.ID = DateTime.Now.Ticks.ToString();
+            // The ID is the tick count as text, raised past the last issued value so that items
+            // created in the same tick still get distinct IDs. When an item is read from JSON, the
+            // setter runs after this constructor, so the stored ID replaces this one.
+            this.ID = NextId();
         }
+
+        private static long _lastTicks;
+
+        private static string NextId()
+        {
+            long now = DateTime.Now.Ticks;
+            long last, next;
+            do
+            {
+                last = System.Threading.Interlocked.Read(ref _lastTicks);
+                next = now > last ? now : last + 1;
+            } while (System.Threading.Interlocked.CompareExchange(ref _lastTicks, next, last) != last);
+            return next.ToString();
+        }
+
         public string ID { get; set; }
         public string Name { get; set; }
         public string Code { get; set; }
