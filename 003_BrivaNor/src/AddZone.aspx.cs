@@ -87,7 +87,13 @@ namespace BrivaNor
                         NoPurview();
                         return;//权限验证
                     }
-                    DataRow drEdit = MyDataSet("select * from [AdZone] where id='" + ZoneID + "'", "drEdit").Tables[0].Rows[0];
+                    DataTable dtEdit = MyDataSet("select * from [AdZone] where id='" + ZoneID + "'", "drEdit").Tables[0];
+                    if (dtEdit.Rows.Count == 0)
+                    {
+                        Response.Write("<script>alert('出现非法错误，请联系管理员');window.location='Advertise_AddZone_Manage.aspx'</script>");
+                        return;
+                    }
+                    DataRow drEdit = dtEdit.Rows[0];
                     ChannelID.SelectedValue = drEdit[1].ToString();
                     string FullName = drEdit[2].ToString();
                     int Index = FullName.IndexOf("】")+1;
@@ -189,7 +195,10 @@ namespace BrivaNor
                 Response.Write("<script>alert('JS文件名格式不正确')</script>");
                 return;
             }
-            if(MyDataReader("select pid from [FromTree] where pid='"+ToSqlText(ChannelID.SelectedValue.Trim())+"'").Read())
+            SqlDataReader drChild = MyDataReader("select pid from [FromTree] where pid='"+ToSqlText(ChannelID.SelectedValue.Trim())+"'");
+            bool hasChild = drChild.Read();
+            drChild.Close();
+            if(hasChild)
             {
                 LT1.Text = "←请选择子目录";
                 return;
