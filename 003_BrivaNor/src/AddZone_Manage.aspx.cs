@@ -173,7 +173,13 @@ namespace BrivaNor
                     return; //权限验证
                 }
                 DataRow dateset = MyDataSet("select ZoneJsName from AdZone where id='" + ID + "'", "drJs").Tables[0].Rows[0];
-                File.WriteAllText(Server.MapPath("~/AD/"+dateset[0].ToString()), "",Encoding.GetEncoding("UTF-8"));//清空文件。
+                string ClearPath = Server.MapPath("~/AD/" + dateset[0].ToString());
+                string BackupPath = Server.MapPath("~/AD/" + dateset[0].ToString().Substring(0, 6) + "/Backup" + dateset[0].ToString().Substring(dateset[0].ToString().LastIndexOf('/')));
+                if (File.Exists(BackupPath))
+                {
+                    ClearPath = BackupPath;//禁用的文件在BACKUP下
+                }
+                File.WriteAllText(ClearPath, "",Encoding.GetEncoding("UTF-8"));//清空文件。
 
                 DATA = "delete from Advertisement where ZoneID=" + ID;
                 MysqlExecute(DATA);
@@ -236,6 +242,7 @@ namespace BrivaNor
                     }
                     MysqlExecute(DATA);
                 }
+                dr3.Close();
                 Response.Redirect("Advertise_AddZone_Manage.aspx", true);
             }
 
@@ -359,7 +366,10 @@ namespace BrivaNor
             if (id.Length > 0)
             {
                 string ids = id.Remove(id.Length - 1);
-                if (MyDataReader("select ZoneJsName from AdZone where id in (" + ids + ")").Read())
+                SqlDataReader drJs = MyDataReader("select ZoneJsName from AdZone where id in (" + ids + ")");
+                bool hasJs = drJs.Read();
+                drJs.Close();
+                if (hasJs)
                 {
                     DataTable DelJstb = MyDataSet("select ZoneJsName from AdZone where id in (" + ids + ")", "DelJstb").Tables[0];
                     for (int i = 0; i < DelJstb.Rows.Count; i++)
@@ -368,6 +378,11 @@ namespace BrivaNor
                         if (File.Exists(DelJssp))
                         {
                             File.Delete(DelJssp);
+                        }
+                        string JsName = DelJstb.Rows[i][0].ToString();
+                        if (JsName.Length >= 6 && JsName.LastIndexOf('/') >= 0 && File.Exists(Server.MapPath("~/AD/" + JsName.Substring(0, 6) + "/Backup" + JsName.Substring(JsName.LastIndexOf('/')))))
+                        {
+                            File.Delete(Server.MapPath("~/AD/" + JsName.Substring(0, 6) + "/Backup" + JsName.Substring(JsName.LastIndexOf('/'))));//禁用的文件在BACKUP下
                         }
                     }
                 }
