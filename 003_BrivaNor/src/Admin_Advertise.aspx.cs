@@ -39,7 +39,13 @@ namespace BrivaNor
                     if (action == "ModifyAD")
                     {
                         string ADID = ToSafeId(q("ADID"));
-                        DataRow drEdit = MyDataSet("select * from Advertisement where id =" + ADID, "drEdit").Tables[0].Rows[0];
+                        DataTable dtEdit = MyDataSet("select * from Advertisement where id =" + ADID, "drEdit").Tables[0];
+                        if (dtEdit.Rows.Count == 0)
+                        {
+                            Response.Write("<script>alert('出现非法错误，请联系管理员');window.location='Advertise_AddAD_Manage.aspx'</script>");
+                            return;
+                        }
+                        DataRow drEdit = dtEdit.Rows[0];
                         Select1.SelectedValue = drEdit["ZoneID"].ToString();
                         ADName.Value = drEdit["ADName"].ToString();
                         switch (drEdit["ADType"].ToString())
