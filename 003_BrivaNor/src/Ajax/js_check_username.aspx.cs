@@ -15,7 +15,7 @@ namespace BrivaNor.Ajax
         {
             string r = "";
             string type = string.IsNullOrEmpty(Request.QueryString["type"]) ? "" : Request.QueryString["type"].ToString().ToLower().Trim();
-            string username = Server.UrlDecode(string.IsNullOrEmpty(Request.QueryString["username"]) ? "" : Request.QueryString["username"].ToString().ToLower().Trim());
+            string username = string.IsNullOrEmpty(Request.QueryString["username"]) ? "" : Request.QueryString["username"].ToString().ToLower().Trim();
             if (username == "")
             {
                 r = "请填写用户名";
