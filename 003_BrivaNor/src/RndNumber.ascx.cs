@@ -80,6 +80,7 @@ namespace BrivaNor
                 Brush objBrush = new SolidBrush(GetRandomColor());//字符随机颜色
                 Point objPoint = new Point(6 * intLoop * 8, 6 * 2);//字符位置
                 objGraphics.DrawString(str_Char, objFont, objBrush, objPoint);
+                objBrush.Dispose();
             }
 
             MemoryStream ms = new MemoryStream();//创建内存流
@@ -90,6 +91,8 @@ namespace BrivaNor
 
             objGraphics.Dispose();//销毁画板
             objBitmap.Dispose();//销毁图片
+            objFont.Dispose();
+            ms.Dispose();
             Response.End();
         }
     }
