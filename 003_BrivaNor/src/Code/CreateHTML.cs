@@ -86,12 +86,12 @@ namespace BrivaNor.Code
             //获取同类导航
             string _DH = "";
             // Only FromTree nodes with a nonzero pid are listed, ordered by orderID descending and
-            // then by id. Example: name N and id 7 produce a From_PR_Class div containing N and a
-            // link to /from-7.html.
+            // then by id. Example: name N and id 7 produce a From_PR_Class div containing a link
+            // with the text N to /from-7.html.
             DataTable zwfl = DbHelper.ExecuteTable(CommandType.Text, "select * from FromTree where pid <> 0 order by orderID desc, id asc", null);
             for (int i = 0; i < zwfl.Rows.Count; i++)
             {
-                _DH += string.Format("<div class=\"From_PR_Class\">{0}<a href=\"/from-{1}.html\"></a></div>\n", zwfl.Rows[i]["name"].ToString(), zwfl.Rows[i]["id"].ToString());
+                _DH += string.Format("<div class=\"From_PR_Class\"><a href=\"/from-{1}.html\">{0}</a></div>\n", zwfl.Rows[i]["name"].ToString(), zwfl.Rows[i]["id"].ToString());
             }
             // These replacements happen before the article and footer templates are appended, so
             // the same markers inside those two files are left untouched.
