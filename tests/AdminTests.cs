@@ -380,6 +380,9 @@ public class AdminTests
         var zone = new Dictionary<string, string> { ["ZoneName"] = "新版位" + tag, ["ZoneWidth"] = "300", ["ZoneHeight"] = "100", ["ChannelID"] = "1" };
         Assert.Contains("请选择子目录", b.Post(form, zone, "Button1").Doc.Body.TextContent);
         zone["ChannelID"] = "2";
+        // a JS file name without its month folder is refused before the zone is saved
+        Assert.Equal("JS文件名格式不正确", b.Post(form, new Dictionary<string, string>(zone) { ["ZoneJSName"] = tag + ".js" }, "Button1").Alert);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM AdZone WHERE ZoneJsName=@p0", tag + ".js"));
         Assert.Equal("添加成功！", b.Post(form, zone, "Button1").Alert);
         Assert.Equal("矩形横幅", site.Sql("SELECT ZoneTypeText FROM AdZone WHERE ZoneName LIKE @p0", "%新版位" + tag));
     }
