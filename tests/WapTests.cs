@@ -120,6 +120,8 @@ public class WapTests
             Assert.Equal("该功能为限制功能，请授权后再使用。", p.Alert);
             Assert.DoesNotContain("<table", p.Html);
         }
+        // a search with an empty date asks for a date
+        Assert.Contains("alert('请输入正确的日期。')", b.Post(b.Get("ralraTia/CandP.aspx"), new Dictionary<string, string> { ["STime"] = "", ["ETime"] = "" }, "searchbtn").Html);
 
         int Today(string url) => int.Parse(Regex.Matches(b.Get(url).Html, @"value='(\d+)'").Last().Groups[1].Value);
         int regs = Today("ralraTia/FusionDate/CompanyReg.aspx?s=a&t=3"), gold = Today("ralraTia/FusionDate/CompanyGold.aspx?t=3");
