@@ -20,7 +20,13 @@ namespace BrivaNor.Admin
         String session;
         protected void Page_Load(object sender, EventArgs e)
         {
-            session = Request.Cookies["AdminUser"].Values["name"];
+            HttpCookie adminCookie = Request.Cookies["AdminUser"];
+            if (adminCookie == null)
+            {
+                NoPurview();
+                return;
+            }
+            session = adminCookie.Values["name"];
             if (!IsPostBack)
             {
                 if (CA.Exists_Purview(session, "37_0"))
