@@ -11,7 +11,13 @@ namespace BrivaNor.Admin
         private string session;
         protected void Page_Load(object sender, EventArgs e)
         {
-            session = Request.Cookies["AdminUser"].Values["name"];
+            System.Web.HttpCookie adminCookie = Request.Cookies["AdminUser"];
+            if (adminCookie == null)
+            {
+                NoPurview();
+                return;
+            }
+            session = adminCookie.Values["name"];
             if (CA.Exists_Purview(session, "38_0"))
             {
                 NoPurview();
