@@ -37,7 +37,13 @@ namespace BrivaNor.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             path = Server.MapPath("/Config/Pay.config");
-            session = Request.Cookies["AdminUser"].Values["name"];
+            HttpCookie adminCookie = Request.Cookies["AdminUser"];
+            if (adminCookie == null)
+            {
+                NoPurview();
+                return;
+            }
+            session = adminCookie.Values["name"];
             if (CA.Exists_Purview(session, "38_0")) { NoPurview(); return; }
             if (!IsPostBack)
             {
