@@ -37,7 +37,13 @@ namespace BrivaNor
             }
 
             Code.Admin CA = new Code.Admin();
-            string adminName = Request.Cookies["AdminUser"]["name"];
+            HttpCookie adminCookie = Request.Cookies["AdminUser"];
+            if (adminCookie == null)
+            {
+                NoPurview();
+                return;
+            }
+            string adminName = adminCookie["name"];
             if (CA.Exists_Purview(adminName, "05"))
             {
                 NoPurview();
