@@ -17,8 +17,8 @@ namespace BrivaNor.Admin
                 if (q("action") == "write")
                 {
                     string[] Id = Request["id[]"].Split(',');
-                    string[] title = Request["title[]"].Split(',');
-                    string[] url = Request["url[]"].Split(',');
+                    string[] title = Request.Params.GetValues("title[]");
+                    string[] url = Request.Params.GetValues("url[]");
                     for (int i = 0; i < Id.Length; i++)
                     {
                         service.title = MyFormatstr(title[i].Trim());
