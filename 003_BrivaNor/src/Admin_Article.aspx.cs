@@ -567,7 +567,7 @@ public partial class Admin_Admin_Article : ClassLibrary1.Class1
     }
     protected void Search_Button_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Admin_SearchArticle.aspx?search=" + SearchText.Text);
+        Response.Redirect("Admin_SearchArticle.aspx?search=" + HttpUtility.UrlEncode(SearchText.Text));
     }
 }
 }
