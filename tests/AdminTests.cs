@@ -543,6 +543,10 @@ public class AdminTests
             ["TitleStart"] = "<h1 class=\"n\">", ["TitleEnd"] = "</h1>" }, "Button1").Alert);
         b.Get("Admin/" + CollectLink(b, "规则" + tag));
         Assert.Equal(1, site.Sql("SELECT count(*) FROM Company_Basemeans WHERE qyname=@p0", "采集公司" + tag));
+        // deleting a rule takes the delete right (08), not view/add/edit
+        int rule = Convert.ToInt32(site.Sql("SELECT id FROM collection WHERE PageName LIKE @p0", "规则" + tag + "%"));
+        Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("05,06,07").Get("Admin/Admin_Collection_Job.aspx?Action=del&id=" + rule).Alert);
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM collection WHERE id=@p0", rule));
     }
 
     [Fact]
