@@ -57,6 +57,13 @@ public class AdminSettingsTests
         list = b.Get("Admin/Vote.aspx?Action=Manage").Html;
         Assert.Contains("改" + tag, list);
         Assert.DoesNotContain("投票2" + tag, list);
+
+        // more than one page of polls: the next-page link still shows the list
+        while (Convert.ToInt32(site.Sql("SELECT count(*) FROM vote")) <= 30)
+            b.Post(b.Get("Admin/Vote.aspx"), F("TextBox1", "翻页" + tag, "TextBox2", "甲"), "Button1");
+        var manage = b.Get("Admin/Vote.aspx?Action=Manage");
+        var next = b.Get(new Uri(manage.Url, manage.Doc.QuerySelectorAll("a").First(a => a.TextContent == "下一页").GetAttribute("href")).ToString());
+        Assert.Equal("2", next.Doc.GetElementById("CurrentPage").TextContent);
     }
 
     [Fact]
