@@ -90,6 +90,8 @@ public class AdminSettingsTests
         // The lists post id[], title[] ... from a plain form; the pages read them with Request[...], the query string too.
         Assert.Contains("success", b.Get("Admin/indexservicePage.aspx?action=write&id[]=1&url[]=/JobFair/&title[]=服务" + tag).Html);
         Assert.Contains("服务" + tag, b.Get("Admin/indexservicePage.aspx").Html);
+        b.Get("Admin/indexservicePage.aspx?action=write&id[]=1&url[]=/JobFair/&title[]=" + Uri.EscapeDataString("招聘,服务" + tag));
+        Assert.Equal("招聘,服务" + tag, site.Sql("SELECT title FROM indexservice WHERE id=1"));
 
         Assert.Equal("1", b.Get("Education.aspx?action=edit&id[]=1&eduint[]=5&eduname[]=学历" + tag).Html);
         Assert.Contains("学历" + tag, b.Get("Education.aspx").Html);
