@@ -144,6 +144,7 @@ public class AdminSettingsTests
         Assert.Contains("改一折" + tag, Admin().Get("Admin/Onezp.aspx").Html);
         var viewer = Admin("y" + tag, "onezp1");
         Assert.Equal(NoPurview, viewer.Post(viewer.Get("Admin/Onezp.aspx?Action=Edit&id=" + ids[0]), F("zw", "无权" + tag), "Button1").Alert);
+        Assert.Equal(NoPurview, viewer.Get("Admin/Onezp.aspx?Action=Del&id=" + ids[0]).Alert);
         Assert.Equal("改一折" + tag, site.Sql("SELECT Zw FROM pgzp WHERE id=@p0", ids[0]));
     }
 
