@@ -105,7 +105,7 @@ namespace BrivaNor.Admin.Hunter
                     if (Admin.Exists_Purview(C_Username, "15")) { NoPurview(); return; }
                     string selectid = q("id");
                     MysqlExecute("delete from [Hunter_Person] where id=" + Convert.ToInt32(selectid));
-                    Response.Redirect(Request.UrlReferrer.ToString(), true);
+                    Response.Redirect(Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path, true);
                 }
                 if (q("action") == "dl")
                 {
@@ -225,7 +225,7 @@ namespace BrivaNor.Admin.Hunter
             if (string.IsNullOrEmpty(ids)) return;
             string sql = "delete from Hunter_Person where id in (" + ids + ")";
             this.MysqlExecute(sql);
-            JsWindows("删除成功！", Request.UrlReferrer.ToString());
+            JsWindows("删除成功！", Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path);
         }
     }
 }
