@@ -49,7 +49,7 @@ namespace BrivaNor.Admin.Hunter
                     string filename = q("id");
                     MysqlExecute("delete from [invite_info] where id=" + SqlIdList(filename));
 
-                    Response.Redirect(Request.UrlReferrer.ToString(), true);
+                    Response.Redirect(Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path, true);
                 }
             }
             #endregion
@@ -130,7 +130,7 @@ namespace BrivaNor.Admin.Hunter
             string sql = "delete from invite_info where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
 
-            JsWindows("删除成功！", Request.UrlReferrer.ToString());
+            JsWindows("删除成功！", Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path);
             #endregion
         }
         public string status()
