@@ -180,10 +180,13 @@ namespace BrivaNor
             if (q("Action") == "EditMessage")
             {
                 Manage.Visible = false;
-                DropDownList2.DataSource = MyDataSet("select * from [language]", "langtb").Tables[0].DefaultView;
-                DropDownList2.DataTextField = "langname";
-                DropDownList2.DataValueField = "id";
-                DropDownList2.DataBind();
+                if (!IsPostBack)
+                {
+                    DropDownList2.DataSource = MyDataSet("select * from [language]", "langtb").Tables[0].DefaultView;
+                    DropDownList2.DataTextField = "langname";
+                    DropDownList2.DataValueField = "id";
+                    DropDownList2.DataBind();
+                }
 
                 int id = Convert.ToInt32(q("id"));
                 SqlDataReader dr = MyDataReader("select * from Person_Basemeans where id=" + id);
