@@ -161,6 +161,9 @@ public class AdminTests
         Assert.Equal("企业信息已经保存！", b.Post(edit, new Dictionary<string, string> { ["t_CompanyName"] = "新名" + a }, "UC_CompanyDetails1$btn_save").Alert);
         Assert.Equal("新名" + a, site.Sql("SELECT qyname FROM Company_Basemeans WHERE pname=@p0", a));
 
+        // c has no points records yet: its recharge and package forms open
+        Assert.NotNull(b.Get("Admin/Admin_searchCompany.aspx?Action=Addgold&pname=" + c).Doc.QuerySelector("input[name=AddGold_Button]"));
+        Assert.NotNull(b.Get("Admin/Admin_searchCompany.aspx?Action=Team&pname=" + c).Doc.QuerySelector("input[name=Team_DDL]"));
         Assert.Contains("申请代理该企业", b.Get("Admin/Company/Profiles.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
 
