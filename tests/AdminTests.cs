@@ -264,6 +264,8 @@ public class AdminTests
 
         string id = site.Sql("SELECT id FROM Person_Basemeans WHERE pname=@p0", a).ToString();
         var pwd = b.Get("Admin/Person/Profile.aspx?Action=EditMessage&id=" + id);
+        Assert.Equal("个人基本资料修改成功", b.Post(pwd, new Dictionary<string, string> { ["shengao_txt"] = "180" }, "Button1").Alert);
+        Assert.Equal(180, site.Sql("SELECT ShenGao FROM Person_Basemeans WHERE pname=@p0", a));
         Assert.Equal("修改密码成功", b.Post(pwd, new Dictionary<string, string> { ["TextBox1"] = "new123", ["TextBox2"] = "new123" }, "Button2").Alert);
         var seeker = new Browser(site);
         var home = seeker.Post(seeker.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = a, ["t_login_p_psw_person"] = "new123" }, "btn_person_signin");
