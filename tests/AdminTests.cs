@@ -573,6 +573,9 @@ public class AdminTests
         Assert.Contains("\"code\":0", firm.Post(firm.Get("lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = "甲" + tag, ["user_pwd"] = "np" + tag }).Html);
         b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]);
         Assert.Equal(ids[1].ToString(), b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
+        var limited = LimitedAdmin("13,14");
+        Assert.Equal("对不起，您没有此项操作的权限！", limited.Post(limited.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["checkbox"] = ids[1].ToString() }, "Button1").Alert);
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM Hunter_gs_Basemeans WHERE id=@p0", ids[1]));
         Assert.Equal("删除成功！", b.Post(b.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["checkbox"] = ids[1].ToString() }, "Button1").Alert);
         Assert.Equal(0, site.Sql("SELECT count(*) FROM Hunter_gs_Basemeans WHERE id=@p0", ids[1]));
     }
