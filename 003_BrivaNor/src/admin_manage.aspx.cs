@@ -155,10 +155,12 @@ namespace BrivaNor
             string zw = DDL1.SelectedItem.Text.Trim();
             if (Page.IsValid)
             {
-                SqlDataReader dr = MyDataReader("select * from Admin_Login where LoginName='" + Sql(id) + "' and ManName='" + Sql(name) + "'");
+                SqlDataReader dr = MyDataReader("select * from Admin_Login where LoginName='" + Sql(id) + "'");
                 if (dr.Read())
                 {
                     Label1.Text = "已经有此管理者，请勿重复添加。";
+                    dr.Close();
+                    dr.Dispose();
                 }
                 else
                 {
