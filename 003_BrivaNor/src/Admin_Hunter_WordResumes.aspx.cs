@@ -26,6 +26,8 @@ namespace BrivaNor
 
             if (!this.Page.IsPostBack)
             {
+                string status = Request.QueryString["status"];
+                if (status != null && RB1.Items.FindByValue(status) != null) { RB1.SelectedValue = status; }
                 BindResumes(this.GetToPage());
             }
         }
@@ -51,6 +53,7 @@ namespace BrivaNor
         {
             DataSet ds = new DataSet();
             string status = RB1.SelectedValue;
+            string statusQuery = "&status=" + HttpUtility.UrlEncode(status);
             int PageSize = 20;//每页数量
             int PageCount;
             string FieldName = "Hunter_WordResume_ID,Name,NowPost,Tel,Mobile,Email,WordFileName,AddDate,Status";
@@ -71,9 +74,9 @@ namespace BrivaNor
             else
             {
                 LinkPrev.Enabled = true;
-                LinkPrev.NavigateUrl = "?ToPage=" + (ToPage - 1).ToString();
+                LinkPrev.NavigateUrl = "?ToPage=" + (ToPage - 1).ToString() + statusQuery;
                 Linkhead.Enabled = true;
-                Linkhead.NavigateUrl = "?ToPage=1";
+                Linkhead.NavigateUrl = "?ToPage=1" + statusQuery;
             }
             if (ToPage >= PageCount)
             {
@@ -84,9 +87,9 @@ namespace BrivaNor
             else
             {
                 LinkFoot.Enabled = true;
-                LinkFoot.NavigateUrl = "?ToPage=" + PageCount.ToString();
+                LinkFoot.NavigateUrl = "?ToPage=" + PageCount.ToString() + statusQuery;
                 LinkNext.Enabled = true;
-                LinkNext.NavigateUrl = "?ToPage=" + (ToPage + 1).ToString();
+                LinkNext.NavigateUrl = "?ToPage=" + (ToPage + 1).ToString() + statusQuery;
             }
             TotalPage.Text = Convert.ToString(PageCount);
             CurrentPage.Text = Convert.ToString(ToPage);
