@@ -11,7 +11,7 @@
         <table id="list">
         <asp:Repeater ID="Repeater1" runat="server">
             <ItemTemplate>
-                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("login") %></td><td><%# Eval("CompanyName") %></td><td><%# Eval("status") %></td><td><a href="javascript:post('Hunter_Company.aspx?action=shenhe', 'status=1&amp;id=<%# Eval("id") %>')">审核</a> <a href="Hunter_Company.aspx?action=dl&amp;cid=<%# Eval("id") %>">登录</a> <a href="javascript:choose('pwd', <%# Eval("id") %>)">修改</a> <a href="javascript:choose('topup', <%# Eval("id") %>)">充值</a> <a href="Hunter_Company.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
+                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("login") %></td><td><%# Server.HtmlEncode(Eval("CompanyName").ToString()) %></td><td><%# Eval("status") %></td><td><a href="javascript:post('Hunter_Company.aspx?action=shenhe', 'status=1&amp;id=<%# Eval("id") %>')">审核</a> <a href="Hunter_Company.aspx?action=dl&amp;cid=<%# Eval("id") %>">登录</a> <a href="javascript:choose('pwd', <%# Eval("id") %>)">修改</a> <a href="javascript:choose('topup', <%# Eval("id") %>)">充值</a> <a href="Hunter_Company.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
         </table>
