@@ -13,7 +13,7 @@
             <table id="accounts">
             <asp:Repeater ID="RP1" runat="server">
                 <ItemTemplate>
-                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("username") %></td><td><%# Eval("realname") %></td><td><%# Eval("regtime") %></td><td><%# Eval("audit") %></td><td><a href="Account.aspx?Action=Edit&amp;id=<%# Eval("id") %>">改密码</a> <a href="Account.aspx?action=audit&amp;audit=1&amp;id=<%# Eval("id") %>">审核</a> <a href="Account.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
+                    <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("username") %></td><td><%# Server.HtmlEncode(Eval("realname").ToString()) %></td><td><%# Eval("regtime") %></td><td><%# Eval("audit") %></td><td><a href="Account.aspx?Action=Edit&amp;id=<%# Eval("id") %>">改密码</a> <a href="Account.aspx?action=audit&amp;audit=1&amp;id=<%# Eval("id") %>">审核</a> <a href="Account.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
             </table>
