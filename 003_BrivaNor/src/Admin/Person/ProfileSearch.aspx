@@ -11,7 +11,7 @@
         <table id="list">
         <asp:Repeater ID="RP1" runat="server">
             <ItemTemplate>
-                <tr><td><%# Eval("id") %></td><td><%# Eval("pname") %></td><td><%# Eval("realname") %></td><td><%# Eval("EducationTypeName") %></td><td><a href="Profile.aspx?Action=EditMessage&amp;id=<%# Eval("id") %>">资料</a></td></tr>
+                <tr><td><%# Eval("id") %></td><td><%# Eval("pname") %></td><td><%# Server.HtmlEncode(Eval("realname").ToString()) %></td><td><%# Eval("EducationTypeName") %></td><td><a href="Profile.aspx?Action=EditMessage&amp;id=<%# Eval("id") %>">资料</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
         </table>
