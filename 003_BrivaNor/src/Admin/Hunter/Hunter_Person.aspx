@@ -11,7 +11,7 @@
         <table id="list">
         <asp:Repeater ID="Repeater1" runat="server">
             <ItemTemplate>
-                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("login") %></td><td><%# Eval("UserName") %></td><td><a href="Hunter_Person.aspx?action=lookzy&amp;id=<%# Eval("id") %>">资格</a> <a href="Hunter_Person.aspx?action=dl&amp;hid=<%# Eval("id") %>">登录</a> <a href="javascript:choose('pwd', <%# Eval("id") %>)">修改</a> <a href="javascript:choose('topup', <%# Eval("id") %>)">充值</a> <a href="Hunter_Person.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
+                <tr><td><input type="checkbox" name="checkbox" value="<%# Eval("id") %>" /></td><td><%# Eval("id") %></td><td><%# Eval("login") %></td><td><%# Server.HtmlEncode(Eval("UserName").ToString()) %></td><td><a href="Hunter_Person.aspx?action=lookzy&amp;id=<%# Eval("id") %>">资格</a> <a href="Hunter_Person.aspx?action=dl&amp;hid=<%# Eval("id") %>">登录</a> <a href="javascript:choose('pwd', <%# Eval("id") %>)">修改</a> <a href="javascript:choose('topup', <%# Eval("id") %>)">充值</a> <a href="Hunter_Person.aspx?Action=Del&amp;id=<%# Eval("id") %>">删除</a></td></tr>
             </ItemTemplate>
         </asp:Repeater>
         </table>
