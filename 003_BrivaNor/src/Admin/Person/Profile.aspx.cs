@@ -364,6 +364,7 @@ namespace BrivaNor.Admin.Person
             }
             else
             {
+                qq = HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(qq));
                 return "<a target='blank' href='tencent://message/?uin=" + qq
                     + "&Site=" + Application["PageTitle"] + "&Menu=yes'><img border='0' "
                     + "src='http://wpa.qq.com/pa?p=1:" + qq + ":9'></a>";
