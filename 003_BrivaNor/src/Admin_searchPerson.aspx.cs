@@ -392,6 +392,7 @@ namespace BrivaNor
                 return "<span style='color:#3596E3;'>未填写QQ。</span>";
             else
             {
+                qq = HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(qq));
                 return "<a target='blank' href='tencent://message/?uin=" + qq + "&Site=" + Application["PageTitle"] + "&Menu=yes'><img border='0' src='http://wpa.qq.com/pa?p=1:" + qq + ":9'></a>";
             }
         }
