@@ -240,6 +240,27 @@ namespace BrivaNor.Company.Post
                 return false;
             }
 
+            try
+            {
+                int a = Convert.ToInt32(t_PersonNum.Text.Trim());
+            }
+            catch (Exception)
+            {
+                Js.RichJsWindows(this, "请填写正确的招聘人数！");
+                return false;
+            }
+
+            try
+            {
+                int a = Convert.ToInt32(t_AgeMin.Text.Trim());
+                int b = Convert.ToInt32(t_AgeMax.Text.Trim());
+            }
+            catch (Exception)
+            {
+                Js.RichJsWindows(this, "请填写正确的年龄！");
+                return false;
+            }
+
 
             return true;
         }
