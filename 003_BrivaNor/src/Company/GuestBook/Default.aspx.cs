@@ -39,7 +39,7 @@ namespace BrivaNor.Company.GuestBook
             s=BLL.GuestBook.GuestBook.AutoFillSearchKey();
             s.CompanyPName=CompanyPName;
             List<BrivaNor.Model.GuestBook.Model.ListItem> list = BLL.GuestBook.GuestBook.List4Show(s, page.Value, pageSize, out totalRows, out totalPage);
-            if (list.Count == 0 && totalRows > 1)
+            if (list.Count == 0 && totalRows > 0)
             {
                 page = totalRows / pageSize;
                 if (page * pageSize < totalRows)
