@@ -47,7 +47,7 @@ namespace BrivaNor.Company.GuestBook
             SearchKey = BrivaNor.BLL.GuestBook.GuestBook.AutoFillSearchKey();
             SearchKey.CompanyPName = CompanyPName;
             List<BrivaNor.Model.GuestBook.Model.ListItem> datas = BrivaNor.BLL.GuestBook.GuestBook.List4Show(SearchKey, currentPage.Value, pagesize, ref total, ref maxPage);
-            if (datas.Count == 0 && total > 1)
+            if (datas.Count == 0 && total > 0)
             {
                 currentPage = (total / pagesize);
                 if (currentPage * pagesize < total)
