@@ -46,7 +46,7 @@ namespace BrivaNor.Company.Hunter
             if (!page.HasValue || page.Value < 1) page = 1;
             SearchKey.ComnpanyPName = BLL.Company.Account.GetCurrentUserUsername();
             List<PostListItem> list= BLL.Hunter.Posts.List(SearchKey, page.Value, pageSize, ref totalRows, ref totalPage);
-            if (list.Count == 0 && totalRows > 1) {
+            if (list.Count == 0 && totalRows > 0) {
                 page = totalRows / pageSize;
                 if (page * pageSize < totalRows)page=page + 1;
                 list = BLL.Hunter.Posts.List(SearchKey, page.Value, pageSize, ref totalRows, ref totalPage);
