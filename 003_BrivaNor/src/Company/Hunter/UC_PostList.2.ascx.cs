@@ -49,7 +49,7 @@ namespace BrivaNor.Company.Hunter
             SearchKey.ComnpanyPName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
 
             List<PostListItem> datas = Posts.List(SearchKey, currentPage.Value, pagesize, ref total, ref maxPage);
-            if (datas.Count == 0 && total > 1)
+            if (datas.Count == 0 && total > 0)
             {
                 currentPage = (total / pagesize);
                 if (currentPage * pagesize < total)
