@@ -49,9 +49,9 @@ namespace BrivaNor.Company.Money {
 
             List<MoneyListItem> list = BLL.Company.Money.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
 
-            // If the requested page is empty while more than one row matches, the list is queried
+            // If the requested page is empty while any row matches, the list is queried
             // once more with a page number recomputed from realRowCount.
-            if (list.Count == 0 && realRowCount > 1) {
+            if (list.Count == 0 && realRowCount > 0) {
                 page = realRowCount / rows;
                 if (page * rows < realRowCount) { page = page + 1; }
                 list = BLL.Company.Money.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
