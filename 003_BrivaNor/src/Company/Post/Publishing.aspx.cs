@@ -22,8 +22,8 @@ namespace BrivaNor.Company.Post
             if ( !Page.IsPostBack )
             {
                 this.UC_PostList1.SearchKey = new PostSearchKey4CompanyEdit ();
-                this.UC_PostList1.SearchKey.InPublishing = true;
             }
+            this.UC_PostList1.SearchKey.InPublishing = true;
         }
     }
 }
