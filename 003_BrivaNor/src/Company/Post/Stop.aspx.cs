@@ -21,8 +21,8 @@ namespace BrivaNor.Company.Post
             if ( !Page.IsPostBack )
             {
                 this.UC_PostList1.SearchKey = new PostSearchKey4CompanyEdit ();
-                this.UC_PostList1.SearchKey.InPublishing = false;
             }
+            this.UC_PostList1.SearchKey.InPublishing = false;
         }
     }
 }
