@@ -211,6 +211,8 @@ public class CompanyJobsTests
         var done = b.Post(publish, V("t_addtime", day(0), "t_overtime", day(5)), "btn_save");
         Says(done, "职位已经发布");
         Assert.Equal("5", done.Doc.QuerySelector("[id$=l_RemainAmount]").TextContent);
+        // A first publish is billed as a publish, not as an extension.
+        Assert.Contains("，发布时间至" + day(5), b.Get("/company/money/default.aspx").Html);
 
         var list = b.Get("/company/post/default.aspx");
         Assert.Contains(titles[0], list.Html);
