@@ -383,6 +383,7 @@ public class CompanyJobsTests
         var page = b.Get("/company/account/password.aspx");
         Assert.Equal(user, page.Doc.QuerySelector("[id$=l_username]").TextContent);
         Says(b.Post(page, V("t_old_passsword", "wrong1", "t_new_passsword", "newpass1", "t_new_passsword2", "newpass1"), "btn_save"), "密码修改失败");
+        Assert.DoesNotContain("密码修改成功", b.Post(page, V("t_old_passsword", "secret1", "t_new_passsword", "newpass2", "t_new_passsword2", "newpass3"), "btn_save").Html);
         Says(b.Post(page, V("t_old_passsword", "secret1", "t_new_passsword", "newpass1", "t_new_passsword2", "newpass1"), "btn_save"), "密码修改成功");
 
         Assert.EndsWith("/login.aspx", b.Get("/company/signout.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
