@@ -433,6 +433,9 @@ public class CompanyJobsTests
         fields["DDL_Salary$hd_Value"] = "";
         Says(b.Post(add, fields, "btn_save"), "请选择月薪");
         fields["DDL_Salary$hd_Value"] = "1";
+        fields["JobMan"] = "三";
+        Says(b.Post(add, fields, "btn_save"), "请输入正确的招聘人数");
+        fields["JobMan"] = "3";
         Says(b.Post(add, fields, "btn_save"), "猎头申请已经提交");
         // A second request within 30 seconds is refused.
         Says(b.Post(add, fields, "btn_save"), "请勿重复提交");
