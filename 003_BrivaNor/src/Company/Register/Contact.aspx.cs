@@ -55,7 +55,7 @@ namespace BrivaNor.Company.Register
             string address = t_Contact_Address.Text.Trim();
             string website = t_Contact_WebSite.Text.Trim();
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(fax, @"^(\d{3,4}-)?\d{6,8}$"))
+            if (fax != "" && !System.Text.RegularExpressions.Regex.IsMatch(fax, @"^(\d{3,4}-)?\d{6,8}$"))
             {
                 Js.RichJsWindows(this, "固话号码格式不正确！");
                 return;
