@@ -56,7 +56,7 @@ namespace BrivaNor.Company.Register
             string Contact_Address = t_Contact_Address.Text.Trim();
             string Contact_WebSite = t_Contact_WebSite.Text.Trim();
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(Contact_Mobile, @"^[1]+[3,5,8,7]+\d{9}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(Contact_Mobile, @"^1[3587]\d{9}$"))
             {
                 CommonFunction.WebPage.Js.RichJsWindows(this, "手机号码格式不正确！");
                 return;
