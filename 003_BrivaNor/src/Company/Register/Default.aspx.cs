@@ -92,7 +92,7 @@ namespace BrivaNor.Company.Register
                 return;
             }
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(qylxmobile, @"^[1]+[3,5,6,8]+\d{9}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(qylxmobile, @"^1[3568]\d{9}$"))
             {
                 Js.RichJsWindows(this, "联系人手机号码格式不正确！");
                 return;
