@@ -56,7 +56,7 @@ namespace BrivaNor.M.Company.Profile
             string qyhttp = t_Contact_WebSite.Text.Trim();
 
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(qylxmobile, @"^[1]+[3,5,8,7]+\d{9}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(qylxmobile, @"^1[3587]\d{9}$"))
             {
                 Js.JsWindows4Mobile(this, "手机号码格式不正确！");
                 return;
