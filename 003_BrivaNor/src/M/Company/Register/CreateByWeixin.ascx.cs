@@ -62,7 +62,7 @@ namespace BrivaNor.M.Company.Register
                 BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "请填写联系人手机");
                 return;
             }
-            if (!System.Text.RegularExpressions.Regex.IsMatch(qylxmobile, "^[1]+[3,5,8]+\\d{9}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(qylxmobile, "^1[358]\\d{9}$"))
             {
                 BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "联系人手机号码格式不正确！");
                 return;
