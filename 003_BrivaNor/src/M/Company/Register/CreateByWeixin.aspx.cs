@@ -76,7 +76,7 @@ namespace BrivaNor.M.Company.Register
                 return;
             }
             //正则验证
-            bool isPhone = Regex.IsMatch(qylxmobile, "^[1]+[3,5,8]+\\d{9}");
+            bool isPhone = Regex.IsMatch(qylxmobile, "^1[358]\\d{9}$");
             if (!isPhone)
             {
                 Js.JsWindows4Mobile(this, "联系人手机号码格式不正确！");
