@@ -91,7 +91,7 @@ namespace BrivaNor.M.Company.Register
                 return;
             }
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(tel, @"^[1]+[3,5,8]+\d{9}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(tel, @"^1[358]\d{9}$"))
             {
                 Js.JsWindows4Mobile(this, "联系人手机号码格式不正确！");
                 return;
