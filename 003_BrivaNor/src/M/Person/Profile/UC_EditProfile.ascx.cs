@@ -151,7 +151,7 @@ namespace BrivaNor.M.Person.Profile
             }
             // For example, 13812345678 matches as 1, then 3, then the nine digits 812345678, while
             // 12345678901 fails because its second character is 2.
-            if (!Regex.IsMatch(this.t_Mobile.Text, @"^[1]+[3,5,8,7]+\d{9}"))
+            if (!Regex.IsMatch(this.t_Mobile.Text.Trim(), @"^1[3587]\d{9}$"))
             {
                 Js.JsWindows4Mobile(this, "手机号码格式不正确！");
                 return false;
