@@ -459,7 +459,7 @@ namespace BrivaNor.Person.Profile
 
             // The pattern needs a leading 1, then characters from the bracket set, then nine
             // digits; 13812345678 matches as 1, then 3, then 812345678.
-            if (!Regex.IsMatch(t_Mobile.Text, @"^[1]+[3,5,6,8,7]+\d{9}"))
+            if (!Regex.IsMatch(t_Mobile.Text.Trim(), @"^1[35687]\d{9}$"))
             {
                 if (this.AlertType == "1")
                 {
