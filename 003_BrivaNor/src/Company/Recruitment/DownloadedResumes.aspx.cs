@@ -50,9 +50,9 @@ namespace BrivaNor.Company.Recruitment {
 
             List<DownloadListItem> list = BLL.Company.Download.List(key, page.Value, rows, out realRowCount, out maxPage);
 
-            // When the requested page is empty but more than one row matches, the list is fetched
+            // When the requested page is empty but any row matches, the list is fetched
             // again with a page number recomputed from realRowCount.
-            if (list.Count == 0 && realRowCount > 1) {
+            if (list.Count == 0 && realRowCount > 0) {
                 page = realRowCount / rows;
                 if (page * rows < realRowCount) { page = page + 1; }
                 list = BLL.Company.Download.List(key, page.Value, rows, out realRowCount, out maxPage);
