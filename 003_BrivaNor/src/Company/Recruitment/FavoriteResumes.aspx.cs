@@ -50,10 +50,10 @@ namespace BrivaNor.Company.Recruitment {
 
             List<Model.PersonYPmanage.Models.ListItem> list = BLL.PersonYPmanage.PersonYPmanage.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
 
-            // This runs only when the requested page came back empty while more than one row
-            // matches. The list is then fetched a second time with a page number recomputed from
+            // This runs only when the requested page came back empty while any row matches.
+            // The list is then fetched a second time with a page number recomputed from
             // realRowCount.
-            if (list.Count == 0 && realRowCount > 1) {
+            if (list.Count == 0 && realRowCount > 0) {
                 page = realRowCount / rows;
                 if (page * rows < realRowCount) { page = page + 1; }
                 list = BLL.PersonYPmanage.PersonYPmanage.List4Show(key, page.Value, rows, out realRowCount, out maxPage);
