@@ -60,7 +60,7 @@ public class Department : System.Web.UI.Page
             pagesize,
             ref totalRecordCount,
             ref totalpage);
-        if (list.Count == 0 && totalRecordCount > 1)
+        if (list.Count == 0 && totalRecordCount > 0)
         {
             currentpage = totalRecordCount / pagesize;
             if ((currentpage * pagesize) < totalRecordCount)
