@@ -40,7 +40,7 @@ namespace BrivaNor.Company.Profile
                         Directory.CreateDirectory(diskPath);
                     }
                     // The new name is the raw user name, an underscore, a fourteen-digit timestamp
-                    // and ".flv", so uploads in different seconds never reuse a file name.
+                    // and ".flv" (a 12-hour clock: uploads twelve hours apart to the second reuse a name).
                     string getFileName = UserName + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".flv";//获取新文件名
                     f.SaveAs(diskPath + getFileName);
                     strClass.LogText(diskPath + getFileName);
@@ -51,14 +51,16 @@ namespace BrivaNor.Company.Profile
                     if (dr.Read())
                     {
                         // The old file is removed before the row is repointed, so only the newest
-                        // video stays on disk (a row saved from the address box has no file yet).
-                        if (dr["VideoName"].ToString() != "") File.Delete(diskPath + dr["VideoName"].ToString());
-                        DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName=@VideoName where UserName=@UserName", new SqlParameter[] { new SqlParameter("@VideoName", getFileName), new SqlParameter("@UserName", UserName) });
+                        // video stays on disk (a row saved from the address box has no file yet; a
+                        // name equal to the new one is the file just saved).
+                        if (dr["VideoName"].ToString() != "" && dr["VideoName"].ToString() != getFileName) File.Delete(diskPath + dr["VideoName"].ToString());
+                        DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName=@VideoName where UserName=@UserName and UserClass='企业'", new SqlParameter[] { new SqlParameter("@VideoName", getFileName), new SqlParameter("@UserName", UserName) });
                     }
                     else
                     {
                         DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values(@UserName,'企业','企业简介',@VideoName,0)", new SqlParameter[] { new SqlParameter("@UserName", UserName), new SqlParameter("@VideoName", getFileName) });
                     }
+                    dr.Close();
                     context.Response.Write("1");
                     return;
                 }
