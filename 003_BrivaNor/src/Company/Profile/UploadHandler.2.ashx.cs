@@ -48,7 +48,7 @@ namespace BrivaNor.Company.Profile
                         String oldName = userdr["VideoName"].ToString();
                         if (!String.IsNullOrEmpty(oldName) && oldName != FileName)
                             File.Delete(SavePath + oldName);
-                        Code.DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName=@VideoName where UserName=@UserName", new DbParameter[] { new SqlParameter("@VideoName", FileName), new SqlParameter("@UserName", pname ?? "") });
+                        Code.DbHelper.ExecuteNonQuery(CommandType.Text, "update Video set VideoName=@VideoName where UserName=@UserName and UserClass='企业'", new DbParameter[] { new SqlParameter("@VideoName", FileName), new SqlParameter("@UserName", pname ?? "") });
                     }
                     else
                     {
