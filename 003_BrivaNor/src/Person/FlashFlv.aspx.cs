@@ -68,7 +68,7 @@ namespace BrivaNor.Person
                             {
                                 System.IO.File.Delete(Server.MapPath("movie\\" + dr["VideoName"].ToString()));
                                 System.IO.File.Move(FMSVieoPath + newFileName, Server.MapPath("movie\\" + newFileName));
-                                MysqlExecute("update [Video] set VideoName='" + SqlText(newFileName) + "' where UserName='" + SqlText(sessname) + "'");
+                                MysqlExecute("update [Video] set VideoName='" + SqlText(newFileName) + "' where UserName='" + SqlText(sessname) + "' and UserClass='个人'");
                             }
                         }
                         catch (Exception ex)
