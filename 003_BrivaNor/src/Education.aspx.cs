@@ -21,8 +21,8 @@ namespace BrivaNor
             AdminLogin();
             if (q("action") == "edit")
             {
-                string[] name = Request["eduname[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                string[] integral = Request["eduint[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                string[] name = Request["eduname[]"].Split(new string[] { "," }, StringSplitOptions.None);
+                string[] integral = Request["eduint[]"].Split(new string[] { "," }, StringSplitOptions.None);
                 string[] id = Request["id[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 string sqlText = null;
                 for (int i = 0; i < id.Length; i++)
