@@ -17,8 +17,8 @@ namespace BrivaNor
 
             if (q("action") == "edit")
             {
-                string[] strName = Request["eduname[]"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                string[] strInt = Request["eduint[]"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] strName = Request["eduname[]"].Split(new char[] { ',' }, StringSplitOptions.None);
+                string[] strInt = Request["eduint[]"].Split(new char[] { ',' }, StringSplitOptions.None);
                 string[] Id = Request["id[]"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                 string sql = null;
