@@ -33,6 +33,7 @@ namespace BrivaNor.Company.Register
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
                 msg = "0|上传失败，有错误发生！";
             }
            
