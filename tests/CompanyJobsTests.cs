@@ -157,6 +157,8 @@ public class CompanyJobsTests
 
         var contact = b.Get("/company/profile/contact.aspx");
         Says(b.Post(contact, V("t_Contact_Fax", "0571-88886666", "t_Contact_Mobile", "123"), "btn_save"), "手机号码格式不正确");
+        // The fixed-line number is optional.
+        Says(b.Post(contact, V("t_Contact_Fax", "", "t_Contact_Mobile", "13812345678"), "btn_save"), "联系方式已经保存");
         var saved = b.Post(contact, V("t_Contact_Fax", "0571-88886666", "t_Contact_Mobile", "13812345678", "t_Contact_Address", "杭州路1号"), "btn_save");
         Says(saved, "联系方式已经保存");
         contact = b.Get("/company/profile/contact.aspx");
@@ -368,6 +370,16 @@ public class CompanyJobsTests
         string set = Regex.Match(skin.Html, "皮肤" + user + @"\s*<a href=""(skin.aspx\?setskin=[0-9.]+)""").Groups[1].Value;
         Says(b.Get("/company/settings/" + set), "您的主页皮肤已经修改");
         Assert.Equal("皮肤" + user, b.Get("/company/settings/skin.aspx").Doc.QuerySelector("[id$=Label_Current_Skin_Name]").TextContent);
+        // The custom template (old sign-in) is the company's own, also where its name is part of another's.
+        Assert.EndsWith("/Profile.aspx", Register(new Browser(site), user + "x", Mobile()).Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Browser OldSignIn(string name) { var o = new Browser(site); o.Post(o.Get("/login.aspx"), V("username", name, "password", "secret1", "RadioButtonList1", "company"), "ImageButton1"); return o; }
+        Browser mine = OldSignIn(user), longer = OldSignIn(user + "x");
+        var custom = mine.Get("/company/skin_custom.aspx");
+        Thread.Sleep(1100); // a template row is keyed by the second it is made in
+        longer.Post(longer.Get("/company/skin_custom.aspx"), V("Article_Text", "模板乙"), "Button1");
+        Assert.Equal("模板更新完成，请在模板中心启动新模板", mine.Post(custom, V("Article_Text", "模板甲"), "Button1").Alert);
+        Assert.Equal("模板乙", longer.Get("/company/skin_custom.aspx").Doc.QuerySelector("textarea").TextContent);
+        Assert.Equal("模板甲", mine.Get("/company/skin_custom.aspx").Doc.QuerySelector("textarea").TextContent);
 
         var sms = b.Get("/company/settings/sms.aspx");
         Says(b.Post(sms, V("CheckBoxList1$1", "f"), "btn_save"), "已经保存");
