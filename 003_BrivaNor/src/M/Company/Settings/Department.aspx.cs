@@ -52,10 +52,10 @@ namespace BrivaNor.M.Company.Settings
             List<BrivaNor.Model.Company.Department.Model.ListItem> list
                 = BrivaNor.BLL.Company.Department.List4Show(key, currentpage.Value, PageSize, ref totalCount, ref maxPage);
 
-            if (list.Count == 0 && totalCount > 1)
+            if (list.Count == 0 && totalCount > 0)
             {
-                currentpage = totalCount % PageSize;
-                if (currentpage * PageSize > totalCount)
+                currentpage = totalCount / PageSize;
+                if (currentpage * PageSize < totalCount)
                 {
                     currentpage = currentpage + 1;
                 }
