@@ -38,10 +38,10 @@ namespace BrivaNor.M.Company.Settings
             key.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
 
             List<BrivaNor.Model.Company.Department.Model.ListItem> list = BrivaNor.BLL.Company.Department.List4Show(key, page.Value, pageSize, ref realCount, ref pageTotal);
-            if (list.Count == 0 && realCount > 1)
+            if (list.Count == 0 && realCount > 0)
             {
-                page = realCount % pageSize;
-                if (page * pageSize > realCount && page != null) { page = page + 1; }
+                page = realCount / pageSize;
+                if (page * pageSize < realCount && page != null) { page = page + 1; }
                 list = BrivaNor.BLL.Company.Department.List4Show(key, page.Value, pageSize, ref realCount, ref pageTotal);
             }
 
