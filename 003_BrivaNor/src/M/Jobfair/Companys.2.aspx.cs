@@ -35,10 +35,10 @@ namespace BrivaNor.M.Jobfair
 
             DataTable dt = JobFari.ListCompany4Show(id, page, icount, out ItemCount, out PageCount);
 
-            if (dt.Rows.Count == 0 && ItemCount > 1)
+            if (dt.Rows.Count == 0 && ItemCount > 0)
             {
-                page = (int)ItemCount % icount;
-                if (page * icount > ItemCount)
+                page = (int)ItemCount / icount;
+                if (page * icount < ItemCount)
                     page++;
                 dt = JobFari.ListCompany4Show(id, page, icount, out ItemCount, out PageCount);
             }
