@@ -36,10 +36,10 @@ namespace BrivaNor.M.Jobfair
             int ItemCount = 0;
             int PageCount = 0;
             DataTable dt = JobFari.List4Show(page, icount, out ItemCount, out PageCount);
-            if (dt.Rows.Count == 0 && ItemCount > 1)
+            if (dt.Rows.Count == 0 && ItemCount > 0)
             {
-                page = (int)ItemCount % icount;
-                if (page * icount > ItemCount)
+                page = (int)ItemCount / icount;
+                if (page * icount < ItemCount)
                     page++;
                 dt = JobFari.List4Show(page, icount, out ItemCount, out PageCount);
             }
