@@ -32,10 +32,10 @@ namespace BrivaNor.M.Jobfair
             int pageCount = 0;
             int maxPage = 0;
             DataTable table = JobFari.ListCompany4Show(jobFairID, index, num, out pageCount, out maxPage);
-            if ((table.Rows.Count == 0) && (pageCount > 1))
+            if ((table.Rows.Count == 0) && (pageCount > 0))
             {
-                index = pageCount % num;
-                if ((index * num) > pageCount)
+                index = pageCount / num;
+                if ((index * num) < pageCount)
                 {
                     index++;
                 }
