@@ -81,10 +81,10 @@ namespace BrivaNor.M.News
 
                 List<Model.News.Model.MinList> list = BrivaNor.BLL.News.News.List(key, CurrentPage.Value, iPageSize, out intItemCount, out intPageCount);
 
-                if (list.Count == 0 && intItemCount > 1)
+                if (list.Count == 0 && intItemCount > 0)
                 {
-                    CurrentPage = (int)intItemCount % iPageSize;
-                    if (CurrentPage * iPageSize > intItemCount)
+                    CurrentPage = (int)intItemCount / iPageSize;
+                    if (CurrentPage * iPageSize < intItemCount)
                         CurrentPage++;
                     list = BrivaNor.BLL.News.News.List(key, CurrentPage.Value, iPageSize, out intItemCount, out intPageCount);
                 }
