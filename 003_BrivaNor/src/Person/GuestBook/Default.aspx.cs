@@ -40,10 +40,10 @@ namespace BrivaNor.Person.GuestBook
 
                 //获取数据
                 List<Model.GuestBook.Model.ListItem> list = BLL.GuestBook.GuestBook.List4Show(sk, page, psize, out count, out MaxPage);
-                if (list.Count == 0 && count > 1)
+                if (list.Count == 0 && count > 0)
                 {
-                    page = count % psize;
-                    page = page * psize > count ? page + 1 : page;
+                    page = count / psize;
+                    page = page * psize < count ? page + 1 : page;
                     list = BLL.GuestBook.GuestBook.List4Show(sk, page, psize, out count, out MaxPage);
                 }
                 if (list.Count == 0)
