@@ -47,10 +47,10 @@ namespace BrivaNor.Person.Job
 
                 //获取数据
                 List<Model.PersonYPmanage.Models.ListItem> list = PersonYPmanage.List4Show(sk, page, psize, out count, out MaxPage);
-                if (list.Count == 0 && count > 1)
+                if (list.Count == 0 && count > 0)
                 {
-                    page = count % psize;
-                    page = page * psize > count ? page + 1 : page;
+                    page = count / psize;
+                    page = page * psize < count ? page + 1 : page;
                     list = PersonYPmanage.List4Show(sk, page, psize, out count, out MaxPage);
                 }
                 if (list.Count == 0)
