@@ -42,10 +42,10 @@ namespace BrivaNor.Person.Soldaria
                 sk.PersonPName = BLL.Person.Account.GetCurrentUserUsername();
                 //获取数据
                 List<Model.Soldaria.Models.ListItem> list = BLL.Soldaria.Soldaria.List4Show(sk, page, psize, out count, out MaxPage);
-                if (list.Count == 0 && count > 1)
+                if (list.Count == 0 && count > 0)
                 {
-                    page = count % psize;
-                    page = page * psize > count ? page + 1 : page;
+                    page = count / psize;
+                    page = page * psize < count ? page + 1 : page;
                     list = BLL.Soldaria.Soldaria.List4Show(sk, page, psize, out count, out MaxPage);
                 }
                 if (list.Count == 0)
