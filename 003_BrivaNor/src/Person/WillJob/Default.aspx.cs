@@ -40,10 +40,10 @@ namespace BrivaNor.Person.WillJob
             searchKey.Pname = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
             List<ResumeList4PersonSelf> list = BrivaNor.BLL.Person.Resumes.List4PersonSelf(searchKey, curPage.Value, itemPerPage, out totalCount, out pageCountTmp);
 
-            if (list.Count == 0 && totalCount > 1)
+            if (list.Count == 0 && totalCount > 0)
             {
-                curPage = totalCount % itemPerPage;
-                if (curPage * itemPerPage > totalCount)
+                curPage = totalCount / itemPerPage;
+                if (curPage * itemPerPage < totalCount)
                 {
                     curPage = curPage + 1;
                 }
