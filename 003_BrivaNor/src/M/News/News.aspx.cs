@@ -78,10 +78,10 @@ namespace BrivaNor.M.News
                     param = 1;
                 }
                 List<MinList> list = BrivaNor.BLL.News.News.List(searchKey, param.Value, pageSize, out pageCount, out maxPage);
-                if ((list.Count == 0) && (pageCount > 1))
+                if ((list.Count == 0) && (pageCount > 0))
                 {
-                    param = new int?(pageCount % pageSize);
-                    if ((param.Value * pageSize) > pageCount)
+                    param = new int?(pageCount / pageSize);
+                    if ((param.Value * pageSize) < pageCount)
                     {
                         param = param.Value + 1;
                     }
