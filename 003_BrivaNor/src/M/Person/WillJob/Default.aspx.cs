@@ -39,10 +39,10 @@ namespace BrivaNor.M.Person.WillJob
             key.Pname = Account.GetCurrentUserUsername();
             List<ResumeList4PersonSelf> list = (Resumes.List4PersonSelf(key, param.Value, pageSize, out recordCount, out maxPage));
 
-            if ((list.Count == 0) && (recordCount > 1))
+            if ((list.Count == 0) && (recordCount > 0))
             {
-                param = new int?(recordCount % pageSize);
-                if ((param.Value * pageSize) > recordCount)
+                param = new int?(recordCount / pageSize);
+                if ((param.Value * pageSize) < recordCount)
                 {
                     param = param.Value + 1;
                 }
