@@ -60,10 +60,10 @@ namespace BrivaNor.M.PersonDH.UC
 
             List<PostListItemRich> list = Posts.List4Show_Rich(key, CurrentPage.Value, PageSize.Value, out intItemCount, out intPageCount);
 
-            if (list.Count == 0 && intItemCount > 1)
+            if (list.Count == 0 && intItemCount > 0)
             {
-                CurrentPage = (int)intItemCount % PageSize.Value;
-                if (CurrentPage * PageSize.Value > intItemCount)
+                CurrentPage = (int)intItemCount / PageSize.Value;
+                if (CurrentPage * PageSize.Value < intItemCount)
                     CurrentPage++;
 
                 list = Posts.List4Show_Rich(key, CurrentPage.Value, PageSize.Value, out intItemCount, out intPageCount);
