@@ -46,7 +46,7 @@ namespace BrivaNor.Company.Recruitment
             }
             //获取数据
             List<ListItem> items = BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(searchM, currentPage.Value, pageSize, out totalcount, out totalPage);
-            if (items.Count == 0 && totalcount > 1) //没有数据，当前页码不是第一页
+            if (items.Count == 0 && totalcount > 0) //没有数据，当前页码不是第一页
             {
                 currentPage = totalcount / pageSize;
                 if (currentPage * pageSize < totalcount) { currentPage = currentPage + 1; }
