@@ -108,7 +108,7 @@ namespace BrivaNor.Hunter
             List<BrivaNor.Model.Hunter.Model.PostListItem> posts = BLL.Hunter.Posts.List(search, page_temp.Value, pageSize_temp.Value, ref recordCount, ref maxPage);
             // Requested page beyond the data: recompute the last page by ceiling division and
             // query again. E.g. 41 records, size 20: 41/20 = 2, 2*20 < 41 so page 3.
-            if (posts.Count == 0 && recordCount > 1)
+            if (posts.Count == 0 && recordCount > 0)
             {
                 page_temp = recordCount / pageSize_temp.Value;
                 if (page_temp * pageSize_temp < recordCount)
