@@ -110,7 +110,7 @@ namespace BrivaNor.Hunter
             }
             List<BrivaNor.Model.Hunter.Model.ResumeListItem> _resumes = BLL.Hunter.Resumes.List(search, page_temp.Value,pageSize_temp.Value, ref recordCount, ref maxPage);
             //如果加载简历信息记录为空并且
-            if (_resumes.Count == 0 && recordCount > 1)
+            if (_resumes.Count == 0 && recordCount > 0)
             {
                 page_temp = recordCount / pageSize_temp.Value;
                 if (page_temp * pageSize_temp < recordCount)
