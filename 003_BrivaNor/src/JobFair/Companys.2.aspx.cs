@@ -86,7 +86,7 @@ namespace BrivaNor.JobFair
             int pageCount = 0;
 
             DataTable dt = BLL.JobFari.JobFari.ListCompany4Show(jid, pageIndex, pageSize, ref RecordCount, ref pageCount);
-            if (dt.Rows.Count == 0 && RecordCount > 1)
+            if (dt.Rows.Count == 0 && RecordCount > 0)
             {
                 pageIndex = RecordCount / pageSize;
                 if ((pageIndex * pageSize) < RecordCount) ++pageIndex;
