@@ -51,7 +51,7 @@ namespace BrivaNor.JobFair
                 int pageCount = 0;
 
                 DataTable dt = BLL.JobFari.JobFari.List4Show(pageIndex, pageSize, ref RecordCount, ref pageCount);
-                if (dt.Rows.Count == 0 && RecordCount > 1)
+                if (dt.Rows.Count == 0 && RecordCount > 0)
                 {
                     pageIndex = RecordCount / pageSize;
 
