@@ -67,7 +67,7 @@ namespace BrivaNor.JobFair
             int pageCount = 0;
             System.Data.DataTable dt = BrivaNor.BLL.JobFari.JobFari.ListCompany4Show(jobfairid, pageIndex, pageSize, out totalCount, out pageCount);
 
-            if (dt.Rows.Count == 0 && totalCount > 1)
+            if (dt.Rows.Count == 0 && totalCount > 0)
             {
                 pageIndex = totalCount / pageSize;
                 if (pageIndex * pageSize < totalCount)
