@@ -34,7 +34,7 @@ namespace BrivaNor.JobFair
                 int totalCount = 0;
                 int pageCount = 0;
                 System.Data.DataTable dt = BrivaNor.BLL.JobFari.JobFari.List4Show(pageIndex, pageSize, out totalCount, out pageCount);
-                if (dt.Rows.Count == 0 && totalCount > 1)
+                if (dt.Rows.Count == 0 && totalCount > 0)
                 {
                     pageIndex = totalCount / pageSize;
                     if (pageIndex * pageSize < totalCount)
