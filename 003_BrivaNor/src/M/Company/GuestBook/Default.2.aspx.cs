@@ -75,7 +75,7 @@ namespace BrivaNor.M.Company.GuestBook
             List<BrivaNor.Model.GuestBook.Model.ListItem> l = BrivaNor.BLL.GuestBook.GuestBook.List4Show(key, page.Value, PageSize, ref DataCount, ref PageCount);
 
             //如果当前页面读不到数据，那么重新读取和转页
-            if (l.Count == 0 && DataCount > 1)
+            if (l.Count == 0 && DataCount > 0)
             {
                 page = DataCount / PageSize;
                 if (page * PageSize < DataCount) { page += 1; }
