@@ -51,7 +51,7 @@ namespace BrivaNor.M.Company.GuestBook
             key.CompanyPName = CompanyPName;
 
             List<Model.GuestBook.Model.ListItem> ls = BLL.GuestBook.GuestBook.List4Show(key, page.Value, size, out allCount, out allPage);
-            if (ls.Count == 0 && allCount > 1)
+            if (ls.Count == 0 && allCount > 0)
             {
                 page = allCount / size;
                 if (page * size < allCount)
