@@ -49,7 +49,7 @@ namespace BrivaNor.M.Company.Post
             SearchKey.CompanyPname= BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
             List<PostListItem4CompanyEdit> l = Posts.List4CompanyEdit(SearchKey, page.Value, PageSize, ref DataCount, ref PageCount);
 
-            if (l.Count == 0 && DataCount > 1)
+            if (l.Count == 0 && DataCount > 0)
             {
                 page = DataCount / PageSize;
                 if (page * PageSize < DataCount) { page += 1; }
