@@ -48,7 +48,7 @@ namespace BrivaNor.M.News
                 var dt_news = BLL.News.News.List( key, pageindex.Value, psize, out listCount, out pageCount );
 
                 int? fixedCurrentPage;
-                if( dt_news.Count == 0 && listCount > 1 )
+                if( dt_news.Count == 0 && listCount > 0 )
                 {
                     pageindex = listCount / psize;
                     fixedCurrentPage = pageindex * psize;
