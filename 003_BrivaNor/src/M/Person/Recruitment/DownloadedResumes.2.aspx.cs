@@ -37,7 +37,7 @@ namespace BrivaNor.M.Person.Recruitment
             k.CompanyPName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
 
             List<BrivaNor.Model.Company.Download.Model.DownloadListItem> l = BrivaNor.BLL.Company.Download.List(k, pageIndex.Value, pagesize, ref pagecount, ref maxpage);
-            if (l.Count == 0 && pagecount > 1)
+            if (l.Count == 0 && pagecount > 0)
             {
                 pageIndex = pagecount / pagesize;
 
