@@ -39,7 +39,7 @@ namespace BrivaNor.M.Person.Recruitment
             sk.CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
             List<Model.Company.Download.Model.DownloadListItem> li =
                 BrivaNor.BLL.Company.Download.List(sk, page.Value, pageSize, out totalCount, out pageCount);
-            if (li.Count == 0 && totalCount > 1)
+            if (li.Count == 0 && totalCount > 0)
             {
                 page = totalCount / pageSize;
                 if (page * pageSize < totalCount)
