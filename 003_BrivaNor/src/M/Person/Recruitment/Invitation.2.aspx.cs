@@ -44,7 +44,7 @@ namespace BrivaNor.M.Person.Recruitment
             }
 
             List<Model.PersonYPmanage.Models.ListItem> l = BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(k, pageIndex.Value, pagesize, ref pagecount, ref maxpage);
-            if (l.Count == 0 && pagecount > 1)
+            if (l.Count == 0 && pagecount > 0)
             {
                 pageIndex = pagecount / pagesize;
 
