@@ -46,7 +46,7 @@ namespace BrivaNor.M.Person.Recruitment
             }
             List<Model.PersonYPmanage.Models.ListItem> li =
                 BrivaNor.BLL.PersonYPmanage.PersonYPmanage.List4Show(sk, page.Value, pageSize, out totalCount, out pageCount);
-            if (li.Count == 0 && totalCount > 1)
+            if (li.Count == 0 && totalCount > 0)
             {
                 page = totalCount / pageSize;
                 if (page * pageSize < totalCount)
