@@ -51,7 +51,7 @@ namespace BrivaNor.M.Person.WillJob
             List<ResumeList4PersonSelf> li = BLL.Person.Resumes.List4PersonSelf (sk,currentPage.Value, pageSize, out listCount, out pageCount);
 
             #region 如果有数据，则绑定，否则就显示提示信息
-            if (li.Count == 0 && listCount > 1)
+            if (li.Count == 0 && listCount > 0)
             {
                 currentPage = listCount / pageSize;
                 if (currentPage * pageSize < listCount)
