@@ -74,7 +74,7 @@ namespace BrivaNor.M.PersonDH.UC
            
 
                 int? fixedCurrentPage;
-                if( posts.Count == 0 && listCount > 1 )
+                if( posts.Count == 0 && listCount > 0 )
                 {
                     pageindex = listCount / psize.Value;
                     fixedCurrentPage = pageindex * psize.Value;
