@@ -42,7 +42,7 @@ namespace BrivaNor.M._1ZP
             List<PostListItem> l = _1Zp.List(key, page.Value, PageSize, ref DataCount, ref PageCount);
 
             //如果当前页面读不到数据，那么重新读取和转页
-            if (l.Count == 0 && DataCount > 1)
+            if (l.Count == 0 && DataCount > 0)
             {
                 page = DataCount / PageSize;
                 if (page * PageSize < DataCount) { page += 1; }
