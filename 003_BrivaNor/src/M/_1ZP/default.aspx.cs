@@ -31,7 +31,7 @@ namespace BrivaNor.M._1ZP
             BrivaNor.Model._1ZP.PostSearchKey postSearchKey = BrivaNor.BLL._1zp._1Zp.AutoFillPostSearchKey();
             List<BrivaNor.Model._1ZP.PostListItem> postList = BrivaNor.BLL._1zp._1Zp.List(postSearchKey, pageIndex.Value, pageSize, out totalcount, out pagecount);
 
-            if (postList.Count == 0 && totalcount > 1)
+            if (postList.Count == 0 && totalcount > 0)
             {
                 pageIndex = totalcount / pageSize;
                 if (pageIndex * pageSize < totalcount)
