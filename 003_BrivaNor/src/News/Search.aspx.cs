@@ -34,7 +34,7 @@ namespace BrivaNor.News
                 if (CurrentIndex == null || CurrentIndex < 1) { CurrentIndex = 1; }
                 var newsList = BLL.News.News.List(key, CurrentIndex.Value, PageSize, out totalCount, out totalPage);
 
-                if (newsList.Count == 0 && totalCount > 1)
+                if (newsList.Count == 0 && totalCount > 0)
                 {
                     CurrentIndex = totalCount / PageSize;
                     if (CurrentIndex * PageSize < totalCount) { CurrentIndex = CurrentIndex + 1; }
