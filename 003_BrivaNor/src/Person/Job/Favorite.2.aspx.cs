@@ -39,7 +39,7 @@ namespace BrivaNor.Person.Job
 
             #region //页数越界检查
 
-            if (list.Count == 0 && recordCount > 1)          //列表为空，页数不正常
+            if (list.Count == 0 && recordCount > 0)          //列表为空，页数不正常
             {
                 currentPage = recordCount / pagesize;           //页面自动 跳到 最大页数。
                 if (currentPage * pagesize < recordCount)
