@@ -43,7 +43,7 @@ namespace BrivaNor.Person.Soldaria
       
             var items = BrivaNor.BLL.Soldaria.Soldaria.List4Show(sk, pageIndex.Value, pageSize, out resultCount, out pageCount);
 
-            if (items.Count == 0 && resultCount > 1)
+            if (items.Count == 0 && resultCount > 0)
             {
                 pageIndex = (resultCount) / pageSize;
                 if (pageIndex * pageSize < resultCount) pageIndex += 1;
