@@ -47,7 +47,7 @@ namespace BrivaNor._1ZP
 
             //当前页码超出数据范围时的处理
             {
-                if (list.Count == 0 && total_count > 1)
+                if (list.Count == 0 && total_count > 0)
                 {
                     //计算取得最末尾的当前页码
                     pageCurrent = total_count / pagesize;
