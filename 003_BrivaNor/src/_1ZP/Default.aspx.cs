@@ -56,7 +56,7 @@ namespace BrivaNor._1ZP
 
             #region 职位列表
             List<PostListItem> postList = _1Zp.List(pss,pageId.Value, pageSize, out totalCount, out pageCount);
-            if (postList.Count == 0 && totalCount > 1)
+            if (postList.Count == 0 && totalCount > 0)
             {
                 pageId = totalCount / pageSize;
                 if (pageId * pageSize < totalCount)
