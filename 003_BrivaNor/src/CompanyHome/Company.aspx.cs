@@ -199,7 +199,7 @@ namespace BrivaNor.CompanyHome
 
             if (ViewLxfs)
             {
-                ConTact += "<li><span>联 系 人</span>：" + GetDBSrtingData(dr1["qylxr"],"-") + "</li>";
+                ConTact += "<li><span>联 系 人</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qylxr"],"-")) + "</li>";
                 string b = dr1["ShoworDisable"].ToString();
                 string s_String = "";
                 if (b.Split(',')[0] == "s_lxdh")
@@ -222,8 +222,8 @@ namespace BrivaNor.CompanyHome
                     s_String2 = "该企业设置不公开该项";
                 }
                 ConTact += "<li><span>公司邮箱</span>：" + s_String2 + "</li>";
-                ConTact += "<li><span>公司网页</span>：" + GetDBSrtingData(dr1["qyhttp"].ToString().Replace("http://", ""),"-") + "</li>";
-                ConTact += "<li><span>公司地址</span>：" + GetDBSrtingData(dr1["qydizhi"],"-") + "</li>";
+                ConTact += "<li><span>公司网页</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qyhttp"].ToString().Replace("http://", ""),"-")) + "</li>";
+                ConTact += "<li><span>公司地址</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qydizhi"],"-")) + "</li>";
 
                 string mapKey = dr1["mapKey"].ToString();
 
