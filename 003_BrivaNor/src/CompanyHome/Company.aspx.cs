@@ -279,9 +279,9 @@ namespace BrivaNor.CompanyHome
                 for (int i = 0; i < jobDt.Rows.Count; i++)
                 {
                     zwlbhtml += "\r\n<tr>";
-                    zwlbhtml += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-") + "\">" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")+ "</a></td>";
+                    zwlbhtml += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")) + "\">" + HttpUtility.HtmlEncode(GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-"))+ "</a></td>";
                     zwlbhtml += "<td align=\"center\">&nbsp;" + jobDt.Rows[i]["zprs"] + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["Salary"],"-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["ExperienceName"],"-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["FromCityName"],"-") + "</td><td align=\"center\">" + ((jobDt.Rows[i]["uptime"] is DBNull) ? "" : Convert.ToDateTime(jobDt.Rows[i]["uptime"]).ToString("yyyy-MM-dd")) + "</td>";
-                    zwlbhtml += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-") + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td></tr>";
+                    zwlbhtml += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")) + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td></tr>";
                 }
                 zwlbhtml += "\r\n</table>";
 
@@ -289,7 +289,7 @@ namespace BrivaNor.CompanyHome
 
                 foreach (DataRow row in jobDt.Rows)
                 {
-                    li3 += "<li style='float:left; width:33%; height:24px; overflow:hidden; padding:6px auto;'><a href='/companyhome/post.aspx?pn=" + pname + "&id=" + row["id"] + "'  title='" + GetDBSrtingData(row["zpzw"],"-") + "'>" + FormatLeft(GetDBSrtingData(row["zpzw"],"-"), 10, 10) + "</a> [ " + GetDBSrtingData(row["FromCityName"],"-") + " ]</li>";
+                    li3 += "<li style='float:left; width:33%; height:24px; overflow:hidden; padding:6px auto;'><a href='/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + row["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(row["zpzw"],"-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft(GetDBSrtingData(row["zpzw"],"-"), 10, 10)) + "</a> [ " + GetDBSrtingData(row["FromCityName"],"-") + " ]</li>";
                 }
 
                 li3 += "</ul>";
@@ -297,7 +297,7 @@ namespace BrivaNor.CompanyHome
                 li1 = "<ul style='list-style:none'>";
                 foreach (DataRow row in jobDt.Rows)
                 {
-                    li1 += "<li style='padding:2px auto;'><a href='/companyhome/post.aspx?pn=" + pname + "&id=" + row["id"] + "'  title='" + GetDBSrtingData(row["zpzw"], "-") + "'>" + FormatLeft2(GetDBSrtingData(row["zpzw"], "-"), 6, 6) + "</a> [ " + GetDBSrtingData(row["FromCityName"], "-") + " ]</li>";
+                    li1 += "<li style='padding:2px auto;'><a href='/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + row["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(row["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft2(GetDBSrtingData(row["zpzw"], "-"), 6, 6)) + "</a> [ " + GetDBSrtingData(row["FromCityName"], "-") + " ]</li>";
                 }
 
                 li1 += "</ul>";
