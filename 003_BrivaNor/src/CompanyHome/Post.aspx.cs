@@ -54,7 +54,10 @@ namespace BrivaNor.CompanyHome
             }
             BindPostDetails();
             BindCompanyDetails();
-            Operate(pname);
+            if (!IsPostBack)
+            {
+                Operate(pname);
+            }
             _option = new WillJob().selectOption(Account.GetCurrentUserUsername());
         }
 
