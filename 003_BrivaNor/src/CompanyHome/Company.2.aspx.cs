@@ -328,14 +328,14 @@ namespace BrivaNor.CompanyHome
                 {
                     jobResults += "\r\n<tr>";
 
-                    jobResults += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + ".html\" title=\"" + GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-") + "\">" + GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-") + "</a></td>";
+                    jobResults += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + ".html\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-")) + "\">" + HttpUtility.HtmlEncode(GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-")) + "</a></td>";
                     jobResults += "<td align=\"center\">&nbsp;" + (dtJob.Rows[i]["zprs"]).ToString() + "</td>";
                     jobResults += "<td align=\"center\">&nbsp;" + GetDBSrtingData(dtJob.Rows[i]["Salary"], "-") + "</td>";
                     jobResults += "<td align=\"center\">&nbsp;" + GetDBSrtingData(dtJob.Rows[i]["ExperienceName"], "-") + "</td>";
 
                     jobResults += "<td align=\"center\">&nbsp;" + GetDBSrtingData(dtJob.Rows[i]["FromCityName"], "-") + "</td>";
                     jobResults += "<td align=\"center\">" + (dtJob.Rows[i]["uptime"] is DBNull ? "" : Convert.ToDateTime(dtJob.Rows[i]["uptime"]).ToString("yyyy-MM-dd")) + "</td>";
-                    jobResults += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-") + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td>";
+                    jobResults += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-")) + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td>";
                     jobResults += "</tr>";
                 }
                 jobResults += "\r\n</table>";
@@ -344,7 +344,7 @@ namespace BrivaNor.CompanyHome
                 foreach (DataRow drj in dtJob.Rows)
                 {
                     jobList3 += "<li style='float:left; width:33%; height:24px; overflow:hidden; padding:6px auto;'>" +
-                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + GetDBSrtingData(drj["zpzw"], "-") + "'>" + FormatLeft(GetDBSrtingData(drj["zpzw"], "-"), 10, 10) + "</a>" +
+                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(drj["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft(GetDBSrtingData(drj["zpzw"], "-"), 10, 10)) + "</a>" +
                         " [ " + GetDBSrtingData(drj["FromCityName"], "-") + " ]</li>";
                 }
                 jobList3 += "</ul>";
@@ -353,7 +353,7 @@ namespace BrivaNor.CompanyHome
                 foreach (DataRow drj in dtJob.Rows)
                 {
                     jobList += "<li style='padding:2px auto;'>" +
-                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + GetDBSrtingData(drj["zpzw"], "-") + "'>" + FormatLeft2(GetDBSrtingData(drj["zpzw"], "-"), 6, 6) + "</a>" +
+                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(drj["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft2(GetDBSrtingData(drj["zpzw"], "-"), 6, 6)) + "</a>" +
                         " [ " + GetDBSrtingData(drj["FromCityName"], "-") + " ]</li>";
                 }
                 jobList += "</ul>";
