@@ -219,7 +219,7 @@ namespace BrivaNor.CompanyHome
             if (www)
             {
 
-                lxfs = lxfs + "<li><span>联 系 人</span>：" + GetDBSrtingData(dr["qylxr"], "-") + "</li>";
+                lxfs = lxfs + "<li><span>联 系 人</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qylxr"], "-")) + "</li>";
                 string[] show = dr["ShoworDisable"].ToString().Split(',');
                 string phoneShow = "";
                 if (show[0] == "s_lxdh")
@@ -243,8 +243,8 @@ namespace BrivaNor.CompanyHome
                     emailShow = "该企业设置不公开该项";
                 }
                 lxfs = lxfs + "<li><span>公司邮箱</span>：" + emailShow + "</li>";
-                lxfs = lxfs + "<li><span>公司网页</span>：" + GetDBSrtingData(dr["qyhttp"].ToString().Replace("http://", ""), "-") + "</li>";
-                lxfs = lxfs + "<li><span>公司地址</span>：" + GetDBSrtingData(dr["qydizhi"], "-") + "</li>";
+                lxfs = lxfs + "<li><span>公司网页</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qyhttp"].ToString().Replace("http://", ""), "-")) + "</li>";
+                lxfs = lxfs + "<li><span>公司地址</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qydizhi"], "-")) + "</li>";
 
                 //显示百度地图
 
