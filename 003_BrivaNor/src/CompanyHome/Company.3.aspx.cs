@@ -211,7 +211,7 @@ namespace BrivaNor.CompanyHome
 
             if (checkmcount)
             {
-                qycontent += "<li><span>联 系 人</span>：" + GetDBSrtingData(dr["qylxr"], "-") + "</li>";
+                qycontent += "<li><span>联 系 人</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qylxr"], "-")) + "</li>";
 
                 //手机号码
                 string show_orno = dr["ShoworDisable"].ToString();
@@ -238,8 +238,8 @@ namespace BrivaNor.CompanyHome
                     email = "该企业设置不公开该项";
                 }
                 qycontent += "<li><span>公司邮箱</span>：" + email + "</li>";
-                qycontent += "<li><span>公司网页</span>：" + GetDBSrtingData(dr["qyhttp"].ToString().Replace("http://", ""), "-") + "</li>";
-                qycontent += "<li><span>公司地址</span>：" + GetDBSrtingData(dr["qydizhi"], "-") + "</li>";
+                qycontent += "<li><span>公司网页</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qyhttp"].ToString().Replace("http://", ""), "-")) + "</li>";
+                qycontent += "<li><span>公司地址</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qydizhi"], "-")) + "</li>";
                 string mapKey = dr["mapKey"].ToString();
                 if (!string.IsNullOrEmpty(mapKey))
                 {
