@@ -87,7 +87,7 @@ namespace BrivaNor {
                     if (!string.IsNullOrEmpty(_ShoworDisable)) {
                         string[] tempArray = _ShoworDisable.Split(',');
                         yc_lxdh.Checked = (tempArray[0] == "s_lxdh") ? false : true;
-                        yc_email.Checked = (tempArray[1] == "s_email") ? false : true;
+                        yc_email.Checked = (tempArray.Length > 1 && tempArray[1] == "s_email") ? false : true;
                     }
                 }
                 dataread.Close();
