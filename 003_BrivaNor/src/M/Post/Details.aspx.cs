@@ -186,7 +186,7 @@ namespace BrivaNor.M.Post
                 Contact += "<li><label>手　　机：</label>" + phonerTemp + "</li>";
 
                 string emailTemp = "";
-                if (dispalyType.Split(',')[1] == "s_email")
+                if (dispalyType.Split(',').Length > 1 && dispalyType.Split(',')[1] == "s_email")
                 {
 
                     emailTemp = "<img src=\"/ascx/ShowPhone.aspx?value=" + ShowPhone.EncodingToBase64(theRow["qyemail"] is DBNull ? "" : theRow["qyemail"].ToString()) + "\" align=\"absbottom\" />";
