@@ -168,7 +168,7 @@ namespace BrivaNor.M.Post
 
 
                 string emailTemp = "";
-                if (dispalyType.Split(',')[1] == "s_email")
+                if (dispalyType.Split(',').Length > 1 && dispalyType.Split(',')[1] == "s_email")
                 {
 
                     emailTemp = "<img src=\"/ascx/ShowPhone.aspx?value=" + ShowPhone.EncodingToBase64(GetDBSrtingData(theRow["qyemail"], "-")) + "\" align=\"absbottom\" />";
