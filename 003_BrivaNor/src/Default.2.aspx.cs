@@ -489,11 +489,11 @@ namespace BrivaNor
 
             if (RadioButtonList2.SelectedValue == "搜索人才")
             {
-                Response.Redirect("Default_search.aspx?s2=" + funtype + "&s3=" + sex + "&s4=" + jobarea + "&s5=" + keysrc);
+                Response.Redirect("Default_search.aspx?s2=" + Server.UrlEncode(funtype) + "&s3=" + Server.UrlEncode(sex) + "&s4=" + Server.UrlEncode(jobarea) + "&s5=" + Server.UrlEncode(keysrc));
             }
             else
             {
-                Response.Redirect("Default_search2.aspx?s2=" + funtype + "&s3=" + sex + "&s4=" + jobarea + "&s5=" + keysrc);
+                Response.Redirect("Default_search2.aspx?s2=" + Server.UrlEncode(funtype) + "&s3=" + Server.UrlEncode(sex) + "&s4=" + Server.UrlEncode(jobarea) + "&s5=" + Server.UrlEncode(keysrc));
             }
         }
 
