@@ -108,7 +108,7 @@ namespace BrivaNor.CompanyDH
             string gztype = Request.Form["gztype_select"];
             string zwmoney = Request.Form["zw_select"];
             string gz = Request.Form["gz_select"];
-            Response.Redirect("/Default_search.aspx?s2=" + s2 + "&s3=" + s3 + "&s4=" + s4 + "&s5=" + s5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&xl=" + gz + "");
+            Response.Redirect("/Default_search.aspx?s2=" + Server.UrlEncode(s2) + "&s3=" + Server.UrlEncode(s3) + "&s4=" + Server.UrlEncode(s4) + "&s5=" + Server.UrlEncode(s5) + "&gztype=" + Server.UrlEncode(gztype) + "&zwmoney=" + Server.UrlEncode(zwmoney) + "&xl=" + Server.UrlEncode(gz) + "");
         }
     }
 }
