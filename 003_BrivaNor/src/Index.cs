@@ -93,7 +93,7 @@ namespace BrivaNor
             string gztype = Request.Form["gztype_select"];
             string zwmoney = Request.Form["zw_select"];
             string xl = Request.Form["gz_select"];
-            Response.Redirect("/Default_search.aspx?s2=" + funtype + "&s3=" + s3 + "&s4=" + s4 + "&s5=" + s5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&xl=" + xl);
+            Response.Redirect("/Default_search.aspx?s2=" + Server.UrlEncode(funtype) + "&s3=" + Server.UrlEncode(s3) + "&s4=" + Server.UrlEncode(s4) + "&s5=" + Server.UrlEncode(s5) + "&gztype=" + Server.UrlEncode(gztype) + "&zwmoney=" + Server.UrlEncode(zwmoney) + "&xl=" + Server.UrlEncode(xl));
         }
     }
 }
