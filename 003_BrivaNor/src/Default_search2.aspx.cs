@@ -367,7 +367,7 @@ namespace BrivaNor
             string gztype = Request.Form["gztype_select"];  //工作性质
             string zwmoney = Request.Form["zw_select"]; //月薪范围
             string gzyears = Request.Form["gz_select"]; //工作经验
-            Response.Redirect("Default_search2.aspx?s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + ser5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears);
+            Response.Redirect("Default_search2.aspx?s2=" + Server.UrlEncode(saveJobPosition) + "&s3=" + Server.UrlEncode(s3.ToString()) + "&s4=" + Server.UrlEncode(jobArea) + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + Server.UrlEncode(gztype) + "&zwmoney=" + Server.UrlEncode(zwmoney) + "&gz=" + Server.UrlEncode(gzyears));
         }
 
         public string vip_img()
