@@ -132,11 +132,11 @@ namespace BrivaNor
 
             if (DropDownList1.SelectedValue == "搜索人才")
             {
-                Response.Redirect("Default_search.aspx?s2=" + s_post + "&s3=" + s_age + "&s4=" + s_Workaddress + "&s5=" + s_btnkeyword + "");
+                Response.Redirect("Default_search.aspx?s2=" + Server.UrlEncode(s_post) + "&s3=" + Server.UrlEncode(s_age) + "&s4=" + Server.UrlEncode(s_Workaddress) + "&s5=" + Server.UrlEncode(s_btnkeyword) + "");
             }
             else
             {
-                Response.Redirect("Default_search2.aspx?s2=" + s_post + "&s3=" + s_age + "&s4=" + s_Workaddress + "&s5=" + s_btnkeyword+ "");
+                Response.Redirect("Default_search2.aspx?s2=" + Server.UrlEncode(s_post) + "&s3=" + Server.UrlEncode(s_age) + "&s4=" + Server.UrlEncode(s_Workaddress) + "&s5=" + Server.UrlEncode(s_btnkeyword)+ "");
             }
         }
     }
