@@ -75,7 +75,7 @@ namespace BrivaNor
             string zw_select = Request.Form["zw_select"];
             string gz_select = Request.Form["gz_select"];
 
-            Response.Redirect("Default_search2.aspx?s2=" + gjz1 + "&s3=" + gjz2 + "&s4=" + area + "&s5=" + keyword + "&gztype=" + gztype_select + "&zwmoney=" + zw_select + "&xl=" + gz_select);
+            Response.Redirect("Default_search2.aspx?s2=" + Server.UrlEncode(gjz1) + "&s3=" + Server.UrlEncode(gjz2) + "&s4=" + Server.UrlEncode(area) + "&s5=" + Server.UrlEncode(keyword) + "&gztype=" + Server.UrlEncode(gztype_select) + "&zwmoney=" + Server.UrlEncode(zw_select) + "&xl=" + Server.UrlEncode(gz_select));
         }
     }
 }
