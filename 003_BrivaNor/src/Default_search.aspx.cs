@@ -336,7 +336,7 @@ namespace BrivaNor
             string ser6 = Request.Form["gztype_select"];
             string ser7 = Request.Form["zw_select"];
             string ser8 = Request.Form["gz_select"];
-            Response.Redirect("/Default_search.aspx?s2=" + ser4 + "&s3=" + ser2 + "&s4=" + ser + "&s5=" + ser5 + "&gztype=" + ser6 + "&zwmoney=" + ser7 + "&xl=" + ser8);
+            Response.Redirect("/Default_search.aspx?s2=" + Server.UrlEncode(ser4) + "&s3=" + Server.UrlEncode(ser2) + "&s4=" + Server.UrlEncode(ser) + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + Server.UrlEncode(ser6) + "&zwmoney=" + Server.UrlEncode(ser7) + "&xl=" + Server.UrlEncode(ser8));
         }
         private BrivaNor.BLL.Config.UIConfig UIConfig1 = new BrivaNor.BLL.Config.UIConfig();
     }
