@@ -59,7 +59,7 @@ namespace BrivaNor.CompanyDH.UC
 
             // Retry on the last page when the requested one is past the end. E.g. 25 rows,
             // pagesize 10: 25/10 = 2, 20 < 25, so page 3.
-            if (dataList.Count == 0 && totalRows > 1)
+            if (dataList.Count == 0 && totalRows > 0)
             {
                 page = totalRows / pagesize.Value;
                 if (page.Value * pagesize.Value < totalRows)
