@@ -61,8 +61,8 @@ namespace BrivaNor.CompanyDH.UC
             List<Model.Person.Resume.Model.ResumeListItemMini> dataList = Resumes.List4Show_Mini(search, page.Value, pagesize.Value, out totalRows, out totalPage);
 
             // Page past the end: jump to the last page. E.g. 65 rows, pagesize 30: 65/30 = 2, 2*30
-            // < 65, so page 3. A single row is not retried.
-            if (dataList.Count == 0 && totalRows > 1)
+            // < 65, so page 3.
+            if (dataList.Count == 0 && totalRows > 0)
             {
                 page = totalRows / pagesize.Value;
                 if (page.Value * pagesize.Value < totalRows)
