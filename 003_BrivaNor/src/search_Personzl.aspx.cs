@@ -52,14 +52,14 @@ namespace BrivaNor
             nor5 = RadioButtonList1.SelectedValue;
             nor6 = MyFormatstr(TextBox2.Text.Trim());
             nor7 = MyFormatstr(TextBox3.Text.Trim());
-            Response.Redirect("search_Personzl2.aspx?nor1="+nor1+"&nor2="+nor2+"&nor3="+nor3+"&nor4="+nor4+"&nor5="+nor5+"&nor6="+nor6+"&nor7="+nor7);
+            Response.Redirect("search_Personzl2.aspx?nor1="+Server.UrlEncode(nor1)+"&nor2="+Server.UrlEncode(nor2)+"&nor3="+Server.UrlEncode(nor3)+"&nor4="+Server.UrlEncode(nor4)+"&nor5="+Server.UrlEncode(nor5)+"&nor6="+Server.UrlEncode(nor6)+"&nor7="+Server.UrlEncode(nor7));
         }
 
 
         protected void Button2_Click(object sender, EventArgs e)
         {
             string esay1 = MyFormatstr(TextBox1.Text.Trim());
-            Response.Redirect("search_Personzl.aspx?esay1=" + esay1);
+            Response.Redirect("search_Personzl.aspx?esay1=" + Server.UrlEncode(esay1));
         }
     }
 }
