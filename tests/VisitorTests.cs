@@ -65,6 +65,10 @@ public class VisitorTests
         var found = Search("plain" + tag);
         Assert.Contains("职位plain" + tag, found.Html);
         Assert.DoesNotContain("职位urgent" + tag, found.Html);
+        // the old list's search button sends a keyword with + in it (C++) on whole
+        site.Sql("INSERT INTO invite_info (zpzwid, zpzw, gztype, zprs, zpsex, zpminyear, zpmaxyear, zpfromid, zpmoney, qyname, addtime, uptime, overtime, urgent, famous, lookcount, EducationTypeID, ExperienceID, SalaryTypeID, ispast, Hunter) " +
+            "VALUES (1, @p0, 1, 2, N'不限', 18, 40, 1, '3000', @p1, getdate(), getdate(), dateadd(day, 30, getdate()), 1, '1', 0, 1, 1, 1, 1, 0)", "C++开发" + tag, tag);
+        Assert.Contains("C++开发" + tag, b.Post(b.Get("Default_search2.aspx"), new Dictionary<string, string> { ["keyword"] = "C++开发" + tag, ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" }).Html);
         // a company posts a job through its posting pages (C06); the box finds it, and the company's page (linked
         // from the results) lists its jobs by its 搜索该公司的全部职位
         var co = CompanySignedIn("cp" + tag, 0, 0);
@@ -123,6 +127,8 @@ public class VisitorTests
         var post = b.Get($"CompanyHome/Post.aspx?pn={tag}&id={ids[1]}");
         var sent = b.Post(post, new Dictionary<string, string> { ["t_GuestBook_Message"] = "请问还招人吗", ["btn_write_notebook.x"] = "1", ["btn_write_notebook.y"] = "1" });
         Assert.Contains("请首先登陆列为个人会员", sent.Html);
+        // the guestbook button's postback is not counted as another view
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT lookcount FROM invite_info WHERE id=@p0", ids[1])));
     }
 
     [Fact]
