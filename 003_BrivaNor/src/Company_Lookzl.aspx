@@ -13,12 +13,12 @@
         <uc:ascx_PageTop ID="PageTop" runat="server" />
         <asp:Repeater ID="AllInfo" runat="server" Visible="false">
             <ItemTemplate>
-            <h2><%# Eval("zpzw") %></h2><div>人数 <%# Eval("zprs") %> 地点 <%# Eval("zpfrom") %> 薪资 <%# Eval("zpmoney") %> 联系人 <%# Eval("zpman") %> <%# Eval("zpmobile") %> <%# Eval("zpemail") %></div><div><%# Eval("zpother") %></div>
+            <h2><%# Server.HtmlEncode(Convert.ToString(Eval("zpzw"))) %></h2><div>人数 <%# Eval("zprs") %> 地点 <%# Eval("zpfrom") %> 薪资 <%# Eval("zpmoney") %> 联系人 <%# Eval("zpman") %> <%# Eval("zpmobile") %> <%# Eval("zpemail") %></div><div><%# Eval("zpother") %></div>
         </ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="Rp1" runat="server">
             <ItemTemplate>
-            <h1><%# Eval("qyname") %></h1>
+            <h1><%# Server.HtmlEncode(Convert.ToString(Eval("qyname"))) %></h1>
         </ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="Rp2" runat="server">
@@ -39,17 +39,17 @@
         </asp:Repeater>
         <asp:Repeater ID="Rp3" runat="server">
             <ItemTemplate>
-            <div><a href="/Company_Lookzl.aspx?pn=<%# Eval("qyname") %>&id=<%# Eval("id") %>"><%# Eval("zpzw") %></a> <%# Eval("uptime", "{0:yyyy-MM-dd}") %></div>
+            <div><a href="/Company_Lookzl.aspx?pn=<%# Eval("qyname") %>&id=<%# Eval("id") %>"><%# Server.HtmlEncode(Convert.ToString(Eval("zpzw"))) %></a> <%# Eval("uptime", "{0:yyyy-MM-dd}") %></div>
         </ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="VIPCompany" runat="server">
             <ItemTemplate>
-            <div><a href="/Company_Lookzl.aspx?pn=<%# Eval("pname") %>"><%# Eval("qyname") %></a></div>
+            <div><a href="/Company_Lookzl.aspx?pn=<%# Eval("pname") %>"><%# Server.HtmlEncode(Convert.ToString(Eval("qyname"))) %></a></div>
         </ItemTemplate>
         </asp:Repeater>
         <asp:Repeater ID="Rp4" runat="server">
             <ItemTemplate>
-            <div><a href="/Company_Lookzl.aspx?pn=<%# Eval("pname") %>"><%# Eval("qyname") %></a></div>
+            <div><a href="/Company_Lookzl.aspx?pn=<%# Eval("pname") %>"><%# Server.HtmlEncode(Convert.ToString(Eval("qyname"))) %></a></div>
         </ItemTemplate>
         </asp:Repeater>
         <uc:ascx_PageFooter ID="PageFooter" runat="server" />
