@@ -57,6 +57,13 @@ public class AdminSettingsTests
         list = b.Get("Admin/Vote.aspx?Action=Manage").Html;
         Assert.Contains("改" + tag, list);
         Assert.DoesNotContain("投票2" + tag, list);
+
+        // more than one page of polls: the next-page link still shows the list
+        while (Convert.ToInt32(site.Sql("SELECT count(*) FROM vote")) <= 30)
+            b.Post(b.Get("Admin/Vote.aspx"), F("TextBox1", "翻页" + tag, "TextBox2", "甲"), "Button1");
+        var manage = b.Get("Admin/Vote.aspx?Action=Manage");
+        var next = b.Get(new Uri(manage.Url, manage.Doc.QuerySelectorAll("a").First(a => a.TextContent == "下一页").GetAttribute("href")).ToString());
+        Assert.Equal("2", next.Doc.GetElementById("CurrentPage").TextContent);
     }
 
     [Fact]
@@ -83,6 +90,8 @@ public class AdminSettingsTests
         // The lists post id[], title[] ... from a plain form; the pages read them with Request[...], the query string too.
         Assert.Contains("success", b.Get("Admin/indexservicePage.aspx?action=write&id[]=1&url[]=/JobFair/&title[]=服务" + tag).Html);
         Assert.Contains("服务" + tag, b.Get("Admin/indexservicePage.aspx").Html);
+        b.Get("Admin/indexservicePage.aspx?action=write&id[]=1&url[]=/JobFair/&title[]=" + Uri.EscapeDataString("招聘,服务" + tag));
+        Assert.Equal("招聘,服务" + tag, site.Sql("SELECT title FROM indexservice WHERE id=1"));
 
         Assert.Equal("1", b.Get("Education.aspx?action=edit&id[]=1&eduint[]=5&eduname[]=学历" + tag).Html);
         Assert.Contains("学历" + tag, b.Get("Education.aspx").Html);
@@ -135,6 +144,7 @@ public class AdminSettingsTests
         Assert.Contains("改一折" + tag, Admin().Get("Admin/Onezp.aspx").Html);
         var viewer = Admin("y" + tag, "onezp1");
         Assert.Equal(NoPurview, viewer.Post(viewer.Get("Admin/Onezp.aspx?Action=Edit&id=" + ids[0]), F("zw", "无权" + tag), "Button1").Alert);
+        Assert.Equal(NoPurview, viewer.Get("Admin/Onezp.aspx?Action=Del&id=" + ids[0]).Alert);
         Assert.Equal("改一折" + tag, site.Sql("SELECT Zw FROM pgzp WHERE id=@p0", ids[0]));
     }
 

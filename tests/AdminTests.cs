@@ -161,6 +161,9 @@ public class AdminTests
         Assert.Equal("企业信息已经保存！", b.Post(edit, new Dictionary<string, string> { ["t_CompanyName"] = "新名" + a }, "UC_CompanyDetails1$btn_save").Alert);
         Assert.Equal("新名" + a, site.Sql("SELECT qyname FROM Company_Basemeans WHERE pname=@p0", a));
 
+        // c has no points records yet: its recharge and package forms open
+        Assert.NotNull(b.Get("Admin/Admin_searchCompany.aspx?Action=Addgold&pname=" + c).Doc.QuerySelector("input[name=AddGold_Button]"));
+        Assert.NotNull(b.Get("Admin/Admin_searchCompany.aspx?Action=Team&pname=" + c).Doc.QuerySelector("input[name=Team_DDL]"));
         Assert.Contains("申请代理该企业", b.Get("Admin/Company/Profiles.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["CompanyUser"]);
 
@@ -261,6 +264,8 @@ public class AdminTests
 
         string id = site.Sql("SELECT id FROM Person_Basemeans WHERE pname=@p0", a).ToString();
         var pwd = b.Get("Admin/Person/Profile.aspx?Action=EditMessage&id=" + id);
+        Assert.Equal("个人基本资料修改成功", b.Post(pwd, new Dictionary<string, string> { ["shengao_txt"] = "180" }, "Button1").Alert);
+        Assert.Equal(180, site.Sql("SELECT ShenGao FROM Person_Basemeans WHERE pname=@p0", a));
         Assert.Equal("修改密码成功", b.Post(pwd, new Dictionary<string, string> { ["TextBox1"] = "new123", ["TextBox2"] = "new123" }, "Button2").Alert);
         var seeker = new Browser(site);
         var home = seeker.Post(seeker.Get("login.aspx"), new Dictionary<string, string> { ["t_login_p_uid_person"] = a, ["t_login_p_psw_person"] = "new123" }, "btn_person_signin");
@@ -380,6 +385,9 @@ public class AdminTests
         var zone = new Dictionary<string, string> { ["ZoneName"] = "新版位" + tag, ["ZoneWidth"] = "300", ["ZoneHeight"] = "100", ["ChannelID"] = "1" };
         Assert.Contains("请选择子目录", b.Post(form, zone, "Button1").Doc.Body.TextContent);
         zone["ChannelID"] = "2";
+        // a JS file name without its month folder is refused before the zone is saved
+        Assert.Equal("JS文件名格式不正确", b.Post(form, new Dictionary<string, string>(zone) { ["ZoneJSName"] = tag + ".js" }, "Button1").Alert);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM AdZone WHERE ZoneJsName=@p0", tag + ".js"));
         Assert.Equal("添加成功！", b.Post(form, zone, "Button1").Alert);
         Assert.Equal("矩形横幅", site.Sql("SELECT ZoneTypeText FROM AdZone WHERE ZoneName LIKE @p0", "%新版位" + tag));
     }
@@ -540,6 +548,10 @@ public class AdminTests
             ["TitleStart"] = "<h1 class=\"n\">", ["TitleEnd"] = "</h1>" }, "Button1").Alert);
         b.Get("Admin/" + CollectLink(b, "规则" + tag));
         Assert.Equal(1, site.Sql("SELECT count(*) FROM Company_Basemeans WHERE qyname=@p0", "采集公司" + tag));
+        // deleting a rule takes the delete right (08), not view/add/edit
+        int rule = Convert.ToInt32(site.Sql("SELECT id FROM collection WHERE PageName LIKE @p0", "规则" + tag + "%"));
+        Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("05,06,07").Get("Admin/Admin_Collection_Job.aspx?Action=del&id=" + rule).Alert);
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM collection WHERE id=@p0", rule));
     }
 
     [Fact]
@@ -561,6 +573,9 @@ public class AdminTests
         Assert.Contains("\"code\":0", firm.Post(firm.Get("lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = "甲" + tag, ["user_pwd"] = "np" + tag }).Html);
         b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]);
         Assert.Equal(ids[1].ToString(), b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
+        var limited = LimitedAdmin("13,14");
+        Assert.Equal("对不起，您没有此项操作的权限！", limited.Post(limited.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["checkbox"] = ids[1].ToString() }, "Button1").Alert);
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM Hunter_gs_Basemeans WHERE id=@p0", ids[1]));
         Assert.Equal("删除成功！", b.Post(b.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["checkbox"] = ids[1].ToString() }, "Button1").Alert);
         Assert.Equal(0, site.Sql("SELECT count(*) FROM Hunter_gs_Basemeans WHERE id=@p0", ids[1]));
     }

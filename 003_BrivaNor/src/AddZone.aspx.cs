@@ -59,6 +59,12 @@ namespace BrivaNor
             return value == null ? null : value.Replace("'", "''");
         }
 
+        private static bool IsZoneJsName(string name)
+        {
+            return name != null && name.Length > 6 && name.IndexOf('/') >= 0 && name.IndexOf("..") < 0 && name.IndexOf('\\') < 0
+                && name.EndsWith(".js", StringComparison.OrdinalIgnoreCase);
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminLogin();
@@ -81,7 +87,13 @@ namespace BrivaNor
                         NoPurview();
                         return;//权限验证
                     }
-                    DataRow drEdit = MyDataSet("select * from [AdZone] where id='" + ZoneID + "'", "drEdit").Tables[0].Rows[0];
+                    DataTable dtEdit = MyDataSet("select * from [AdZone] where id='" + ZoneID + "'", "drEdit").Tables[0];
+                    if (dtEdit.Rows.Count == 0)
+                    {
+                        Response.Write("<script>alert('出现非法错误，请联系管理员');window.location='Advertise_AddZone_Manage.aspx'</script>");
+                        return;
+                    }
+                    DataRow drEdit = dtEdit.Rows[0];
                     ChannelID.SelectedValue = drEdit[1].ToString();
                     string FullName = drEdit[2].ToString();
                     int Index = FullName.IndexOf("】")+1;
@@ -173,7 +185,20 @@ namespace BrivaNor
         protected void Button1_Click(object sender, EventArgs e)
         {
              
-            if(MyDataReader("select pid from [FromTree] where pid='"+ToSqlText(ChannelID.SelectedValue.Trim())+"'").Read())
+            if (q("Action") == "ModifyZone" && new Code.Admin().Exists_Purview((string)Request.Cookies["AdminUser"].Values["name"], "23"))//权限检查
+            {
+                NoPurview();
+                return;//权限验证
+            }
+            if (!IsZoneJsName(this.ZoneJSName.Text))
+            {
+                Response.Write("<script>alert('JS文件名格式不正确')</script>");
+                return;
+            }
+            SqlDataReader drChild = MyDataReader("select pid from [FromTree] where pid='"+ToSqlText(ChannelID.SelectedValue.Trim())+"'");
+            bool hasChild = drChild.Read();
+            drChild.Close();
+            if(hasChild)
             {
                 LT1.Text = "←请选择子目录";
                 return;

@@ -39,7 +39,13 @@ namespace BrivaNor
                     if (action == "ModifyAD")
                     {
                         string ADID = ToSafeId(q("ADID"));
-                        DataRow drEdit = MyDataSet("select * from Advertisement where id =" + ADID, "drEdit").Tables[0].Rows[0];
+                        DataTable dtEdit = MyDataSet("select * from Advertisement where id =" + ADID, "drEdit").Tables[0];
+                        if (dtEdit.Rows.Count == 0)
+                        {
+                            Response.Write("<script>alert('出现非法错误，请联系管理员');window.location='Advertise_AddAD_Manage.aspx'</script>");
+                            return;
+                        }
+                        DataRow drEdit = dtEdit.Rows[0];
                         Select1.SelectedValue = drEdit["ZoneID"].ToString();
                         ADName.Value = drEdit["ADName"].ToString();
                         switch (drEdit["ADType"].ToString())
@@ -262,7 +268,7 @@ namespace BrivaNor
                     {
                         string FileName = FileUpload1.PostedFile.FileName;
                         int i = FileName.LastIndexOf(".");
-                        string fileExtension = FileName.Substring(i);
+                        string fileExtension = FileUpload1.PostedFile.ContentType == "image/bmp" ? ".bmp" : FileUpload1.PostedFile.ContentType == "image/gif" ? ".gif" : ".jpg";
                         string MyFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
                         ImgUrl.Value = "/AD/UploadAdPic/" + MyFileName;
                         FileUpload1.PostedFile.SaveAs(Server.MapPath("~/AD/UploadAdPic/" + MyFileName));
@@ -294,7 +300,7 @@ namespace BrivaNor
                     {
                         string FileName = FileUpload_Flash.PostedFile.FileName;
                         int i = FileName.LastIndexOf(".");
-                        string fileExtension = FileName.Substring(i);
+                        string fileExtension = ".swf";
                         string MyFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
                         FlashUrl.Value = "/AD/UploadAdFlash/" + MyFileName;
                         FileUpload_Flash.PostedFile.SaveAs(Server.MapPath("/AD/UploadAdFlash/" + MyFileName));

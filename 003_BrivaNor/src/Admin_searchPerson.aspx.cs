@@ -180,10 +180,13 @@ namespace BrivaNor
             if (q("Action") == "EditMessage")
             {
                 Manage.Visible = false;
-                DropDownList2.DataSource = MyDataSet("select * from [language]", "langtb").Tables[0].DefaultView;
-                DropDownList2.DataTextField = "langname";
-                DropDownList2.DataValueField = "id";
-                DropDownList2.DataBind();
+                if (!IsPostBack)
+                {
+                    DropDownList2.DataSource = MyDataSet("select * from [language]", "langtb").Tables[0].DefaultView;
+                    DropDownList2.DataTextField = "langname";
+                    DropDownList2.DataValueField = "id";
+                    DropDownList2.DataBind();
+                }
 
                 int id = Convert.ToInt32(q("id"));
                 SqlDataReader dr = MyDataReader("select * from Person_Basemeans where id=" + id);
@@ -221,10 +224,10 @@ namespace BrivaNor
                         shengao_txt.Value = dr["shengao"].ToString();
                     }
 
-                    dr.Close();
-                    dr.Dispose();
-
                 }
+
+                dr.Close();
+                dr.Dispose();
 
                 EditMessage.Visible = true;
 
@@ -247,7 +250,11 @@ namespace BrivaNor
 
                     checkdr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", parameters) as SqlDataReader;
 
-                    if (checkdr.Read())
+                    bool found = checkdr.Read();
+                    checkdr.Close();
+                    checkdr.Dispose();
+
+                    if (found)
                     {
                         MysqlExecute("update [Person_Basemeans] set [status]='推荐', [addtime]='"
                         + DateTime.Now + "' where pname='" + SqlText(pname) + "'");
@@ -385,6 +392,7 @@ namespace BrivaNor
                 return "<span style='color:#3596E3;'>未填写QQ。</span>";
             else
             {
+                qq = HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(qq));
                 return "<a target='blank' href='tencent://message/?uin=" + qq + "&Site=" + Application["PageTitle"] + "&Menu=yes'><img border='0' src='http://wpa.qq.com/pa?p=1:" + qq + ":9'></a>";
             }
         }
@@ -450,7 +458,7 @@ namespace BrivaNor
             string shengao = shengao_txt.Value;
 
             string mysql = "update Person_Basemeans set " +
-                " realname='" + realname + "',Sex='" + Sex + "',[Year]='" + year + "',Job='" + Job + "',huji='" + huji + "',xianjudi='" + xianjudi + "',Idcode='" + Idcode + "',Race='" + Race + "',Polity='" + Polity + "',study='" + study + "',studylevel='" + studylevel + "',lang='" + lang + "',langid='" + langid + "',langlevel='" + langlevel + "',school='" + school + "',studyhis='" + studyhis + "',nengli='" + Speciality + "',worktime='" + worktime + "',workhis='" + workhis + "',personintro='" + personintro + "',address='" + address + "',zip='" + zip + "',tel='" + tel + "',mobile='" + mobile + "',oicq='" + oicq + "',email='" + email + "'" +
+                " realname='" + realname + "',Sex='" + Sex + "',[Year]='" + year + "',Job='" + Job + "',huji='" + huji + "',xianjudi='" + xianjudi + "',Idcode='" + Idcode + "',Race='" + Race + "',Polity='" + Polity + "',study='" + study + "',studylevel='" + studylevel + "',lang='" + lang + "',langid='" + langid + "',langlevel='" + langlevel + "',school='" + school + "',studyhis='" + studyhis + "',nengli='" + Speciality + "',worktime='" + worktime + "',workhis='" + workhis + "',personintro='" + personintro + "',address='" + address + "',zip='" + zip + "',tel='" + tel + "',mobile='" + mobile + "',oicq='" + oicq + "',email='" + email + "',shengao='" + SqlText(shengao) + "'" +
                 " where id='" + id + "'" +
                 ";update WillJob set " +
                 "psex='" + Sex + "', pyear='" + year + "',pstudy='" + study + "',pstudylevel='" + studylevel + "',prealname='" + realname + "'" +
@@ -464,6 +472,12 @@ namespace BrivaNor
 
         protected void ungent_Yes_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "12"))
+            {
+                NoPurview();
+                return;
+            }
+
             MysqlExecute("update [Person_Basemeans] set [status]='推荐' where id in (" + SqlIds(s_check) + ")");
 
             JsWindows("修改成功", Session["url"].ToString());
@@ -472,6 +486,12 @@ namespace BrivaNor
 
         protected void ungent_No_Click(object sender, EventArgs e)
         {
+            if (CA.Exists_Purview(session, "12"))
+            {
+                NoPurview();
+                return;
+            }
+
             MysqlExecute("update [Person_Basemeans] set [status]='普通' where id in (" + SqlIds(s_check) + ")");
 
             JsWindows("修改成功", Session["url"].ToString());
@@ -497,6 +517,10 @@ namespace BrivaNor
         protected void smsSendAll_Click(object sender, EventArgs e)
         {
             string checkbox = s_check;
+            if (checkbox == null)
+            {
+                return;
+            }
             string[] check_mobile = checkbox.Split(',');
 
             string mylist = null;

@@ -15,7 +15,7 @@ namespace BrivaNor.Admin
     public class ChinaBank : Class1
     {
         BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();
-        static string mid,key;
+        string mid,key;
         string session,path;
         string sql, sql2,sql_cft;
         string s_passed, s_passed2,s_passed_cft;
@@ -37,7 +37,13 @@ namespace BrivaNor.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             path = Server.MapPath("/Config/Pay.config");
-            session = Request.Cookies["AdminUser"].Values["name"];
+            HttpCookie adminCookie = Request.Cookies["AdminUser"];
+            if (adminCookie == null)
+            {
+                NoPurview();
+                return;
+            }
+            session = adminCookie.Values["name"];
             if (CA.Exists_Purview(session, "38_0")) { NoPurview(); return; }
             if (!IsPostBack)
             {

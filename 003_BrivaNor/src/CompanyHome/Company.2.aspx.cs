@@ -10,6 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
+using System.Globalization;
 using BrivaNor.BLL.CommonFunction.Str;
 using BrivaNor.Code;
 using BrivaNor.Model.Company.Account.Enums;
@@ -124,8 +125,8 @@ namespace BrivaNor.CompanyHome
             string name = dr["qyname"].ToString();
             string info = dr["qyjj"].ToString().Replace("\r\n", "<br>");
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "vip-logo", ItemText = famous == FamousType.Vip ? "<img class=viplogo src=\"/CompanyHome/Content/images/vip_view.gif\" alt=\"vip会员\" />" : "" });
-            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "pass-logo", ItemText = isPast == IsPastStatus.Past ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + name + "是未通过认证的企业\"/>" });
-            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name", ItemText = name });
+            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "pass-logo", ItemText = isPast == IsPastStatus.Past ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(name) + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(name) + "是未通过认证的企业\"/>" });
+            replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name", ItemText = HttpUtility.HtmlEncode(name) });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-name-encode", ItemText = Server.UrlEncode(name) });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-industry", ItemText = GetDBSrtingData(dr["TradeName"], "-") });
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-person-num", ItemText = GetDBSrtingData(dr["CompanySizeTypeName"], "-") });
@@ -158,6 +159,7 @@ namespace BrivaNor.CompanyHome
             {
                 mydsp = "暂无视频";
             }
+            videoreader.Close();
 
             replaceItemList.Add(new TemplateReplaceItem() { ItemName = "company-video", ItemText = mydsp });
 
@@ -217,7 +219,7 @@ namespace BrivaNor.CompanyHome
             if (www)
             {
 
-                lxfs = lxfs + "<li><span>联 系 人</span>：" + GetDBSrtingData(dr["qylxr"], "-") + "</li>";
+                lxfs = lxfs + "<li><span>联 系 人</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qylxr"], "-")) + "</li>";
                 string[] show = dr["ShoworDisable"].ToString().Split(',');
                 string phoneShow = "";
                 if (show[0] == "s_lxdh")
@@ -232,7 +234,7 @@ namespace BrivaNor.CompanyHome
                 lxfs = lxfs + "<li><span>固　　话</span>：<img src=\"/ascx/ShowPhone.aspx?value=" + ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr["qycz"], "-")) + "\" align=\"absbottom\" /></li>";
                 lxfs = lxfs + "<li><span>手　　机</span>：" + phoneShow + "</li>";
                 string emailShow = "";
-                if (show[1] == "s_email")
+                if (show.Length > 1 && show[1] == "s_email")
                 {
                     emailShow = "<img src=\"/ascx/ShowPhone.aspx?value=" + ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr["qyemail"], "-")) + "\" align=\"absbottom\" />";
                 }
@@ -241,24 +243,26 @@ namespace BrivaNor.CompanyHome
                     emailShow = "该企业设置不公开该项";
                 }
                 lxfs = lxfs + "<li><span>公司邮箱</span>：" + emailShow + "</li>";
-                lxfs = lxfs + "<li><span>公司网页</span>：" + GetDBSrtingData(dr["qyhttp"].ToString().Replace("http://", ""), "-") + "</li>";
-                lxfs = lxfs + "<li><span>公司地址</span>：" + GetDBSrtingData(dr["qydizhi"], "-") + "</li>";
+                lxfs = lxfs + "<li><span>公司网页</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qyhttp"].ToString().Replace("http://", ""), "-")) + "</li>";
+                lxfs = lxfs + "<li><span>公司地址</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr["qydizhi"], "-")) + "</li>";
 
                 //显示百度地图
 
                 string baiduString = dr["mapKey"].ToString();
-                if (!string.IsNullOrEmpty(baiduString))
+                string[] mapPoint = baiduString.Split(',');
+                double mapLng = 0, mapLat = 0;
+                if (mapPoint.Length == 2 && double.TryParse(mapPoint[0], NumberStyles.Float, CultureInfo.InvariantCulture, out mapLng) && double.TryParse(mapPoint[1], NumberStyles.Float, CultureInfo.InvariantCulture, out mapLat))
                 {
                     baidumap = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
                     baidumap += "\r\n<script type=\"text/javascript\">";
                     baidumap += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    baidumap += "\r\nvar point = new BMap.Point(" + baiduString + ");";
+                    baidumap += "\r\nvar point = new BMap.Point(" + mapLng.ToString(CultureInfo.InvariantCulture) + "," + mapLat.ToString(CultureInfo.InvariantCulture) + ");";
                     baidumap += "\r\nvar marker = new BMap.Marker(point);   ";
                     baidumap += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
                     baidumap += "\r\nmarker.setLabel(label);";
                     baidumap += "\r\nmap.centerAndZoom(point, 15);";
                     baidumap += "\r\nmap.addOverlay(marker);";
-                    baidumap += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + name + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + FormatLeft(MyFormatnoHtml(info), 120, 120) + "</p></div>\"";
+                    baidumap += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(name)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(info), 120, 120)) + "</p></div>\"";
                     baidumap += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
                     baidumap += "\r\n marker.addEventListener(\"click\", function () {";
                     baidumap += "\r\nthis.openInfoWindow(infoWindow);";
@@ -324,14 +328,14 @@ namespace BrivaNor.CompanyHome
                 {
                     jobResults += "\r\n<tr>";
 
-                    jobResults += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + ".html\" title=\"" + GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-") + "\">" + GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-") + "</a></td>";
+                    jobResults += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + ".html\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-")) + "\">" + HttpUtility.HtmlEncode(GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-")) + "</a></td>";
                     jobResults += "<td align=\"center\">&nbsp;" + (dtJob.Rows[i]["zprs"]).ToString() + "</td>";
                     jobResults += "<td align=\"center\">&nbsp;" + GetDBSrtingData(dtJob.Rows[i]["Salary"], "-") + "</td>";
                     jobResults += "<td align=\"center\">&nbsp;" + GetDBSrtingData(dtJob.Rows[i]["ExperienceName"], "-") + "</td>";
 
                     jobResults += "<td align=\"center\">&nbsp;" + GetDBSrtingData(dtJob.Rows[i]["FromCityName"], "-") + "</td>";
                     jobResults += "<td align=\"center\">" + (dtJob.Rows[i]["uptime"] is DBNull ? "" : Convert.ToDateTime(dtJob.Rows[i]["uptime"]).ToString("yyyy-MM-dd")) + "</td>";
-                    jobResults += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-") + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td>";
+                    jobResults += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + dtJob.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(dtJob.Rows[i]["zpzw"], "-")) + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td>";
                     jobResults += "</tr>";
                 }
                 jobResults += "\r\n</table>";
@@ -340,7 +344,7 @@ namespace BrivaNor.CompanyHome
                 foreach (DataRow drj in dtJob.Rows)
                 {
                     jobList3 += "<li style='float:left; width:33%; height:24px; overflow:hidden; padding:6px auto;'>" +
-                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + GetDBSrtingData(drj["zpzw"], "-") + "'>" + FormatLeft(GetDBSrtingData(drj["zpzw"], "-"), 10, 10) + "</a>" +
+                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(drj["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft(GetDBSrtingData(drj["zpzw"], "-"), 10, 10)) + "</a>" +
                         " [ " + GetDBSrtingData(drj["FromCityName"], "-") + " ]</li>";
                 }
                 jobList3 += "</ul>";
@@ -349,7 +353,7 @@ namespace BrivaNor.CompanyHome
                 foreach (DataRow drj in dtJob.Rows)
                 {
                     jobList += "<li style='padding:2px auto;'>" +
-                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + GetDBSrtingData(drj["zpzw"], "-") + "'>" + FormatLeft2(GetDBSrtingData(drj["zpzw"], "-"), 6, 6) + "</a>" +
+                        "<a href='/companyhome/post.aspx?pn=" + Server.UrlEncode(pname) + "&id=" + drj["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(drj["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft2(GetDBSrtingData(drj["zpzw"], "-"), 6, 6)) + "</a>" +
                         " [ " + GetDBSrtingData(drj["FromCityName"], "-") + " ]</li>";
                 }
                 jobList += "</ul>";

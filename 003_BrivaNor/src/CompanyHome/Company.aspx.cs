@@ -10,6 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using BrivaNor.Code;
 using BrivaNor.BLL.Config;
 using BrivaNor.BLL.Company;
@@ -113,8 +114,8 @@ namespace BrivaNor.CompanyHome
             string CompanyName = dr1["qyname"].ToString();
             string CompanyInfo = dr1["qyjj"].ToString().Replace("\r\n", "<br>");
             templateItems.Add(new TemplateReplaceItem { ItemName = "vip-logo", ItemText = famous == BrivaNor.Model.Company.Account.Enums.FamousType.Vip ? "<img class=viplogo src=\"/CompanyHome/Content/images/vip_view.gif\" alt=\"vip会员\" />" : "" });
-            templateItems.Add(new TemplateReplaceItem { ItemName = "pass-logo", ItemText = ispass == BrivaNor.Model.Company.Account.Enums.IsPastStatus.IsPast ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + CompanyName + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + CompanyName + "是未通过认证的企业\"/>" });
-            templateItems.Add(new TemplateReplaceItem { ItemName = "company-name", ItemText = CompanyName });
+            templateItems.Add(new TemplateReplaceItem { ItemName = "pass-logo", ItemText = ispass == BrivaNor.Model.Company.Account.Enums.IsPastStatus.IsPast ? "<img class=athlogo src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(CompanyName) + "是通过认证的企业\"/>" : "<img src=\"/CompanyHome/Content/images/qyrz_pic1.gif\" alt=\"" + HttpUtility.HtmlEncode(CompanyName) + "是未通过认证的企业\"/>" });
+            templateItems.Add(new TemplateReplaceItem { ItemName = "company-name", ItemText = HttpUtility.HtmlEncode(CompanyName) });
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-name-encode", ItemText = Server.UrlEncode(CompanyName) });
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-industry", ItemText = GetDBSrtingData(dr1["TradeName"],"-") });
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-person-num", ItemText = GetDBSrtingData(dr1["CompanySizeTypeName"],"-") });
@@ -146,6 +147,7 @@ namespace BrivaNor.CompanyHome
                 CompanyVideo = "暂无视频";
             }
 
+            rdVideo.Close();
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-video", ItemText = CompanyVideo });
             string isdsp = "";
             string isshow = "";
@@ -197,7 +199,7 @@ namespace BrivaNor.CompanyHome
 
             if (ViewLxfs)
             {
-                ConTact += "<li><span>联 系 人</span>：" + GetDBSrtingData(dr1["qylxr"],"-") + "</li>";
+                ConTact += "<li><span>联 系 人</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qylxr"],"-")) + "</li>";
                 string b = dr1["ShoworDisable"].ToString();
                 string s_String = "";
                 if (b.Split(',')[0] == "s_lxdh")
@@ -211,7 +213,7 @@ namespace BrivaNor.CompanyHome
                 ConTact += "<li><span>固　　话</span>：<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qycz"],"-")) + "\" align=\"absbottom\" /></li>";
                 ConTact += "<li><span>手　　机</span>：" + s_String + "</li>";
                 string s_String2 = "";
-                if (b.Split(',')[1] == "s_email")
+                if (b.Split(',').Length > 1 && b.Split(',')[1] == "s_email")
                 {
                     s_String2 = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qyemail"],"-")) + "\" align=\"absbottom\" />";
                 }
@@ -220,8 +222,8 @@ namespace BrivaNor.CompanyHome
                     s_String2 = "该企业设置不公开该项";
                 }
                 ConTact += "<li><span>公司邮箱</span>：" + s_String2 + "</li>";
-                ConTact += "<li><span>公司网页</span>：" + GetDBSrtingData(dr1["qyhttp"].ToString().Replace("http://", ""),"-") + "</li>";
-                ConTact += "<li><span>公司地址</span>：" + GetDBSrtingData(dr1["qydizhi"],"-") + "</li>";
+                ConTact += "<li><span>公司网页</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qyhttp"].ToString().Replace("http://", ""),"-")) + "</li>";
+                ConTact += "<li><span>公司地址</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qydizhi"],"-")) + "</li>";
 
                 string mapKey = dr1["mapKey"].ToString();
 
@@ -230,13 +232,13 @@ namespace BrivaNor.CompanyHome
                     isdsp = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
                     isdsp += "\r\n<script type=\"text/javascript\">";
                     isdsp += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    isdsp += "\r\nvar point = new BMap.Point(" + mapKey + ");";
+                    isdsp += "\r\nvar point = new BMap.Point(" + Regex.Replace(mapKey, @"[^0-9.,\- ]", "") + ");";
                     isdsp += "\r\nvar marker = new BMap.Marker(point);   ";
                     isdsp += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
                     isdsp += "\r\nmarker.setLabel(label);";
                     isdsp += "\r\nmap.centerAndZoom(point, 15);";
                     isdsp += "\r\nmap.addOverlay(marker);";
-                    isdsp += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + CompanyName + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + FormatLeft(MyFormatnoHtml(CompanyInfo), 120, 120) + "</p></div>\"";
+                    isdsp += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(CompanyName)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(CompanyInfo), 120, 120)) + "</p></div>\"";
                     isdsp += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
                     isdsp += "\r\n marker.addEventListener(\"click\", function () {";
                     isdsp += "\r\nthis.openInfoWindow(infoWindow);";
@@ -277,9 +279,9 @@ namespace BrivaNor.CompanyHome
                 for (int i = 0; i < jobDt.Rows.Count; i++)
                 {
                     zwlbhtml += "\r\n<tr>";
-                    zwlbhtml += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-") + "\">" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")+ "</a></td>";
+                    zwlbhtml += "<td style=\" width:300px; overflow: hidden; padding-left:35px;\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")) + "\">" + HttpUtility.HtmlEncode(GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-"))+ "</a></td>";
                     zwlbhtml += "<td align=\"center\">&nbsp;" + jobDt.Rows[i]["zprs"] + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["Salary"],"-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["ExperienceName"],"-") + "</td><td align=\"center\">&nbsp;" + GetDBSrtingData(jobDt.Rows[i]["FromCityName"],"-") + "</td><td align=\"center\">" + ((jobDt.Rows[i]["uptime"] is DBNull) ? "" : Convert.ToDateTime(jobDt.Rows[i]["uptime"]).ToString("yyyy-MM-dd")) + "</td>";
-                    zwlbhtml += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + pname + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-") + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td></tr>";
+                    zwlbhtml += "<td align=\"center\"><a target=_blank href=\"/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + jobDt.Rows[i]["id"] + "\" title=\"" + HttpUtility.HtmlEncode(GetDBSrtingData(jobDt.Rows[i]["zpzw"],"-")) + "\"><img src=\"/CompanyHome/Template/Company/default/content/images/listbtn.gif\"></a></td></tr>";
                 }
                 zwlbhtml += "\r\n</table>";
 
@@ -287,7 +289,7 @@ namespace BrivaNor.CompanyHome
 
                 foreach (DataRow row in jobDt.Rows)
                 {
-                    li3 += "<li style='float:left; width:33%; height:24px; overflow:hidden; padding:6px auto;'><a href='/companyhome/post.aspx?pn=" + pname + "&id=" + row["id"] + "'  title='" + GetDBSrtingData(row["zpzw"],"-") + "'>" + FormatLeft(GetDBSrtingData(row["zpzw"],"-"), 10, 10) + "</a> [ " + GetDBSrtingData(row["FromCityName"],"-") + " ]</li>";
+                    li3 += "<li style='float:left; width:33%; height:24px; overflow:hidden; padding:6px auto;'><a href='/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + row["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(row["zpzw"],"-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft(GetDBSrtingData(row["zpzw"],"-"), 10, 10)) + "</a> [ " + GetDBSrtingData(row["FromCityName"],"-") + " ]</li>";
                 }
 
                 li3 += "</ul>";
@@ -295,7 +297,7 @@ namespace BrivaNor.CompanyHome
                 li1 = "<ul style='list-style:none'>";
                 foreach (DataRow row in jobDt.Rows)
                 {
-                    li1 += "<li style='padding:2px auto;'><a href='/companyhome/post.aspx?pn=" + pname + "&id=" + row["id"] + "'  title='" + GetDBSrtingData(row["zpzw"], "-") + "'>" + FormatLeft2(GetDBSrtingData(row["zpzw"], "-"), 6, 6) + "</a> [ " + GetDBSrtingData(row["FromCityName"], "-") + " ]</li>";
+                    li1 += "<li style='padding:2px auto;'><a href='/companyhome/post.aspx?pn=" + HttpUtility.UrlEncode(pname) + "&id=" + row["id"] + "'  title='" + HttpUtility.HtmlEncode(GetDBSrtingData(row["zpzw"], "-")) + "'>" + HttpUtility.HtmlEncode(FormatLeft2(GetDBSrtingData(row["zpzw"], "-"), 6, 6)) + "</a> [ " + GetDBSrtingData(row["FromCityName"], "-") + " ]</li>";
                 }
 
                 li1 += "</ul>";

@@ -49,7 +49,7 @@ namespace BrivaNor.Admin.Hunter
                     string filename = q("id");
                     MysqlExecute("delete from [invite_info] where id=" + SqlIdList(filename));
 
-                    Response.Redirect(Request.UrlReferrer.ToString(), true);
+                    Response.Redirect(Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path, true);
                 }
             }
             #endregion
@@ -121,10 +121,16 @@ namespace BrivaNor.Admin.Hunter
         protected void del_button_Click(object sender, EventArgs e)
         {
             #region 删除方法
+            Code.Admin CA = new Code.Admin();
+            if (CA.Exists_Purview(Request.Cookies["AdminUser"]["name"], "15"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "delete from invite_info where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
 
-            JsWindows("删除成功！", Request.UrlReferrer.ToString());
+            JsWindows("删除成功！", Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : Request.Path);
             #endregion
         }
         public string status()

@@ -49,10 +49,10 @@ namespace BrivaNor.Company.Hunter
             SearchKey.ComnpanyPName = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
 
             List<PostListItem> datas = Posts.List(SearchKey, currentPage.Value, pagesize, ref total, ref maxPage);
-            if (datas.Count == 0 && total > 1)
+            if (datas.Count == 0 && total > 0)
             {
-                currentPage = (total % pagesize);
-                if (currentPage * pagesize > total)
+                currentPage = (total / pagesize);
+                if (currentPage * pagesize < total)
                 {
                     currentPage = currentPage + 1;
                 }

@@ -50,7 +50,7 @@ namespace BrivaNor.Company.Post
             string CurrentUserName = Account.GetCurrentUserUsername();
             System.Data.DataRow Data = Posts.Get(PostID);
 
-            if (Data["qyname"].ToString() != CurrentUserName)
+            if (Data == null || Data["qyname"].ToString() != CurrentUserName)
             {
                 Response.Redirect("~/company/");
                 return;
@@ -237,6 +237,27 @@ namespace BrivaNor.Company.Post
             catch (Exception)
             {
                 Js.RichJsWindows(this, "请选择职位类别！");
+                return false;
+            }
+
+            try
+            {
+                int a = Convert.ToInt32(t_PersonNum.Text.Trim());
+            }
+            catch (Exception)
+            {
+                Js.RichJsWindows(this, "请填写正确的招聘人数！");
+                return false;
+            }
+
+            try
+            {
+                int a = Convert.ToInt32(t_AgeMin.Text.Trim());
+                int b = Convert.ToInt32(t_AgeMax.Text.Trim());
+            }
+            catch (Exception)
+            {
+                Js.RichJsWindows(this, "请填写正确的年龄！");
                 return false;
             }
 

@@ -55,14 +55,14 @@ namespace BrivaNor.Company.Register
             string address = t_Contact_Address.Text.Trim();
             string website = t_Contact_WebSite.Text.Trim();
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(fax, @"^(\d{3,4}-)?\d{6,8}$"))
+            if (fax != "" && !System.Text.RegularExpressions.Regex.IsMatch(fax, @"^(\d{3,4}-)?\d{6,8}$"))
             {
                 Js.RichJsWindows(this, "固话号码格式不正确！");
                 return;
             }
 
 
-            if (!System.Text.RegularExpressions.Regex.IsMatch(lxMobile, @"^[1]+[3,5,6,8,7]+\d{9}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(lxMobile, @"^1[35678]\d{9}$"))
             {
                 Js.RichJsWindows(this, "手机号码格式不正确！");
                 return;
