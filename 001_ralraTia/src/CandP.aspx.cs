@@ -43,16 +43,19 @@ namespace ralraTia
             string a = Request.Form["STime"];
             //结束时间
             string b = Request.Form["ETime"];
-            DateTime sd;
-            DateTime ed;
-            if (!DateTime.TryParse(a, out sd) || !DateTime.TryParse(b, out ed))
-            {
-                ClientScript.RegisterStartupScript(GetType(), "datemsg", "alert('请输入正确的日期。');", true);
-                return;
-            }
-            times = (ed - sd).Days;
+            if (!CandP.DaysBetween(this, a, b, out times)) return;
 
             Response.Redirect("CandP.aspx?s=a&t=" + times);
+        }
+
+        /// <summary>两个日期相差的天数；日期不正确时提示并返回 false。</summary>
+        internal static bool DaysBetween(Page page, string a, string b, out int days)
+        {
+            DateTime sd, ed;
+            days = 0;
+            if (DateTime.TryParse(a, out sd) && DateTime.TryParse(b, out ed)) { days = (ed - sd).Days; return true; }
+            page.ClientScript.RegisterStartupScript(page.GetType(), "datemsg", "alert('请输入正确的日期。');", true);
+            return false;
         }
     }
 }

@@ -30,14 +30,7 @@ namespace ralraTia
         {
             string a = Request.Form["STime"];
             string b = Request.Form["ETime"];
-            DateTime sd;
-            DateTime ed;
-            if (!DateTime.TryParse(a, out sd) || !DateTime.TryParse(b, out ed))
-            {
-                ClientScript.RegisterStartupScript(GetType(), "datemsg", "alert('请输入正确的日期。');", true);
-                return;
-            }
-            times = (ed - sd).Days;
+            if (!CandP.DaysBetween(this, a, b, out times)) return;
             Response.Redirect("CompanyLogin.aspx?s=a&t=" + times);
         }
     }
