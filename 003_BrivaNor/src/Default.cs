@@ -112,9 +112,9 @@ namespace BrivaNor
             #endregion
             string stylename = ClassLibrary1.strClass.style_css;
             string s = ReadTemplate(Server.MapPath(stylename + "/index.html"));
-            s = fzName + s.Replace("{{title}}", Application["PageTitle"].ToString());
-            s = fz_de + s.Replace("{{des}}", Application["Pagede"].ToString());
-            s = fz_key + s.Replace("{{key}}", Application["PageKeywords"].ToString());
+            s = s.Replace("{{title}}", fzName + Application["PageTitle"].ToString());
+            s = s.Replace("{{des}}", fz_de + Application["Pagede"].ToString());
+            s = s.Replace("{{key}}", fz_key + Application["PageKeywords"].ToString());
             s = s.Replace("{{PageTitleF}}", Application["PageTitleF"].ToString());
             s = s.Replace("{{pageUrl}}", Application["PageUrl"].ToString());
             s = s.Replace("{{ICP}}", Application["ICP"].ToString());
@@ -359,7 +359,7 @@ namespace BrivaNor
 
         private void BindFriendLinks()
         {
-            if (_hostname == "www")
+            if (_hostname == "www" || string.IsNullOrEmpty(fzclass))
             { _csql = " "; }
             else
             { _csql = " and HostClass in (" + fzclass + ")"; }
