@@ -17,17 +17,17 @@
 	{
 		public partial class Company_Default1 : BrivaNor.Class1
 		{
-			public static string str_famous;
-			public static string goldCount = "0";
-			public static string str_qyimg;
-			public static string str_piczp;
-			public static string str_baofuwTime;
-			public static string str_baoTimeType;
-			public static string str_baotime;
-			public static string str_baoCount;
-			public static string str_fwTime;
-			public static string isLookGold;
-			public static string s_LookCount;
+			public string str_famous;
+			public string goldCount = "0";
+			public string str_qyimg;
+			public string str_piczp;
+			public string str_baofuwTime;
+			public string str_baoTimeType;
+			public string str_baotime;
+			public string str_baoCount;
+			public string str_fwTime;
+			public string isLookGold;
+			public string s_LookCount;
 
 			private static string SqlText(string value)
 			{
@@ -159,6 +159,7 @@
 					{
 						goldCount = "点卡库里不存在您的充值记录。请联系管理员确认。";
 					}
+					dr5.Close();
 					//点数管理
 					if (base.Application["PageLookMoney"].ToString() == "1")
 					{
@@ -203,6 +204,7 @@
 						if (!BrivaNor.Code.Company_Class.Exists_Base(qyname))
 						{
 							base.JsWindows("您还未填写基本资料，不能进行申请操作。", "Default1.aspx");
+							dr.Close();
 							return;
 						}
 						//1.会员购买信息绝对不能从客户端提交，只能根据站点管理的会员进行购买，获取数据信息
@@ -216,6 +218,7 @@
 						if (!int.TryParse(goldCount, out n_Gold) || n_Gold < n_Money)
 						{
 							base.JsWindows("点卡不够，不能转换身份，请充值。", "Default1.aspx");
+							dr.Close();
 							return;
 						}
 
@@ -255,6 +258,7 @@
 								base.JsWindows("您已经具备该身份", "Default1.aspx");
 							}
 						}
+						dr6.Close();
 
 					}
 					dr.Close();
