@@ -34,7 +34,10 @@ namespace BrivaNor
             {
                 foreach (string s in ser4.Split(','))
                 {
-                    DataRow _dr1 = MyDataSet("select pid from JobTree where id in (" + s + ")", "Jobtb").Tables[0].Rows[0];
+                    DataTable _t1 = MyDataSet("select pid from JobTree where id in (" + s + ")", "Jobtb").Tables[0];
+                    if (_t1.Rows.Count == 0)
+                        continue;
+                    DataRow _dr1 = _t1.Rows[0];
                     if (_dr1[0].ToString() != "0")
                         idString1 += s + ",";
                     else
@@ -101,7 +104,10 @@ namespace BrivaNor
             {
                 foreach (string s in ser.Split(','))
                 {
-                    DataRow _dr2 = MyDataSet("select pid from FromTree where id in (" + s + ")", "dqtb").Tables[0].Rows[0];
+                    DataTable _t2 = MyDataSet("select pid from FromTree where id in (" + s + ")", "dqtb").Tables[0];
+                    if (_t2.Rows.Count == 0)
+                        continue;
+                    DataRow _dr2 = _t2.Rows[0];
                     if (_dr2[0].ToString() != "0")
                         FromTrees = cat3 + "JobFrom='" + s + "'";
                     else
@@ -224,7 +230,7 @@ namespace BrivaNor
                     jobDegree = cat + "pstudylevel = '硕士'";
                     break;
                 case "8":
-                    jobDegree = cat + "pstudylevel = '硕士'";
+                    jobDegree = cat + "pstudylevel = '博士'";
                     break;
                 default:
                     jobDegree = "";
