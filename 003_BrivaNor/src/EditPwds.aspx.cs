@@ -45,7 +45,9 @@ namespace BrivaNor
             string p1 = MyFormatstr(FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox4.Text, "MD5"));
             string p2 = MyFormatstr(FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox5.Text, "MD5"));
             System.Data.SqlClient.SqlDataReader dr = MyDataReader("select * from [Person_Login] where username='" + SqlText(s_User) + "' and userpwd='" + p1 + "'");
-            if (dr.Read())
+            bool found = dr.Read();
+            dr.Close();
+            if (found)
             {
                 string mysql = "update [Person_Login] set userpwd='" + p2 + "', question='" + SqlText(question) + "', answer='" + SqlText(answer) + "' where username='" + SqlText(s_User) + "'";
                 MysqlExecute(mysql);
