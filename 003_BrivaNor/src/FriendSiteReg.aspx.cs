@@ -78,8 +78,11 @@ namespace BrivaNor
         {
             //显示修改前的数据
             string id = q("id");
+            if (SqlId(id) == "") return;
             string _strsql = "select * from [FriendSite] where id=" + SqlId(id);
-            DataRow myRow = MyDataSet(_strsql, "tb1").Tables[0].Rows[0];
+            DataTable dt = MyDataSet(_strsql, "tb1").Tables[0];
+            if (dt.Rows.Count == 0) return;
+            DataRow myRow = dt.Rows[0];
             SiteName.Text = myRow[1].ToString();        //网站名称
             SiteUrl.Text = myRow[2].ToString();      //网站地址
             SiteLogo.Text = myRow[3].ToString();         //LOGO
@@ -118,7 +121,7 @@ namespace BrivaNor
             color = TitleColor.SelectedValue;
             string HostClass = Host_DDL.SelectedValue;
 
-            if (yzmText.Text != Request.Cookies["yzmCookiestr"]["ImgCode"].ToString())
+            if (Request.Cookies["yzmCookiestr"] == null || yzmText.Text != Request.Cookies["yzmCookiestr"]["ImgCode"])
             {
                 JsWindows("验证码错误！", "");
                 return;
@@ -134,6 +137,11 @@ namespace BrivaNor
                 }
                 else
                 {
+                    if (Request.Cookies["AdminUser"] == null)
+                    {
+                        NoPurview();
+                        return;
+                    }
                     Button1.Text = "修改";
                     sql = "update FriendSite set PageName='" + name + "',PageUrl='" + url + "',PageLogo='" + logo + "',UserEmail='" + email + "',PageUserName='" + admin + "',PageBody='" + intro + "',PageOk='" + ok + "',PageType='" + RadioButtonList2.SelectedValue + "',orderID='" + order_ID + "',color='" + color + "',HostClass='" + HostClass + "' where id=" + SqlId(id);
                     MysqlExecute(sql);
