@@ -60,6 +60,7 @@ namespace BrivaNor.HTML.IndexTemplate._3
                 #region 幻灯
                 DbDataReader dr = DbHelper.ExecuteReader(CommandType.Text, "select * from Index_ADFlash order by id desc", null);
                 JsonData array = new JsonData();
+                using (dr)
                 while (dr.Read())
                 {
                     JsonData li = new JsonData();
@@ -186,7 +187,7 @@ namespace BrivaNor.HTML.IndexTemplate._3
                 + " join SalaryType s on ii.SalaryTypeID=s.id"
                 + " join EducationType edu on (edu.id=ii.EducationTypeID)"
                 + " join FromTree f on (f.id=ii.zpfromid) "
-                + " where IsPast=1");
+                + " where IsPast=1 order by ii.uptime desc");
                 JsonData pics = new JsonData();
                 foreach (DataRow dr in dtpic.Rows)
                 {
