@@ -71,10 +71,10 @@ namespace BrivaNor.HTML.IndexTemplate._3
                 // Every row of Index_ADFlash is returned, with no row limit, highest id first.
                 string adStrSql = "select * from Index_ADFlash order by id desc";
 
-                DbDataReader adDr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, adStrSql, null);
-
                 var jd = new LitJson.JsonData();
 
+                using (DbDataReader adDr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, adStrSql, null))
+                {
                 while (adDr.Read())
                 {
 
@@ -87,6 +87,7 @@ namespace BrivaNor.HTML.IndexTemplate._3
                     pjd["url"] = adDr["adurl"].ToString();
 
                     jd.Add(pjd);
+                }
                 }
 
                 c1.JsonWrite(0, jd);
