@@ -51,7 +51,8 @@ namespace BrivaNor.HTML.IndexTemplate._4
 
             if (c1.q("action") == "adFlash")
             {
-                var dr = Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select * from Index_ADFlash order by id desc", null);
+                using (var dr = Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select * from Index_ADFlash order by id desc", null))
+                {
                 JsonData jd = new JsonData();
                 while (dr.Read())
                 {
@@ -64,6 +65,7 @@ namespace BrivaNor.HTML.IndexTemplate._4
                     jd.Add(item);
                 }
                 c1.JsonWrite(0, jd);
+                }
             }
             #endregion
 
