@@ -64,17 +64,19 @@ namespace BrivaNor.HTML.IndexTemplate._4
             {
                 // Reads every banner row, highest id first; unlike the other sections there is no
                 // TOP limit, so the array grows with the table.
-                System.Data.Common.DbDataReader dr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select * from Index_ADFlash order by id desc");
                 LitJson.JsonData all = new LitJson.JsonData();
-                while (dr.Read())
+                using (System.Data.Common.DbDataReader dr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select * from Index_ADFlash order by id desc"))
                 {
-                    LitJson.JsonData o = new LitJson.JsonData();
-                    // The image path is built by prefixing the stored file name, e.g. adimage
-                    // "b1.jpg" gives "/AD/UploadAdPic/b1.jpg"; an empty adimage leaves only the
-                    // folder path.
-                    o["img"] = "/AD/UploadAdPic/" + dr["adimage"]?.ToString();
-                    o["url"] = dr["adurl"].ToString();
-                    all.Add(o);
+                    while (dr.Read())
+                    {
+                        LitJson.JsonData o = new LitJson.JsonData();
+                        // The image path is built by prefixing the stored file name, e.g. adimage
+                        // "b1.jpg" gives "/AD/UploadAdPic/b1.jpg"; an empty adimage leaves only the
+                        // folder path.
+                        o["img"] = "/AD/UploadAdPic/" + dr["adimage"]?.ToString();
+                        o["url"] = dr["adurl"].ToString();
+                        all.Add(o);
+                    }
                 }
                 c1.JsonWrite(0, all);
             }
