@@ -558,7 +558,11 @@ namespace BrivaNor.HTML.ashx {
                 int.TryParse(c1.q("id"), out eduId);
                 string sql = "select studyhis from Person_Basemeans where id=" + eduId;
                 DataTable dt = c1.MyDataSet(sql, "stu").Tables[0];
-                c1.JsonWrite(0, dt.Rows[0][0].ToString());
+                if (dt.Rows.Count > 0) {
+                    c1.JsonWrite(0, dt.Rows[0][0].ToString());
+                } else {
+                    c1.JsonWrite(-1, "");
+                }
             }
 
             //读取意向职位
