@@ -18,13 +18,15 @@ namespace BrivaNor.HTML.ashx
     public class appData : IHttpHandler
     {
         Class1 c1 = new Class1();
+        private static readonly object TreeFileLock = new object();
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
 
             if (c1.q("action") == "appindex")
             {
-                int RowCount = 0, tmpP = 0, PageIndex = int.Parse(c1.q("page")), PageSize = 10;
+                int RowCount = 0, tmpP = 0, PageIndex, PageSize = 10;
+                if (!int.TryParse(c1.q("page"), out PageIndex)) { PageIndex = 1; }
                 BrivaNor.Model.Company.Post.Model.PostSearchKey SearchKey = new BrivaNor.Model.Company.Post.Model.PostSearchKey();
                 SearchKey = BrivaNor.BLL.Company.Posts.AutoFillPostSearchKey();
 
@@ -173,6 +175,8 @@ namespace BrivaNor.HTML.ashx
             if (c1.q("action") == "jobtree" || c1.q("action") == "fromTree")
             {
                 string file = context.Server.MapPath("~/html/ashx/" + c1.q("action") + ".txt");
+                lock (TreeFileLock)
+                {
                 if (System.IO.File.Exists(file))
                 {
                     StreamReader sr = new StreamReader(file);
@@ -224,6 +228,7 @@ namespace BrivaNor.HTML.ashx
                     sw.Close();
                     HttpContext.Current.Response.Write(finalJ.ToJson());
                     HttpContext.Current.Response.End();
+                }
                 }
             }
             if (c1.q("action") == "tradeTree" || c1.q("action") == "SalaryType" || c1.q("action") == "EducationType" || c1.q("action") == "ExperienceType" || c1.q("action") == "CompanySizeType" || c1.q("action") == "CompanyType")
@@ -330,7 +335,7 @@ namespace BrivaNor.HTML.ashx
                 int.TryParse(c1.q("id"), out id);
                 string sql = "select studyhis from Person_Basemeans where id=" + id;
                 DataTable dt = c1.MyDataSet(sql, "stu").Tables[0];
-                c1.JsonWrite(0, dt.Rows[0][0].ToString());
+                if (dt.Rows.Count > 0) { c1.JsonWrite(0, dt.Rows[0][0].ToString()); } else { c1.JsonWrite(-1, ""); }
             }
             if (c1.q("action") == "readWillJob")
             {
