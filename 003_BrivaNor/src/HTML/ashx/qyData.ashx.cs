@@ -393,7 +393,7 @@ namespace BrivaNor.HTML.ashx
                 string pname = lt["pname"].ToString();
                 string qyname = lt["qyname"].ToString();
                 Person_YPmanage sc = new Person_YPmanage();
-                if (sc.GetList("willjobID=" + int.Parse(willjobID)).Tables[0].Rows.Count == 0)
+                if (DbHelperSQL.Query("select id from Person_YPmanage where willjobID=" + int.Parse(willjobID) + " and CompanySessName=@qyname and whosend='Companyfavorite'", new SqlParameter("@qyname", qyname)).Tables[0].Rows.Count == 0)
                 {
                     sc.WillJobID = int.Parse(willjobID);
                     sc.PersonSessName = pname;
