@@ -61,9 +61,9 @@ namespace BrivaNor.HTML.ashx
                         willjob.JobElcet = param["nengli"].ToString();
                         willjob.NeedRoom = bool.Parse(param["room"].ToString());
 
-                        login.Add();
                         basemeans.Add();
                         willjob.Add();
+                        login.Add();
 
                         c1.JsonWrite(0, "success");
                     }
@@ -134,7 +134,8 @@ namespace BrivaNor.HTML.ashx
                 }
                 catch (Exception ex)
                 {
-                    rBoolen = ex.Message;
+                    c1.JsonWrite(-1, ex.Message);
+                    return;
                 }
 
                 c1.JsonWrite(0, rBoolen);
