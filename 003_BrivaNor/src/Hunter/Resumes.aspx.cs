@@ -77,7 +77,7 @@ namespace BrivaNor.Hunter
             int totalrows = 0;
             int? page = BLL.CommonFunction.WebPage.UrlParam.GetCanNullParam_Int("page", Request, Server);
             int? pagesize = BLL.CommonFunction.WebPage.UrlParam.GetCanNullParam_Int("pagesize", Request, Server);
-            if (pagesize == null)
+            if (pagesize == null || pagesize.Value < 1)
                 pagesize = 20;
             if (page == null || page.Value < 1)
                 page = 1;
@@ -105,7 +105,7 @@ namespace BrivaNor.Hunter
             list = BLL.Hunter.Resumes.List(search, page.Value, pagesize.Value, ref totalrows, ref correctpage);
 
             //当用户输入page一个大数值时，修正page
-            if (list.Count == 0 && totalrows > 1)
+            if (list.Count == 0 && totalrows > 0)
             {
                 page = totalrows / pagesize.Value;
                 if (page * pagesize < totalrows)
