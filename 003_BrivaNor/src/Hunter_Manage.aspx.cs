@@ -48,7 +48,13 @@ namespace BrivaNor
                     return;
                 }
                 
-                DataRow dr = MyDataSet("select [ispast] from Hunter_Manage where id='" + id + "'", "ispast").Tables[0].Rows[0];
+                DataTable dt = MyDataSet("select [ispast] from Hunter_Manage where id='" + id + "'", "ispast").Tables[0];
+                if (dt.Rows.Count == 0)
+                {
+                    Response.Redirect("Hunter_Manage.aspx", true);
+                    return;
+                }
+                DataRow dr = dt.Rows[0];
                 if (dr[0].ToString() == "申请猎头")
                     MysqlExecute("update Hunter_Manage set ispast='猎头中..' where id='" + id + "'");
                 else
@@ -98,13 +104,15 @@ namespace BrivaNor
             }
             //计算总共有多少页
             string mystr = ConfigurationManager.ConnectionStrings["0745Job"].ToString();
-            SqlConnection myConnection = new SqlConnection(mystr);
-            SqlCommand dataCommand = new SqlCommand(cmdtext, myConnection);
-            myConnection.Open();
+            using (SqlConnection myConnection = new SqlConnection(mystr))
+            {
+                SqlCommand dataCommand = new SqlCommand(cmdtext, myConnection);
+                myConnection.Open();
 
-            MaxRecord = (int)dataCommand.ExecuteScalar();
+                MaxRecord = (int)dataCommand.ExecuteScalar();
 
-            myConnection.Close();
+                myConnection.Close();
+            }
 
             if ((MaxRecord % pagenumber) != 0)
             {
