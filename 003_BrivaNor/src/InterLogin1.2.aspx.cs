@@ -51,6 +51,10 @@ namespace BrivaNor
 
             string StrForwardFlag = "\"openid\":\"";
             int m = accesstoken.LastIndexOf(StrForwardFlag);
+            if (m < 0)
+            {
+                return;
+            }
             accesstoken = accesstoken.Substring(m + StrForwardFlag.Length, 32);
             Response.Redirect(strHostUrl + "?token=" + accesstoken ?? "");
 
