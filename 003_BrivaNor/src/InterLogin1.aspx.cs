@@ -44,16 +44,21 @@ namespace BrivaNor
             //注意这方法只能返回GET方法的url
             string strHtml = sr.ReadToEnd();
             sr.Close();
-            if (!strHtml.Contains("error"))
+            if (strHtml.Contains("error"))
             {
-                strHtml = strHtml.Substring(13, 32);
+                return;
             }
+            strHtml = strHtml.Substring(13, 32);
             StreamReader openid = new StreamReader(myWebClient.OpenRead(doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/me?access_token=" + strHtml), System.Text.Encoding.Default);
             //注意这方法只能返回GET方法的url
             strHtml = openid.ReadToEnd();
             openid.Close();
             string Strsub = "\"openid\":\"";
             int length = strHtml.LastIndexOf(Strsub);
+            if (length < 0)
+            {
+                return;
+            }
             strHtml = strHtml.Substring(length + Strsub.Length, 32);
             Response.Redirect(redirect_uri + "?token=" + strHtml);
         }
