@@ -1106,6 +1106,7 @@ namespace BrivaNor
             }
             catch (Exception)
             {
+                throw;
             	
             }
             return returnVal;
