@@ -38,7 +38,7 @@ namespace BrivaNor.JobFair
                 {
                     bll.GetModel(Convert.ToInt32(Request.QueryString["jid"]));
 
-                    if (bll == null)
+                    if (bll == null || string.IsNullOrEmpty(bll.title))
                     {
                         BLL.CommonFunction.WebPage.Js.JsWindows("招聘会不存在！", "/JobFair");
                     }
