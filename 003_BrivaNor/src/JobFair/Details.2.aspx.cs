@@ -43,7 +43,7 @@ namespace BrivaNor.JobFair
                 try
                 {
                     bll.GetModel(Convert.ToInt32(Request.QueryString["id"]));
-                    if (bll == null)
+                    if (bll.id == 0)
                     {
                         BLL.CommonFunction.WebPage.Js.JsWindows("招聘会不存在！", "/JobFair");
                     }
@@ -84,8 +84,13 @@ namespace BrivaNor.JobFair
         {
             Code.JobFair_Class bll = new Code.JobFair_Class();
             bll.GetModel(Convert.ToInt32(Request.QueryString["id"]));
+            if (bll.id == 0)
+            {
+                BLL.CommonFunction.WebPage.Js.JsWindows("招聘会不存在！", "/JobFair");
+                return;
+            }
             int jobfairid = bll.id;
-            string jobfair_name = bll.title;
+            string jobfair_name = bll.title.Replace("'", "''");
 
             string company_name = BLL.CommonFunction.Str.StrEncode.FormatStr(this.t_CompanyName.Text);
             string company_person = BLL.CommonFunction.Str.StrEncode.FormatStr(this.t_ContactPerson.Text);
