@@ -65,7 +65,8 @@ namespace BrivaNor.JobFair
                 {
                     div_table.Visible = true;
                     int z = 20;
-                    int z1 = int.Parse(string.IsNullOrEmpty(q("Page")) ? "1" : q("Page"));
+                    int z1;
+                    if (!int.TryParse(q("Page"), out z1)) z1 = 1;
                     int zz; int zz1;
                     int fairId;
                     int.TryParse(q("id"), out fairId);
