@@ -29,7 +29,8 @@ namespace BrivaNor.JobFair
                 }
 
                 int pageSize = 10;
-                int pageIndex = int.Parse(string.IsNullOrEmpty(Request.QueryString["Page"]) ? "1" : Request.QueryString["Page"]);
+                int pageIndex;
+                if (!int.TryParse(Request.QueryString["Page"], out pageIndex)) pageIndex = 1;
 
                 int totalCount = 0;
                 int pageCount = 0;
