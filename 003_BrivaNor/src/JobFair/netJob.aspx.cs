@@ -49,7 +49,7 @@ namespace BrivaNor.JobFair
                 int totalPages = 0;
                 //招聘会列表
                 DataTable dt1 = JobFari.List4Show(CurrentPage, PageSize, out totalCount, out totalPages);
-                if (dt1.Rows.Count == 0 && totalCount>1)
+                if (dt1.Rows.Count == 0 && totalCount>0)
                 {
                     CurrentPage = totalCount / PageSize;
                     
