@@ -51,6 +51,8 @@ namespace BrivaNor
                 SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, str, parms);
                 if (!dr.Read())
                 {
+                    dr.Close();
+                    dr.Dispose();
                     JsWindows("用户名或密码错误！");
                     return;
                 }
@@ -73,6 +75,8 @@ namespace BrivaNor
                 SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, str, parms);
                 if (!dr.Read())
                 {
+                    dr.Close();
+                    dr.Dispose();
                     JsWindows("用户名或密码错误！");
                     return;
                 }
