@@ -53,15 +53,16 @@ namespace BrivaNor
                     fz_key = dr["Host_key"].ToString();
                     fz_de = dr["Host_De"].ToString();
                 }
+                dr.Close();
             }
 
             //---------删除文章
-            if (q("Action") == "Del")
+            if (q("Action") == "Del" && Request.Cookies["AdminUser"] != null)
             {
                 MysqlExecute("delete from [Article_Content] where id=" + id);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "orders")
+            if (q("Action") == "orders" && Request.Cookies["AdminUser"] != null)
             {
                 string id1 = q("id");
                 DataRow Mrow = MyDataSet("select [orders] from [article_content] where id=" + id1, "ordersTable").Tables[0].Rows[0];
@@ -77,7 +78,7 @@ namespace BrivaNor
                 MysqlExecute(sql0);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "marquee")
+            if (q("Action") == "marquee" && Request.Cookies["AdminUser"] != null)
             {
                 string id2 = q("id");
                 DataRow mrow = MyDataSet("select [marquee] from [article_content] where id =" + id2, "marqueeTable").Tables[0].Rows[0];
@@ -109,7 +110,7 @@ namespace BrivaNor
             DataTable upTb = MyDataSet("select top 1 [id],[title] from [Article_Content] where id < '" + id + "' order by id desc", "upNews").Tables[0];
             if (upTb.Rows.Count > 0)
             {
-                upNews = "<a href=\"../LookNews/Article-" + upTb.Rows[0]["id"].ToString() + ".html\" title=\"" + upTb.Rows[0]["title"].ToString() + "\">" + upTb.Rows[0]["title"].ToString() + "</a>";
+                upNews = "<a href=\"../LookNews/Article-" + upTb.Rows[0]["id"].ToString() + ".html\" title=\"" + HttpUtility.HtmlEncode(upTb.Rows[0]["title"].ToString()) + "\">" + HttpUtility.HtmlEncode(upTb.Rows[0]["title"].ToString()) + "</a>";
             }
             else
             {
@@ -119,7 +120,7 @@ namespace BrivaNor
             DataTable nextTb = MyDataSet("select top 1 [id],[title] from [Article_Content] where id > '" + id + "' order by id asc", "nextNews").Tables[0];
             if (nextTb.Rows.Count > 0)
             {
-                NextNews = "<a href=\"../LookNews/Article-" + nextTb.Rows[0]["id"].ToString() + ".html\" title=\"" + nextTb.Rows[0]["title"].ToString() + "\">" + nextTb.Rows[0]["title"].ToString() + "</a>";
+                NextNews = "<a href=\"../LookNews/Article-" + nextTb.Rows[0]["id"].ToString() + ".html\" title=\"" + HttpUtility.HtmlEncode(nextTb.Rows[0]["title"].ToString()) + "\">" + HttpUtility.HtmlEncode(nextTb.Rows[0]["title"].ToString()) + "</a>";
             }
             else
             {
