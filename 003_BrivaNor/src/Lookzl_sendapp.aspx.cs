@@ -56,7 +56,13 @@ namespace BrivaNor
 
                 string ll = "select [t1].[id],[t1].[zpemail],[t1].[qyname] as company_pname,[t2].[qyname] as CompanyName,[t1].[zpzw],[t1].[uptime],[t1].[overtime],t2.qylxmobile,t2.smsSwitch from invite_info t1 left join [Company_Basemeans] t2 on (t1.qyname = t2.pname) where t1.id='" + vid + "'";
 
-                DataRow drQy = MyDataSet(ll, "tb2").Tables[0].Rows[0];
+                DataTable dtQy = MyDataSet(ll, "tb2").Tables[0];
+                if (dtQy.Rows.Count == 0)
+                {
+                    Response.Write("该职位不存在或已被删除");
+                    Response.End();
+                }
+                DataRow drQy = dtQy.Rows[0];
 
 
                 string zpemail = drQy["zpemail"].ToString();
@@ -94,6 +100,12 @@ namespace BrivaNor
                 if (q("type") == "send")
                 {
                     int wid = int.Parse(q("wid"));
+                    DataTable dtOwn = QueryTable("select id from willjob where id=@wid and pname=@pname", new SqlParameter("@wid", wid), new SqlParameter("@pname", pname));
+                    if (dtOwn.Rows.Count == 0)
+                    {
+                        Response.Write("该简历不存在");
+                        Response.End();
+                    }
 
                     DataTable dt = QueryTable("select top 1 * from [Person_YPmanage] where PostID=@postid and PersonSessName=@pname and CompanySessName=@company and willjobid=@wid and whosend='Person'",
                         new SqlParameter("@postid", vid), new SqlParameter("@pname", pname), new SqlParameter("@company", Companyname), new SqlParameter("@wid", wid));
