@@ -23,8 +23,8 @@ namespace BrivaNor.M.Company.GuestBook
                 BrivaNor.Model.GuestBook.Model.ListItem GuestBook = BLL.GuestBook.GuestBook.Get(Convert.ToInt32(Request["id"]), BLL.Company.Account.GetCurrentUserUsername());
                 if (GuestBook != null)
                 {
-                    this.l_neirong.Text = GuestBook.NeiRong;
-                    this.l_Person.Text = GuestBook.PersonTrueName;
+                    this.l_neirong.Text = Server.HtmlEncode(GuestBook.NeiRong);
+                    this.l_Person.Text = Server.HtmlEncode(GuestBook.PersonTrueName);
                     this.l_AddTime.Text = GuestBook.AddTime.ToString();
                     this.t_reply.Text = GuestBook.HuiFu;
                 }
@@ -62,9 +62,13 @@ namespace BrivaNor.M.Company.GuestBook
                 BLL.GuestBook.GuestBook.UpdateReply(id, t_reply.Text.Trim());
                 BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "已经回复！");
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
-                Response.Redirect("~/m/company/");
+                BLL.CommonFunction.WebPage.Js.RichJsWindows(this, "回复失败，请稍后重试！");
             }
         }
     }
