@@ -100,9 +100,9 @@ namespace BrivaNor.M.Company.Post
         {
             string username = BLL.Company.Account.GetCurrentUserUsername();
             // Ownership check: the posting's company name must match the logged-in user. A null
-            // row from Get would throw here, because only btn_add_Click checks for null.
+            // row from Get redirects as well.
             DataRow dr = BrivaNor.BLL.Company.Posts.Get(PostID);
-            if (dr["qyname"].ToString() != username)
+            if (dr == null || dr["qyname"].ToString() != username)
             {
                 Response.Redirect("~/m/company/");
                 return;
@@ -282,6 +282,14 @@ namespace BrivaNor.M.Company.Post
             catch (Exception)
             {
                 BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "请选择工作地点！");
+                return false;
+            }
+            #endregion
+
+            #region 职位类别
+            if (string.IsNullOrEmpty(DDL_JobTree.SelectItem.Value))
+            {
+                BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "请选择职位类别！");
                 return false;
             }
             #endregion
