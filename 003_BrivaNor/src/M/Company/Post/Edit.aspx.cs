@@ -55,7 +55,7 @@ namespace BrivaNor.M.Company.Post
             string CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
             DataRow dr = BLL.Company.Posts.Get(PostID);
 
-            if (dr["qyname"].ToString() != CompanyPName)
+            if (dr == null || dr["qyname"].ToString() != CompanyPName)
             {
                 Response.Redirect("~/m/company/");
                 return;
@@ -231,6 +231,18 @@ namespace BrivaNor.M.Company.Post
             catch (Exception ex)
             {
                 Js.JsWindows4Mobile(this, "请选择职位类别！");
+                return false;
+            }
+
+            try
+            {
+                Convert.ToInt32(t_AgeMax.Text.Trim());
+                Convert.ToInt32(t_AgeMin.Text.Trim());
+                Convert.ToInt32(t_PersonNum.Text.Trim());
+            }
+            catch (Exception ex)
+            {
+                Js.JsWindows4Mobile(this, "请正确填写年龄和招聘人数！");
                 return false;
             }
 
