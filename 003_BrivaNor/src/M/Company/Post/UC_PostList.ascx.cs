@@ -50,7 +50,7 @@ namespace BrivaNor.M.Company.Post
             List<Model.Company.Post.Model.PostListItem4CompanyEdit> posts = BLL.Company.Posts.List4CompanyEdit(SearchKey, page.Value, pagesize, ref total, ref pagecount);
 
             //如果没数据，并且是翻页跳转的，重新查找数据
-            if (posts.Count == 0 && total > 1)
+            if (posts.Count == 0 && total > 0)
             {
                 page = total / pagesize;
 
