@@ -21,7 +21,7 @@ namespace BrivaNor.M.Company.Post
             if (!Page.IsPostBack)
             {
                 UC_PostList1.SearchKey = new PostSearchKey4CompanyEdit();
-                UC_PostList1.SearchKey.IsUrgentJob = false;
+                UC_PostList1.SearchKey.IsUrgentJob = true;
             }
         }  
     }
