@@ -69,9 +69,13 @@ namespace BrivaNor.M.Company.Recruitment
                     Response.Redirect("~/M/Company/Recruitment/ApplyJob.aspx");
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception)
             {
-                Response.Redirect("~/M/Company/Recruitment/ApplyJob.aspx");
+                BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "面试通知发送失败，请检查后重试！");
             }
         }
     }
