@@ -57,7 +57,7 @@ namespace BrivaNor.M.Company.Recruitment
                 Model.PersonYPmanage.Models.ListItem modelListItem = BLL.PersonYPmanage.PersonYPmanage.Get(personypid);
                 if (modelListItem != null && modelListItem.CompanyPName == username)
                 {
-                    string msg = modelListItem.CompanyName + "已经通过了您的面试申请<br>面试时间：" + t_Time.Text.Trim() + "，<br>面试地点" + t_Address.Text + (t_Doc.Text.Trim() == "" ? "" : "，<br>面试时需要携带以下资料：" + t_Doc.Text.Trim()) + "，请及时参加面试。";
+                    string msg = modelListItem.CompanyName + "已经通过了您的面试申请<br>面试时间：" + HttpUtility.HtmlEncode(t_Time.Text.Trim()) + "，<br>面试地点" + HttpUtility.HtmlEncode(t_Address.Text) + (t_Doc.Text.Trim() == "" ? "" : "，<br>面试时需要携带以下资料：" + HttpUtility.HtmlEncode(t_Doc.Text.Trim())) + "，请及时参加面试。";
                     BLL.PersonYPmanage.PersonYPmanage.UpdateCompanyMsg(personypid, msg);
                     BLL.PersonYPmanage.PersonYPmanage.ChangeStatus(personypid, Model.PersonYPmanage.Enums.PersonYPmanageStatus.Accept);
                     
