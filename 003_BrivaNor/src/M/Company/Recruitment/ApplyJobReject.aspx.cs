@@ -53,7 +53,7 @@ namespace BrivaNor.M.Company.Recruitment
                 Model.PersonYPmanage.Models.ListItem modelListItem = BLL.PersonYPmanage.PersonYPmanage.Get(personypid);
                 if (modelListItem != null && modelListItem.CompanyPName == username)
                 {
-                    string msg = modelListItem.CompanyName + "拒绝了您的面试申请，<br>拒绝原因：" + t_RejectMessage.Text.Trim();
+                    string msg = modelListItem.CompanyName + "拒绝了您的面试申请，<br>拒绝原因：" + HttpUtility.HtmlEncode(t_RejectMessage.Text.Trim());
                     BLL.PersonYPmanage.PersonYPmanage.UpdateCompanyMsg(personypid, msg);
                     BLL.PersonYPmanage.PersonYPmanage.ChangeStatus(personypid, Model.PersonYPmanage.Enums.PersonYPmanageStatus.AlreadyReject);
                     Js.JsWindows4Mobile(this, "已经拒绝面试，同时已经通知求职者！");
