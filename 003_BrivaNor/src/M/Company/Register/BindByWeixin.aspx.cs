@@ -47,6 +47,11 @@ namespace BrivaNor.M.Company.Register
             if (Account.CheckUserNameAndPassword(username, pwd, ref message))
             {
                 var model = BrivaNor.BLL.WeiXin.Login.Get(Request.QueryString["id"]);
+                if (model == null)
+                {
+                    Response.Redirect("~/m/login.aspx");
+                    return;
+                }
                 model.UserType = UserType.Company;
                 model.UserPname = username;
                 BrivaNor.BLL.WeiXin.Login.Update(model);
