@@ -41,7 +41,7 @@ namespace BrivaNor.M.Person.GuestBook
             model.PersonPName = Account.GetCurrentUserUsername();//增加 用户查询条件
             List<BrivaNor.Model.GuestBook.Model.ListItem> Items = BrivaNor.BLL.GuestBook.GuestBook.List4Show(model, PageNumber.Value, PageSize, out Count, out PageCount);
 
-            if (Items.Count() == 0 && Count > 1)
+            if (Items.Count() == 0 && Count > 0)
             {
                 PageNumber = Count / PageSize;
                 if (PageNumber * PageSize < Count)
