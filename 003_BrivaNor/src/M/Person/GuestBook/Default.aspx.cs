@@ -42,7 +42,7 @@ namespace BrivaNor.M.Person.GuestBook
             searchKey = BLL.GuestBook.GuestBook.AutoFillSearchKey();
             searchKey.PersonPName = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
             List<BrivaNor.Model.GuestBook.Model.ListItem> itemList = BLL.GuestBook.GuestBook.List4Show(searchKey, page.Value, pageSize, out numTotal, out maxPage);
-            if (itemList.Count == 0 && numTotal > 1)
+            if (itemList.Count == 0 && numTotal > 0)
             {
                 page = numTotal / pageSize;
                 if (page * pageSize < numTotal)
