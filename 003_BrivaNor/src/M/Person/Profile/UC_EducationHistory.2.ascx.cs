@@ -70,13 +70,11 @@ namespace BrivaNor.M.Person.Profile
             {
                 EducationHistoryModel dm = new EducationHistoryModel();
                 dm.FillDataByString(strXml);
-                // The cache is refreshed only when the store returned data. With empty data, the
-                // old ViewState list stays as it was.
+                // The cache is refreshed on every bind, so with empty data it becomes an empty list.
                 dl = dm.Items;
-
-                //缓存数据
-                CacheData(dl);
             }
+            //缓存数据
+            CacheData(dl);
             //如果为空则隐藏信息
             if (dl.Count == 0)
             {
@@ -200,7 +198,7 @@ namespace BrivaNor.M.Person.Profile
                 }
                 catch (Exception)
                 {
-
+                    BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "保存失败");
                 }
             }
             else if (e.CommandName == "_Cancel")
