@@ -59,15 +59,15 @@ namespace BrivaNor.M.Person.Profile
         {
             string maxItems = Profile.GetEducationHistory(this.UserPname);
             List<EducationHistoryListItem> data = new List<EducationHistoryListItem>();
-            // An empty stored string leaves data empty and leaves the cache untouched, so the
+            // An empty stored string leaves data empty and caches the empty list, so the
             // no-data panel is shown.
             if (!string.IsNullOrEmpty(maxItems))
             {
                 EducationHistoryModel model = new EducationHistoryModel();
                 model.FillDataByString(maxItems);
                 data = model.Items;
-                this.CacheData(data);
             }
+            this.CacheData(data);
             if (data.Count == 0)
             {
                 this.btn_next_step.Visible = false;
@@ -170,7 +170,7 @@ namespace BrivaNor.M.Person.Profile
                         item2.StartDate = StrEncode.FormatStr(box.Text.Trim());
                         item2.EndDate = StrEncode.FormatStr(box2.Text.Trim());
                         // A selected education value that is not an integer throws here; the catch
-                        // below swallows it, and nothing is written to storage.
+                        // below reports it, and nothing is written to storage.
                         item2.EducationType = Convert.ToInt32(list.SelectedItemValue);
                         item2.EducationTypeName = list.SelectItem.Text;
                         item2.Profession = StrEncode.FormatStr(box4.Text.Trim());
@@ -184,6 +184,7 @@ namespace BrivaNor.M.Person.Profile
                 }
                 catch (Exception)
                 {
+                    Js.JsWindows4Mobile(this, "保存失败");
                 }
             }
             else if (e.CommandName == "_Cancel")
