@@ -166,6 +166,7 @@ namespace BrivaNor.M.Person.Profile
                 }
                 catch (Exception ex)
                 {
+                    BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "保存失败");
                 }
             }
             else if (e.CommandName == "_Cancel")
