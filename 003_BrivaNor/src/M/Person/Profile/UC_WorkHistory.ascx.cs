@@ -172,6 +172,7 @@ namespace BrivaNor.M.Person.Profile
                 }
                 catch (Exception)
                 {
+                    BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "保存失败");
                 }
             }
             else if (e.CommandName == "_Cancel")
