@@ -43,7 +43,7 @@ namespace BrivaNor.M.Person.Soldaria
             searchKey.PersonPName = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
      
             List<BrivaNor.Model.Soldaria.Models.ListItem> itemList = BLL.Soldaria.Soldaria.List4Show(searchKey, page.Value, pageSize, out numTotal, out maxPage);
-            if (itemList.Count == 0 && numTotal > 1)
+            if (itemList.Count == 0 && numTotal > 0)
             {
                 page = numTotal / pageSize;
                 if (page * pageSize < numTotal)
