@@ -135,7 +135,7 @@ namespace BrivaNor.M.Person.WillJob
                 // The row's pname column must equal the signed-in username; otherwise an alert
                 // shows, the user is sent to /m/person, and no control is filled.
                 string username = Account.GetCurrentUserUsername();
-                if (dr["pname"].ToString() != username)
+                if (dr == null || dr["pname"].ToString() != username)
                 {
                     //跳转
                     Js.JsWindows4Mobile(this, "简历不存在！", "/m/person");
