@@ -72,7 +72,7 @@ namespace BrivaNor.M.Person
                         l_now_account_status.Text = "高级人才";
                         break;
                     case Model.Person.Resume.Enums.AccountStatus.WaitSetSenior:
-                        l_now_account_status_operate.Text = "<a href=\"?Action=PersonVIP\">取消申请高级人才 <i class=\"icon-double-angle-right right-icon\"></i></a>";
+                        l_now_account_status_operate.Text = "<a href=\"?Action=PersonVIP&amp;Cancel=1\">取消申请高级人才 <i class=\"icon-double-angle-right right-icon\"></i></a>";
                         l_now_account_status.Text = "高级人才申请中";
                         break;
                     default:
@@ -180,11 +180,11 @@ namespace BrivaNor.M.Person
             {
                 if (!string.IsNullOrEmpty(picture) && picture != "nohead.jpg")
                 {
-                    if (statu == Model.Person.Resume.Enums.AccountStatus.Ordinary)
+                    if (statu == Model.Person.Resume.Enums.AccountStatus.Ordinary && Request.QueryString["Cancel"] != "1")
                     {
                         BLL.Person.Account.ChangeUserStatus(username, Model.Person.Resume.Enums.AccountStatus.WaitSetSenior);
                     }
-                    else
+                    else if (statu == Model.Person.Resume.Enums.AccountStatus.WaitSetSenior && Request.QueryString["Cancel"] == "1")
                     {
                         BLL.Person.Account.ChangeUserStatus(username, Model.Person.Resume.Enums.AccountStatus.Ordinary);
                     }
