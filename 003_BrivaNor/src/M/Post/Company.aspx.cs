@@ -150,7 +150,7 @@ namespace BrivaNor.M.Post
 
             if (ShowTel == true)
             {
-                Contact += "<li><label>联 系 人：</label>" + GetDBSrtingData(theRow["qylxr"], "-") + "</li>";
+                Contact += "<li><label>联 系 人：</label>" + HttpUtility.HtmlEncode(GetDBSrtingData(theRow["qylxr"], "-")) + "</li>";
                 string dispalyType = theRow["ShoworDisable"].ToString();
                 string phonerTemp = "";
 
@@ -179,9 +179,9 @@ namespace BrivaNor.M.Post
                 }
                 Contact += "<li><label>公司邮箱：</label>" + emailTemp + "</li>";
 
-                Contact += "<li><label>公司网页：</label>" + GetDBSrtingData(theRow["qyhttp"].ToString().Replace("http://", ""), "-") + "</li>";
+                Contact += "<li><label>公司网页：</label>" + HttpUtility.HtmlEncode(GetDBSrtingData(theRow["qyhttp"].ToString().Replace("http://", ""), "-")) + "</li>";
 
-                Contact += "<li><label>公司地址：</label>" + GetDBSrtingData(theRow["qydizhi"], "-") + "</li>";
+                Contact += "<li><label>公司地址：</label>" + HttpUtility.HtmlEncode(GetDBSrtingData(theRow["qydizhi"], "-")) + "</li>";
 
                 string MapKey = theRow["mapKey"].ToString();//百度地图
                 if (!string.IsNullOrEmpty(MapKey))
@@ -190,14 +190,15 @@ namespace BrivaNor.M.Post
                     map = "<div style=\"height:250px;width:100%;border:1px solid gray\" id=\"baidu_container\"></div>";
                     map += "\r\n<script type=\"text/javascript\">";
                     map += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    map += "\r\nvar point = new BMap.Point(" + MapKey + ");";
+                    map += "\r\nvar mapKey = \"" + HttpUtility.JavaScriptStringEncode(MapKey) + "\".split(\",\");";
+                    map += "\r\nvar point = new BMap.Point(parseFloat(mapKey[0]), parseFloat(mapKey[1]));";
                     map += "\r\nvar marker = new BMap.Marker(point);   ";
                     map += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
                     map += "\r\nmarker.setLabel(label);";
                     map += "\r\nmap.centerAndZoom(point, 15);";
                     map += "\r\nmap.addOverlay(marker);";
 
-                    map += "\r\nvar sContent =\"" + company_name + "\"";
+                    map += "\r\nvar sContent =\"" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(company_name)) + "\"";
                     map += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
                     map += "\r\n marker.addEventListener(\"click\", function () {";
                     map += "\r\nthis.openInfoWindow(infoWindow);";
