@@ -58,16 +58,16 @@ namespace BrivaNor.M.School
 
                 DataRow dr1 = dr.Rows[0];
 
-                l_SchoolName.Text = dr1["slname"].ToString();
-                l_SchoolType.Text = dr1["slclass"].ToString();
-                l_SchoolSize.Text = dr1["slnum"].ToString();
+                l_SchoolName.Text = HttpUtility.HtmlEncode(dr1["slname"].ToString());
+                l_SchoolType.Text = HttpUtility.HtmlEncode(dr1["slclass"].ToString());
+                l_SchoolSize.Text = HttpUtility.HtmlEncode(dr1["slnum"].ToString());
                 l_StartDate.Text = Convert.ToDateTime(dr1["slcltime"]).ToString("yyyy-MM-dd");
-                l_desp.Text = dr1["sljj"].ToString().Replace("\r\n", "<br>");
-                l_contact_person.Text = dr1["sllxr"].ToString();
-                l_contact_tel.Text = dr1["sldh"].ToString();
-                l_email.Text = dr1["slemail"].ToString();
-                l_address.Text = dr1["slwhere"].ToString();
-                l_City.Text= dr1["slfromName"].ToString();
+                l_desp.Text = HttpUtility.HtmlEncode(dr1["sljj"].ToString()).Replace("\r\n", "<br>");
+                l_contact_person.Text = HttpUtility.HtmlEncode(dr1["sllxr"].ToString());
+                l_contact_tel.Text = HttpUtility.HtmlEncode(dr1["sldh"].ToString());
+                l_email.Text = HttpUtility.HtmlEncode(dr1["slemail"].ToString());
+                l_address.Text = HttpUtility.HtmlEncode(dr1["slwhere"].ToString());
+                l_City.Text= HttpUtility.HtmlEncode(dr1["slfromName"].ToString());
             }
             else {
                 Response.Redirect("~/m/school/");  
