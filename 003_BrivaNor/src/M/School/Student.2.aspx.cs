@@ -66,10 +66,10 @@ namespace BrivaNor.M.School
                 l_address.Text = dr["dizhi"].ToString();
                 l_City.Text = dr["workfromText"].ToString();
                 l_Post.Text = dr["workText"].ToString();
-                zycjText.Text = dr["zxcj"].ToString().Replace("\r\n", "<br>");
-                sxqkText.Text = dr["sxqk"].ToString().Replace("\r\n", "<br>");
-                zsText.Text = dr["zhengshu"].ToString().Replace("\r\n", "<br>");
-                xypyText.Text = dr["xxpy"].ToString().Replace("\r\n", "<br>");
+                zycjText.Text = HttpUtility.HtmlEncode(dr["zxcj"].ToString()).Replace("\r\n", "<br>");
+                sxqkText.Text = HttpUtility.HtmlEncode(dr["sxqk"].ToString()).Replace("\r\n", "<br>");
+                zsText.Text = HttpUtility.HtmlEncode(dr["zhengshu"].ToString()).Replace("\r\n", "<br>");
+                xypyText.Text = HttpUtility.HtmlEncode(dr["xxpy"].ToString()).Replace("\r\n", "<br>");
             }
             else {
                 Response.Redirect("~/m/school/");   
