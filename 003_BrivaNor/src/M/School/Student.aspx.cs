@@ -55,10 +55,10 @@ namespace BrivaNor.M.School
                 l_address.Text = studentdr["dizhi"].ToString();
                 l_City.Text = studentdr["workfromText"].ToString();
                 l_Post.Text = studentdr["workText"].ToString();
-                zycjText.Text = studentdr["zxcj"].ToString().Replace("\r\n", "<br>");
-                sxqkText.Text = studentdr["sxqk"].ToString().Replace("\r\n", "<br>");
-                zsText.Text = studentdr["zhengshu"].ToString().Replace("\r\n", "<br>");
-                xypyText.Text = studentdr["xxpy"].ToString().Replace("\r\n", "<br>");
+                zycjText.Text = Server.HtmlEncode(studentdr["zxcj"].ToString()).Replace("\r\n", "<br>");
+                sxqkText.Text = Server.HtmlEncode(studentdr["sxqk"].ToString()).Replace("\r\n", "<br>");
+                zsText.Text = Server.HtmlEncode(studentdr["zhengshu"].ToString()).Replace("\r\n", "<br>");
+                xypyText.Text = Server.HtmlEncode(studentdr["xxpy"].ToString()).Replace("\r\n", "<br>");
                 
                 #endregion
 
@@ -80,7 +80,7 @@ namespace BrivaNor.M.School
             {
                 //企业名称
                 SchoolName = dt.Rows[0]["slname"].ToString();
-                if (dt.Rows[0]["vipIsPast"].ToString() == "通过审核")
+                if (dt.Rows[0]["vipIsPast"].ToString() != "通过审核")
                 {
                     img_v_logo.ImageUrl = "~/content/images/qyrz_pic2.gif";
                     img_v_logo.ToolTip = "未通过认证的企业，请谨慎考虑，防止被骗";
