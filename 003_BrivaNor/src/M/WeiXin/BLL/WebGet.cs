@@ -22,21 +22,24 @@ namespace BrivaNor.M.WeiXin.BLL
                 WebRequest wr = WebRequest.Create(url);
                 // The process's default credentials are sent with the request.
                 wr.Credentials = CredentialCache.DefaultCredentials;
-                HttpWebResponse aa = (HttpWebResponse)wr.GetResponse();
-                //如果要返回的页面是302，重定向后的是404，这请返回HttpStatusCode.Redirect。  
-                if (aa.StatusCode != HttpStatusCode.NotFound && aa.StatusCode != HttpStatusCode.BadRequest)
+                using (HttpWebResponse aa = (HttpWebResponse)wr.GetResponse())
                 {
+                    //如果要返回的页面是302，重定向后的是404，这请返回HttpStatusCode.Redirect。  
+                    if (aa.StatusCode != HttpStatusCode.NotFound && aa.StatusCode != HttpStatusCode.BadRequest)
+                    {
 
-                    Stream ss = aa.GetResponseStream();
+                        Stream ss = aa.GetResponseStream();
 
-                    StreamReader sr = new StreamReader(ss);
+                        using (StreamReader sr = new StreamReader(ss))
+                        {
+                            result = sr.ReadToEnd();
 
-                    result = sr.ReadToEnd();
-
-                    sr.Close();
-                    ss.Close();
+                            sr.Close();
+                            ss.Close();
+                        }
+                    }
+                    aa.Close();
                 }
-                aa.Close();
 
             }
             catch (Exception)
