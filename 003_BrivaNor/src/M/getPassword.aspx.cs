@@ -128,17 +128,14 @@ namespace BrivaNor.M
                 {
                     case "企业用户":
                         r = BrivaNor.BLL.Company.Account.ChangePassword(username, new_pass);
-                        r = true;
                         break;
 
                     case "院校用户":
                         r = BrivaNor.BLL.School.Account.UpdatePassword(username, new_pass);
-                        r = true;
                         break;
 
                     case "个人用户":
                         r = BrivaNor.BLL.Person.Account.ChangePassword(username, new_pass);
-                        r = true;
                         break;
                 }
 
