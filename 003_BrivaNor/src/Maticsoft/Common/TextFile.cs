@@ -10,6 +10,8 @@ using System.Text;
 namespace Maticsoft.Common
 {
     public class TextFile{
+        private static readonly object logLock = new object();
+
         /// <summary>
         /// 读取文件的全部内容
         /// </summary>
@@ -40,19 +42,25 @@ namespace Maticsoft.Common
         public static void writeLog(string content)
         {
             string path = HttpContext.Current.Server.MapPath("~/log.txt");
-            StreamWriter sw = new StreamWriter(path, true, System.Text.Encoding.UTF8);
-            sw.WriteLine(DateTime.Now.ToString() + " | CsbLog Content is ：" + content);
-            sw.Flush();
-            sw.Close();
+            lock (logLock)
+            {
+                StreamWriter sw = new StreamWriter(path, true, System.Text.Encoding.UTF8);
+                sw.WriteLine(DateTime.Now.ToString() + " | CsbLog Content is ：" + content);
+                sw.Flush();
+                sw.Close();
+            }
         }
 
         public static void writeLog(string path,string content)
         {
             string patch22 = HttpContext.Current.Server.MapPath(path);
-            StreamWriter sw = new StreamWriter(patch22, true, System.Text.Encoding.UTF8);
-            sw.WriteLine(DateTime.Now.ToString() + " | CsbLog Content is ：" + content);
-            sw.Flush();
-            sw.Close();
+            lock (logLock)
+            {
+                StreamWriter sw = new StreamWriter(patch22, true, System.Text.Encoding.UTF8);
+                sw.WriteLine(DateTime.Now.ToString() + " | CsbLog Content is ：" + content);
+                sw.Flush();
+                sw.Close();
+            }
         }
     }
 }
