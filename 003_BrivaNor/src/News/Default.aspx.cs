@@ -31,8 +31,11 @@ namespace BrivaNor.News
                 #region top news
 
                 var lists = BLL.News.News.PopList(10);
-                link_top1.NavigateUrl = string.Format("/news/news.aspx?id={0}.html", lists.First().ID);
-                link_top1.Text = lists.First().Title;
+                if (lists.Any())
+                {
+                    link_top1.NavigateUrl = string.Format("/news/news.aspx?id={0}.html", lists.First().ID);
+                    link_top1.Text = lists.First().Title;
+                }
 
                 rp_news_top_2_5.DataSource = lists.Skip(1).Take(4);
                 rp_news_top_2_5.DataBind();
