@@ -41,13 +41,14 @@ namespace BrivaNor.News
                     fz_key = reader["Host_key"].ToString();
                     fz_de = reader["Host_De"].ToString();
                 }
+                reader.Close();
             }
-            if (q("Action") == "Del")
+            if (q("Action") == "Del" && Request.Cookies["AdminUser"] != null)
             {
                 MysqlExecute("delete from [Article_Content] where id=" + id);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "orders")
+            if (q("Action") == "orders" && Request.Cookies["AdminUser"] != null)
             {
                 string sSql;
                 string id1 = q("id");
@@ -65,7 +66,7 @@ namespace BrivaNor.News
                 MysqlExecute(sSql);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "marquee")
+            if (q("Action") == "marquee" && Request.Cookies["AdminUser"] != null)
             {
                 string id1 = q("id");
 
@@ -99,7 +100,7 @@ namespace BrivaNor.News
             DataTable upTable = MyDataSet("select top 1 [id],[title] from [Article_Content] where id < '" + id + "' order by id desc", "upNews").Tables[0];
             if (upTable.Rows.Count > 0)
             {
-                upNews = "<a href=\"../news/news.aspx?id=" + upTable.Rows[0]["id"].ToString() + ".html\" title=\"" + upTable.Rows[0]["title"].ToString() + "\">" + upTable.Rows[0]["title"].ToString() + "</a>";
+                upNews = "<a href=\"../news/news.aspx?id=" + upTable.Rows[0]["id"].ToString() + ".html\" title=\"" + HttpUtility.HtmlEncode(upTable.Rows[0]["title"].ToString()) + "\">" + HttpUtility.HtmlEncode(upTable.Rows[0]["title"].ToString()) + "</a>";
             }
             else
             {
@@ -109,7 +110,7 @@ namespace BrivaNor.News
             DataTable nextTable = MyDataSet("select top 1 [id],[title] from [Article_Content] where id > '" + id + "' order by id asc", "nextNews").Tables[0];
             if (nextTable.Rows.Count > 0)
             {
-                NextNews = "<a href=\"../news/news.aspx?id=" + nextTable.Rows[0]["id"].ToString() + ".html\" title=\"" + nextTable.Rows[0]["title"].ToString() + "\">" + nextTable.Rows[0]["title"].ToString() + "</a>";
+                NextNews = "<a href=\"../news/news.aspx?id=" + nextTable.Rows[0]["id"].ToString() + ".html\" title=\"" + HttpUtility.HtmlEncode(nextTable.Rows[0]["title"].ToString()) + "\">" + HttpUtility.HtmlEncode(nextTable.Rows[0]["title"].ToString()) + "</a>";
             }
             else
             {
