@@ -52,17 +52,18 @@ namespace BrivaNor.News
                     fz_key = dr1["Host_key"].ToString();
                     fz_de = dr1["Host_De"].ToString();
                 }
+                dr1.Close();
             }
 
 
-            if (q("Action") == "Del")
+            if (q("Action") == "Del" && Request.Cookies["AdminUser"] != null)
             {
                 MysqlExecute("delete from [Article_Content] where id=" + art_ID.ToString());
                 Server.Transfer("default.aspx");
             }
 
             //置顶操作
-            if (q("Action") == "orders")
+            if (q("Action") == "orders" && Request.Cookies["AdminUser"] != null)
             {
                 string str="";
                 String myid = art_ID.ToString();
@@ -81,7 +82,7 @@ namespace BrivaNor.News
             }
 
             //滚动操作
-            if (q("Action") == "marquee")
+            if (q("Action") == "marquee" && Request.Cookies["AdminUser"] != null)
             {
                 String myid = art_ID.ToString();
                 DataSet marquee = MyDataSet("select [marquee] from [article_content] where id =" + myid, "marqueeTable");
