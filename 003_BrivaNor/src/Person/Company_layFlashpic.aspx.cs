@@ -20,11 +20,12 @@ namespace BrivaNor.Person
 
             string pname = Request.Cookies["User"]["name"];
 
-            System.Data.SqlClient.SqlDataReader realtb = MyDataReader("select pname from Person_Basemeans where pname = '" + (pname ?? "").Replace("'", "''") + "'");
-
-            if (!realtb.Read())
+            using (System.Data.SqlClient.SqlDataReader realtb = MyDataReader("select pname from Person_Basemeans where pname = '" + (pname ?? "").Replace("'", "''") + "'"))
             {
-                JsWindows("数据未填写完整，不能使用该功能。", "Default.aspx");
+                if (!realtb.Read())
+                {
+                    JsWindows("数据未填写完整，不能使用该功能。", "Default.aspx");
+                }
             }
         }
     }
