@@ -84,18 +84,21 @@ namespace BrivaNor.Person
             DataTable personal = BrivaNor.BLL.Person.Account.PersonDetails(username);
 
             string shareUrl = C1.md5(Request.Cookies[Config.SigInCookieName]["name"]); ;
-            string pid = personal.Rows[0]["id"].ToString();
+            string pid = personal.Rows.Count > 0 ? personal.Rows[0]["id"].ToString() : "";
 
             //生成个人推广二维码
             promoteUrl = string.Format("http://{0}/Default.aspx?action=promote&user={1}&pid={2}", Request.Url.Authority, shareUrl, pid);
 
             promote = new Code.promote();
-            promote.Pid = int.Parse(pid);
-            //判断是否加入推广，否则加入
-            if (!promote.Exists_pid())
+            if (personal.Rows.Count > 0)
             {
-                promote.tgURL = shareUrl;
-                promote.Add();
+                promote.Pid = int.Parse(pid);
+                //判断是否加入推广，否则加入
+                if (!promote.Exists_pid())
+                {
+                    promote.tgURL = shareUrl;
+                    promote.Add();
+                }
             }
 
 
