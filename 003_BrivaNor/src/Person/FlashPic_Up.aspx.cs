@@ -62,6 +62,9 @@ namespace BrivaNor.Person
                 catch
                 {
                     Response.Write(j.ToString());
+                    oBmp.Dispose();
+                    base.JsWindows("照片数据无效，请重新拍照", "Default1.aspx");
+                    return;
                 }
             }
             string filename = System.DateTime.Now.ToFileTime() + ".jpg";
@@ -74,8 +77,12 @@ namespace BrivaNor.Person
                 base.JsWindows("出现异常：" + ex.Message, "Default1.aspx");
                 return;
             }
-            SqlDataReader dr = base.MyDataReader("select [picture] from [Person_Basemeans] where pname='" + SqlText(s_user) + "'");
-
+            finally
+            {
+                oBmp.Dispose();
+            }
+            using (SqlDataReader dr = base.MyDataReader("select [picture] from [Person_Basemeans] where pname='" + SqlText(s_user) + "'"))
+            {
             if (dr.Read())
             {
                 if (dr[0].ToString() != "nohead.jpg")
@@ -84,6 +91,7 @@ namespace BrivaNor.Person
                     File.Delete(delPath);
                 }
             }  
+            }
 
             base.MysqlExecute("update Person_Basemeans set picture='" + filename + "' where pname = '" + SqlText(s_user) + "'");
 
