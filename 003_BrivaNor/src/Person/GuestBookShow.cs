@@ -17,10 +17,10 @@ namespace BrivaNor.Person
         protected Button Button1;
         protected ascx_PageFooter PageFooter;
 
-        private static string s_User = "";
-        private static string _uname = "";
-        private static string _qyname = "";
-        private static string _CompanyName = "";
+        private string s_User = "";
+        private string _uname = "";
+        private string _qyname = "";
+        private string _CompanyName = "";
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -45,6 +45,17 @@ namespace BrivaNor.Person
                         _CompanyName = (string)dr[0];
                     }
                 }
+                ViewState["s_User"] = s_User;
+                ViewState["_uname"] = _uname;
+                ViewState["_qyname"] = _qyname;
+                ViewState["_CompanyName"] = _CompanyName;
+            }
+            else
+            {
+                s_User = (string)ViewState["s_User"];
+                _uname = (string)ViewState["_uname"];
+                _qyname = (string)ViewState["_qyname"];
+                _CompanyName = (string)ViewState["_CompanyName"];
             }
         }
 
