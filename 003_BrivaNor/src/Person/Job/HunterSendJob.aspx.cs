@@ -63,8 +63,9 @@ namespace BrivaNor.Person.Job
             if (c1.q("action") == "del")
             {
                 int id = int.Parse(c1.q("id"));
-                Person_YPmanage yp = new Person_YPmanage();
-                yp.Delete(id);
+                Person_YPmanage yp = new Person_YPmanage(id);
+                if (string.Equals(yp.PersonSessName, name, StringComparison.OrdinalIgnoreCase))
+                    yp.Delete(id);
                 Response.Redirect("HunterSendJob.aspx");
             }
 
