@@ -112,6 +112,7 @@ namespace BrivaNor.Person.Profile
                 }
                 catch (Exception ex)
                 {
+                    Js.JsWindows("删除失败");
                 }
             }
             //保存
@@ -154,6 +155,7 @@ namespace BrivaNor.Person.Profile
                 }
                 catch (Exception ex)
                 {
+                    Js.JsWindows("保存失败");
                 }
             }
             //关闭编辑
