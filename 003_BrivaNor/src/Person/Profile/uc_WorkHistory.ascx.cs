@@ -90,10 +90,12 @@ namespace BrivaNor.Person.Profile
 
                             this.ItemList.EditIndex = -1;
                             this.BindCtrls();
-                        }
 
-                        BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows("已经删除");
-                    } catch (Exception) { }
+                            BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows("已经删除");
+                        }
+                    } catch (Exception) {
+                        BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows("删除失败");
+                    }
 
                     break;
 
@@ -146,7 +148,9 @@ namespace BrivaNor.Person.Profile
 
                             BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows("已经保存");
                         }
-                    } catch (Exception) { }
+                    } catch (Exception) {
+                        BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows("保存失败");
+                    }
                     break;
 
                 case "_Cancel":
