@@ -31,6 +31,12 @@ namespace BrivaNor.Person.Register
                 string username = c1.F("username");
                 string pwd = c1.md5(c1.F("pwd"));
 
+                if (BrivaNor.DAL.Person.Account.isPhoneExist(username))
+                {
+                    c1.JsonWrite(-1, "该手机号已被注册，换个呗。");
+                    return;
+                }
+
                 Person_Login personL = new Person_Login();
                 personL.username = username;
                 personL.userpwd = pwd;
@@ -85,7 +91,7 @@ namespace BrivaNor.Person.Register
                     {
                         HttpCookie cookie = new HttpCookie("newPerson");
                         cookie["mobile"] = username;
-                        cookie["pwd"] = pwd;
+                        Session["newPersonPwd"] = pwd;
                         cookie.Expires = DateTime.Now.AddHours(1);
                         Response.Cookies.Add(cookie);
 
@@ -125,7 +131,7 @@ namespace BrivaNor.Person.Register
                 
                 try
                 {
-                    this.p = Request.Cookies["newPerson"]["pwd"];
+                    this.p = Session["newPersonPwd"] as string;
 
                     this.phone.Text = Request.Cookies["newPerson"]["mobile"];
 
