@@ -29,12 +29,13 @@ namespace BrivaNor.Person
             string str_code = Request.QueryString["code"];
             string url = "https://graph.qq.com/oauth2.0/token?grant_type=" + str_grant_type + "&client_id=" + str_client_id + "&client_secret=" + str_client_secret + "&code=" + str_code + "&redirect_uri=" + str_redirect_uri+"" ?? "";
 
-            WebClient wc=new WebClient();       //引用System.Net
+            using (WebClient wc=new WebClient())       //引用System.Net
+            {
             Stream objstream = null;
             objstream = wc.OpenRead(url);
             StreamReader objsr = new StreamReader(objstream, System.Text.Encoding.Default);
-            string str_strresponse = objsr.ReadToEnd();
-            objsr.Close();
+            string str_strresponse;
+            using (objsr) str_strresponse = objsr.ReadToEnd();
 
             if (!str_strresponse.Contains("error"))
             {
@@ -43,8 +44,7 @@ namespace BrivaNor.Person
 
                 objstream = wc.OpenRead("https://graph.qq.com/oauth2.0/me?access_token=" + str_strresponse+"" ?? "");
                 objsr = new StreamReader(objstream, System.Text.Encoding.Default);
-                str_strresponse = objsr.ReadToEnd();
-                objsr.Close();
+                using (objsr) str_strresponse = objsr.ReadToEnd();
                 string strSign = "\"openid\":\"";
                 int nAtsignPos = str_strresponse.LastIndexOf(strSign);
 
@@ -62,6 +62,7 @@ namespace BrivaNor.Person
                 {
                     JsWindows("出现异常：" + ex.Message);
                 }
+            }
             }
         }
     }
