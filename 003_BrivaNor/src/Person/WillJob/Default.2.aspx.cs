@@ -41,8 +41,8 @@ namespace BrivaNor.Person.WillJob
 
             if (list.Count == 0 && num > 1)
             {
-                pageIndex = num % pageSize; //求余
-                if (pageIndex * pageSize > num && pageIndex > 0) //并且不为0
+                pageIndex = num / pageSize; //求商
+                if (pageIndex * pageSize < num) //有余数
                 { 
                     pageIndex = pageIndex + 1; //调整到之前的页数
                 }
