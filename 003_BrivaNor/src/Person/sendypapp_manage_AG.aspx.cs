@@ -31,7 +31,7 @@ namespace BrivaNor.Person
                     int delId;
                     if (int.TryParse(id, out delId))
                     {
-                        MysqlExecute("delete from [Person_YPmanage] where id=" + delId);
+                        MysqlExecute("delete from [Person_YPmanage] where id=" + delId + " and PersonSessName='" + SqlText(myname) + "'");
                     }
                     Response.Redirect("sendypapp_manage.aspx");
                 }
@@ -71,7 +71,7 @@ namespace BrivaNor.Person
                 return;
             }
             string xSql = "您被拒绝了：" + Request["jujueText"];
-            string sql = "update Person_YPmanage set PersonMsg='" + MyFormatstr(xSql) + "' where id in (" + ypid + ")";
+            string sql = "update Person_YPmanage set PersonMsg='" + MyFormatstr(xSql) + "' where id in (" + ypid + ") and PersonSessName='" + SqlText(Request.Cookies["User"]["name"]) + "'";
             MysqlExecute(sql);
             JsWindows("发送拒绝通知完成");
         }
