@@ -37,7 +37,7 @@ namespace BrivaNor.Person
                     int statid;
                     if (int.TryParse(q("id"), out statid))
                     {
-                        MysqlExecute("delete from [Person_YPmanage] where id=" + statid);
+                        MysqlExecute("delete from [Person_YPmanage] where id=" + statid + " and PersonSessName='" + SqlText(sessname) + "'");
                     }
                     Response.Redirect("sendypapp_manage.aspx");
                 }
@@ -74,7 +74,7 @@ namespace BrivaNor.Person
             }
             string cpsqlman;
             cpsqlman = "您被拒绝了："+ Request["jujueText"];
-            MysqlExecute("update Person_YPmanage set PersonMsg='" + MyFormatstr(cpsqlman) + "' where id in (" + Checkbox + ")");
+            MysqlExecute("update Person_YPmanage set PersonMsg='" + MyFormatstr(cpsqlman) + "' where id in (" + Checkbox + ") and PersonSessName='" + SqlText(Request.Cookies["User"]["name"]) + "'");
             JsWindows("发送拒绝通知完成");
             
         }
@@ -89,7 +89,7 @@ namespace BrivaNor.Person
                 return;
             }
             string cpsqlman = "您被看中了：" + Request["times"] + Request["times2"] + "，在 " + Request["from"] + "需要注意：" + Request["textfield"];
-            MysqlExecute("update Person_YPmanage set PersonMsg='" + MyFormatstr(cpsqlman) + "' where id in (" + Checkbox + ")");
+            MysqlExecute("update Person_YPmanage set PersonMsg='" + MyFormatstr(cpsqlman) + "' where id in (" + Checkbox + ") and PersonSessName='" + SqlText(Request.Cookies["User"]["name"]) + "'");
             JsWindows("发送面试通知完成，等待求职者回复");
             
         }
