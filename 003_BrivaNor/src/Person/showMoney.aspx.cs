@@ -55,7 +55,7 @@ namespace BrivaNor.Person
                     }
                 }
 
-                work = items + "," + work;
+                if (!string.IsNullOrEmpty(items)) { work = items + "," + work; }
             }
             //------------------地区--------------
 
@@ -83,7 +83,7 @@ namespace BrivaNor.Person
                         if (mydt2.Rows.Count != i + 1) { items2 += ","; }
                     }
                 }
-                adds = items2 + "," + adds;
+                if (!string.IsNullOrEmpty(items2)) { adds = items2 + "," + adds; }
             }
 
             _work = work;
