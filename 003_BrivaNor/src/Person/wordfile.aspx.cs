@@ -26,11 +26,13 @@ namespace BrivaNor.Person
                  stream = wc.OpenRead(url + "/Person_Lookzl.aspx?id=" + id);
                  sr = new StreamReader(stream, Encoding.UTF8);
                 string sw = sr.ReadToEnd();
+                sr.Close();
+                wc.Dispose();
                 sw = sw.Replace("href=\"/", "href=\"" + url + "/");
                 sw = sw.Replace("src=\"/", "src=\"" + url + "/");
                 Response.AppendHeader("Content-Disposition", "attachment;filename=MyDoc.doc");
                 Response.Charset = "UTF-8";
-                Response.ContentEncoding = System.Text.Encoding.Default;
+                Response.ContentEncoding = System.Text.Encoding.UTF8;
                 Response.ContentType = "application/msword";
                 Response.Write(sw);
                 Response.End();
