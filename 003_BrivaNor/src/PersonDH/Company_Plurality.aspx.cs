@@ -45,6 +45,7 @@ namespace BrivaNor.PersonDH
                     fz_key = sqldr["Host_key"].ToString();//分站关键词
                     fz_de = sqldr["Host_De"].ToString();//分站描述
                 }
+                sqldr.Close();
             }
 
 
@@ -137,7 +138,7 @@ namespace BrivaNor.PersonDH
             //工作年限
             string gz = Request.Form["gz_select"];
 
-            Response.Redirect("../Default_search2.aspx?s2=" + s2 + "&s3=" + s3 + "&s4=" + s4 + "&s5=" + s5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gz);
+            Response.Redirect("../Default_search2.aspx?s2=" + HttpUtility.UrlEncode(s2) + "&s3=" + HttpUtility.UrlEncode(s3) + "&s4=" + HttpUtility.UrlEncode(s4) + "&s5=" + HttpUtility.UrlEncode(s5) + "&gztype=" + HttpUtility.UrlEncode(gztype) + "&zwmoney=" + HttpUtility.UrlEncode(zwmoney) + "&gz=" + HttpUtility.UrlEncode(gz));
         }
     }
 }
