@@ -56,6 +56,7 @@ namespace BrivaNor.PersonDH
                     fz_key = hostreader["Host_key"].ToString();
                     fz_de = hostreader["Host_De"].ToString();
                 }
+                hostreader.Close();
             }
             #endregion
             #region 职业倾向测评
