@@ -71,8 +71,8 @@ namespace BrivaNor.PersonDH.UC
             // the query runs once more with a recomputed page number.
             if (lt_items.Count == 0 && num_total > 1)
             {
-                nullable_page = num_total % nullable_pagesize.Value;
-                if (nullable_page * nullable_pagesize > num_total)
+                nullable_page = num_total / nullable_pagesize.Value;
+                if (nullable_page * nullable_pagesize < num_total)
                     nullable_page = nullable_page + 1;
                 lt_items = Posts.List4Show_Rich(searchkey, nullable_page.Value, nullable_pagesize.Value, ref num_total, ref num_maxpage);
             }
