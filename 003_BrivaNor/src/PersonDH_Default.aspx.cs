@@ -177,7 +177,7 @@ namespace BrivaNor
               sf = As; aphoto = Ap;
               if (aphoto != "nohead.jpg")
               {
-                  if (sf == "普通")
+                  if (sf != "【申请中】")
                   {
                       MysqlExecute("update Person_Basemeans set status='【申请中】' where pname='" + SqlEscape(sSession) + "'");
                   }
