@@ -76,6 +76,11 @@ namespace BrivaNor.PersonHome
             pageID = Request.QueryString["id"];
             if (Request.QueryString["action"] == "AddGroup")//添加分组
             {
+                if (Request.Cookies["hunter_person"] == null)
+                {
+                    c1.JsonWrite(-1, "未登录猎头");
+                    return;
+                }
                 string comid = Request.Cookies["hunter_person"]["id"];
                 string groupID = Request["groupID"];
                 string WillJobID = Request["WillJobID"];
@@ -154,10 +159,11 @@ namespace BrivaNor.PersonHome
             if (Request.QueryString["action"] == "hunterlook")
             {
                 
-                    if (String.IsNullOrEmpty(Request.Cookies["hunter_person"]["id"]))
+                    if (Request.Cookies["hunter_person"] == null || String.IsNullOrEmpty(Request.Cookies["hunter_person"]["id"]))
                     {
                        
                         c1.JsonWrite(-1, "未登录猎头");
+                        return;
 
                     }
                         string comid = Request.Cookies["hunter_person"]["id"];
@@ -305,7 +311,7 @@ namespace BrivaNor.PersonHome
             //浏览记录
             if (Request.Cookies["hunter_person"] != null)
             {
-                if (Request.Cookies["hunterlook_" + Request.QueryString["id"]] == null)
+                if (Request.Cookies["hunterlook_" + resumeid] == null)
                 {
 
                     HunterResumeHistory hrh = new HunterResumeHistory();
@@ -334,7 +340,7 @@ namespace BrivaNor.PersonHome
                     hrh.looktime = DateTime.Now;
                     hrh.Add();
 
-                    HttpCookie cookie = new HttpCookie("hunterlook_" + rid);
+                    HttpCookie cookie = new HttpCookie("hunterlook_" + resumeid);
                     cookie.Expires = DateTime.Now.AddDays(1);
                     Response.Cookies.Add(cookie);
                 }
