@@ -362,6 +362,8 @@ namespace BrivaNor.PersonHome
             if (!string.IsNullOrEmpty(person_username) && person_username == person_pname)
             {
                 can_read = true;
+                show_real_photo = true;
+                BindContact();
                 return;
             }
             string qyname = BLL.Company.Account.GetCurrentUserUsername();
