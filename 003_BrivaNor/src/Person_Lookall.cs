@@ -91,6 +91,7 @@ namespace BrivaNor
             catch
             {
                 JsWindowsAndClose("该会员还未填写求职意向，不可查看。");
+                return;
             }
             
             //会员浏览人数加1
