@@ -16,11 +16,11 @@ namespace BrivaNor
         public string urlid = "";
         public string url_nameid = "";
         public string _ShoworDisable = "";
-        public static string s_username = "";
-        public static string nameid = "";
-        public static string s_userJob ="";
-        public static string s_qyUser = "";
-        public static string willtime = "";
+        public string s_username = "";
+        public string nameid = "";
+        public string s_userJob ="";
+        public string s_qyUser = "";
+        public string willtime = "";
         public string s_style = "";
 
         public string _dayorAn = "";
@@ -39,8 +39,8 @@ namespace BrivaNor
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            string s = "系统设置了查看简历需要付费 <b style='color:red'>" + Application["PageLookMoneyText"] + "</b> 点，或超出了您的套餐查看范围。是否继续付费查看？<br /><br /><a href='../Person_Lookzl2.aspx?m=m&id=" + q("id") + "' title='查看联系方式'><img src='/images/looklxfs.gif' alt='查看联系方式' border='0' /></a>";
-            string z = "点击以下按钮获取求职者联系方式。<br /><a href='../Person_Lookzl2.aspx?id=" + q("id") + "' title='查看联系方式'><img src='/images/looklxfs.gif' alt='查看联系方式' border='0' /></a>";
+            string s = "系统设置了查看简历需要付费 <b style='color:red'>" + Application["PageLookMoneyText"] + "</b> 点，或超出了您的套餐查看范围。是否继续付费查看？<br /><br /><a href='../Person_Lookzl2.aspx?m=m&id=" + Server.UrlEncode(q("id")) + "' title='查看联系方式'><img src='/images/looklxfs.gif' alt='查看联系方式' border='0' /></a>";
+            string z = "点击以下按钮获取求职者联系方式。<br /><a href='../Person_Lookzl2.aspx?id=" + Server.UrlEncode(q("id")) + "' title='查看联系方式'><img src='/images/looklxfs.gif' alt='查看联系方式' border='0' /></a>";
 
             HHLimit.Model_Time.StartTime = DateTime.Now;
 
@@ -147,9 +147,9 @@ namespace BrivaNor
                     return;
                 }
                 
-                if (Request.Cookies["qylookls" + s_qyUser] == null)
+                if (Request.Cookies["qylookls" + s_qyUser + "_" + url_nameid] == null)
                 {
-                    HttpCookie cookieqySend = new HttpCookie("qylookls" + s_qyUser);
+                    HttpCookie cookieqySend = new HttpCookie("qylookls" + s_qyUser + "_" + url_nameid);
                     cookieqySend.Expires = DateTime.Now.AddDays(1);
                     Response.Cookies.Add(cookieqySend);
                     string sql3 = "insert into soldaria values('" + SqlText(nameid) + "','" + SqlText(s_qyUser) + "','<a href=\"/Company_Lookzl/pn-" + SqlText(s_qyUser) + ".html\" target=\"_blank\">" + SqlText(da4["qyname"].ToString()) + "</a> 该企业查看了您的简历',getdate())";
@@ -192,7 +192,7 @@ namespace BrivaNor
                         }
                         else
                         {
-                            boollxfs.Text = "您已经查看了" + itme + "份简历。<br />点击以下按钮获取求职者联系方式并增加下载简历数。<br /><a href='/Person_Lookzl2.aspx?id=" + q("id") + "' title='查看联系方式'><img src='/images/looklxfs.gif' alt='查看联系方式' border='0' /></a>";
+                            boollxfs.Text = "您已经查看了" + itme + "份简历。<br />点击以下按钮获取求职者联系方式并增加下载简历数。<br /><a href='/Person_Lookzl2.aspx?id=" + Server.UrlEncode(q("id")) + "' title='查看联系方式'><img src='/images/looklxfs.gif' alt='查看联系方式' border='0' /></a>";
                             return;
                         }
                     }
