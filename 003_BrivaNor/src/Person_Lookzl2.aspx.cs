@@ -36,7 +36,7 @@ namespace BrivaNor
                     JsWindows("请登陆后再查看", "../default.aspx");
                     return;
                 }
-                s_qyUser = Request.Cookies["qyUser"]["name"];
+                s_qyUser = System.Web.HttpUtility.UrlDecode(Request.Cookies["qyUser"]["name"]);
                 //获得意向开始时间
                 string s_willTime = "select * from WillJob where id='" + SqlText(urlid) + "'";
                 DataTable dd_willtime = MyDataSet(s_willTime, "qzyx").Tables[0];
