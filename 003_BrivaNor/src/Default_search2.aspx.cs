@@ -60,7 +60,9 @@ namespace BrivaNor
                 {
                     foreach (string _id in saveJobPosition.Split(','))
                     {
-                        System.Data.DataRow drl = MyDataSet("select pid from JobTree where id in (" + _id + ")", "Jobtb").Tables[0].Rows[0];
+                        DataTable dtJob = MyDataSet("select pid from JobTree where id in (" + _id + ")", "Jobtb").Tables[0];
+                        if (dtJob.Rows.Count == 0) continue;
+                        System.Data.DataRow drl = dtJob.Rows[0];
 
                         if (drl[0].ToString() != "0") //选择当前节点
                         {
@@ -130,7 +132,9 @@ namespace BrivaNor
                 {
                     foreach (string _id in jobArea.Split(','))
                     {
-                        System.Data.DataRow drl = MyDataSet("select pid from FromTree where id in (" + _id + ")", "dqtb").Tables[0].Rows[0];
+                        DataTable dtArea = MyDataSet("select pid from FromTree where id in (" + _id + ")", "dqtb").Tables[0];
+                        if (dtArea.Rows.Count == 0) continue;
+                        System.Data.DataRow drl = dtArea.Rows[0];
 
                         if (drl[0].ToString() != "0") //选择当前节点
                         {
@@ -309,11 +313,11 @@ namespace BrivaNor
                 else
                 {
                     LinkPrev.Enabled = true;
-                    LinkPrev.NavigateUrl = "?ToPage=" + (CurrentPages - 1) + "&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + ser5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
+                    LinkPrev.NavigateUrl = "?ToPage=" + (CurrentPages - 1) + "&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
                     Linkhead.Enabled = true;
-                    Linkhead.NavigateUrl = "?ToPage=1&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + ser5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
+                    Linkhead.NavigateUrl = "?ToPage=1&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
 
-                    sqlSourceTable = "select top " + PageSize + " t1.* from invite_info t1 inner join Company_Basemeans t2 on (t1.qyname = t2.pname) where " + funtion_sql + s3type_sql + s4type_sql1 + s5type_sql + s6type_sql + s7type_sql + s8type_sql + d + " t1.id not in (select top " + PageSize * (CurrentPages - 1) + " id from invite_info " + gdquery + funtion_sql + s3type_sql + s4type_sql1 + s5type_sql + s6type_sql + s7type_sql + s8type_sql + " order by t1.id desc) order by t1.id desc";
+                    sqlSourceTable = "select top " + PageSize + " t1.* from invite_info t1 inner join Company_Basemeans t2 on (t1.qyname = t2.pname)" + gdquery + funtion_sql + s3type_sql + s4type_sql1 + s5type_sql + s6type_sql + s7type_sql + s8type_sql + (gdquery == "" ? " where " : d) + " t1.id not in (select top " + PageSize * (CurrentPages - 1) + " t1.id from invite_info t1 inner join Company_Basemeans t2 on (t1.qyname = t2.pname)" + gdquery + funtion_sql + s3type_sql + s4type_sql1 + s5type_sql + s6type_sql + s7type_sql + s8type_sql + " order by t2.famous desc, t1.id desc) order by t2.famous desc, t1.id desc";
                 }
                 if (CurrentPages >= TotalPages)
                 {
@@ -324,9 +328,9 @@ namespace BrivaNor
                 else
                 {
                     LinkFoot.Enabled = true;
-                    LinkFoot.NavigateUrl = "?ToPage=" + TotalPages + "&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + ser5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
+                    LinkFoot.NavigateUrl = "?ToPage=" + TotalPages + "&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
                     LinkNext.Enabled = true;
-                    LinkNext.NavigateUrl = "?ToPage=" + (CurrentPages + 1) + "&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + ser5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
+                    LinkNext.NavigateUrl = "?ToPage=" + (CurrentPages + 1) + "&s2=" + saveJobPosition + "&s3=" + s3.ToString() + "&s4=" + jobArea + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gzyears;
                 }
                         
                 TotalPage.Text = System.Convert.ToString(TotalPages);
