@@ -288,9 +288,9 @@ namespace BrivaNor
             else
             {
                 LinkPrev.Enabled = true;
-                LinkPrev.NavigateUrl = "?ToPage=" + (CurrentPage1 - 1) + "&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + ser5 + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
+                LinkPrev.NavigateUrl = "?ToPage=" + (CurrentPage1 - 1) + "&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
                 Linkhead.Enabled = true;
-                Linkhead.NavigateUrl = "?ToPage=1&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + ser5 + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
+                Linkhead.NavigateUrl = "?ToPage=1&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
             }
             if (CurrentPage1 >= intPageCount)
             {
@@ -301,9 +301,9 @@ namespace BrivaNor
             else
             {
                 LinkFoot.Enabled = true;
-                LinkFoot.NavigateUrl = "?ToPage=" + intPageCount + "&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + ser5 + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
+                LinkFoot.NavigateUrl = "?ToPage=" + intPageCount + "&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
                 LinkNext.Enabled = true;
-                LinkNext.NavigateUrl = "?ToPage=" + (CurrentPage1 + 1) + "&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + ser5 + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
+                LinkNext.NavigateUrl = "?ToPage=" + (CurrentPage1 + 1) + "&s2=" + ser4 + "&s3=" + tody + "&s4=" + ser + "&s5=" + Server.UrlEncode(ser5) + "&gztype=" + q("gztype") + "&zwmoney=" + q("zwmoney") + "&xl=" + q("xl");
             }
             TotalPage.Text = System.Convert.ToString(intPageCount);
             CurrentPage.Text = System.Convert.ToString(CurrentPage1);
