@@ -473,7 +473,7 @@ namespace BrivaNor
 
         private void BindFriendLinks()
         {
-            if (_hostname != "www")
+            if (_hostname != "www" && !string.IsNullOrEmpty(fzclass))
                 _csql = " and HostClass in (" + fzclass + ")";
             else
                 _csql = " ";
