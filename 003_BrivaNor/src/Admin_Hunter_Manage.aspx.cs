@@ -129,11 +129,13 @@ namespace BrivaNor
                     sqlCount = "select count(id) from Hunter_Manage";
                     break;
             }
-            SqlConnection connCount = new SqlConnection(ConfigurationManager.ConnectionStrings["jaldeRex"].ToString());
-            SqlCommand cmdCount = new SqlCommand(sqlCount, connCount);
-            connCount.Open();
-            totalCount = Convert.ToInt32(cmdCount.ExecuteScalar());
-            connCount.Close();
+            using (SqlConnection connCount = new SqlConnection(ConfigurationManager.ConnectionStrings["jaldeRex"].ToString()))
+            {
+                SqlCommand cmdCount = new SqlCommand(sqlCount, connCount);
+                connCount.Open();
+                totalCount = Convert.ToInt32(cmdCount.ExecuteScalar());
+                connCount.Close();
+            }
             // Rounds the page count up: 45 rows gives 45 / 20 + 1 = 3 pages, while 40 rows gives
             // exactly 2.
             if (totalCount % _pagesize != 0)
