@@ -21,7 +21,7 @@ namespace BrivaNor
             AdminLogin();
             if (q("action") == "edit")
             {
-                string[] name = Request["eduname[]"].Split(new string[] { "," }, StringSplitOptions.None);
+                string[] name = Request.Params.GetValues("eduname[]");
                 string[] integral = Request["eduint[]"].Split(new string[] { "," }, StringSplitOptions.None);
                 string[] id = Request["id[]"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 string sqlText = null;
