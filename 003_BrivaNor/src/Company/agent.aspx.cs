@@ -18,7 +18,7 @@ namespace BrivaNor.Company
             AdminLogin();
             if (q("action") == "edit")
             {
-                 string[] eduname = Request["eduname[]"].Split(new string[] { "," }, StringSplitOptions.None);
+                 string[] eduname = Request.Params.GetValues("eduname[]");
                  string[] buy = Request["buy[]"].Split(new string[] { "," }, StringSplitOptions.None);
                  string[] getPOINT = Request["get_fj[]"].Split(new string[] { "," }, StringSplitOptions.None);
                  string[] getPOINT2 = Request["get_fjover[]"].Split(new string[] { "," }, StringSplitOptions.None);
