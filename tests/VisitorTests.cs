@@ -59,6 +59,8 @@ public class VisitorTests
         // opened bare, the old lists open: every job, the resume list with its count
         Assert.Contains("职位plain" + tag, b.Get("Default_search2.aspx").Html);
         Assert.Matches(@"共\s*<span id=""LbRecord"">\d+</span>\s*条", b.Get("Default_search.aspx").Html);
+        // a job type or area no longer in the tree (an old bookmark) finds nothing
+        foreach (var old in new[] { "Default_search.aspx", "Default_search2.aspx" }) Assert.Contains(@"<span id=""LbRecord"">0</span>", b.Get(old + "?s2=99999&s4=99999").Html);
         // the home page's 搜索职位 box searches jobs
         var box = b.Get("").Doc.QuerySelector("form#search");
         Page Search(string key) => b.Get(box.GetAttribute("action") + "?" + box.QuerySelector("input[type=text]").GetAttribute("name") + "=" + key);
@@ -78,9 +80,13 @@ public class VisitorTests
             ["DDL_JobType$hd_Value"] = "1", ["t_PersonNum"] = "2", ["t_AgeMin"] = "20", ["t_AgeMax"] = "40", ["DDL_Edu$hd_Value"] = "1", ["DDL_Exp$hd_Value"] = "1",
             ["DDL_WorkCity$hd_Value"] = "1", ["DDL_SalaryType$hd_Value"] = "1", ["t_Other"] = "负责账务" }, "btn_save");
         Assert.Contains("会计" + tag, Follow(b, Follow(b, Search("会计" + tag), "cp" + tag), "搜索该公司的全部职位").Html);
+        for (int i = 0; i < 6; i++) CompanyWithPosts(tag + i);
         var list = b.Get("Default_search2.aspx?s5=" + tag);
         Assert.Contains("职位urgent" + tag, list.Html);
         Assert.Contains("职位plain" + tag, list.Html);
+        // its next page lists the rest (the posting company, not a recommended one, comes last): the pages hold every job counted
+        var next = b.Get(new Uri(list.Url, list.Doc.GetElementById("LinkNext").GetAttribute("href")).ToString());
+        Assert.Equal(list.Doc.GetElementById("LbRecord").TextContent, list.Doc.QuerySelectorAll("a[href^='/companyhome/post']").Concat(next.Doc.QuerySelectorAll("a[href^='/companyhome/post']")).Select(a => a.GetAttribute("href")).Distinct().Count().ToString());
         // the search button sends the form's keyword back as s5
         found = b.Post(list, new Dictionary<string, string> { ["keyword"] = "plain" + tag, ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
         Assert.Contains("职位plain" + tag, found.Html);
