@@ -16,11 +16,11 @@ namespace BrivaNor
         public string urlid = "";
         public string url_nameid = "";
         public string _ShoworDisable = "";
-        public static string s_username = "";
-        public static string nameid = "";
-        public static string s_userJob ="";
-        public static string s_qyUser = "";
-        public static string willtime = "";
+        public string s_username = "";
+        public string nameid = "";
+        public string s_userJob ="";
+        public string s_qyUser = "";
+        public string willtime = "";
         public string s_style = "";
 
         public string _dayorAn = "";
