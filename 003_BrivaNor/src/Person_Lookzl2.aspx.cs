@@ -14,7 +14,7 @@ namespace BrivaNor
         public string urlid,url_nameid;
         public string _ShoworDisable;//是否屏蔽简历
         public string ppur;
-        public static string s_username, nameid, s_userJob, s_qyUser, willtime;//qyUser:单位用户
+        public string s_username, nameid, s_userJob, s_qyUser, willtime;//qyUser:单位用户
         /// <summary>
         /// 页面皮肤样式
         /// </summary>
