@@ -27,7 +27,7 @@
         <uc:ascx_PageFooter ID="Footer" runat="server" />
     </form>
     <div>
-    <%= urlid %>
+    <%= Server.HtmlEncode(urlid) %>
     <%= url_nameid %>
     <%= _ShoworDisable %>
     <%= s_username %>
