@@ -88,7 +88,7 @@ namespace BrivaNor
 
                 if (s_img != "nohead.jpg")
                 {
-                    if (s_status == "普通")
+                    if (s_status != "【申请中】")
                     {
                         MysqlExecute("update Person_Basemeans set status='【申请中】' where pname='" + SqlText(sSession) + "'");
                     }
