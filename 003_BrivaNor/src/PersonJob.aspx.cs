@@ -38,6 +38,7 @@ namespace BrivaNor
                         fzName = hhdr["Host_CnName"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) host = "www";
 
             //公司推荐
             if (host == "www")
