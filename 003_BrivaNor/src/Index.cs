@@ -47,6 +47,7 @@ namespace BrivaNor
                     }
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) cstring = "www";
 
             //模板样式调用
             s_style = UI.default_style;
