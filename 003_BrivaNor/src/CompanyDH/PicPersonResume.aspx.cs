@@ -39,6 +39,7 @@ namespace BrivaNor.CompanyDH {
                 }
                 hostRead.Close();
             }
+            if (string.IsNullOrEmpty(fzclass)) host = "www";
             int PageSize = 12;
             int Pagenumber = Convert.ToInt32(Request.QueryString["Page"]);
             int RecordCount, PageCount;
