@@ -61,6 +61,7 @@ namespace BrivaNor.CompanyDH
                 }
                 hostreader.Close();
             }
+            if (string.IsNullOrEmpty(fzclass)) host = "www";
             #endregion
             int pageSize = 12;
             int pageNow = Convert.ToInt32(Request.QueryString["Page"]);
