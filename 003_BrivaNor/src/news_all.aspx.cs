@@ -50,6 +50,7 @@ namespace BrivaNor
                     fz_de = rd["Host_De"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) quest = "www";
             if (!IsPostBack)
             {
                 BindFreeViewhs("select * from Article_Class", TreeView1);
