@@ -36,6 +36,7 @@ namespace BrivaNor
                     fz_de = hhdr["Host_De"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) fz_host = "www";
             BindFreeViewhs("select * from Article_Class", TreeView1);
             //page
             int pageindex = Convert.ToInt32(Request.QueryString["Page"]);
