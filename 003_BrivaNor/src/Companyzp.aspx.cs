@@ -41,6 +41,7 @@ namespace BrivaNor
                         fzName = hhdr["Host_CnName"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) hostV = "www";
 
 			s_style=UI.default_style;
 
