@@ -42,6 +42,7 @@ namespace BrivaNor.Video
                     fz_de = drhost["Host_De"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) MainDomain = "www";
 
             #region 今日推荐求职者
             string QuerytjzwtbSql;
