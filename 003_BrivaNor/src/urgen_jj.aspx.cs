@@ -25,6 +25,7 @@ namespace BrivaNor
                     fz_de = hhdr["Host_De"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) fz_host = "www";
             ////查询职位
             string queryStr = null;
             if (Application["isPastShow"].ToString() == "不显示")
