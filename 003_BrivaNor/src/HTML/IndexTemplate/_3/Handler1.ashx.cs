@@ -254,9 +254,8 @@ namespace BrivaNor.HTML.IndexTemplate._3
             if (c1.q("action") == "newJob")
             {
                 // Same query and mapping as jinji but without the urgent filter, so urgent posts
-                // can appear in both lists. With no ORDER BY, the 12 rows are not guaranteed to be
-                // the newest.
-                DataTable dt = BrivaNor.Code.DbHelper.ExecuteTable(CommandType.Text, "SELECT TOP 12 bztx, f.Name as diqu, ii.uptime, c.pname,c.qyname, ii.id as iiid, ii.zpzw, c.qyimg, e.name as gzyear, s.name as Money, edu.name as xueli  FROM [Company_Basemeans] c join invite_info ii on (c.pname=ii.qyname)  join ExperienceType e on (e.ID = ii.ExperienceID)  join SalaryType s on ii.SalaryTypeID=s.id join EducationType edu on (edu.id=ii.EducationTypeID) join FromTree f on (f.id=ii.zpfromid)  where IsPast=1", null);
+                // can appear in both lists; the 12 newest by update time.
+                DataTable dt = BrivaNor.Code.DbHelper.ExecuteTable(CommandType.Text, "SELECT TOP 12 bztx, f.Name as diqu, ii.uptime, c.pname,c.qyname, ii.id as iiid, ii.zpzw, c.qyimg, e.name as gzyear, s.name as Money, edu.name as xueli  FROM [Company_Basemeans] c join invite_info ii on (c.pname=ii.qyname)  join ExperienceType e on (e.ID = ii.ExperienceID)  join SalaryType s on ii.SalaryTypeID=s.id join EducationType edu on (edu.id=ii.EducationTypeID) join FromTree f on (f.id=ii.zpfromid)  where IsPast=1 order by ii.uptime desc", null);
                 var jd = new LitJson.JsonData();
 
                 foreach (DataRow dr in dt.Rows)
