@@ -239,7 +239,7 @@ namespace BrivaNor.HTML.IndexTemplate._4
                     " join SalaryType s on ii.SalaryTypeID=s.id " +
                     " join EducationType edu on (edu.id=ii.EducationTypeID) " +
                     " join FromTree f on (f.id=ii.zpfromid) " +
-                    " where IsPast=1"
+                    " where IsPast=1 order by ii.uptime desc"
                     );
                 LitJson.JsonData all = new LitJson.JsonData();
                 foreach (DataRow dr in dt.Rows)
