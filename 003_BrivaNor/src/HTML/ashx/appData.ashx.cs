@@ -25,6 +25,7 @@ namespace BrivaNor.HTML.ashx {
     /// </summary>
     public class appData : IHttpHandler {
         Class1 c1 = new Class1();
+        private static readonly object TreeFileLock = new object();
         public void ProcessRequest(HttpContext context) {
             //获取APP版本信息的json
             context.Response.ContentType = "text/plain";
@@ -126,7 +127,8 @@ namespace BrivaNor.HTML.ashx {
             if (c1.q("action") == "appindex") {
                 int totalPage = 0;
                 int totalItems = 0;
-                int pageNumber = int.Parse(c1.q("page"));
+                int pageNumber;
+                if (!int.TryParse(c1.q("page"), out pageNumber)) { pageNumber = 1; }
                 int pageSize = 10;
                 PostSearchKey searchModel = new PostSearchKey();
                 searchModel = Posts.AutoFillPostSearchKey();
@@ -409,6 +411,7 @@ namespace BrivaNor.HTML.ashx {
 
                 #region 建立tree
                 string filePath = context.Server.MapPath("~/html/ashx/" + c1.q("action") + ".txt");
+                lock (TreeFileLock) {
                 //如果文件存在，就读取
                 if (System.IO.File.Exists(filePath)) {
                     StreamReader sr = new StreamReader(filePath);
@@ -454,6 +457,7 @@ namespace BrivaNor.HTML.ashx {
                     sw.Close();
                     HttpContext.Current.Response.Write(json1.ToJson());
                     HttpContext.Current.Response.End();
+                }
                 }
                 #endregion
             }
