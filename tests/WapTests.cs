@@ -91,6 +91,9 @@ public class WapTests
         Assert.Contains("手机号码已经被注册过了", Post("HTML/ashx/saveData.ashx?action=reg", reg));
         Assert.Contains("好像有什么没填写哦", Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "x").Replace("\"fromTreeID\":2", "\"fromTreeID\":\"a\"")));
         Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT count(*) FROM Person_Login WHERE username=@p0", phone + "x")));
+        // A save that fails (a birth year the database can't hold) leaves no account behind: the corrected form registers.
+        Assert.Contains("好像有什么没填写哦", Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "y").Replace("1990-01-02", "0990-01-02")));
+        Assert.Contains("\"code\":0", Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "y")));
 
         var app = new Browser(site);
         Assert.Contains("\"pname\":\"" + phone + "\"", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"" + phone + "\"}"));
