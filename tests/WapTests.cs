@@ -94,6 +94,11 @@ public class WapTests
         // A save that fails (a birth year the database can't hold) leaves no account behind: the corrected form registers.
         Assert.Contains("好像有什么没填写哦", Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "y").Replace("1990-01-02", "0990-01-02")));
         Assert.Contains("\"code\":0", Post("HTML/ashx/saveData.ashx?action=reg", reg.Replace(phone, phone + "y")));
+        // Two companies each save the resume; the same company saving it again is told so.
+        string fav = "{\"willjobID\":" + site.Sql("SELECT id FROM WillJob WHERE PName=@p0", phone) + ",\"pname\":\"" + phone + "\",\"qyname\":\"";
+        Assert.Contains("收藏成功", Post("HTML/ashx/qyData.ashx?action=qyshoucang", fav + tag + "\"}"));
+        Assert.Contains("收藏成功", Post("HTML/ashx/qyData.ashx?action=qyshoucang", fav + tag + "b\"}"));
+        Assert.Contains("已经收藏过了", Post("HTML/ashx/qyData.ashx?action=qyshoucang", fav + tag + "\"}"));
 
         var app = new Browser(site);
         Assert.Contains("\"pname\":\"" + phone + "\"", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"" + phone + "\"}"));
