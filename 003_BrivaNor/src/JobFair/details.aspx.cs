@@ -65,6 +65,11 @@ namespace BrivaNor.JobFair
         {
             Code.JobFair_Class jf = new Code.JobFair_Class();
             jf.GetModel(Convert.ToInt32(Request.QueryString["id"]));
+            if (jf.id == 0)
+            {
+                BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows("招聘会不存在！", "/JobFair");
+                return;
+            }
 
             int jfid = jf.id;
             string jftitle = jf.title == null ? null : jf.title.Replace("'", "''");
