@@ -62,7 +62,8 @@ namespace BrivaNor.JobFair
         {
             int jobfairid = Convert.ToInt32(Request.QueryString["jid"]);
             int pageSize = 20;
-            int pageIndex = int.Parse(string.IsNullOrEmpty(Request.QueryString["Page"]) ? "1" : Request.QueryString["Page"]);
+            int pageIndex;
+            if (!int.TryParse(Request.QueryString["Page"], out pageIndex)) pageIndex = 1;
             int totalCount = 0;
             int pageCount = 0;
             System.Data.DataTable dt = BrivaNor.BLL.JobFari.JobFari.ListCompany4Show(jobfairid, pageIndex, pageSize, out totalCount, out pageCount);
