@@ -18,7 +18,7 @@ namespace BrivaNor.JobFair
                 try
                 {
                     jf.GetModel(Convert.ToInt32(Request.QueryString["jid"]));
-                    if (jf == null)
+                    if (jf == null || jf.title == null)
                     {
                         BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows("招聘会不存在！", "/JobFair");
                     }
