@@ -121,7 +121,7 @@ namespace BrivaNor.News
             DataTable drup = MyDataSet("select top 1 [id],[title] from [Article_Content] where id < '" + art_ID.ToString() + "' order by id desc", "upNews").Tables[0];
             if (drup.Rows.Count > 0)
             {
-                upNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drup.Rows[0]["id"].ToString(), drup.Rows[0]["title"].ToString());
+                upNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drup.Rows[0]["id"].ToString(), HttpUtility.HtmlEncode(drup.Rows[0]["title"].ToString()));
             }
             else
             {
@@ -130,7 +130,7 @@ namespace BrivaNor.News
             DataTable drnext = MyDataSet("select top 1 [id],[title] from [Article_Content] where id > '" + art_ID.ToString() + "' order by id asc", "nextNews").Tables[0];
             if (drnext.Rows.Count > 0)
             {
-                NextNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drnext.Rows[0]["id"].ToString(), drnext.Rows[0]["title"].ToString());
+                NextNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drnext.Rows[0]["id"].ToString(), HttpUtility.HtmlEncode(drnext.Rows[0]["title"].ToString()));
             }
             else
             {
