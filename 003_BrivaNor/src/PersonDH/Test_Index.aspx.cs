@@ -100,7 +100,7 @@ namespace BrivaNor.PersonDH
             string gztype = Request.Form["gztype_select"];
             string zwmoney = Request.Form["zw_select"];
             string gz = Request.Form["gz_select"];
-            Response.Redirect("../Default_search2.aspx?s2=" + s2 + "&s3=" + s3 + "&s4=" + s4 + "&s5=" + s5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gz + "");
+            Response.Redirect("../Default_search2.aspx?s2=" + HttpUtility.UrlEncode(s2) + "&s3=" + HttpUtility.UrlEncode(s3) + "&s4=" + HttpUtility.UrlEncode(s4) + "&s5=" + HttpUtility.UrlEncode(s5) + "&gztype=" + HttpUtility.UrlEncode(gztype) + "&zwmoney=" + HttpUtility.UrlEncode(zwmoney) + "&gz=" + HttpUtility.UrlEncode(gz) + "");
         }
     }
 }
