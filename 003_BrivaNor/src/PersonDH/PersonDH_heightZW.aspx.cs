@@ -103,7 +103,7 @@ namespace BrivaNor.PersonDH
             string zw_select = Request.Form["zw_select"];
             string gz_select = Request.Form["gz_select"];
 
-            Response.Redirect("../Default_search2.aspx?s2=" + gjz1 + "&s3=" + gjz2 + "&s4=" + area + "&s5=" + keyword + "&gztype=" + gztype_select + "&zwmoney=" + zw_select + "&gz=" + gz_select);
+            Response.Redirect("../Default_search2.aspx?s2=" + HttpUtility.UrlEncode(gjz1) + "&s3=" + HttpUtility.UrlEncode(gjz2) + "&s4=" + HttpUtility.UrlEncode(area) + "&s5=" + HttpUtility.UrlEncode(keyword) + "&gztype=" + HttpUtility.UrlEncode(gztype_select) + "&zwmoney=" + HttpUtility.UrlEncode(zw_select) + "&gz=" + HttpUtility.UrlEncode(gz_select));
         }
     }
 }
