@@ -48,9 +48,8 @@ namespace BrivaNor.PersonDH.UC
             int? nullable_pagesize = UrlParam.GetCanNullParam_Int("pagesize", Request, Server);
 
             #region 默认值
-            // Only a missing pagesize is defaulted, to 30; a supplied value is passed on
-            // unchanged. A missing page, or one below 1, becomes 1.
-            if (!nullable_pagesize.HasValue)
+            // A missing pagesize, or one below 1, becomes 30. A missing page, or one below 1, becomes 1.
+            if (!nullable_pagesize.HasValue || nullable_pagesize.Value < 1)
             {
                 nullable_pagesize = 30;
             }
@@ -67,9 +66,9 @@ namespace BrivaNor.PersonDH.UC
             searchkey.ListType = this.ListType;
             List<PostListItemRich> lt_items = Posts.List4Show_Rich(searchkey, nullable_page.Value, nullable_pagesize.Value, ref num_total, ref num_maxpage);
 
-            // A page past the end comes back empty while the total is still above 1. In that case
+            // A page past the end comes back empty while records exist. In that case
             // the query runs once more with a recomputed page number.
-            if (lt_items.Count == 0 && num_total > 1)
+            if (lt_items.Count == 0 && num_total > 0)
             {
                 nullable_page = num_total / nullable_pagesize.Value;
                 if (nullable_page * nullable_pagesize < num_total)
