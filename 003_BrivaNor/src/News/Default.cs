@@ -40,8 +40,11 @@ namespace BrivaNor.News
 
                 //顶部新闻
                 List<MinList> topnews = BrivaNor.BLL.News.News.PopList(10);
-                link_top1.NavigateUrl = "/news/news.aspx?id=" + topnews.First().ID.ToString();
-                link_top1.Text = topnews.First().Title;
+                if (topnews.Any())
+                {
+                    link_top1.NavigateUrl = "/news/news.aspx?id=" + topnews.First().ID.ToString();
+                    link_top1.Text = topnews.First().Title;
+                }
                 rp_news_top_2_5.DataSource = topnews.Skip(1).Take(4);
                 rp_news_top_2_5.DataBind();
                 rp_news_top_6_9.DataSource = topnews.Skip(5).Take(5);
