@@ -49,7 +49,7 @@ namespace BrivaNor.News
 
                 List<MinList> datas = BrivaNor.BLL.News.News.List(sk, Page.Value, PageLimit, ref RecordNum, ref PageNum);
 
-                if (datas.Count == 0 && RecordNum > 1) //有数据，却找不到，则进行跳转
+                if (datas.Count == 0 && RecordNum > 0) //有数据，却找不到，则进行跳转
                 {
                     //首先跳转到最后一页
                     Page = RecordNum / PageLimit;
