@@ -81,7 +81,8 @@ namespace BrivaNor.JobFair
         {
             int jid = Convert.ToInt32(Request.QueryString["jid"]);
             int pageSize = 20;
-            int pageIndex = int.Parse(string.IsNullOrEmpty(Request.QueryString["Page"]) ? "1" : Request.QueryString["Page"]);
+            int pageIndex;
+            if (!int.TryParse(Request.QueryString["Page"], out pageIndex)) pageIndex = 1;
             int RecordCount = 0;
             int pageCount = 0;
 
