@@ -46,7 +46,8 @@ namespace BrivaNor.JobFair
                 
 
                 int pageSize = 10;
-                int pageIndex = int.Parse(string.IsNullOrEmpty(Request.QueryString["Page"]) ? "1" : Request.QueryString["Page"]);
+                int pageIndex;
+                if (!int.TryParse(Request.QueryString["Page"], out pageIndex)) pageIndex = 1;
                 int RecordCount = 0;
                 int pageCount = 0;
 
