@@ -44,7 +44,8 @@ namespace BrivaNor.JobFair
                     link_news.NavigateUrl = "#";
                 }
                 int PageSize = 10;
-                int CurrentPage =  int.Parse(string.IsNullOrEmpty(Request.QueryString["Page"])?"1":Request.QueryString["Page"]);
+                int CurrentPage;
+                if (!int.TryParse(Request.QueryString["Page"], out CurrentPage)) CurrentPage = 1;
                 int totalCount = 0;
                 int totalPages = 0;
                 //招聘会列表
