@@ -45,8 +45,9 @@ public class VisitorTests
     {
         var b = new Browser(site);
         CompanyWithPosts(tag);
-        // a page past the end is asked again with a page that holds rows; a page below 1 is page 1
-        Assert.Contains("职位plain" + tag, b.Get("PersonDH/Latest.aspx?pagesize=1&page=9&key=" + tag).Html);
+        // a page past the end is asked again with the last page, also when one row matches; a page below 1 is page 1
+        Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Latest.aspx?pagesize=1&page=9&key=" + tag).Html);
+        Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Urgent.aspx?page=2&key=" + tag).Html);
         Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Latest.aspx?page=-3&key=" + tag).Html);
         Assert.Contains("暂无职位", b.Get("PersonDH/Latest.aspx?key=none" + tag).Html);
     }
