@@ -238,6 +238,8 @@ public class VisitorTests
     public void V09_UnknownFair()
     {
         Assert.Equal("招聘会不存在！", new Browser(site).Get("JobFair/details.aspx?id=x").Alert);
+        Assert.Equal("招聘会不存在！", new Browser(site).Get("JobFair/details.aspx?id=99999999").Alert);
+        Assert.Equal("招聘会不存在！", new Browser(site).Get("JobFair/companys.aspx?jid=99999999").Alert);
     }
 
     [Fact]
