@@ -299,6 +299,7 @@ public class VisitorTests
         string link = Regex.Match(posts.Html, @"/hunter/post.aspx\?id=\d+(?="">总监" + tag + ")").Value;
         Assert.Contains("薪资 1500以下", b.Get(link.TrimStart('/')).Html);
         Assert.Contains("<h1>总监" + tag, b.Get(link.TrimStart('/')).Html);
+        Assert.Contains("总监" + tag, b.Get("Hunter/Posts.aspx?key=总监" + tag + "&page=2").Html); // one match, a page past the end
         var resumes = b.Get("Hunter/Resumes.aspx");
         Assert.Matches("猎才" + tag + " .* 1500以下", resumes.Html);
         string resume = Regex.Match(resumes.Html, @"/hunter/resume.aspx\?id=\d+(?="">[^<]*</a> 猎才" + tag + ")").Value;
