@@ -21,9 +21,11 @@ namespace BrivaNor.Person
                 SqlDataReader dr = MyDataReader("select pname from Person_Basemeans where pname = '" + SqlText(sessname) + "'");
                 if (!dr.Read())
                 {
+                    dr.Close();
                     JsWindows("数据未填写完整，不能使用该功能。", "Default.aspx");
                     return;
                 }
+                dr.Close();
                 if (Request.Form["action"] == "sendFlv") //关键要加flv后缀名
                 {
                     //FMS Url
