@@ -241,9 +241,9 @@ namespace BrivaNor.Person.Profile
                     // The extension keeps its dot and is taken from the last one, so photo.v2.jpg
                     // gives .jpg.
                     string fileExtension = fileName.Substring(fileName.LastIndexOf("."));
-                    // The name is sfz1_ plus the time to the second, so it reads as sfz1_, then 14
-                    // digits, then for example .jpg.
-                    idCode1 = "sfz1_" + DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
+                    // The name is sfz1_ plus the time to the second and a random suffix, so it reads
+                    // as sfz1_, then 14 digits, an underscore and 32 hex digits, then for example .jpg.
+                    idCode1 = "sfz1_" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + fileExtension;
                     file.SaveAs(savefileName + idCode1);
                 }
                 System.Web.HttpPostedFile file2 = this.idCode_UpLoad_2.PostedFile;
@@ -253,7 +253,7 @@ namespace BrivaNor.Person.Profile
                     string fileExtension = fileName.Substring(fileName.LastIndexOf("."));
                     // Same scheme as the first side with prefix sfz2_, so both sides uploaded in
                     // one second still get different names.
-                    idCode2 = "sfz2_" + DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
+                    idCode2 = "sfz2_" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + fileExtension;
                     file2.SaveAs(savefileName + idCode2);
                 }
 
@@ -264,8 +264,8 @@ namespace BrivaNor.Person.Profile
                     string fileName = file3.FileName;
                     string fileExtension = fileName.Substring(fileName.LastIndexOf("."));
                     // The letters x and l are not DateTime format specifiers and pass through
-                    // literally, so the name becomes xl_ plus 14 digits plus the extension.
-                    eduPic = DateTime.Now.ToString("xl_yyyyMMddHHmmss") + fileExtension;
+                    // literally, so the name becomes xl_ plus 14 digits, a random suffix and the extension.
+                    eduPic = DateTime.Now.ToString("xl_yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + fileExtension;
                     file3.SaveAs(savefileName + eduPic);
                 }
 
@@ -292,7 +292,13 @@ namespace BrivaNor.Person.Profile
                 Person_BasemeansModel.School = t_School;
                 Person_BasemeansModel.ShenGao = t_ShenGao;
                 Person_BasemeansModel.XianJuDi = t_XianJuDi;
-                //保存身份证图片路径
+                //保存身份证图片路径，只传了一面时另一面沿用原图
+                string[] oldIdPic = (Person_BasemeansModel.IDCode_Pic ?? "").Split(',');
+                if ((idCode1 == null) != (idCode2 == null) && oldIdPic.Length > 1)
+                {
+                    idCode1 = idCode1 ?? oldIdPic[0];
+                    idCode2 = idCode2 ?? oldIdPic[1];
+                }
                 if (idCode1 != null && idCode2 != null)
                 {
                     Person_BasemeansModel.IDCode_Pic = idCode1 + "," + idCode2;
