@@ -113,8 +113,12 @@ public class PersonTests
         string mobile = Mobile();
         var b = new Browser(site);
         Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
+        string code = SmsCode(mobile);
         Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", "x" + SmsCode(mobile))));
         Register(mobile);
+        // Taken meanwhile in another browser: this one's code still checks, but the account is not made twice.
+        Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", code)));
+        Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=phoneReg", ("username", mobile), ("pwd", "abc123")));
         Assert.Contains("\"code\":-1", Ajax(new Browser(site), "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
     }
 
