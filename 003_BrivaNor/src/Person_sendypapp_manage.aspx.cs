@@ -31,7 +31,7 @@ namespace BrivaNor
                     int zzid;
                     if (int.TryParse(q("id"), out zzid))
                     {
-                        MysqlExecute("delete from [Person_YPmanage] where id=" + zzid);
+                        MysqlExecute("delete from [Person_YPmanage] where id=" + zzid + " and PersonSessName='" + SqlEscape(sSession) + "'");
                     }
                     Response.Redirect("sendypapp_manage.aspx");
                 }
@@ -85,7 +85,7 @@ namespace BrivaNor
             {
                 ids[i] = int.Parse(ids[i].Trim()).ToString();
             }
-            MysqlExecute("update Person_YPmanage set PersonMsg='" + MyFormatstr(qXueyuan) + "' where id in (" + string.Join(",", ids) + ")");
+            MysqlExecute("update Person_YPmanage set PersonMsg='" + MyFormatstr(qXueyuan) + "' where id in (" + string.Join(",", ids) + ") and PersonSessName='" + SqlEscape(Server.UrlDecode(Request.Cookies["User"]["name"])) + "'");
             JsWindows("发送拒绝通知完成");
         }
     }
