@@ -84,7 +84,7 @@ namespace BrivaNor
                 int statid;
                 if (int.TryParse(q("id"), out statid))
                 {
-                    MysqlExecute("delete from [Person_YPmanage] where id=" + statid);
+                    MysqlExecute("delete from [Person_YPmanage] where id=" + statid + " and PersonSessName='" + SqlText(sessname) + "'");
                 }
                 Response.Redirect("sendypapp2_manage.aspx");
             }
