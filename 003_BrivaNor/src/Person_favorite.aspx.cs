@@ -102,7 +102,7 @@ namespace BrivaNor
                 String id = q("id");
                 int delId;
                 int.TryParse(id, out delId);
-                MysqlExecute("delete from [Person_YPmanage] where id=" + delId + "");
+                MysqlExecute("delete from [Person_YPmanage] where id=" + delId + " and PersonSessName='" + SqlSessName + "'");
                 Response.Redirect("favorite.aspx");
             }
         }
