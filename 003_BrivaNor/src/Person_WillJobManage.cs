@@ -33,7 +33,7 @@ namespace BrivaNor
                 {
                     string del_id;
                     del_id = this.q("id");
-                    MysqlExecute("delete from [WillJob] where id='" + EscapeSql(del_id) + "'");
+                    MysqlExecute("delete from [WillJob] where id='" + EscapeSql(del_id) + "' and pname='" + EscapeSql(s_User) + "'");
                     Response.Redirect("WillJobManage.aspx");
                 }
 
