@@ -85,7 +85,7 @@ namespace BrivaNor
                 this.DropDownList2.DataBind();
 
                 string str2 = "select * from [Person_Basemeans] where pname='" + SqlStr(s_User) + "'";//查询个人基本信息资料内容。
-                SqlDataReader sdr = MyDataReader(str2);
+                using (SqlDataReader sdr = MyDataReader(str2))
                 if (sdr.Read())
                 {
                     TextBox1.Text = sdr[2].ToString();
@@ -181,7 +181,7 @@ namespace BrivaNor
             }
             else {
                 string str1 = "select [picture] from [Person_Basemeans] where pname='" + SqlStr(s_User) + "'";
-                SqlDataReader sdra = MyDataReader(str1);
+                using (SqlDataReader sdra = MyDataReader(str1))
                 if (sdra.Read())
                 {
                     newfilename = sdra[0].ToString();
