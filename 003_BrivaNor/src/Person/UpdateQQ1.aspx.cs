@@ -33,10 +33,11 @@ namespace BrivaNor.Person
             //向token_url发送  //https请求，QQ服务器返回token
            
 
-            WebClient webClient = new WebClient();
+            using (WebClient webClient = new WebClient())
+            {
             StreamReader MyReader = new StreamReader(webClient.OpenRead(token_url), System.Text.Encoding.Default);
-            string strHtml = MyReader.ReadToEnd();
-            MyReader.Close();
+            string strHtml;
+            using (MyReader) strHtml = MyReader.ReadToEnd();
 
             if (!strHtml.Contains("error"))
             {
@@ -47,8 +48,7 @@ namespace BrivaNor.Person
                 //向openid_url发送https请求，QQ服务器回返回openid
                 string openid_url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/me?access_token=" + strHtml;
                 MyReader = new StreamReader(webClient.OpenRead(openid_url), System.Text.Encoding.Default);
-                strHtml = MyReader.ReadToEnd();
-                MyReader.Close();
+                using (MyReader) strHtml = MyReader.ReadToEnd();
 
                 string src = "\"openid\":\"";
                 int strat = strHtml.LastIndexOf(src);  //QQ服务器返回的openid
@@ -64,6 +64,7 @@ namespace BrivaNor.Person
                 {
                     JsWindows("出现异常：" + ex.Message);
                 }
+            }
             }
         }
     }
