@@ -195,6 +195,13 @@ namespace BrivaNor.M.Company.Post
                 return false;
             }
 
+            try { Convert.ToInt32(t_AgeMax.Text.Trim()); Convert.ToInt32(t_AgeMin.Text.Trim()); Convert.ToInt32(t_PersonNum.Text.Trim()); }
+            catch (Exception)
+            {
+                BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(Page, "请正确填写年龄和招聘人数！");
+                return false;
+            }
+
             return true;
         }
     }
