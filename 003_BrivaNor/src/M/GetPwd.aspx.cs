@@ -100,15 +100,12 @@ public class GetPwd : Class1
 
                 case "企业用户":
                     rst = BrivaNor.BLL.Company.Account.ChangePassword(UsernameOfEmail(username, usertype), newpass);
-                    rst = true;
                     break;
                 case "院校用户":
                     rst = BrivaNor.BLL.School.Account.UpdatePassword(username, newpass);
-                    rst = true;
                     break;
                 case "个人用户":
                     rst = BrivaNor.BLL.Person.Account.ChangePassword(UsernameOfEmail(username, usertype), newpass);
-                    rst = true;
                     break;
             }
             if (rst)
