@@ -65,9 +65,13 @@ namespace BrivaNor.M.Company.Recruitment
                     Response.Redirect("~/M/Company/Recruitment/ApplyJob.aspx");
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception)
             {
-                Response.Redirect("~/M/Company/Recruitment/ApplyJob.aspx");
+                Js.JsWindows4Mobile(this, "拒绝面试失败，请检查后重试！");
             }
 
         }
