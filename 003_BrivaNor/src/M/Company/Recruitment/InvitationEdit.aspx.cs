@@ -66,9 +66,13 @@ namespace BrivaNor.M.Company.Recruitment
                     Response.Redirect("~/company/recruitment/invitation.aspx");
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception)
             {
-                Response.Redirect("~/company/recruitment/invitation.aspx");
+                Js.JsWindows4Mobile(this, "面试邀请发送失败，请检查后重试！");
             }
 
         }
