@@ -69,13 +69,18 @@ namespace BrivaNor.M.Company.Register
             }
             
             string msg = "";
+            var v = BLL.WeiXin.Login.Get(Request.QueryString["id"]);
+            if (v == null)
+            {
+                Response.Redirect("~/m/login.aspx");
+                return;
+            }
             if (BLL.Company.Account.Register(username, password, ref msg))
             {
                 string qylogo = t_yyzz_msg.Text.Trim();
                 BLL.Company.FileManage.MoveTempBusinessLicense2Live(qylogo);
                 BLL.Company.Company.UpdateDetails4Register(username, companyname, qylxr, qylxmobile, qylogo);
                 //授权登录
-                var v = BLL.WeiXin.Login.Get(Request.QueryString["id"]);
                 v.UserType = Model.User.Enums.UserType.Company;
                 v.UserPname = username;
                 BLL.WeiXin.Login.Update(v);
