@@ -84,6 +84,12 @@ namespace BrivaNor.M.Company.Register
             }
 
             string msg = "";
+            Weixin_Login_Model weixinModel = Login.Get(Request.QueryString["id"]);
+            if (weixinModel == null)
+            {
+                Response.Redirect("~/m/login.aspx");
+                return;
+            }
             if (BrivaNor.BLL.Company.Account.Register(name, pwd, ref msg))
             {
                 //注册成功
@@ -95,7 +101,6 @@ namespace BrivaNor.M.Company.Register
                 BLL.Company.Company.UpdateDetails4Register(name, qyname, qylxr, qylxmobile, yyzz_physicalPath);
 
                 //绑定微信用户ID
-                Weixin_Login_Model weixinModel = Login.Get(Request.QueryString["id"]);
                 weixinModel.UserType = UserType.Company;
                 weixinModel.UserPname = name;
                 Login.Update(weixinModel);
