@@ -2,7 +2,7 @@
 <%@ Register Src="~/M/PersonDH/UC/Job_List_Template2.ascx" TagPrefix="uc" TagName="Job_List_Template2" %>
 
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
-    <h1><%= company_name %></h1>
+    <h1><%= HttpUtility.HtmlEncode(company_name) %></h1>
     <asp:Repeater ID="rp_company_details" runat="server">
         <ItemTemplate>
             <div><%# Eval("TradeName") %> <%# Eval("CompanyTypeName") %> <%# Eval("CompanySizeTypeName") %> <%# Eval("qyfrom") %></div>
