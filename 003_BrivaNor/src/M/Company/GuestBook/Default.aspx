@@ -8,8 +8,8 @@
     <asp:Panel ID="Panel_data" runat="server">
     <asp:Repeater ID="rp_Data" runat="server">
         <ItemTemplate>
-            <div><%# Eval("PersonTrueName") %> <%# Eval("PostName") %> <%# Eval("AddTime", "{0:yyyy-MM-dd}") %>
-                <div>问：<%# Eval("NeiRong") %></div>
+            <div><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("PersonTrueName"))) %> <%# Eval("PostName") %> <%# Eval("AddTime", "{0:yyyy-MM-dd}") %>
+                <div>问：<%# HttpUtility.HtmlEncode(Convert.ToString(Eval("NeiRong"))) %></div>
                 <div>答：<%# Eval("HuiFu") %> <a href="/m/company/guestbook/reply.aspx?id=<%# Eval("ID") %>">回复</a></div></div>
         </ItemTemplate>
     </asp:Repeater>
