@@ -475,10 +475,15 @@ public class MobileTests
         values["DDL_SalaryType$hd_Value"] = "";
         values["t_PostName"] = "工程师" + tag;
         Assert.Equal("请选择月薪！", Message(b.Post(form, values, "btn_add")));
-        values["DDL_SalaryType$hd_Value"] = "1";
+        values["DDL_SalaryType$hd_Value"] = "1"; values["t_AgeMax"] = "";
+        Assert.Equal("请正确填写年龄和招聘人数！", Message(b.Post(form, values, "btn_add")));
+        values["t_AgeMax"] = "40";
         var publish = b.Post(form, values, "btn_add");
         Assert.Contains("/m/company/post/publish.aspx", publish.Url.AbsolutePath.ToLower());
         Assert.Contains("工程师" + tag, publish.Html);
+        // the post's edit page refuses an empty age; an unknown post sends back to the centre
+        Assert.Equal("请正确填写年龄和招聘人数！", Message(b.Post(b.Get("m/company/post/edit.aspx" + publish.Url.Query), new Dictionary<string, string> { ["t_AgeMin"] = "" }, "btn_add")));
+        Assert.Equal("/m/company/", b.Get("m/company/post/edit.aspx?id=999999").Url.AbsolutePath.ToLower());
         Assert.Equal("发布结束时间不能小于开始时间！", Message(b.Post(publish, new Dictionary<string, string> { ["t_addtime"] = "2030-02-01", ["t_overtime"] = "2030-01-01" }, "btn_publish")));
         values["t_PostName"] = "销售" + tag;
         b.Post(b.Get("m/company/post/add.aspx"), values, "btn_add");
