@@ -221,7 +221,7 @@ namespace BrivaNor.M.UC.Ctrls
                 sText = DefaultText;
             }
             else
-            { sText = thisText; }
+            { sText = HttpUtility.HtmlEncode(thisText); }
 
             var jsonitems = Newtonsoft.Json.JsonConvert.SerializeObject(Items);
 
