@@ -202,7 +202,7 @@ namespace BrivaNor.M.UC.Ctrls
             }
             else
             {
-                showText = v;
+                showText = HttpUtility.HtmlEncode(v);
             }
             string itemsJson = Newtonsoft.Json.JsonConvert.SerializeObject(Items);
 
