@@ -25,7 +25,7 @@ namespace BrivaNor.M
                 {
                     if (Request.UrlReferrer != null)
                     {
-                        Response.Redirect("/m/login.aspx?returnurl=" + Request.UrlReferrer.ToString());
+                        Response.Redirect("/m/login.aspx?returnurl=" + Uri.EscapeDataString(Request.UrlReferrer.ToString()));
                     }
                     else
                     {
