@@ -626,6 +626,8 @@ public class MobileTests
         Assert.Contains("学生乙" + tag, page.Html);
         Assert.Contains("通知正文", b.Get("m/school/message.aspx?id=" + mid).Html);
         Assert.Contains("学生乙" + tag, b.Get("m/school/student.aspx?id=" + stu).Html);
+        // the school is not verified: its student page carries the warning badge
+        Assert.Contains("未通过认证", b.Get("m/school/student.aspx?id=" + stu).Html);
         Assert.Contains("学生甲" + tag, b.Get("m/school/students.aspx").Html);
     }
 
