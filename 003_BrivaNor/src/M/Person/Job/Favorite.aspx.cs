@@ -45,7 +45,7 @@ namespace BrivaNor.M.Person.Job
             searchKey.WhoSend = WhoSendType.Personfavorite;
 
             List<BrivaNor.Model.PersonYPmanage.Models.ListItem> itemList = PersonYPmanage.List4Show(searchKey, page.Value, pageSize, out numTotal, out maxPage);
-            if (itemList.Count == 0 && numTotal > 1)
+            if (itemList.Count == 0 && numTotal > 0)
             {
                 page = numTotal / pageSize;
                 if (page * pageSize < numTotal)
