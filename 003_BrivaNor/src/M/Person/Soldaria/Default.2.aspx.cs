@@ -38,7 +38,7 @@ namespace BrivaNor.M.Person.Soldaria
 
             List<Model.Soldaria.Models.ListItem> Items = BrivaNor.BLL.Soldaria.Soldaria.List4Show(model, PageNumber.Value, PageSize, out Count, out PageCount);
 
-            if (Items.Count() == 0 && Count > 1)
+            if (Items.Count() == 0 && Count > 0)
             {
                 PageNumber = Count / PageSize;
                 if (PageNumber * PageSize < Count)
