@@ -44,7 +44,7 @@ namespace BrivaNor.M.Person.Job
 
             List<BrivaNor.Model.PersonYPmanage.Models.ListItem> Items = PersonYPmanage.List4Show(model, PageNumber.Value, PageSize, out Count, out PageCount);
 
-            if (Items.Count() == 0 && Count > 1)
+            if (Items.Count() == 0 && Count > 0)
             {
                 PageNumber = Count / PageSize;
                 if (PageNumber * PageSize < Count)
