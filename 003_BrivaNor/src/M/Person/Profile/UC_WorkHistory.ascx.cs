@@ -47,8 +47,8 @@ namespace BrivaNor.M.Person.Profile
                 WorkHistoryModel Model = new WorkHistoryModel();
                 Model.FillDataByString(dataString);
                 modelList = Model.Items;
-                CacheData(modelList);
             }
+            CacheData(modelList);
             //补充简历的第几步
             if (modelList.Count == 0)
             {
