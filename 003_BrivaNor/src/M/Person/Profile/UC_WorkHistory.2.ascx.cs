@@ -52,8 +52,8 @@ namespace BrivaNor.M.Person.Profile
                 BrivaNor.Model.Person.Resume.Model.WorkHistoryModel WorkHistory = new BrivaNor.Model.Person.Resume.Model.WorkHistoryModel();
                 WorkHistory.FillDataByString(strXmlData);
                 ListData = WorkHistory.Items;
-                CacheData(ListData);
             }
+            CacheData(ListData);
 
             if (ListData.Count == 0)
             {
