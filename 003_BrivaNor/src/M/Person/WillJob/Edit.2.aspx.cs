@@ -57,7 +57,7 @@ namespace BrivaNor.M.Person.WillJob
 
                 string username = Account.GetCurrentUserUsername();
 
-                if (r["pname"].ToString() != username)
+                if (r == null || r["pname"].ToString() != username)
                 {
                     BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "简历不存在！", "/m/person");
                     return;
@@ -131,7 +131,7 @@ namespace BrivaNor.M.Person.WillJob
         private bool IsOwnResume()
         {
             var r = Resumes.Get(ResumeID);
-            if (r["pname"].ToString() != Account.GetCurrentUserUsername())
+            if (r == null || r["pname"].ToString() != Account.GetCurrentUserUsername())
             {
                 BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "简历不存在！", "/m/person");
                 return false;
