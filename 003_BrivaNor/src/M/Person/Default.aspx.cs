@@ -74,7 +74,7 @@ namespace BrivaNor.M.Person
                         break;
 
                     case AccountStatus.Applying:
-                        this.l_now_account_status_operate.Text = "<a href=\"?Action=PersonVIP\">取消申请高级人才 <i class=\"icon-double-angle-right right-icon\"></i></a>";
+                        this.l_now_account_status_operate.Text = "<a href=\"?Action=PersonVIP&amp;Cancel=1\">取消申请高级人才 <i class=\"icon-double-angle-right right-icon\"></i></a>";
                         this.l_now_account_status.Text = "高级人才申请中";
                         break;
 
@@ -176,11 +176,11 @@ namespace BrivaNor.M.Person
             {
                 if (!string.IsNullOrEmpty(faceImage) && (faceImage != "nohead.jpg"))
                 {
-                    if (status == AccountStatus.Normal)
+                    if (status == AccountStatus.Normal && base.Request.QueryString["Cancel"] != "1")
                     {
                         BrivaNor.BLL.Person.Account.ChangeUserStatus(username, AccountStatus.Applying);
                     }
-                    else
+                    else if (status == AccountStatus.Applying && base.Request.QueryString["Cancel"] == "1")
                     {
                         BrivaNor.BLL.Person.Account.ChangeUserStatus(username, AccountStatus.Normal);
                     }
