@@ -236,10 +236,12 @@ public class MobileTests
 
         var edu = b.Get("m/person/profile/educationhistory.aspx");
         Assert.Contains("还没有填写教育经历", edu.Html);
+        edu = b.Post(b.Post(edu, null, "btn_add"), null, "btn_cancel");
         edu = b.Post(edu, null, "btn_add");
         edu = b.Post(edu, new Dictionary<string, string> { ["t_from"] = "2008-09", ["t_to"] = "2012-07", ["t_school_name"] = "学校" + tag,
             ["t_Profession"] = "数学", ["ddl_edu$hd_Value"] = "1" }, "btn_save");
         Assert.Equal("已经保存", Message(edu));
+        Assert.Single(Regex.Matches(edu.Html, "value=\"删除\"")); // the row added and cancelled first is not saved
         Assert.Contains("学校" + tag, b.Get("m/person/profile/educationhistory.aspx").Html);
 
         var work = b.Post(b.Get("m/person/profile/workhistory.aspx"), null, "btn_add");
@@ -266,6 +268,7 @@ public class MobileTests
         Assert.Contains("/m/person/willjob/edit.aspx?id=" + id, list.Html);
         Assert.Equal(2, Regex.Matches(list.Html, @"RC\d{6}").Count);
         Assert.Single(Regex.Matches(b.Post(list, null, "ctl01$btn_delete").Html, @"RC\d{6}"));
+        Assert.Equal("简历不存在！", Message(b.Get("m/person/willjob/edit.aspx?id=999999")));
     }
 
     [Fact]
