@@ -76,7 +76,7 @@ namespace BrivaNor.School
 
                 //学校名
                 l_SchoolName2.Text = SchoolName;
-                if (SchoolDT.Rows[0]["vipIsPast"].ToString() == "通过审核")
+                if (SchoolDT.Rows[0]["vipIsPast"].ToString() != "通过审核")
                 {
                     img_v_logo.ImageUrl = "~/content/images/qyrz_pic2.gif";
                     img_v_logo.ToolTip = "未通过认证的企业，请谨慎考虑，防止被骗";
