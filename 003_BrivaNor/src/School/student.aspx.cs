@@ -53,10 +53,10 @@ namespace BrivaNor.School
                 l_address.Text = dr_details["dizhi"].ToString();
                 l_City.Text = dr_details["workfromText"].ToString();
                 l_Post.Text = dr_details["workText"].ToString();
-                zycjText.Text = dr_details["zxcj"].ToString().Replace("\r\n", "<br>");
-                sxqkText.Text = dr_details["sxqk"].ToString().Replace("\r\n", "<br>");
-                zsText.Text = dr_details["zhengshu"].ToString().Replace("\r\n", "<br>");
-                xypyText.Text = dr_details["xxpy"].ToString().Replace("\r\n", "<br>");
+                zycjText.Text = Server.HtmlEncode(dr_details["zxcj"].ToString()).Replace("\r\n", "<br>");
+                sxqkText.Text = Server.HtmlEncode(dr_details["sxqk"].ToString()).Replace("\r\n", "<br>");
+                zsText.Text = Server.HtmlEncode(dr_details["zhengshu"].ToString()).Replace("\r\n", "<br>");
+                xypyText.Text = Server.HtmlEncode(dr_details["xxpy"].ToString()).Replace("\r\n", "<br>");
             }
             else
             {
