@@ -57,17 +57,17 @@ namespace BrivaNor.School
                 BindStudents(pname);
 
                 DataRow dr_details = dt_school_details.Rows[0];
-                l_SchoolName.Text = dr_details["slname"].ToString();
-                l_SchoolType.Text = dr_details["slclass"].ToString();
-                l_SchoolSize.Text = dr_details["slnum"].ToString();
+                l_SchoolName.Text = Server.HtmlEncode(dr_details["slname"].ToString());
+                l_SchoolType.Text = Server.HtmlEncode(dr_details["slclass"].ToString());
+                l_SchoolSize.Text = Server.HtmlEncode(dr_details["slnum"].ToString());
                 l_StartDate.Text = Convert.ToDateTime(dr_details["slcltime"]).ToString("yyyy-MM-dd");
-                l_desp.Text = dr_details["sljj"].ToString().Replace("\r\n", "<br>");
+                l_desp.Text = Server.HtmlEncode(dr_details["sljj"].ToString()).Replace("\r\n", "<br>");
 
-                l_contact_person.Text = dr_details["sllxr"].ToString();
-                l_contact_tel.Text = dr_details["sldh"].ToString();
-                l_email.Text = dr_details["slemail"].ToString();
-                l_address.Text = dr_details["slwhere"].ToString();
-                l_City.Text = dr_details["slfromName"].ToString();
+                l_contact_person.Text = Server.HtmlEncode(dr_details["sllxr"].ToString());
+                l_contact_tel.Text = Server.HtmlEncode(dr_details["sldh"].ToString());
+                l_email.Text = Server.HtmlEncode(dr_details["slemail"].ToString());
+                l_address.Text = Server.HtmlEncode(dr_details["slwhere"].ToString());
+                l_City.Text = Server.HtmlEncode(dr_details["slfromName"].ToString());
             }
             else
             {
