@@ -58,7 +58,7 @@ namespace BrivaNor.Company.Recruitment
 
                 if (Data != null && Data.CompanyPName == CurrentCompanyName)
                 {
-                    string WhatToSend = Data.CompanyName + "已经通过了您的面试申请<br>面试时间：" + t_Time.Text.Trim() + "，<br>面试地点" + t_Address.Text + (t_Doc.Text.Trim() == "" ? "" : "，<br>面试时需要携带以下资料：" + t_Doc.Text.Trim()) + "，请及时参加面试。";
+                    string WhatToSend = Data.CompanyName + "已经通过了您的面试申请<br>面试时间：" + Server.HtmlEncode(t_Time.Text.Trim()) + "，<br>面试地点" + Server.HtmlEncode(t_Address.Text) + (t_Doc.Text.Trim() == "" ? "" : "，<br>面试时需要携带以下资料：" + Server.HtmlEncode(t_Doc.Text.Trim())) + "，请及时参加面试。";
                     BrivaNor.BLL.PersonYPmanage.PersonYPmanage.UpdateCompanyMsg(id, WhatToSend);
                     BrivaNor.BLL.PersonYPmanage.PersonYPmanage.ChangeStatus(id, PersonYPmanageStatus.IntentionLevelMake);
                     Js.RichJsWindows(this, "面试通知已经发送！");
