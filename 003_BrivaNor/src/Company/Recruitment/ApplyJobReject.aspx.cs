@@ -67,7 +67,7 @@ namespace BrivaNor.Company.Recruitment {
 
                     // The stored notice separates the company's sentence from the reason with a br
                     // tag. InvitationEdit uses the same line-break form when it shows a message.
-                    string msg = m.CompanyName + "拒绝了您的面试申请，<br>拒绝原因：" + t_RejectMessage.Text.Trim();
+                    string msg = m.CompanyName + "拒绝了您的面试申请，<br>拒绝原因：" + Server.HtmlEncode(t_RejectMessage.Text.Trim());
                     BLL.PersonYPmanage.PersonYPmanage.UpdateCompanyMsg(dataid, msg);
                     BLL.PersonYPmanage.PersonYPmanage.ChangeStatus(dataid, Model.PersonYPmanage.Enums.PersonYPmanageStatus.CompanyRejectInvitation);
 
