@@ -64,6 +64,11 @@ namespace BrivaNor.M.Person.Register
             {
                 //保存关系
                 Model.Weixin.Weixin_Login_Model model = BLL.WeiXin.Login.Get(this.Request.QueryString["id"]);
+                if (model == null)
+                {
+                    this.Response.Redirect("~/m/login.aspx");
+                    return;
+                }
                 model.UserType = Model.User.Enums.UserType.Person;
                 model.UserPname = name;
                 BLL.WeiXin.Login.Update(model);
