@@ -48,11 +48,16 @@ namespace BrivaNor.M.Person.Register
         {
             // Register fills pError by reference when it returns false.
             string pError = "";
+            Model.Weixin.Weixin_Login_Model model = BLL.WeiXin.Login.Get(this.Request.QueryString["id"]);
+            if (model == null)
+            {
+                this.Response.Redirect("~/m/login.aspx");
+                return;
+            }
             //注册账户
             if (BrivaNor.BLL.Person.Account.Register(t_Username.Text.Trim(), t_Pwd.Text.Trim(), T_Email.Text.Trim(), ref pError, null, ""))
             {
                 //保存关系
-                Model.Weixin.Weixin_Login_Model model = BLL.WeiXin.Login.Get(this.Request.QueryString["id"]);
                 model.UserType = Model.User.Enums.UserType.Person;
                 // Stores the same trimmed username that was passed to Register, so the link names
                 // the account just created.
