@@ -47,6 +47,7 @@ namespace BrivaNor.PersonDH
                 }
                 sqldr.Close();
             }
+            if (string.IsNullOrEmpty(fzclass)) host = "www";
 
 
             if (host == "www") {
