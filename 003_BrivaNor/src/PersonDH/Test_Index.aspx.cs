@@ -58,6 +58,7 @@ namespace BrivaNor.PersonDH
                 }
                 hostreader.Close();
             }
+            if (string.IsNullOrEmpty(fzclass)) host = "www";
             #endregion
             #region 职业倾向测评
             if (!string.IsNullOrEmpty(q("id")))
