@@ -25,6 +25,7 @@ namespace BrivaNor.PersonDH
                     fz_de = hhdr["Host_De"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) fz_host = "www";
 
             /////置顶推荐单位贴心盟
             if (fz_host == "www")
