@@ -49,6 +49,7 @@ namespace BrivaNor
                 }
                 sqldr.Close();
             }
+            if (string.IsNullOrEmpty(fzclass)) host = "www";
 
 
             int pagesize = Convert.ToInt32(12);//每页显示记录数;
