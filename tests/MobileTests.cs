@@ -236,10 +236,12 @@ public class MobileTests
 
         var edu = b.Get("m/person/profile/educationhistory.aspx");
         Assert.Contains("还没有填写教育经历", edu.Html);
+        edu = b.Post(b.Post(edu, null, "btn_add"), null, "btn_cancel");
         edu = b.Post(edu, null, "btn_add");
         edu = b.Post(edu, new Dictionary<string, string> { ["t_from"] = "2008-09", ["t_to"] = "2012-07", ["t_school_name"] = "学校" + tag,
             ["t_Profession"] = "数学", ["ddl_edu$hd_Value"] = "1" }, "btn_save");
         Assert.Equal("已经保存", Message(edu));
+        Assert.Single(Regex.Matches(edu.Html, "value=\"删除\"")); // the row added and cancelled first is not saved
         Assert.Contains("学校" + tag, b.Get("m/person/profile/educationhistory.aspx").Html);
 
         var work = b.Post(b.Get("m/person/profile/workhistory.aspx"), null, "btn_add");
@@ -266,6 +268,7 @@ public class MobileTests
         Assert.Contains("/m/person/willjob/edit.aspx?id=" + id, list.Html);
         Assert.Equal(2, Regex.Matches(list.Html, @"RC\d{6}").Count);
         Assert.Single(Regex.Matches(b.Post(list, null, "ctl01$btn_delete").Html, @"RC\d{6}"));
+        Assert.Equal("简历不存在！", Message(b.Get("m/person/willjob/edit.aspx?id=999999")));
     }
 
     [Fact]
@@ -475,10 +478,15 @@ public class MobileTests
         values["DDL_SalaryType$hd_Value"] = "";
         values["t_PostName"] = "工程师" + tag;
         Assert.Equal("请选择月薪！", Message(b.Post(form, values, "btn_add")));
-        values["DDL_SalaryType$hd_Value"] = "1";
+        values["DDL_SalaryType$hd_Value"] = "1"; values["t_AgeMax"] = "";
+        Assert.Equal("请正确填写年龄和招聘人数！", Message(b.Post(form, values, "btn_add")));
+        values["t_AgeMax"] = "40";
         var publish = b.Post(form, values, "btn_add");
         Assert.Contains("/m/company/post/publish.aspx", publish.Url.AbsolutePath.ToLower());
         Assert.Contains("工程师" + tag, publish.Html);
+        // the post's edit page refuses an empty age; an unknown post sends back to the centre
+        Assert.Equal("请正确填写年龄和招聘人数！", Message(b.Post(b.Get("m/company/post/edit.aspx" + publish.Url.Query), new Dictionary<string, string> { ["t_AgeMin"] = "" }, "btn_add")));
+        Assert.Equal("/m/company/", b.Get("m/company/post/edit.aspx?id=999999").Url.AbsolutePath.ToLower());
         Assert.Equal("发布结束时间不能小于开始时间！", Message(b.Post(publish, new Dictionary<string, string> { ["t_addtime"] = "2030-02-01", ["t_overtime"] = "2030-01-01" }, "btn_publish")));
         values["t_PostName"] = "销售" + tag;
         b.Post(b.Get("m/company/post/add.aspx"), values, "btn_add");
@@ -621,6 +629,8 @@ public class MobileTests
         Assert.Contains("学生乙" + tag, page.Html);
         Assert.Contains("通知正文", b.Get("m/school/message.aspx?id=" + mid).Html);
         Assert.Contains("学生乙" + tag, b.Get("m/school/student.aspx?id=" + stu).Html);
+        // the school is not verified: its student page carries the warning badge
+        Assert.Contains("未通过认证", b.Get("m/school/student.aspx?id=" + stu).Html);
         Assert.Contains("学生甲" + tag, b.Get("m/school/students.aspx").Html);
     }
 

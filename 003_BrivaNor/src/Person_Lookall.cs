@@ -16,11 +16,11 @@ namespace BrivaNor
         public string urlid = "";
         public string url_nameid = "";
         public string _ShoworDisable = "";
-        public static string s_username = "";
-        public static string nameid = "";
-        public static string s_userJob ="";
-        public static string s_qyUser = "";
-        public static string willtime = "";
+        public string s_username = "";
+        public string nameid = "";
+        public string s_userJob ="";
+        public string s_qyUser = "";
+        public string willtime = "";
         public string s_style = "";
 
         public string _dayorAn = "";
@@ -91,6 +91,7 @@ namespace BrivaNor
             catch
             {
                 JsWindowsAndClose("该会员还未填写求职意向，不可查看。");
+                return;
             }
             
             //会员浏览人数加1

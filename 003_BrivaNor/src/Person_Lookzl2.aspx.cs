@@ -14,7 +14,7 @@ namespace BrivaNor
         public string urlid,url_nameid;
         public string _ShoworDisable;//是否屏蔽简历
         public string ppur;
-        public static string s_username, nameid, s_userJob, s_qyUser, willtime;//qyUser:单位用户
+        public string s_username, nameid, s_userJob, s_qyUser, willtime;//qyUser:单位用户
         /// <summary>
         /// 页面皮肤样式
         /// </summary>
@@ -36,7 +36,7 @@ namespace BrivaNor
                     JsWindows("请登陆后再查看", "../default.aspx");
                     return;
                 }
-                s_qyUser = Request.Cookies["qyUser"]["name"];
+                s_qyUser = System.Web.HttpUtility.UrlDecode(Request.Cookies["qyUser"]["name"]);
                 //获得意向开始时间
                 string s_willTime = "select * from WillJob where id='" + SqlText(urlid) + "'";
                 DataTable dd_willtime = MyDataSet(s_willTime, "qzyx").Tables[0];

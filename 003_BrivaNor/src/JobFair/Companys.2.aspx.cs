@@ -38,7 +38,7 @@ namespace BrivaNor.JobFair
                 {
                     bll.GetModel(Convert.ToInt32(Request.QueryString["jid"]));
 
-                    if (bll == null)
+                    if (bll == null || string.IsNullOrEmpty(bll.title))
                     {
                         BLL.CommonFunction.WebPage.Js.JsWindows("招聘会不存在！", "/JobFair");
                     }
@@ -81,7 +81,8 @@ namespace BrivaNor.JobFair
         {
             int jid = Convert.ToInt32(Request.QueryString["jid"]);
             int pageSize = 20;
-            int pageIndex = int.Parse(string.IsNullOrEmpty(Request.QueryString["Page"]) ? "1" : Request.QueryString["Page"]);
+            int pageIndex;
+            if (!int.TryParse(Request.QueryString["Page"], out pageIndex)) pageIndex = 1;
             int RecordCount = 0;
             int pageCount = 0;
 

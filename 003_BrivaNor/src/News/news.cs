@@ -52,17 +52,18 @@ namespace BrivaNor.News
                     fz_key = dr1["Host_key"].ToString();
                     fz_de = dr1["Host_De"].ToString();
                 }
+                dr1.Close();
             }
 
 
-            if (q("Action") == "Del")
+            if (q("Action") == "Del" && Request.Cookies["AdminUser"] != null)
             {
                 MysqlExecute("delete from [Article_Content] where id=" + art_ID.ToString());
                 Server.Transfer("default.aspx");
             }
 
             //置顶操作
-            if (q("Action") == "orders")
+            if (q("Action") == "orders" && Request.Cookies["AdminUser"] != null)
             {
                 string str="";
                 String myid = art_ID.ToString();
@@ -81,7 +82,7 @@ namespace BrivaNor.News
             }
 
             //滚动操作
-            if (q("Action") == "marquee")
+            if (q("Action") == "marquee" && Request.Cookies["AdminUser"] != null)
             {
                 String myid = art_ID.ToString();
                 DataSet marquee = MyDataSet("select [marquee] from [article_content] where id =" + myid, "marqueeTable");
@@ -120,7 +121,7 @@ namespace BrivaNor.News
             DataTable drup = MyDataSet("select top 1 [id],[title] from [Article_Content] where id < '" + art_ID.ToString() + "' order by id desc", "upNews").Tables[0];
             if (drup.Rows.Count > 0)
             {
-                upNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drup.Rows[0]["id"].ToString(), drup.Rows[0]["title"].ToString());
+                upNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drup.Rows[0]["id"].ToString(), HttpUtility.HtmlEncode(drup.Rows[0]["title"].ToString()));
             }
             else
             {
@@ -129,7 +130,7 @@ namespace BrivaNor.News
             DataTable drnext = MyDataSet("select top 1 [id],[title] from [Article_Content] where id > '" + art_ID.ToString() + "' order by id asc", "nextNews").Tables[0];
             if (drnext.Rows.Count > 0)
             {
-                NextNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drnext.Rows[0]["id"].ToString(), drnext.Rows[0]["title"].ToString());
+                NextNews = string.Format("<a href=\"../news/news.aspx?id={0}\" title=\"{1}\">{1}</a>", drnext.Rows[0]["id"].ToString(), HttpUtility.HtmlEncode(drnext.Rows[0]["title"].ToString()));
             }
             else
             {

@@ -17,7 +17,7 @@ namespace BrivaNor.PersonDH
             if (fz_host != "www")
             {
                 fzclass = BrivaNor.Code.Host.host_class(fz_host);
-                SqlDataReader hhdr = BrivaNor.Code.Host.host_TitleName(fz_host);
+                using (SqlDataReader hhdr = BrivaNor.Code.Host.host_TitleName(fz_host))
                 if (hhdr.Read())
                 {
                     fzName = hhdr["Host_CnName"].ToString();
@@ -25,6 +25,7 @@ namespace BrivaNor.PersonDH
                     fz_de = hhdr["Host_De"].ToString();
                 }
             }
+            if (string.IsNullOrEmpty(fzclass)) fz_host = "www";
 
             /////置顶推荐单位贴心盟
             if (fz_host == "www")
@@ -103,7 +104,7 @@ namespace BrivaNor.PersonDH
             string zw_select = Request.Form["zw_select"];
             string gz_select = Request.Form["gz_select"];
 
-            Response.Redirect("../Default_search2.aspx?s2=" + gjz1 + "&s3=" + gjz2 + "&s4=" + area + "&s5=" + keyword + "&gztype=" + gztype_select + "&zwmoney=" + zw_select + "&gz=" + gz_select);
+            Response.Redirect("../Default_search2.aspx?s2=" + HttpUtility.UrlEncode(gjz1) + "&s3=" + HttpUtility.UrlEncode(gjz2) + "&s4=" + HttpUtility.UrlEncode(area) + "&s5=" + HttpUtility.UrlEncode(keyword) + "&gztype=" + HttpUtility.UrlEncode(gztype_select) + "&zwmoney=" + HttpUtility.UrlEncode(zw_select) + "&gz=" + HttpUtility.UrlEncode(gz_select));
         }
     }
 }

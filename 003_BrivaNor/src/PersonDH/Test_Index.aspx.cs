@@ -56,7 +56,9 @@ namespace BrivaNor.PersonDH
                     fz_key = hostreader["Host_key"].ToString();
                     fz_de = hostreader["Host_De"].ToString();
                 }
+                hostreader.Close();
             }
+            if (string.IsNullOrEmpty(fzclass)) host = "www";
             #endregion
             #region 职业倾向测评
             if (!string.IsNullOrEmpty(q("id")))
@@ -99,7 +101,7 @@ namespace BrivaNor.PersonDH
             string gztype = Request.Form["gztype_select"];
             string zwmoney = Request.Form["zw_select"];
             string gz = Request.Form["gz_select"];
-            Response.Redirect("../Default_search2.aspx?s2=" + s2 + "&s3=" + s3 + "&s4=" + s4 + "&s5=" + s5 + "&gztype=" + gztype + "&zwmoney=" + zwmoney + "&gz=" + gz + "");
+            Response.Redirect("../Default_search2.aspx?s2=" + HttpUtility.UrlEncode(s2) + "&s3=" + HttpUtility.UrlEncode(s3) + "&s4=" + HttpUtility.UrlEncode(s4) + "&s5=" + HttpUtility.UrlEncode(s5) + "&gztype=" + HttpUtility.UrlEncode(gztype) + "&zwmoney=" + HttpUtility.UrlEncode(zwmoney) + "&gz=" + HttpUtility.UrlEncode(gz) + "");
         }
     }
 }

@@ -52,8 +52,8 @@ namespace BrivaNor.M.Person.Profile
                 BrivaNor.Model.Person.Resume.Model.WorkHistoryModel WorkHistory = new BrivaNor.Model.Person.Resume.Model.WorkHistoryModel();
                 WorkHistory.FillDataByString(strXmlData);
                 ListData = WorkHistory.Items;
-                CacheData(ListData);
             }
+            CacheData(ListData);
 
             if (ListData.Count == 0)
             {
@@ -166,6 +166,7 @@ namespace BrivaNor.M.Person.Profile
                 }
                 catch (Exception ex)
                 {
+                    BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "保存失败");
                 }
             }
             else if (e.CommandName == "_Cancel")

@@ -47,8 +47,8 @@ namespace BrivaNor.M.Person.Profile
                 WorkHistoryModel Model = new WorkHistoryModel();
                 Model.FillDataByString(dataString);
                 modelList = Model.Items;
-                CacheData(modelList);
             }
+            CacheData(modelList);
             //补充简历的第几步
             if (modelList.Count == 0)
             {
@@ -172,6 +172,7 @@ namespace BrivaNor.M.Person.Profile
                 }
                 catch (Exception)
                 {
+                    BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "保存失败");
                 }
             }
             else if (e.CommandName == "_Cancel")
