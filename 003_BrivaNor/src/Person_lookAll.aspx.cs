@@ -58,7 +58,7 @@ namespace BrivaNor
                 strSql = "select [pname],[realname],[templatenum] from [Person_Basemeans] where id=" + n + "";
             }
             else {
-                strSql = "select [pname],[realname],[templatenum] from [Person_Basemeans] where pname='" + SqlText(name) + "'";
+                strSql = "select [pname],[realname],[templatenum],[id] from [Person_Basemeans] where pname='" + SqlText(name) + "'";
             }
             System.Data.DataTable newss = base.MyDataSet(strSql, "tb1").Tables[0];
             if (newss.Rows.Count > 0)
@@ -68,6 +68,8 @@ namespace BrivaNor
                 switch (templatenum)
                 {
                     case "1":                        
+                        if (name != "")
+                            uid = System.Convert.ToInt32(newss.Rows[0]["id"]);
                         Response.Redirect("/Person_LookAll1/id-" + uid + ".html");
                         break;
                 }
@@ -99,6 +101,7 @@ namespace BrivaNor
                 {
                     VideoUrl = dr_v[0].ToString();
                 }
+                dr_v.Close();
             }
             else
             {
