@@ -152,11 +152,11 @@ namespace BrivaNor
                 Boolean blnResize = UpLoadFile.upLoadFile(File1, "image/bmp,image/jpeg,image/pjpeg,image/gif,image/x-png,image/png", "gif,bmp,jpg,png", int.Parse(sc.PersonZP));
                 if (blnResize == true)
                 {
-                    //获取系统当前时间,直接用来做照片名称
+                    //获取系统当前时间加唯一标识,用来做照片名称
                     string filename = File1.PostedFile.FileName;
                     int n = filename.LastIndexOf(".");
                     string fileCz = filename.Substring(n).ToLower();
-                    newfilename = System.DateTime.Now.ToString("yyyyMMddHHmmss") + fileCz;
+                    newfilename = System.DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + fileCz;
 
                     //上传图片
                     File1.PostedFile.SaveAs(Server.MapPath("UpImage\\" + newfilename));
