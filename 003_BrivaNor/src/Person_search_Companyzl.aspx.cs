@@ -116,6 +116,9 @@ namespace BrivaNor
                     time = "datediff(day,addtime,getdate())<30";
                     break;
                 case "近三周":
+                    time = "datediff(day,addtime,getdate())<21";
+                    break;
+                case "近三月":
                     time = "datediff(day,addtime,getdate())<90";
                     break;
                 case "近半年":
