@@ -182,7 +182,8 @@ namespace BrivaNor.School.Account
                                                            workfromName + "',workID='" +
                                                            workID + "',workText='" +
                                                            workName + "'  where slname='" +
-                                                           slname + "'";
+                                                           slname + "' and id=" +
+                                                           Convert.ToInt32(Request.QueryString["id"]);
 
                     DbHelper.ExecuteNonQuery(strSql);
                     Js.RichJsWindows(this, "毕业生信息已经修改");
