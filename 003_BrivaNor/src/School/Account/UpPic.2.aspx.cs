@@ -58,11 +58,6 @@ namespace BrivaNor.School.Account
             {
                 string slname = BrivaNor.BLL.School.Account.GetCurrentUserUsername();
                 string oldPicPath = BrivaNor.BLL.School.Basemeans.GetLogo(slname);
-                //删除原有的图片
-                if (File.Exists(Server.MapPath("~/school/Logo/") + oldPicPath))
-                {
-                    File.Delete(Server.MapPath("~/school/Logo/") + oldPicPath);
-                }
        
                 SizeConfig sizeConfig = new SizeConfig();
                 string message = "";
@@ -71,10 +66,15 @@ namespace BrivaNor.School.Account
                     string strFileName = FileUpload1.PostedFile.FileName;
                     string _fileext = strFileName.Substring(strFileName.LastIndexOf("."));
                     //定义存储路径
-                    string newFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + _fileext;
+                    string newFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + _fileext;
 
                     FileUpload1.PostedFile.SaveAs(Server.MapPath("~/school/Logo/") + newFileName);
                     BrivaNor.BLL.School.Basemeans.ChangeLogo(slname, newFileName);
+                    //删除原有的图片
+                    if (File.Exists(Server.MapPath("~/school/Logo/") + oldPicPath))
+                    {
+                        File.Delete(Server.MapPath("~/school/Logo/") + oldPicPath);
+                    }
                     Js.RichJsWindows(this, "logo已经修改!");
                     FillData();
                 }
