@@ -30,8 +30,11 @@ namespace BrivaNor.School.Account
 
                 System.Data.DataRow dr = BLL.School.Message.Get(EditID, Username);
 
-                t_title.Text = dr["sl_title"].ToString();
-                t_content.Text = dr["sl_Content"].ToString();
+                if (dr != null)
+                {
+                    t_title.Text = dr["sl_title"].ToString();
+                    t_content.Text = dr["sl_Content"].ToString();
+                }
             }
         }
         #endregion
