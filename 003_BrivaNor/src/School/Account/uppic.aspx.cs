@@ -47,10 +47,6 @@ namespace BrivaNor.School.Account
                 //旧logo文件名
                 string oldlogoName = BLL.School.Basemeans.GetLogo(Username);
 
-                if (System.IO.File.Exists(Server.MapPath("~/school/Logo/") + oldlogoName))
-                {
-                    System.IO.File.Delete(Server.MapPath("~/school/Logo/") + oldlogoName);
-                }
                 //大小设置
                 BLL.Config.SizeConfig SizeConfig = new BLL.Config.SizeConfig();
 
@@ -63,12 +59,16 @@ namespace BrivaNor.School.Account
                     string fileExtension = FileUpload1.PostedFile.FileName;
                     fileExtension = fileExtension.Substring(fileExtension.LastIndexOf("."));
                     //自动生成文件名
-                    string FileName = DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
+                    string FileName = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + fileExtension;
 
                     //保存      
                     FileUpload1.PostedFile.SaveAs(Server.MapPath("~/school/Logo/") + FileName);
 
                     BLL.School.Basemeans.ChangeLogo(Username, FileName);
+                    if (!string.IsNullOrEmpty(oldlogoName) && System.IO.File.Exists(Server.MapPath("~/school/Logo/") + oldlogoName))
+                    {
+                        System.IO.File.Delete(Server.MapPath("~/school/Logo/") + oldlogoName);
+                    }
                     //提示修改logo成功
                     BLL.CommonFunction.WebPage.Js.RichJsWindows(this, "logo已经修改!");
 
