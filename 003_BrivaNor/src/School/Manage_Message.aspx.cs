@@ -23,7 +23,7 @@ namespace BrivaNor.School
                 Repeater1.DataBind();
                 if (q("Action") == "Del")
                 {
-                    string mysql = "delete from School_Message where id='" + SqlText(q("id")) + "'";
+                    string mysql = "delete from School_Message where id='" + SqlText(q("id")) + "' and slname='" + SqlText(person_name) + "'";
                     MysqlExecute(mysql);
                     JsWindows("删除完成", "Manage_Message.aspx");
                 }
