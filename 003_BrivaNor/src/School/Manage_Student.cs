@@ -32,7 +32,7 @@ namespace BrivaNor.School
                 if ((q("Action") == "Del"))
                 {
                     string str;
-                    str = "delete from School_Student where id='" + EscapeSql(q("id")) + "'";
+                    str = "delete from School_Student where id='" + EscapeSql(q("id")) + "' and slname='" + EscapeSql(names) + "'";
                     MysqlExecute(str);
                     JsWindows("删除完成", "Manage_Message.aspx");
                 }
