@@ -38,11 +38,12 @@ namespace BrivaNor.School
                         slCookieName=dr[0].ToString();
                     }
                 }
-                newList.DataSource = MyDataSet("select * from School_Message where slname='" + slCookieName + "'", "newList");
+                string slNameSql = (slCookieName ?? "").Replace("'", "''");
+                newList.DataSource = MyDataSet("select * from School_Message where slname='" + slNameSql + "'", "newList");
                 newList.DataBind();
-                C_student.DataSource = MyDataSet("select * from School_Student where slname='" + slCookieName + "'", "newList").Tables[0].DefaultView;
+                C_student.DataSource = MyDataSet("select * from School_Student where slname='" + slNameSql + "'", "newList").Tables[0].DefaultView;
                 C_student.DataBind();
-                using (dr = MyDataReader("select slname ,vipIsPast from School_Basemeans where sllogname='" + slCookieName + "'"))
+                using (dr = MyDataReader("select slname ,vipIsPast from School_Basemeans where sllogname='" + slNameSql + "'"))
                 {
                     if (dr.Read())
                     {
