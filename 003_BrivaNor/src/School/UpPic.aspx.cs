@@ -32,14 +32,14 @@ namespace BrivaNor.School
         {
             if (File1.PostedFile.FileName != "")
             {
-                //先删除更改后的logo图片
-                dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select slimg from [School_Basemeans] where slname=@name", new SqlParameter("@name", slCookieName ?? ""));
+                //先读取更改前的logo图片名称，更新成功后再删除
+                string logo = null;
+                dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select slimg from [School_Basemeans] where sllogname=@name", new SqlParameter("@name", slCookieName ?? ""));
                 using (SqlDataReader SqlStr = dr)
                 {
                     if (dr.Read())
                     {
-                        string logo = dr["slimg"].ToString();
-                        if (File.Exists(Server.MapPath("Logo/") + logo)) File.Delete(Server.MapPath("Logo/") + logo);
+                        logo = dr["slimg"].ToString();
                     }
                 }
                 bool avail = BrivaNor.Code.UpLoadFile.upLoadFile(File1, "image/pjpeg,image/jpeg,image/gif", "jpg,gif", 51200);
@@ -67,6 +67,7 @@ namespace BrivaNor.School
                     return;
                 }
                 MysqlExecute("update School_Basemeans set slimg='" + SqlText(imgName) + "' where sllogname='" + SqlText(slCookieName) + "'");
+                if (logo != imgName && File.Exists(Server.MapPath("Logo/") + logo)) File.Delete(Server.MapPath("Logo/") + logo);
                 JsWindows("图片Logo上传成功", "Manage.aspx");
             }
         }
