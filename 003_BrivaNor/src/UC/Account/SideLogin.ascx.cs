@@ -65,8 +65,8 @@ namespace BrivaNor.UC.Account
             //将returnurl存到session
             if (!string.IsNullOrEmpty(Request["returnurl"]))
             {
-                string lowerUrl = Request.Url.ToString().ToLower();
-                string returnUrl = Server.UrlDecode(lowerUrl.Substring(lowerUrl.IndexOf("returnurl=") + 10));
+                string lowerUrl = Request.Url.ToString();
+                string returnUrl = Server.UrlDecode(lowerUrl.Substring(lowerUrl.IndexOf("returnurl=", StringComparison.OrdinalIgnoreCase) + 10));
                 Session["returnurl"] = IsLocalUrl(returnUrl) ? returnUrl : null;
             }
             else
@@ -122,7 +122,7 @@ namespace BrivaNor.UC.Account
                     }
                     else
                     {
-                        l_person_name.Text = "你好，" + realname + "！";
+                        l_person_name.Text = "你好，" + Server.HtmlEncode(realname) + "！";
                     }
                 }
                 Panel_logined_person.Visible = true;
