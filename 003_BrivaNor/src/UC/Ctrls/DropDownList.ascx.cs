@@ -168,7 +168,7 @@ namespace BrivaNor.UC.Ctrls
             {
                 if (AddBlankItem)
                 {
-                    Items = new List<ListItem>() { new ListItem() { Text = "-不限-", Value = "" } }.Union(Items).ToList();
+                    Items = new List<ListItem>() { new ListItem() { Text = DefaultText, Value = "" } }.Union(Items).ToList();
                 }
                 this.ddl_items.DataSource = Items;
                 this.ddl_items.DataBind();
