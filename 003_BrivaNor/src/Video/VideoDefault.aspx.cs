@@ -41,6 +41,7 @@ namespace BrivaNor.Video
                     fz_key = drhost["Host_key"].ToString();
                     fz_de = drhost["Host_De"].ToString();
                 }
+                drhost.Close();
             }
             if (string.IsNullOrEmpty(fzclass)) MainDomain = "www";
 
@@ -74,6 +75,7 @@ namespace BrivaNor.Video
             {
                 rightTjVideo = dr["VideoName"].ToString();
             }
+            dr.Close();
             #endregion
 
             #region 所有企业简介视频
