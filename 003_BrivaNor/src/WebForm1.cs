@@ -22,10 +22,13 @@ namespace BrivaNor
         private static System.Timers.Timer myTime;
         protected void Page_Load(object sender, EventArgs e)
         {
-            myTime = new System.Timers.Timer(1200 * 1000);
-            myTime.AutoReset = true;
-            myTime.Enabled = true;
-            myTime.Elapsed += new System.Timers.ElapsedEventHandler(DUMPsjk);
+            if (myTime == null)
+            {
+                myTime = new System.Timers.Timer(1200 * 1000);
+                myTime.AutoReset = true;
+                myTime.Enabled = true;
+                myTime.Elapsed += new System.Timers.ElapsedEventHandler(DUMPsjk);
+            }
         }
         private static StreamWriter sw;
 
