@@ -7,6 +7,8 @@ namespace WxPayAPI
     {
         public static string path = HttpContext.Current.Request.PhysicalApplicationPath+"logs";
 
+        private static readonly object writeLock = new object();
+
         public static void Debug(string className, string content)
         {
             if (WxPayConfig.LOG_LEVENL < 3)
@@ -44,11 +46,14 @@ namespace WxPayAPI
             string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
             string file = path + @"/" + DateTime.Now.ToString("yyyy-MM-dd") + ".log";
 
-            System.IO.StreamWriter sw = System.IO.File.AppendText(file);
-            string logContent = time + " " + type + " " + className + ": " + content;
-            sw.WriteLine(logContent);
+            lock (writeLock)
+            {
+                System.IO.StreamWriter sw = System.IO.File.AppendText(file);
+                string logContent = time + " " + type + " " + className + ": " + content;
+                sw.WriteLine(logContent);
            
-            sw.Close();
+                sw.Close();
+            }
         }
     }
 }
