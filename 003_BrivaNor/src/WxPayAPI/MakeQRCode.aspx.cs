@@ -24,10 +24,12 @@ namespace WxPayAPI
                 e1.QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.M;
                 e1.QRCodeVersion = 0;
                 e1.QRCodeScale = 4;
-                Bitmap bmp = e1.Encode(Data, System.Text.Encoding.Default);
-                MemoryStream ms = new MemoryStream();
-                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                Response.BinaryWrite(ms.GetBuffer());
+                using (Bitmap bmp = e1.Encode(Data, System.Text.Encoding.Default))
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                    Response.BinaryWrite(ms.ToArray());
+                }
                 Response.End();
             }
         }
