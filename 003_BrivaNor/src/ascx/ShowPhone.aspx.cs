@@ -29,14 +29,17 @@ namespace BrivaNor.ascx
         {
             Bitmap bmp = null;
             Graphics g = null;
+            Font font = null;
+            SolidBrush brush = null;
             double len = str.Length > 0 ? str.Length * 10 : 9;
             try
             {
-                Font font = new Font("宋体", 11);
+                font = new Font("宋体", 11);
                 bmp = new Bitmap((int) len, 20, PixelFormat.Format32bppArgb);
                 g = Graphics.FromImage(bmp);
 
-                g.DrawString(str, font, new SolidBrush(Color.Green), 0, 0);
+                brush = new SolidBrush(Color.Green);
+                g.DrawString(str, font, brush, 0, 0);
 
                 MemoryStream ms = new MemoryStream();
                 bmp.Save(ms, ImageFormat.Png);
@@ -45,6 +48,10 @@ namespace BrivaNor.ascx
                 Response.BinaryWrite(ms.ToArray());
                 Response.End();
                 
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
             }
             catch(Exception ex)
             {
@@ -56,6 +63,10 @@ namespace BrivaNor.ascx
                     g.Dispose();
                 if (bmp != null)
                     bmp.Dispose();
+                if (brush != null)
+                    brush.Dispose();
+                if (font != null)
+                    font.Dispose();
             }
         }
         public static string EncodingToBase64(object str)
