@@ -25,10 +25,13 @@ namespace BrivaNor.aspxTemplate
             DataTable aa = MyDataSet("select * from Company_Basemeans where pname = '" + pn + "'", "muban1RP1", true).Tables[0];
             Rp1.DataSource = aa.DefaultView;
             Rp1.DataBind();
-            s_isPast = aa.Rows[0]["isPast"].ToString();
-            s_mapKey = aa.Rows[0]["mapkey"].ToString();
-            s_qyname = aa.Rows[0]["qyname"].ToString();
-            s_qyhttp = aa.Rows[0]["qyhttp"].ToString();
+            if (aa.Rows.Count > 0)
+            {
+                s_isPast = aa.Rows[0]["isPast"].ToString();
+                s_mapKey = aa.Rows[0]["mapkey"].ToString();
+                s_qyname = aa.Rows[0]["qyname"].ToString();
+                s_qyhttp = aa.Rows[0]["qyhttp"].ToString();
+            }
 
             DataTable qunzz = MyDataSet("select * from invite_info where qyname='" + pn + "'", "mubanqyzz", true).Tables[0];
             qyzz.DataSource = qunzz.DefaultView;
