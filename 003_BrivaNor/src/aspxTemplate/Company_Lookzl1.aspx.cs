@@ -33,10 +33,13 @@ s_style = UI.default_style;
 DataTable table = MyDataSet("select * from Company_Basemeans where pname = '"+EscapeSql(qypname)+"'", "muban1RP1",true).Tables[0];
 Rp1.DataSource = table.DefaultView;
 Rp1.DataBind();
+if (table.Rows.Count > 0)
+{
 s_isPast=table.Rows[0]["isPast"].ToString();
 s_mapKey =table.Rows[0]["mapkey"].ToString();
 s_qyname=table.Rows[0]["qyname"].ToString();
 s_qyhttp=table.Rows[0]["qyhttp"].ToString();
+}
 
 DataTable table2 = MyDataSet("select * from invite_info where qyname='"+EscapeSql(qypname)+"'", "mubanqyzz",true).Tables[0];
 qyzz.DataSource = table2.DefaultView;
