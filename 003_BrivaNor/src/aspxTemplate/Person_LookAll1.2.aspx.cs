@@ -31,18 +31,18 @@ namespace BrivaNor.aspxTemplate
             {
                 nameid = dt4.Rows[0][0].ToString();
                 s_username = dt4.Rows[0][1].ToString();
-                jbzl.DataSource = MyDataSet("select * from Person_Basemeans where pname='" + nameid + "'", "jbzl").Tables[0].DefaultView;
+                jbzl.DataSource = MyDataSet("select * from Person_Basemeans where pname='" + nameid.Replace("'", "''") + "'", "jbzl").Tables[0].DefaultView;
                 jbzl.DataBind();
 
-                string sql4 = "select * from WillJob where pname='" + nameid + "'";
+                string sql4 = "select * from WillJob where pname='" + nameid.Replace("'", "''") + "'";
 
                 qzyx.DataSource = MyDataSet(sql4, "qzyx").Tables[0].DefaultView;
                 qzyx.DataBind();
 
-                lxfsRP.DataSource = MyDataSet("select * from Person_Basemeans where pname='" + nameid + "'", "lxfsRP").Tables[0].DefaultView;
+                lxfsRP.DataSource = MyDataSet("select * from Person_Basemeans where pname='" + nameid.Replace("'", "''") + "'", "lxfsRP").Tables[0].DefaultView;
                 lxfsRP.DataBind();
 
-                string cmd = "update [Person_Basemeans] set lookcount=lookcount+1 where pname='" + nameid + "'";
+                string cmd = "update [Person_Basemeans] set lookcount=lookcount+1 where pname='" + nameid.Replace("'", "''") + "'";
                 MysqlExecute(cmd);
             }
             else
@@ -67,11 +67,11 @@ namespace BrivaNor.aspxTemplate
             }
             else
             {
-                string cmdStr1 = "select [pname] from [willjob] where pname='" + nameid + "'";
-                DataRow RowAd1 = MyDataSet(cmdStr1, "mytable").Tables[0].Rows[0];
-                string WillJobPN = (string)RowAd1["pname"];
+                string cmdStr1 = "select [pname] from [willjob] where pname='" + (nameid ?? "").Replace("'", "''") + "'";
+                DataTable dtAd1 = MyDataSet(cmdStr1, "mytable").Tables[0];
+                string WillJobPN = dtAd1.Rows.Count > 0 ? (string)dtAd1.Rows[0]["pname"] : null;
 
-                string cmdStr2 = "select [username] from [Person_Login] where username='" + myusername + "'";
+                string cmdStr2 = "select [username] from [Person_Login] where username='" + myusername.Replace("'", "''") + "'";
                 DataRow RowAd2 = MyDataSet(cmdStr2, "mytable").Tables[0].Rows[0];
                 string PersonalPN = (string)RowAd2["username"];
 
