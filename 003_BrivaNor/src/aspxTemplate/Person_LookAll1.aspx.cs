@@ -61,7 +61,8 @@ namespace BrivaNor.aspxTemplate
             }
             else
             {
-                string ls_loginname = MyDataSet("select [pname] from [willjob] where pname='" + EscapeSql(nameid) + "'", "mytable").Tables[0].Rows[0]["pname"].ToString();
+                DataTable willTable = MyDataSet("select [pname] from [willjob] where pname='" + EscapeSql(nameid) + "'", "mytable").Tables[0];
+                string ls_loginname = willTable.Rows.Count > 0 ? willTable.Rows[0]["pname"].ToString() : "";
                 string p_sql = MyDataSet("select [username] from [Person_Login] where username='" + EscapeSql(username_person) + "'", "mytable").Tables[0].Rows[0]["username"].ToString();
                 if (ls_loginname == p_sql)
                 {
