@@ -52,7 +52,7 @@ namespace BrivaNor
                 int id;
                 if (int.TryParse(q("id"), out id))
                 {
-                    MysqlExecute("delete from [Person_YPmanage] where id=" + id);
+                    MysqlExecute("delete from [Person_YPmanage] where id=" + id + " and CompanySessName='" + SessName + "' and whosend='Companyfavorite'");
                 }
                 Response.Redirect("favorite.aspx");
             }
