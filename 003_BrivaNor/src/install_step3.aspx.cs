@@ -125,6 +125,10 @@ namespace BrivaNor
                 catch (Exception ex) { rydResult = ex.Message; }
                 cn.Dispose();
             }
+            else
+            {
+                rydResult = "文件不存在，";
+            }
             return rydResult;
         }
 
