@@ -22,7 +22,7 @@ namespace BrivaNor.js.uploadify
                 context.Response.End();
             }
 
-            string fileName = DateTime.Now.ToString("yyyyMMddhhmmss") + ".mp4";
+            string fileName = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + ".mp4";
 
             if (file != null)
             {
