@@ -21,7 +21,7 @@ namespace BrivaNor.js.uploadify
                 context.Response.Write("格式不对，必须是mp4");
                 context.Response.End();
             }
-            string fileName = DateTime.Now.ToString("yyyyMMddhhmmss")+".mp4";
+            string fileName = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + ".mp4";
             if (fileData != null)
             {
                 if (!System.IO.Directory.Exists(uploadPath))
