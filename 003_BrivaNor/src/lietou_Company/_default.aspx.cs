@@ -26,14 +26,14 @@ namespace BrivaNor.lietou_Company
             string csHunterGs = Request.Cookies["hunter_gs"].Value;
             gold.GetModel_HunterGs(csHunterGs);
             gs.GetModel(int.Parse(csHunterGs));
-            string csTitle = gs.CompanyName;
+            string csTitle = (gs.CompanyName ?? "").Replace("'", "''");
             hunterCount = (int)DbHelper.ExecuteScalar(CommandType.Text, "select count(id) from hunter_person where company='" + csTitle + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + "");
-            inviteCount = (int)DbHelper.ExecuteScalar(CommandType.Text, "select count(ii.id) from invite_info ii left join Hunter_Person hp on (ii.hunter=hp.id) where hp.Company='" + gs.CompanyName + "' and hp.sure=" + (int)HREnum.hunter_sure.shenhetongguo + "");
+            inviteCount = (int)DbHelper.ExecuteScalar(CommandType.Text, "select count(ii.id) from invite_info ii left join Hunter_Person hp on (ii.hunter=hp.id) where hp.Company='" + csTitle + "' and hp.sure=" + (int)HREnum.hunter_sure.shenhetongguo + "");
             if (!IsPostBack)
             {
                 Hunter_Person p = new Hunter_Person();
-                ygList.DataSource = p.GetList("Company='" + gs.CompanyName + "' and sure=" + (int)HREnum.hunter_sure.shenhezhong + "").Tables[0];
-                inviteList.DataSource = DbHelper.ExecuteTable(CommandType.Text, "select * from invite_info ii left join Hunter_Person hp on (ii.hunter=hp.id) where sure=1 and hp.Company='" + gs.CompanyName + "' and ispast=-4");
+                ygList.DataSource = p.GetList("Company='" + csTitle + "' and sure=" + (int)HREnum.hunter_sure.shenhezhong + "").Tables[0];
+                inviteList.DataSource = DbHelper.ExecuteTable(CommandType.Text, "select * from invite_info ii left join Hunter_Person hp on (ii.hunter=hp.id) where sure=1 and hp.Company='" + csTitle + "' and ispast=-4");
                 Page.DataBind();
             }
         }
