@@ -33,6 +33,7 @@ namespace BrivaNor.lietou_Company
                     gold.message = "新猎头公司注册";
                     gold.hunterType = 1;
                     gold.Add();
+                    dt = Code.DbHelper.ExecuteTable(CommandType.Text, "select top 1 * from Hunter_gs_Basemeans h left join Qygoldmanage q on (h.id=q.qyname) where q.hunterType=1 and h.id='" + id + "' order by q.id desc");
                 }
                 myself.DataSource = dt;
 
