@@ -34,10 +34,16 @@ namespace BrivaNor.lietou_Company
                 if (!string.IsNullOrEmpty(id))
                 {
                     gs = new Hunter_gs_Basemeans(int.Parse(id));
+                    if (gs.cid != int.Parse(hunterid))
+                    {
+                        c1.JsonWrite(-1, "无权操作该账户");
+                        return;
+                    }
                 }
                 gs.CompanyName = c1.MyFormatstr(Request["hd_name"]);
                 gs.login = c1.MyFormatstr(Request["hcomp_login"]);
-                gs.pwd = c1.md5(Request["hcomp_pwd"]);
+                if (string.IsNullOrEmpty(id) || !string.IsNullOrEmpty(Request["hcomp_pwd"]))
+                    gs.pwd = c1.md5(Request["hcomp_pwd"]);
                 gs.lxr = c1.MyFormatstr(Request["hd_head"]);
                 gs.phone = c1.MyFormatstr(Request["hd_phone"]);
                 gs.email = c1.MyFormatstr(Request["hd_mail"]);
