@@ -44,7 +44,12 @@ namespace BrivaNor.lietou_Company
             if (!IsPostBack)
             {
                 c1.DDL_ListItem_2("select * from CompanyType", CompanyType, 0);
-                CompanyType.SelectedItem.Text = gs.type;
+                ListItem typeItem = CompanyType.Items.FindByText(gs.type);
+                if (typeItem != null)
+                {
+                    CompanyType.ClearSelection();
+                    typeItem.Selected = true;
+                }
             }
         }
     }
