@@ -63,6 +63,11 @@ namespace BrivaNor.lietou_Company
                 ec.Body = body;
 
                 DataTable dt = bll.GetList("login='" + (F("n") ?? "").Replace("'", "''") + "'").Tables[0];
+                if (dt.Rows.Count == 0)
+                {
+                    JsonWrite(-1, "登录名不存在");
+                    return;
+                }
                 string email = dt.Rows[0]["email"].ToString();
                 string str = ec.sendEmail(email);
                 if (str == "")
