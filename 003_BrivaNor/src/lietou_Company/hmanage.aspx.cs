@@ -43,33 +43,53 @@ namespace BrivaNor.lietou_Company
             }
             if (c1.q("action") == "del")
             {
-                GroupObject.Delete(int.Parse(c1.F("id")));
-                c1.JsonWrite(0, "操作完成");
+                if (new WillJobClass(int.Parse(c1.F("id"))).whoID != int.Parse(hidCookie))
+                    c1.JsonWrite(-1, "无权操作");
+                else
+                {
+                    GroupObject.Delete(int.Parse(c1.F("id")));
+                    c1.JsonWrite(0, "操作完成");
+                }
             }
             if (c1.q("action") == "edit")
             {
                 GroupObject = new WillJobClass(int.Parse(c1.F("id")));
-                GroupObject.name = c1.F("newtxt");
-                GroupObject.Update();
-                c1.JsonWrite(0, "操作完成");
+                if (GroupObject.whoID != int.Parse(hidCookie))
+                    c1.JsonWrite(-1, "无权操作");
+                else
+                {
+                    GroupObject.name = c1.F("newtxt");
+                    GroupObject.Update();
+                    c1.JsonWrite(0, "操作完成");
+                }
             }
             //团队成员
             if (c1.q("action") == "move")
             {
                 string gid = c1.F("gid");
                 string hid = c1.F("hid");
-                model =bll.GetModel(int.Parse( hid));
-                model.groupID = int.Parse(gid);
-                bll.Update(model);
-                c1.JsonWrite(0, "操作完成");
+                if (!OwnHunter(hid))
+                    c1.JsonWrite(-1, "无权操作");
+                else
+                {
+                    model =bll.GetModel(int.Parse( hid));
+                    model.groupID = int.Parse(gid);
+                    bll.Update(model);
+                    c1.JsonWrite(0, "操作完成");
+                }
             }
             if (c1.q("action") == "cancel")
             {
                 string hid = c1.F("hid");
-                model = bll.GetModel(int.Parse(hid));
-                model.sure =(int)HREnum.hunter_sure.shenhezhong;
-                bll.Update(model);
-                c1.JsonWrite(0, "操作完成");
+                if (!OwnHunter(hid))
+                    c1.JsonWrite(-1, "无权操作");
+                else
+                {
+                    model = bll.GetModel(int.Parse(hid));
+                    model.sure =(int)HREnum.hunter_sure.shenhezhong;
+                    bll.Update(model);
+                    c1.JsonWrite(0, "操作完成");
+                }
             }
             //资源分配
             if (c1.q("action") == "fpzy")
@@ -85,6 +105,11 @@ namespace BrivaNor.lietou_Company
                 foreach (string id in hids.Split(','))
                 {
 
+                    if (!OwnHunter(id))
+                    {
+                        c1.JsonWrite(-1, "无权操作");
+                        continue;
+                    }
                     gs.GetModel_QyName(id.ToString());
 
                     if (type == "JB")
@@ -150,8 +175,8 @@ namespace BrivaNor.lietou_Company
                 parentLB = gold.HunterGold;
                 parentJB = gold.RemainAmount;
                 guoupList.DataSource = guoupList2.DataSource = GroupObject.GetList("whoID=" + hidCookie + " order by id desc").Tables[0];
-                allcount = bll.GetList(" Company='" + gs.CompanyName + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + " ").Tables[0];
-                string csTJ = " Company='" + gs.CompanyName + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + " ";
+                allcount = bll.GetList(" Company='" + SqlEscape(gs.CompanyName) + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + " ").Tables[0];
+                string csTJ = " Company='" + SqlEscape(gs.CompanyName) + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + " ";
                 if (Request["submitB"] != null)
                 {
                     string hName = c1.F("hName");
@@ -176,6 +201,10 @@ namespace BrivaNor.lietou_Company
         private static string SqlEscape(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+        private bool OwnHunter(string hid)
+        {
+            return bll.GetList(" Company='" + SqlEscape(gs.CompanyName) + "' and id=" + int.Parse(hid) + " ").Tables[0].Rows.Count > 0;
         }
         public int JB()
         {
