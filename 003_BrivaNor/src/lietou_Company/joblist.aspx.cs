@@ -22,7 +22,7 @@ namespace BrivaNor.lietou_Company
             c1.Hunter_gs_Login();
             string csHunterGs = Request.Cookies["hunter_gs"].Value;
             Hunter_gs_Basemeans hunterGs = new Hunter_gs_Basemeans(int.Parse(csHunterGs));
-            if (c1.q("button") == "top")
+            if (c1.q("button") == "top" && OwnsInvite(int.Parse(c1.q("id")), hunterGs))
             {
                 invite.GetModel(int.Parse(c1.q("id")));
                 if (invite.hot==(int)HREnum.invite_hot.ding)
@@ -36,14 +36,14 @@ namespace BrivaNor.lietou_Company
                 invite.Update();
                 c1.JsonWrite(0, "修改完成");
             }
-            if (c1.q("action") == "ispast")
+            if (c1.q("action") == "ispast" && OwnsInvite(int.Parse(c1.F("id")), hunterGs))
             {
                 invite.GetModel(int.Parse(c1.F("id")));
                 invite.ispast = (int)HREnum.invite_ispast.ok;
                 invite.Update();
                 c1.JsonWrite(0, "修改完成");
             }
-            if (c1.q("button") == "finish")
+            if (c1.q("button") == "finish" && OwnsInvite(int.Parse(c1.q("id")), hunterGs))
             {
                 invite.GetModel(int.Parse(c1.q("id")));
                 if (invite.ispast != (int)HREnum.invite_ispast.finish)
@@ -93,6 +93,12 @@ namespace BrivaNor.lietou_Company
         private static string SqlEscape(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+        private bool OwnsInvite(int id, Hunter_gs_Basemeans hunterGs)
+        {
+            int count, pages;
+            Paginator.MyExecutePage("ii.id", "invite_info ii left join Hunter_Person hp on (ii.hunter=hp.id) ", "ii.id=" + id + " and hp.Company='" + SqlEscape(hunterGs.CompanyName) + "'", "ii.id", "ii.id desc", 1, 1, out count, out pages);
+            return count > 0;
         }
     }
 }
