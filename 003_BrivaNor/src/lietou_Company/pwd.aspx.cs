@@ -36,6 +36,10 @@ namespace BrivaNor.lietou_Company
                         modelHunter.Update();
                         c1.JsonWrite(0, "修改完成");
                     }
+                    else
+                    {
+                        c1.JsonWrite(0, "两次新密码不一致");
+                    }
                 }
                 else
                 {
