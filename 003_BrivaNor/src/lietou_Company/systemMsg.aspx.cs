@@ -20,7 +20,13 @@ namespace BrivaNor.lietou_Company
             if (c1.q("action") == "del")
             {
                 BrivaNor.Code.systemMsg sysmsg = new Code.systemMsg();
-                sysmsg.Delete(int.Parse(c1.q("id")));
+                int msgId = int.Parse(c1.q("id"));
+                int delPageCount, delTotalCount;
+                Paginator.MyExecutePage("id", "systemMsg", "id=" + msgId + " and hunter_gs_id='" + id + "'", "id", "id desc", 1, 1, out delPageCount, out delTotalCount);
+                if (delTotalCount > 0)
+                {
+                    sysmsg.Delete(msgId);
+                }
                 Response.Redirect("systemMsg.aspx");
             }
 
