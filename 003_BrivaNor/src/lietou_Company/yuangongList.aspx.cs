@@ -30,6 +30,7 @@ namespace BrivaNor.lietou_Company
         /// <param name="e"></param>
         protected void Page_Load(object sender, EventArgs e)
         {
+            c1.Hunter_gs_Login();
             if (c1.q("action") == "guanlian")
             {
                 modelHP = bllHP.GetModel(int.Parse(Request["hid"]));
@@ -68,7 +69,7 @@ namespace BrivaNor.lietou_Company
                 int RecordCount, pageCount;
                 string sqlTiaojian = "";
                 sqlTiaojian = "username like '%" + SqlEscape(c1.q("key")) + "%' and ";
-                rpList.DataSource = Paginator.MyExecutePage("*", "Hunter_Person", sqlTiaojian + " Company='" + model.CompanyName + "' and Sure='" + SqlEscape(ss) + "'", "id", "id desc", pageIndex, pageSize, out RecordCount, out pageCount);
+                rpList.DataSource = Paginator.MyExecutePage("*", "Hunter_Person", sqlTiaojian + " Company='" + SqlEscape(model.CompanyName) + "' and Sure='" + SqlEscape(ss) + "'", "id", "id desc", pageIndex, pageSize, out RecordCount, out pageCount);
                 rpList.DataBind();
                 paging = Paginator.Hunter_Pagination(pageIndex, pageCount, RecordCount);
                 rpList.DataBind();
