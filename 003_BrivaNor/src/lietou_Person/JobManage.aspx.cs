@@ -29,7 +29,11 @@ namespace BrivaNor.lietou_Person
                 int idx = int.Parse(c1.q("id"));
                 invite = new Invite_Info(idx);
                 DateTime now = DateTime.Now;
-                if (now > invite.overtime)
+                if (!IsOwnJob(c1.q("id"), id))
+                {
+                    c1.JsonWrite(-1, "无权操作此职位");
+                }
+                else if (now > invite.overtime)
                 {
                     c1.JsonWrite(-1, "不能刷新了，已经超过截止日期了，如需重新发布，请点击修改-更改截止日期");
                 }
@@ -39,7 +43,7 @@ namespace BrivaNor.lietou_Person
                 }
             }
             // 排除简历
-            if (c1.q("action") == "removevipresume")
+            if (c1.q("action") == "removevipresume" && IsOwnMatch(c1.F("id"), id))
             {
                 int qid = int.Parse(c1.F("id"));
                 QyDownWillJob qydwj = new QyDownWillJob(qid);
@@ -51,7 +55,7 @@ namespace BrivaNor.lietou_Person
             if (c1.q("action") == "stopall")
             {
                 string cid = Request["cid"];
-                Invite_Info.stopSelect(cid);
+                Invite_Info.stopSelect(OwnJobs(cid, id));
                 c1.JsonWrite(0, "已暂停所选职位");
             }
             //关注此人
@@ -77,19 +81,19 @@ namespace BrivaNor.lietou_Person
             if (c1.q("action") == "del")
             {
                 string qid = c1.F("id");
-                DbHelper.ExecuteNonQuery(CommandType.Text, "delete from qydownwilljob where id in (" + SqlIdList(qid) + ")");
+                DbHelper.ExecuteNonQuery(CommandType.Text, "delete from qydownwilljob where id in (" + SqlIdList(qid) + ") and HunterJobID in (select id from invite_info where Hunter=@Hunter)", new SqlParameter("@Hunter", int.Parse(id)));
                 c1.JsonWrite(0, "已删除所选简历");
             }
             //批量刷新
             if (c1.q("action") == "chk_reload")
             {
                 string ckvalue = Request["ckvalue"];
-                Invite_Info.reloadSelect(ckvalue);
+                Invite_Info.reloadSelect(OwnJobs(ckvalue, id));
                 c1.JsonWrite(0, "更新完成所有未过期的职位");
             }
 
             //择机启用/停用职位
-            if (c1.q("button") == "pause") //如果点了按钮
+            if (c1.q("button") == "pause" && IsOwnJob(c1.q("id"), id)) //如果点了按钮
             {
                 int idx = int.Parse(c1.q("id"));
                 invite = new Invite_Info(idx); //初始化职位类
@@ -109,7 +113,7 @@ namespace BrivaNor.lietou_Person
             if (c1.q("action") == "app")
             {
                 string ff = c1.F("idarray");
-                DbHelper.ExecuteNonQuery(CommandType.Text, "update qydownwilljob set status=" + 2 + " where id in (" + SqlIdList(ff) + ")");
+                DbHelper.ExecuteNonQuery(CommandType.Text, "update qydownwilljob set status=" + 2 + " where id in (" + SqlIdList(ff) + ") and HunterJobID in (select id from invite_info where Hunter=@Hunter)", new SqlParameter("@Hunter", int.Parse(id)));
                 c1.JsonWrite(0, "操作完成");
             }
 
@@ -142,6 +146,22 @@ namespace BrivaNor.lietou_Person
         private static string SqlIdList(string ids)
         {
             return string.Join(",", ids.Split(',').Select(s => int.Parse(s)));
+        }
+
+        private static bool IsOwnJob(string jobId, string hunterId)
+        {
+            return OwnJobs(jobId, hunterId) != "";
+        }
+
+        private static string OwnJobs(string jobIds, string hunterId)
+        {
+            var own = DbHelper.ExecuteTable(CommandType.Text, "select id from invite_info where Hunter=@Hunter", new SqlParameter("@Hunter", int.Parse(hunterId))).Rows.Cast<DataRow>().Select(r => r["id"].ToString()).ToList();
+            return string.Join(",", (jobIds ?? "").Split(',').Select(s => s.Trim()).Where(own.Contains));
+        }
+
+        private static bool IsOwnMatch(string matchId, string hunterId)
+        {
+            return DbHelper.ExecuteTable(CommandType.Text, "select id from qydownwilljob where id=@id and HunterJobID in (select id from invite_info where Hunter=@Hunter)", new SqlParameter("@id", int.Parse(matchId)), new SqlParameter("@Hunter", int.Parse(hunterId))).Rows.Count > 0;
         }
 
         protected void RP1_ItemDataBound(object sender, RepeaterItemEventArgs e)
