@@ -43,7 +43,7 @@ namespace BrivaNor.lietou_Person
 
                 model.CompanySessName = Request.Cookies["hunter_person"]["id"].ToString();
                 model.whosend = BrivaNor.Model.PersonYPmanage.Enums.WhoSendType.hunter.ToString();
-                model.PersonMsg = string.Format("猎头向您推荐了一个不错的岗位，留言说：{2}<br />你可以点击 <a href=/lietou_Person/lookJob_qt.aspx?id={0} target=_blank>{1}</a> 看看", model.PostID, ddlval, textValue);
+                model.PersonMsg = string.Format("猎头向您推荐了一个不错的岗位，留言说：{2}<br />你可以点击 <a href=/lietou_Person/lookJob_qt.aspx?id={0} target=_blank>{1}</a> 看看", model.PostID, HttpUtility.HtmlEncode(ddlval), HttpUtility.HtmlEncode(textValue));
                 model.Add();
 
                 c1.JsonWrite(0, "推荐完成");
