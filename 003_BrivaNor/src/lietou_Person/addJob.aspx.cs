@@ -74,6 +74,11 @@ namespace BrivaNor.lietou_Person
                 if (int.Parse(Request["SQLID"]) > 0)
                 {
                     invite = new Invite_Info(int.Parse(Request["SQLID"]));
+                    if (invite.Hunter != Int32.Parse(Hunter_Person_ID))
+                    {
+                        c1.JsonWrite(-1, "无权修改该职位");
+                        return;
+                    }
                 }
                 
 
