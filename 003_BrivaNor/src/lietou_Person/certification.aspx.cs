@@ -53,19 +53,19 @@ namespace BrivaNor.lietou_Person
             }
             if (Request.QueryString["action"] == "editsfz")
             {
-                if (Request["user_name"] != "")
+                if (!string.IsNullOrEmpty(Request["user_name"]))
                 {
                     model.UserName = Request["user_name"];
                 }
-                if (Request["sex"] != "")
+                if (!string.IsNullOrEmpty(Request["sex"]))
                 {
                     model.sex = Request["sex"];
                 }
-                if (Request["handheld_ID_photo"] != "")
+                if (!string.IsNullOrEmpty(Request["handheld_ID_photo"]))
                 {
                     model.sfzImg = Request["handheld_ID_photo"];
                 }
-                if (Request["h_photo"] != "")
+                if (!string.IsNullOrEmpty(Request["h_photo"]))
                 {
                     model.headimg = Request["h_photo"];
                 }
@@ -83,19 +83,19 @@ namespace BrivaNor.lietou_Person
                 string mail = Request["mail"];
                 string gsimg = Request["gsimgInput"];
 
-                if (hcompName != "")
+                if (!string.IsNullOrEmpty(hcompName))
                 {
                     model.Company = hcompName;
                 }
-                if (currentTitle != "")
+                if (!string.IsNullOrEmpty(currentTitle))
                 {
                     model.currentTitle = currentTitle;
                 }
-                if (mail != "")
+                if (!string.IsNullOrEmpty(mail))
                 {
                     model.email = mail;
                 }
-                if (gsimg != "")
+                if (!string.IsNullOrEmpty(gsimg))
                 {
                     model.CompanyImg = gsimg;
                 }
@@ -116,21 +116,21 @@ namespace BrivaNor.lietou_Person
                 string position = Request["position"];
                 string positions = Request["positions"];
 
-                if (workadd != "")
+                if (!string.IsNullOrEmpty(workadd))
                 {
                     model.address = workadds;
                     model.addressID = workadd;
                 }
-                if (workingTime != "")
+                if (!string.IsNullOrEmpty(workingTime))
                 {
                     model.workingTime = workingTime;
                 }
-                if (TradeID != "")
+                if (!string.IsNullOrEmpty(TradeID))
                 {
                     model.TradeID = TradeID;
                     model.TradeText = TradeIDs;
                 }
-                if (position != "")
+                if (!string.IsNullOrEmpty(position))
                 {
                     model.JobID = position;
                     model.JobText = positions;
