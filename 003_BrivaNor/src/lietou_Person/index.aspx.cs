@@ -51,7 +51,7 @@ namespace BrivaNor.lietou_Person
             if (c1.q("action") == "qiandao")
             {
                 model = bll.GetModel(int.Parse(id));
-                if ((model.qiandao.Value - DateTime.Now).Days < 0)
+                if (!model.qiandao.HasValue || model.qiandao.Value.Date < DateTime.Now.Date)
                 {
                     model.qiandao = DateTime.Now;
                     bll.Update(model);
@@ -99,8 +99,8 @@ namespace BrivaNor.lietou_Person
             if (c1.q("action") == "showman")
             {
                 string wid = Request["wid"];
-                string sql = "select * from qydownwilljob q inner join willjob w on (q.willjobid=w.id) left join person_basemeans p on (p.pname=w.pname) where q.status=" + 0 + " and q.hunterJobID=" + int.Parse(wid) + " and type=" + 1 + "" ?? "";
-                DataTable dt = DbHelper.ExecuteTable(CommandType.Text, sql);
+                string sql = "select * from qydownwilljob q inner join willjob w on (q.willjobid=w.id) left join person_basemeans p on (p.pname=w.pname) where q.status=" + 0 + " and q.hunterJobID=" + int.Parse(wid) + " and q.CompanyPName=@hunter and type=" + 1 + "" ?? "";
+                DataTable dt = DbHelper.ExecuteTable(CommandType.Text, sql, new SqlParameter("@hunter", id));
                 JsonData dtjson = new JsonData();
                 foreach (DataRow dr in dt.Rows)
                 {
