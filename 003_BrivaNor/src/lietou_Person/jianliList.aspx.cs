@@ -65,8 +65,11 @@ namespace BrivaNor.lietou_Person
                 string id = Request["id"];
                 string txt = Request["txt"];
                 wObject.GetModel(int.Parse(id));
-                wObject.name = txt;
-                wObject.Update();
+                if (wObject.whoID == int.Parse(hname))
+                {
+                    wObject.name = txt;
+                    wObject.Update();
+                }
                 c1.JsonWrite(0, "修改完成");
             }
 
@@ -140,7 +143,7 @@ namespace BrivaNor.lietou_Person
                 {
                     try
                     {
-                        workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", worktimeStr["Items"][i]["StartDate"], worktimeStr["Items"][i]["EndDate"], worktimeStr["Items"][i]["CompanyName"], worktimeStr["Items"][i]["JobTreeName"]);
+                        workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["StartDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["EndDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["CompanyName"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["JobTreeName"])));
                     }
                     catch { }
                 }
