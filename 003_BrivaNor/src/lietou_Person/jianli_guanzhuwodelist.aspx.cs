@@ -44,7 +44,7 @@ namespace BrivaNor.lietou_Person
                 {
                     try
                     {
-                        workExp += String.Format("<p>{0}</p>", worktimeStr["Items"][i]["CompanyName"]);
+                        workExp += String.Format("<p>{0}</p>", HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["CompanyName"])));
                     }
                     catch { }
                 }
