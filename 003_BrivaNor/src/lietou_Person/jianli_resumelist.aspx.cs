@@ -26,6 +26,7 @@ namespace BrivaNor.lietou_Person
             if (c1.q("action") == "app")//批准
             {
                 int qid = int.Parse(c1.q("qid"));
+                if (!OwnsRecord(qid, id)) { c1.JsonWrite(-1, "无权操作"); return; }
                 QyDownWillJob qydwj = new QyDownWillJob(qid);
                 int status = int.Parse(c1.q("status"));
                 if (status == 1)
@@ -42,6 +43,7 @@ namespace BrivaNor.lietou_Person
             {
                 QyDownWillJob qydwj = new QyDownWillJob();
                 int qid = int.Parse(c1.F("id"));
+                if (!OwnsRecord(qid, id)) { c1.JsonWrite(-1, "无权操作"); return; }
                 qydwj.Delete(qid);
                 c1.JsonWrite(0, "已删除");
             }
@@ -70,10 +72,15 @@ namespace BrivaNor.lietou_Person
                 workExp = "";
                 for (int i = worktimeStr["Items"].Count - 1; i > -1; i--)
                 {
-                    workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", worktimeStr["Items"][i]["StartDate"], worktimeStr["Items"][i]["EndDate"], worktimeStr["Items"][i]["CompanyName"], worktimeStr["Items"][i]["JobTreeName"]);
+                    workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["StartDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["EndDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["CompanyName"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["JobTreeName"])));
                 }
             }
             return workExp;
+        }
+        //记录归属校验
+        private bool OwnsRecord(int qid, int id)
+        {
+            return new QyDownWillJob(qid).CompanyPName == id.ToString();
         }
     }
 }
