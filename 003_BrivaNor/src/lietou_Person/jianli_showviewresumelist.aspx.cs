@@ -44,7 +44,7 @@ namespace BrivaNor.lietou_Person
                 {
                     for (int i = worktimeStr["Items"].Count - 1; i > -1; i--)
                     {
-                        workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", worktimeStr["Items"][i]["StartDate"], worktimeStr["Items"][i]["EndDate"], worktimeStr["Items"][i]["CompanyName"], worktimeStr["Items"][i]["JobTreeName"]);
+                        workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["StartDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["EndDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["CompanyName"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["JobTreeName"])));
                     }
                 }
                 catch { return ""; }
