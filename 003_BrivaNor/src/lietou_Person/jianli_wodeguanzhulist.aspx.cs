@@ -44,15 +44,23 @@ namespace BrivaNor.lietou_Person
             {
                 int beizhuid = int.Parse(Request["beizhuid"]);
                 gz.GetModel(beizhuid);
-                gz.beizhu = c1.MyFormatnoHtml(Request["rc_context"]);
-                gz.Update();
+                if (gz.guanzhu_ID == int.Parse(hname) && gz.gzsf == "Hunter_Person")
+                {
+                    gz.beizhu = c1.MyFormatnoHtml(Request["rc_context"]);
+                    gz.Update();
+                }
                 Response.Redirect("jianli_wodeguanzhulist.aspx");
             }
             //取消关注 
             if (Request["action"] == "cancel")
             {
-                gz.Delete(int.Parse(Request["id"]));
-                c1.JsonWrite(0, "已删除关注，对方关注栏内也不会显示您的信息");
+                int cancelid = int.Parse(Request["id"]);
+                gz.GetModel(cancelid);
+                if (gz.guanzhu_ID == int.Parse(hname) && gz.gzsf == "Hunter_Person")
+                {
+                    gz.Delete(cancelid);
+                    c1.JsonWrite(0, "已删除关注，对方关注栏内也不会显示您的信息");
+                }
             }
             //转移分组
             if (Request["action"] == "move")
@@ -60,9 +68,12 @@ namespace BrivaNor.lietou_Person
                 int id = int.Parse(Request["gzid"]);
                 int groupID = int.Parse(Request["groupID"]);
                 gz.GetModel(id);
-                gz.gurouID = groupID;
-                gz.Update();
-                c1.JsonWrite(0, "分组完成");
+                if (gz.guanzhu_ID == int.Parse(hname) && gz.gzsf == "Hunter_Person")
+                {
+                    gz.gurouID = groupID;
+                    gz.Update();
+                    c1.JsonWrite(0, "分组完成");
+                }
             }
 
             if (!IsPostBack)
