@@ -38,6 +38,10 @@ namespace BrivaNor.lietou_Person
                     {
                         c1.JsonWrite(-1, "此人已经重复推荐过了，不用再次推荐了");
                     }
+                    else if (Request.Cookies["ztCount"] != null && int.Parse(Request.Cookies["ztCount"].Value) >= 60)
+                    {
+                        c1.JsonWrite(-1, "今天推荐次数已达上限，请明天再推荐");
+                    }
                     else
                     {
                         ztTableHelper.qyName = qyname;
