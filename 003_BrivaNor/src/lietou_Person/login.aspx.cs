@@ -29,7 +29,14 @@ namespace BrivaNor.lietou_Person
                     string sendRe = Code.SMS.sendSMS(tel, 63219, "&#time#=10");
                     LitJson.JsonData jd = LitJson.JsonMapper.ToObject(sendRe);
                     int error = int.Parse(jd["error_code"].ToString());
-                    c1.JsonWrite(0, "已发送验证到手机，请注意查收");
+                    if (error != 0)
+                    {
+                        c1.JsonWrite(-1, "短信发送失败，请稍后重试");
+                    }
+                    else
+                    {
+                        c1.JsonWrite(0, "已发送验证到手机，请注意查收");
+                    }
                 }
                 else
                 {
@@ -92,22 +99,20 @@ namespace BrivaNor.lietou_Person
             {
                 string login = c1.MyFormatstr(Request["user_login"]);
                 string pwd = Request["user_pwd"];
-                string imgcode=Request["yzm_input"].ToLower();
-                if (bll.Exists(login, c1.md5(pwd)))
+                string imgcode = (Request["yzm_input"] ?? "").ToLower();
+                HttpCookie imgCookie = Request.Cookies["yzmCookiestr"];
+                if (imgCookie == null || imgcode != imgCookie["ImgCode"])
                 {
-                    if (imgcode != Request.Cookies["yzmCookiestr"]["ImgCode"])
-                    {
-                        c1.JsonWrite(-1, "验证码过期，请刷新重试");
-                    }
-                    else
-                    {
-                        DataTable dt = bll.GetList("login='" + c1.MyFormatstr(login) + "'").Tables[0];
-                        HttpCookie cook = new HttpCookie("hunter_person");
-                        cook.Expires = DateTime.Now.AddDays(1);
-                        cook["id"] = dt.Rows[0]["id"].ToString();
-                        Response.Cookies.Add(cook);
-                        c1.JsonWrite(1, "登陆成功");
-                    }
+                    c1.JsonWrite(-1, "验证码过期，请刷新重试");
+                }
+                else if (bll.Exists(login, c1.md5(pwd)))
+                {
+                    DataTable dt = bll.GetList("login='" + c1.MyFormatstr(login) + "'").Tables[0];
+                    HttpCookie cook = new HttpCookie("hunter_person");
+                    cook.Expires = DateTime.Now.AddDays(1);
+                    cook["id"] = dt.Rows[0]["id"].ToString();
+                    Response.Cookies.Add(cook);
+                    c1.JsonWrite(1, "登陆成功");
                 }
                 else
                 {
