@@ -46,7 +46,15 @@ namespace BrivaNor.lietou_Person
                     qyds.type = 2;//委托意向下载
                     qyds.msg = "求职者向您发送了一个委托意向 WillJobID:  " + type_txt + " 的申请";
                 }
-                if (!qyds.ExistsWillJob(int.Parse(iType), int.Parse(hid)))
+                if (Request.Cookies["PersonUser"] == null)
+                {
+                    c1.JsonWrite(-1, "请登录个人会员身份");
+                }
+                else if (DbHelper.ExecuteTable(CommandType.Text, "select w.id from willjob w where w.id=@id and w.PName=@PName", new DbParameter[] { new SqlParameter("@id", int.Parse(iType)), new SqlParameter("@PName", Request.Cookies["PersonUser"]["name"] ?? "") }).Rows.Count == 0)
+                {
+                    c1.JsonWrite(-1, "请选择简历");
+                }
+                else if (!qyds.ExistsWillJob(int.Parse(iType), int.Parse(hid)))
                 {
                     qyds.Add();
                     Invite_Info info = new Invite_Info(int.Parse(pid));
