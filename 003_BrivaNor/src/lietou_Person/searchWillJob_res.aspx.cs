@@ -202,7 +202,7 @@ namespace BrivaNor.lietou_Person
 
                 foreach (JsonData work in jsonWork["Items"])
                 {
-                    strWj += string.Format("{0}：{1}({2}) | {3}", work["Date"], work["CompanyName"], work["CompanyTypeName"], work["Introduce"]) + "<br />";
+                    strWj += string.Format("{0}：{1}({2}) | {3}", HttpUtility.HtmlEncode(Convert.ToString(work["Date"])), HttpUtility.HtmlEncode(Convert.ToString(work["CompanyName"])), HttpUtility.HtmlEncode(Convert.ToString(work["CompanyTypeName"])), HttpUtility.HtmlEncode(Convert.ToString(work["Introduce"]))) + "<br />";
                 }
             }
             else
