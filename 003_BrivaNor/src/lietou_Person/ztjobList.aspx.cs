@@ -40,7 +40,7 @@ namespace BrivaNor.lietou_Person
                 if (!string.IsNullOrEmpty(c1.q("search")))
                 {
                     string search = SqlText(c1.q("search"));
-                    del_conditions += " and p.Professional like '%" + search + "%' or p.RealName like '%" + search + "%' or p.workhis like '%" + search + "%' or p.studyhis like '%" + search + "%'";
+                    del_conditions += " and (p.Professional like '%" + search + "%' or p.RealName like '%" + search + "%' or p.workhis like '%" + search + "%' or p.studyhis like '%" + search + "%')";
                 }
                 if (!string.IsNullOrEmpty(c1.q("groupID")))
                 {
