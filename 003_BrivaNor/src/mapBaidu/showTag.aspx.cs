@@ -73,8 +73,8 @@ namespace BrivaNor.mapBaidu
                 {
 
                     sb.Append(@"
-     show_search(""" + post.CompanyID.ToString() + @""", """ + post.CompanyName + @""", """ + post.map_x + @""", """ + post.map_y + @""", ""15"", """
-                    + post.CompanyPname + @""");");
+     show_search(""" + post.CompanyID.ToString() + @""", """ + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.CompanyName)) + @""", """ + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.map_x)) + @""", """ + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.map_y)) + @""", ""15"", """
+                    + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.CompanyPname)) + @""");");
                 }
             }
             sb.Append(@"
