@@ -42,12 +42,14 @@ namespace BrivaNor
             if (quest != "www")
             {
                 fzclass = Host.host_class(quest);
-                SqlDataReader rd = Host.host_TitleName(quest);
-                if (rd.Read())
+                using (SqlDataReader rd = Host.host_TitleName(quest))
                 {
-                    fzName = rd["Host_CnName"].ToString();
-                    fz_key = rd["Host_key"].ToString();
-                    fz_de = rd["Host_De"].ToString();
+                    if (rd.Read())
+                    {
+                        fzName = rd["Host_CnName"].ToString();
+                        fz_key = rd["Host_key"].ToString();
+                        fz_de = rd["Host_De"].ToString();
+                    }
                 }
             }
             if (string.IsNullOrEmpty(fzclass)) quest = "www";
