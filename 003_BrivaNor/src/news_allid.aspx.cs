@@ -35,6 +35,7 @@ namespace BrivaNor
                     fz_key = hhdr["Host_key"].ToString();
                     fz_de = hhdr["Host_De"].ToString();
                 }
+                hhdr.Close();
             }
             if (string.IsNullOrEmpty(fzclass)) fz_host = "www";
             BindFreeViewhs("select * from Article_Class", TreeView1);
@@ -55,9 +56,12 @@ namespace BrivaNor
             }
             //以下代码实现分页
             paging.InnerHtml = BrivaNor.Code.Article_Class.Pagination_ArticleChild(pageindex, PageCount, RecordCount, pid);
-            dr = MyDataSet("select [Article_Class_Name] from [Article_Class] where id=" + pid, "drchild").Tables[0].Rows[0];
-
-            childclass = dr[0].ToString();
+            DataTable dtchild = MyDataSet("select [Article_Class_Name] from [Article_Class] where id=" + pid, "drchild").Tables[0];
+            if (dtchild.Rows.Count > 0)
+            {
+                dr = dtchild.Rows[0];
+                childclass = dr[0].ToString();
+            }
             this.Page.DataBind();
         }
         protected void SearchArticle_Button_Click(object sender, EventArgs e)
