@@ -53,8 +53,8 @@ namespace BrivaNor
             else
             {
                 int dqid = Convert.ToInt32(gongzuodq);
-                DataRow drDq = MyDataSet("select pid from FromTree where id=" + dqid, "dqtb").Tables[0].Rows[0];
-                if (drDq[0].ToString() != "0")
+                DataTable dtDqP = MyDataSet("select pid from FromTree where id=" + dqid, "dqtb").Tables[0];
+                if (dtDqP.Rows.Count == 0 || dtDqP.Rows[0][0].ToString() != "0")
                 {
                     gongzuodqbm = "zpfromid='" + dqid + "' and ";
                 }
@@ -69,7 +69,7 @@ namespace BrivaNor
                             giDD += ",";
                         }
                     }
-                    gongzuodqbm = "zpfromid in(" + giDD + ") and ";
+                    gongzuodqbm = giDD == "" ? "zpfromid='" + dqid + "' and " : "zpfromid in(" + giDD + ") and ";
                 }
             }
             if (gongzuoxz == "不限")
@@ -119,7 +119,7 @@ namespace BrivaNor
                             giCC += ",";
                         }
                     }
-                    zpzwbm = "zpzwid in(" + giCC + ") and ";
+                    zpzwbm = giCC == "" ? "zpzwid='" + zwid + "' and " : "zpzwid in(" + giCC + ") and ";
                 }
             }
             switch (UpdateTime)
@@ -137,7 +137,7 @@ namespace BrivaNor
                     UpdTime = "datediff(day,addtime,getdate())<30";
                     break;
                 case "近三周":
-                    UpdTime = "datediff(day,addtime,getdate())<90";
+                    UpdTime = "datediff(day,addtime,getdate())<21";
                     break;
                 case "近半年":
                     UpdTime = "datediff(day,addtime,getdate())<180";
@@ -162,9 +162,16 @@ namespace BrivaNor
             SqlConnection con = new SqlConnection(constr);
             SqlCommand com = new SqlCommand(strc, con);
             AddFilterParameters(com, xingzhi, gongzuoxz, sex, salary);
-            con.Open();
-            int sums = Convert.ToInt32(com.ExecuteScalar());
-            con.Close();
+            int sums;
+            try
+            {
+                con.Open();
+                sums = Convert.ToInt32(com.ExecuteScalar());
+            }
+            finally
+            {
+                con.Close();
+            }
             if ((sums % number) != 0)
             {
                 totalPage = sums / number + 1;
