@@ -17,7 +17,7 @@ namespace BrivaNor
             if (fz_host != "www")
             {
                 fzclass = BrivaNor.Code.Host.host_class(fz_host);
-                SqlDataReader hhdr = BrivaNor.Code.Host.host_TitleName(fz_host);
+                using (SqlDataReader hhdr = BrivaNor.Code.Host.host_TitleName(fz_host))
                 if (hhdr.Read())
                 {
                     fzName = hhdr["Host_CnName"].ToString();
