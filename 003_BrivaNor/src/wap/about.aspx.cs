@@ -21,6 +21,10 @@ namespace BrivaNor.wap
             {
                 sql = " Contace ";
             }
+            if (sql == "")
+            {
+                return;
+            }
             SqlDataReader reader1 = MyDataReader("select" + sql + "from PageAbout");
             if (reader1.Read())
             {
