@@ -10,6 +10,7 @@ namespace ClassLibrary1
 {
     public class Template
     {
+        [ThreadStatic]
         static DataTable dt;
 
         public static DataRow[] Article_Class(int _count, string _order)
