@@ -79,7 +79,11 @@ namespace BrivaNor.BLL.CommonFunction.Date
 
             int year1 = dt_1.Year;
             int month1 = dt_1.Month;
-            if (dt_1.Month < dt_2.Month)
+            if (dt_1.Day < dt_2.Day)
+            {
+                month1--;
+            }
+            if (month1 < dt_2.Month)
             {
                 year1--;
                 month1 = month1 + 12;
