@@ -41,7 +41,7 @@ namespace BrivaNor.BLL.CommonFunction.ExportFile
                     }
                     else
                     {
-                        buider.Append(dt.Rows[i][j].ToString().Trim().Replace("\t", "").Replace(",", "") + "\t");
+                        buider.Append(dt.Rows[i][j].ToString().Trim().Replace("\t", "").Replace(",", "").Replace("\r", "").Replace("\n", "") + "\t");
                     }
                 }
 
