@@ -37,7 +37,10 @@ namespace BrivaNor.BLL.CommonFunction.Files
                 }
                 foreach (string d in _dirs)
                 {
-                    DeleteFolder(d, ref message);
+                    if (!DeleteFolder(d, ref message))
+                    {
+                        return false;
+                    }
                 }
                 message = "文件缓存删除成功！";
                 return true;
