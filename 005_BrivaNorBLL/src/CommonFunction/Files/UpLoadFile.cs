@@ -17,6 +17,19 @@ namespace BrivaNor.BLL.CommonFunction.Files
         private static string arrayFileContentTypy;
         private static string arrayFilehzm;
 
+        private static bool IsAllowedExtension(string _hzm, string fileLast)
+        {
+            foreach (string arrayConst in _hzm.Split(','))
+            {
+                string ext = arrayConst.Trim().TrimStart('.');
+                if (ext.Length > 0 && string.Equals(ext, fileLast, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         /// <summary> 上传图片验证 </summary>
         /// <param name="file">要上传的文件</param>
         /// <param name="_fileStyle">系统设置规定的允许文件类型</param>
@@ -25,8 +38,8 @@ namespace BrivaNor.BLL.CommonFunction.Files
         public static bool upLoadFile(HtmlInputFile file, string _fileStyle, string _hzm, int fileSize)
         {
             //处理设置中的文件类型
-            arrayFileContentTypy = "";
-            arrayFilehzm = "";
+            string arrayFileContentTypy = "";
+            string arrayFilehzm = "";
             foreach ( var arrayConst in _fileStyle.Split(','))
             {
                 arrayFileContentTypy += arrayConst;
@@ -46,7 +59,7 @@ namespace BrivaNor.BLL.CommonFunction.Files
                     int nPosition = fileName.LastIndexOf('.') + 1;
                     //取得文件的后缀名
                     string fileLast = fileName.Substring(nPosition).ToLower();
-                    if (arrayFilehzm.Contains(fileLast))
+                    if (IsAllowedExtension(_hzm, fileLast))
                     {
                         return true;
                     }
@@ -73,8 +86,8 @@ namespace BrivaNor.BLL.CommonFunction.Files
             }
 
             //处理设置中的文件类型
-            arrayFileContentTypy = "";
-            arrayFilehzm = "";
+            string arrayFileContentTypy = "";
+            string arrayFilehzm = "";
             foreach (string arrayConst in _fileStyle.Split(','))
             {
                 arrayFileContentTypy += arrayConst;
@@ -91,7 +104,7 @@ namespace BrivaNor.BLL.CommonFunction.Files
                     int nPosition = fileName.LastIndexOf('.') + 1;
                     //取得文件的后缀名
                     string fileLast = fileName.Substring(nPosition).ToLower();
-                    if (arrayFilehzm.Contains(fileLast))
+                    if (IsAllowedExtension(_hzm, fileLast))
                     {
                         return true;
                     }
