@@ -208,6 +208,11 @@ namespace BrivaNor.BLL.CommonFunction.Graphic
             }
             //从文件取得图片对象
             Image originalImage = Image.FromFile(originalImagePath);
+            Bitmap imageBanner = null;
+            Graphics canvas = null;
+            Image wImg = null;
+            try
+            {
 
             //缩略图宽、高
             int templateWidth = width;
@@ -293,10 +298,10 @@ namespace BrivaNor.BLL.CommonFunction.Graphic
             }
 
             //新建一个bmp图片
-            Bitmap imageBanner = new Bitmap(templateWidth, templateHeight);
+            imageBanner = new Bitmap(templateWidth, templateHeight);
 
             //新建一个画板
-            Graphics canvas = Graphics.FromImage(imageBanner);
+            canvas = Graphics.FromImage(imageBanner);
             //设置高质量插值法
             canvas.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             //设置高质量,低速度呈现平滑程度
@@ -311,7 +316,7 @@ namespace BrivaNor.BLL.CommonFunction.Graphic
             {
                 int ox = 0;
                 int oy = 0;
-                Image wImg = Image.FromFile(WatermarkPath);
+                wImg = Image.FromFile(WatermarkPath);
                 switch (position)
                 {
                     case 1:
@@ -368,6 +373,14 @@ namespace BrivaNor.BLL.CommonFunction.Graphic
                 originalImage.Dispose();
                 imageBanner.Dispose();
                 canvas.Dispose();
+            }
+            }
+            finally
+            {
+                if (wImg != null) wImg.Dispose();
+                if (canvas != null) canvas.Dispose();
+                if (imageBanner != null) imageBanner.Dispose();
+                originalImage.Dispose();
             }
             System.GC.Collect();
             return true;
