@@ -26,7 +26,7 @@ namespace BrivaNor.BLL.CommonFunction.Str
 
             Regex scriptRegex = new Regex(@"<script[\s\S]+</script *>", RegexOptions.IgnoreCase);//去掉包含js标签的内容
             Regex hrefScriptRegex = new Regex(@" href *= *[\s\S]*script *:", RegexOptions.IgnoreCase);//去掉包含js标签的内容
-            Regex onEventRegex = new Regex(@" on[\s\S]*=", RegexOptions.IgnoreCase);//去掉包含js标签的内容
+            Regex onEventRegex = new Regex(@" on\w*\s*=", RegexOptions.IgnoreCase);//去掉包含js标签的内容
             Regex iframeRegex = new Regex(@"<iframe[\s\S]+</iframe *>", RegexOptions.IgnoreCase);//去掉iframe
             Regex frameRegex = new Regex(@"<frameset[\s\S]+</frameset *>", RegexOptions.IgnoreCase);//去掉frame
             Regex imgRegex = new Regex(@"\<img[^\>]+\>", RegexOptions.IgnoreCase);//去掉img
@@ -74,7 +74,7 @@ namespace BrivaNor.BLL.CommonFunction.Str
 
             Regex scriptRegex = new Regex(@"<script[\s\S]+</script *>", RegexOptions.IgnoreCase);//去掉包含js标签的内容
             Regex hrefScriptRegex = new Regex(@" href *= *[\s\S]*script *:", RegexOptions.IgnoreCase);//去掉包含js标签的内容
-            Regex onEventRegex = new Regex(@" on[\s\S]*=", RegexOptions.IgnoreCase);//去掉包含js标签的内容
+            Regex onEventRegex = new Regex(@" on\w*\s*=", RegexOptions.IgnoreCase);//去掉包含js标签的内容
             Regex iframeRegex = new Regex(@"<iframe[\s\S]+</iframe *>", RegexOptions.IgnoreCase);//去掉iframe
             Regex frameRegex = new Regex(@"<frameset[\s\S]+</frameset *>", RegexOptions.IgnoreCase);//去掉frame
             Regex imgRegex = new Regex(@"\<img[^\>]+\>", RegexOptions.IgnoreCase);//去掉img
@@ -139,7 +139,7 @@ namespace BrivaNor.BLL.CommonFunction.Str
         /// <returns>替换后的字符</returns>
         public static string ReplaceKey(string keystring, string serkey)
         {
-            return Regex.Replace(keystring, serkey, "<font color='#ff0000'>" + serkey + "</font>", RegexOptions.IgnoreCase);
+            return Regex.Replace(keystring, Regex.Escape(serkey), "<font color='#ff0000'>" + serkey.Replace("$", "$$") + "</font>", RegexOptions.IgnoreCase);
         }
 
 
