@@ -64,7 +64,7 @@ namespace BrivaNor.BLL.CommonFunction.WebPage
             jsstr += "\r\n  PopMessageBox(" + height + ", " + width + ", '" + Title + "', '" + Message + "');";
             jsstr += "\r\n });";
             jsstr += "\r\n </script>";
-            Page.ClientScript.RegisterStartupScript(Page.GetType(), "", jsstr);
+            Page.ClientScript.RegisterStartupScript(Page.GetType(), System.Guid.NewGuid().ToString(), jsstr);
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace BrivaNor.BLL.CommonFunction.WebPage
             jsstr += "\r\n  show_message('" + HttpUtility.JavaScriptStringEncode(Message) + "');";
             jsstr += "\r\n });";
             jsstr += "\r\n </script>";
-            Page.ClientScript.RegisterStartupScript(Page.GetType(), "", jsstr);
+            Page.ClientScript.RegisterStartupScript(Page.GetType(), System.Guid.NewGuid().ToString(), jsstr);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace BrivaNor.BLL.CommonFunction.WebPage
             jsstr += "\r\n  show_message_g_and_go('" + HttpUtility.JavaScriptStringEncode(Message) + "','" + HttpUtility.JavaScriptStringEncode(Url) + "');";
             jsstr += "\r\n });";
             jsstr += "\r\n </script>";
-            Page.ClientScript.RegisterStartupScript(Page.GetType(), "", jsstr);
+            Page.ClientScript.RegisterStartupScript(Page.GetType(), System.Guid.NewGuid().ToString(), jsstr);
         }
 
         /// <summary>
