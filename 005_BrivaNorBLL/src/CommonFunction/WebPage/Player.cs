@@ -68,12 +68,25 @@ namespace BrivaNor.BLL.CommonFunction.WebPage
             htmlstr = htmlstr.Replace("{@PlayerID}","SwfPlayer_"+PlayerID);
             htmlstr = htmlstr.Replace("{@Width}", Width.ToString());
             htmlstr = htmlstr.Replace("{@Height}", Height.ToString());
-            htmlstr = htmlstr.Replace("{@VideoUrl}", VideoUrl ?? "");
+            htmlstr = htmlstr.Replace("{@VideoUrl}", System.Net.WebUtility.HtmlEncode(VideoUrl ?? ""));
 
             return htmlstr;
            
         }
 
+
+        private static string EncodeJsString(string value)
+        {
+            var sb = new System.Text.StringBuilder();
+            foreach (char c in value)
+            {
+                if (c == '\\' || c == '"' || c == '\'' || c == '<' || c == '>' || c == '&' || c < ' ' || c == '\u2028' || c == '\u2029')
+                    sb.AppendFormat("\\u{0:x4}", (int)c);
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
 
         /// <summary>
         /// 默认的Flv播放器
@@ -104,7 +117,7 @@ namespace BrivaNor.BLL.CommonFunction.WebPage
             htmlstr = htmlstr.Replace("{@PlayerID}", "CuPlayer_" + PlayerID);
             htmlstr = htmlstr.Replace("{@Width}", Width.ToString());
             htmlstr = htmlstr.Replace("{@Height}", Height.ToString());
-            htmlstr = htmlstr.Replace("{@VideoUrl}", VideoUrl??"");
+            htmlstr = htmlstr.Replace("{@VideoUrl}", EncodeJsString(VideoUrl??""));
             
 
 
