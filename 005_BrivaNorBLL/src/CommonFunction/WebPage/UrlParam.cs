@@ -135,7 +135,7 @@ namespace BrivaNor.BLL.CommonFunction.WebPage
                     return null;
                 }
 
-                return Server.UrlDecode(Request.QueryString[ParamName].Trim());
+                return Request.QueryString[ParamName].Trim();
 
 
             }
