@@ -85,7 +85,7 @@ namespace BrivaNor.BLL.Company
                     }
                 }
                 //记录登陆状态
-                Signin(UserName, Password, true, ref message);
+                Signin(UserName.Trim(), Password, true, ref message);
                 ok = true;
             }
             return ok;
@@ -409,7 +409,7 @@ namespace BrivaNor.BLL.Company
 
         public static bool IsFinishDetails(string CompanyPName)
         {
-            string UserName = Account.GetCurrentUserUsername();
+            string UserName = CompanyPName;
             DataTable dt = DAL.Basic.DbHelper.ExecuteTable("select isnull(qydizhi,'') as qydizhi,isnull(qylxr,'') as qylxr,isnull(yyzz,'') as yyzz  from Company_Basemeans where pname='"+UserName.Replace("'", "''")+"'");
             if (dt.Rows.Count == 0)//基本上不可能
             {
