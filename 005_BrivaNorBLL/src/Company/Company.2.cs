@@ -169,6 +169,7 @@ namespace BrivaNor.BLL.Company
            if (dt.Rows.Count == 0)
            {
                BrivaNor.DAL.Company.Company.CreateDefaultCompanyDetails(pname);
+               dt = BrivaNor.DAL.Company.Company.GetCompanyDetails(pname);
            }
            return dt;
        }
