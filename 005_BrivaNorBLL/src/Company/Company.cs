@@ -175,6 +175,7 @@ namespace BrivaNor.BLL.Company
             if (result.Rows.Count == 0)
             {
                 BrivaNor.DAL.Company.Company.CreateDefaultCompanyDetails(pname);
+                result = BrivaNor.DAL.Company.Company.GetCompanyDetails(pname);
             }
             return result;
         }
