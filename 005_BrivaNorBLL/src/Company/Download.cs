@@ -127,7 +127,7 @@ namespace BrivaNor.BLL.Company
                     DownloadID = Convert.ToInt32(dr["DownloadID"]),
                     DownloadDate = Convert.ToDateTime(dr["DownloadDate"]),
                     Professional = dr["Professional"].ToString(),
-                    JobType = CommonFunction.Data.EnumHelper.GetEnumDescription((Model.Dictionary.Enums.JobType)Convert.ToInt32(dr["EducationTypeID"])),
+                    JobType = CommonFunction.Data.EnumHelper.GetEnumDescription((Model.Dictionary.Enums.JobType)Convert.ToInt32(dr["Jobtype"])),
                     EducationTypeID = Convert.ToInt32(dr["EducationTypeID"]),
                     ExperienceID = Convert.ToInt32(dr["ExperienceID"]),
                     EducationTypeName = dr["EducationTypeName"].ToString(),
