@@ -108,7 +108,7 @@ namespace BrivaNor.BLL.Company
                     Directory.CreateDirectory(TempPath);
                 }
                 //20081002 按年月日时分秒格式命名图片
-                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddhhmmss") + ".temp";
+                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".temp";
 
                 fileUpload.SaveAs(temp_image_name);
                 HHLimit.netHack nh = new HHLimit.netHack();
@@ -208,7 +208,7 @@ namespace BrivaNor.BLL.Company
                     Directory.CreateDirectory(TempPath);
                 }
                 //20081002 按年月日时分秒格式命名图片
-                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddhhmmss") + ".temp";
+                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".temp";
                 fileUpload.SaveAs(temp_image_name);
                 HHLimit.netHack nh = new HHLimit.netHack();
                 if (nh.ReadFile(temp_image_name, "企业用户ID：" + CompanyID.ToString(), context.Server.MapPath("~/hacktxt.txt")))
@@ -309,7 +309,7 @@ namespace BrivaNor.BLL.Company
                     Directory.CreateDirectory(TempPath);
                 }
                 //20081002 按年月日时分秒格式命名图片
-                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddhhmmss") + ".temp";
+                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".temp";
                 fileUpload.SaveAs(temp_image_name);
                 HHLimit.netHack nh = new HHLimit.netHack();
                 if (nh.ReadFile(temp_image_name, "注册时临时上传的营业执照", context.Server.MapPath("~/hacktxt.txt")))
@@ -324,7 +324,7 @@ namespace BrivaNor.BLL.Company
                 {
                     Directory.CreateDirectory(logo_big_img);
                 }
-                new_image_name = DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                new_image_name = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".jpg";
                 CommonFunction.Graphic.CreateThumbnailImage.CreSmaPic(temp_image_name, logo_big_img + new_image_name, "800|0|MaxW");
                 //删除临时原始文件
                 File.Delete(temp_image_name);
@@ -355,7 +355,7 @@ namespace BrivaNor.BLL.Company
                     Directory.CreateDirectory(TempPath);
                 }
                 //20081002 按年月日时分秒格式命名图片
-                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddhhmmss") + ".temp";
+                string temp_image_name = TempPath + DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".temp";
                 fileUpload.SaveAs(temp_image_name);
                 HHLimit.netHack nh = new HHLimit.netHack();
                 if (nh.ReadFile(temp_image_name, "注册时临时上传的营业执照", context.Server.MapPath("~/hacktxt.txt")))
@@ -370,7 +370,7 @@ namespace BrivaNor.BLL.Company
                 {
                     Directory.CreateDirectory(logo_big_img);
                 }
-                new_image_name = DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                new_image_name = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".jpg";
                 CommonFunction.Graphic.CreateThumbnailImage.CreSmaPic(temp_image_name, logo_big_img + new_image_name, "800|0|MaxW");
                 //删除临时原始文件
                 File.Delete(temp_image_name);
