@@ -38,8 +38,12 @@ namespace BrivaNor.BLL.Company
         {
             //获取现有关键字
             string nkey = HttpContext.Current.Server.UrlEncode(key);
+            List<string> added = new List<string> { nkey };
             foreach(string wkey in GetHistory())
             {
+                if (added.Count >= max_num) break;
+                if (added.Contains(wkey) || wkey == key) continue;
+                added.Add(wkey);
                 nkey += ","+wkey;
             }
 
