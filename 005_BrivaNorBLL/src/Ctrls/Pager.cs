@@ -127,7 +127,8 @@ namespace BrivaNor.BLL.Ctrls
             {
                 if (key == PageargName)
                 {
-                    CurrentPage = System.Convert.ToInt32(Request[key]);
+                    int parsedPage;
+                    CurrentPage = int.TryParse(Request[key], out parsedPage) ? parsedPage : 1;
                 }
                 else
                 {
