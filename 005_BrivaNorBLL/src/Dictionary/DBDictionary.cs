@@ -182,7 +182,7 @@ namespace BrivaNor.BLL.Dictionary
             }
             foreach (var o in listshow)
             {
-                strResult += "<input id=\"" + CheckBoxID + "_" + o.Value + "\" type=\"checkbox\" value=" + o.Value + " " + (o.Selected ? "checked" : "") + "><label for=\"" + CheckBoxID + "_" + o.Value + "\">" + o.Text + "</label>";
+                strResult += "<input id=\"" + CheckBoxID + "_" + o.Value + "\" name=\"" + CheckBoxID + "\" class=\"" + CheckBoxClass + "\" type=\"checkbox\" value=" + o.Value + " " + (o.Selected ? "checked" : "") + "><label for=\"" + CheckBoxID + "_" + o.Value + "\">" + o.Text + "</label>";
             }
             return strResult;
         }
