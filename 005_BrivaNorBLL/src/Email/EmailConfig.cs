@@ -166,7 +166,9 @@ namespace BrivaNor.BLL.Email
         {
             try
             {
-                SmtpClient client = new SmtpClient(); client.Host = SMTP;
+                using (SmtpClient client = new SmtpClient())
+                {
+                client.Host = SMTP;
                 client.Port = int.Parse(POST);
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
                 client.Credentials = new NetworkCredential(USER, PASS);//邮箱名和密码
@@ -180,7 +182,8 @@ namespace BrivaNor.BLL.Email
                 }
 
                 MailMessage mailmessage;
-                mailmessage = new MailMessage(USER, toEMail);
+                using (mailmessage = new MailMessage(USER, toEMail))
+                {
                 mailmessage.Subject = Title;
                 mailmessage.Body = Body;
                 mailmessage.SubjectEncoding = Encoding.Default;//邮件标题编码
@@ -188,6 +191,8 @@ namespace BrivaNor.BLL.Email
                 client.Timeout = 20000;
                 client.Send(mailmessage);
                 return "";
+                }
+                }
             }
             catch (Exception e) { return e.Message; }
         }
@@ -199,7 +204,9 @@ namespace BrivaNor.BLL.Email
         /// <returns>返回值，出错提示</returns>
         public string sendAllEmail(string toEMail)
         {
-            SmtpClient client = new SmtpClient(); client.Host = SMTP;
+            using (SmtpClient client = new SmtpClient())
+            {
+            client.Host = SMTP;
             client.Port = int.Parse(POST);
             client.DeliveryMethod = SmtpDeliveryMethod.Network;
             client.Credentials = new NetworkCredential(USER, PASS);//邮箱名和密码
@@ -212,22 +219,26 @@ namespace BrivaNor.BLL.Email
                 client.EnableSsl = false;
             }
 
-            foreach (var email in toEMail.Split(','))
+            string errors = "";
+            foreach (var email in toEMail.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 try
                 {
                     MailMessage mailmessage;
-                    mailmessage = new MailMessage(USER, email);
+                    using (mailmessage = new MailMessage(USER, email))
+                    {
                     mailmessage.Subject = Title;
                     mailmessage.Body = Body;
                     mailmessage.SubjectEncoding = Encoding.Default;//邮件标题编码
                     mailmessage.IsBodyHtml = true;//是否是HTML邮件 
                     client.Timeout = 20000;
                     client.Send(mailmessage);
+                    }
                 }
-                catch { }
+                catch (Exception e) { errors += email + ": " + e.Message + ";"; }
             }
-            return "";
+            return errors;
+            }
         }
     }
 }
