@@ -39,8 +39,7 @@ namespace BrivaNor.BLL.Hunter
                     new SqlParameter("@password",pwd)
             };
             string sql = "update [Hunter_Person] set pwd=@password where login=@pname";
-            DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
-            return true;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters) > 0;
  
         }
     }
