@@ -180,7 +180,7 @@ namespace BrivaNor.BLL.Hunter
                 + "left join HunterSalaryType s on a.SalaryTypeID=s.id";
 
             string sqlWhere = "";
-            if (Key.Status != null) { sqlWhere += " and status=" + (int)ResumeStatus.Visiable; }
+            if (Key.Status != null) { sqlWhere += " and status=" + (int)Key.Status.Value; }
             if (Key.JobTreeID != null) { sqlWhere += " and ( d.id = " + Key.JobTreeID.Value + " or d.pid = " + Key.JobTreeID.Value + " ) "; }
             if (Key.SalaryTypeID != null) { sqlWhere += " and s.id = " + Key.SalaryTypeID.Value + "  "; }
 
