@@ -99,7 +99,7 @@ namespace BrivaNor.BLL.Hunter
                     {
                         Directory.CreateDirectory(MapPath);
                     }
-                    string FileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
+                    string FileName = System.DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + Path.GetExtension(TempFileName);
                     FileUpload.SaveAs(MapPath + FileName);//保存文件
 
                     Name = CommonFunction.Str.StrEncode.FormatStr(Name);
