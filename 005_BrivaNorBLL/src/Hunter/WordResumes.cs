@@ -82,7 +82,7 @@ namespace BrivaNor.BLL.Hunter
                     {
                         System.IO.Directory.CreateDirectory(dir);
                     }
-                    string path = System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
+                    string path = System.DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".doc";
                     FileUpload.SaveAs(dir + path);
                     Name = BLL.CommonFunction.Str.StrEncode.FormatStr(Name);
                     NowPost = BLL.CommonFunction.Str.StrEncode.FormatStr(NowPost);
