@@ -460,7 +460,7 @@ namespace BrivaNor.BLL.Person
         {
             if (IsLogin() == false)
             {
-                HttpContext.Current.Response.Redirect("/login.aspx?returnurl=" + HttpContext.Current.Request.Url, true);
+                HttpContext.Current.Response.Redirect("/login.aspx?returnurl=" + HttpUtility.UrlEncode(HttpContext.Current.Request.Url.ToString()), true);
             }
         }
 
@@ -471,7 +471,7 @@ namespace BrivaNor.BLL.Person
         {
             if (IsLogin() == false)
             {
-                HttpContext.Current.Response.Redirect("/m/login.aspx?returnurl=" + HttpContext.Current.Request.Url, true);
+                HttpContext.Current.Response.Redirect("/m/login.aspx?returnurl=" + HttpUtility.UrlEncode(HttpContext.Current.Request.Url.ToString()), true);
             }
         }
 
