@@ -104,7 +104,7 @@ namespace BrivaNor.BLL.Person
                 }
 
                 //保存文件
-                string filename = uploadtemp + DateTime.Now.ToString("yyyyMMddhhmmss") + ".temp";
+                string filename = uploadtemp + DateTime.Now.ToString("yyyyMMddhhmmss") + Guid.NewGuid().ToString("N") + ".temp";
                 fileUpload.SaveAs(filename);
 
                 //检测非法文件
@@ -170,7 +170,7 @@ namespace BrivaNor.BLL.Person
             }
 
             //保存文件
-            string filename = uploadtemp + DateTime.Now.ToString("yyyyMMddhhmmss") + ".temp";
+            string filename = uploadtemp + DateTime.Now.ToString("yyyyMMddhhmmss") + Guid.NewGuid().ToString("N") + ".temp";
             bmp.Save(filename);
 
             //检测非法文件
