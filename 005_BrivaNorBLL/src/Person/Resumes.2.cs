@@ -637,7 +637,7 @@ namespace BrivaNor.BLL.Person
             " r.PName,\r\n" +
             " isnull(p.Professional,'') as Professional,\r\n" +
             " r.Jobtype as 	JobTypeID,--工作性质：全职，兼职，实习等 enum类型\r\n" +
-            " isnull(ncp.name,'')+isnull(nc.name,'') as NowCityName,\r\n" +
+            " isnull(xianjudi,'') as NowCityName,\r\n" +
             " r.WorkCityID ,\r\n" +
             " r.JobID as JobTreeID,--工作类型 关联自JobTree表\r\n" +
             " r.SalaryTypeID,--期望薪水 关联自SalaryType表\r\n" +
@@ -756,7 +756,7 @@ namespace BrivaNor.BLL.Person
                 string[] jobIds = Key.JobTreesString.Split(",".ToCharArray());
                 foreach (var jobId in jobIds)
                 {
-                    jobClause += " or r.jobid like '%" + jobId + "%' ";
+                    jobClause += " or ','+r.jobid+',' like '%," + jobId + ",%' ";
                 }
                 sqlCondition += " and (" + jobClause.Substring(3) + " )";//过滤OR
             }
@@ -789,7 +789,7 @@ namespace BrivaNor.BLL.Person
                 string[] expectCities = Key.ExpectCity.Split(",".ToCharArray());
                 foreach (var expectCity in expectCities)
                 {
-                    cityClause += " or WorkCityID like '%" + expectCity.Replace("'", "''") + "%' ";
+                    cityClause += " or ','+WorkCityID+',' like '%," + expectCity.Replace("'", "''") + ",%' ";
                 }
                 sqlCondition += " and (" + cityClause.Substring(3) + " )";//过滤OR
             }
@@ -855,16 +855,16 @@ namespace BrivaNor.BLL.Person
                         sqlCondition += " and datediff(day, r.LatestUpdate, getdate()) < 14";
                         break;
                     case PublishDateType.LastOneMonth:
-                        sqlCondition += " and datediff(mm, r.LatestUpdate, getdate()) < 1";
+                        sqlCondition += " and r.LatestUpdate > dateadd(mm, -1, getdate())";
                         break;
                     case PublishDateType.LastThreeMonth:
-                        sqlCondition += " and datediff(mm, r.LatestUpdate, getdate()) < 3";
+                        sqlCondition += " and r.LatestUpdate > dateadd(mm, -3, getdate())";
                         break;
                     case PublishDateType.LastHalfYear:
-                        sqlCondition += " and datediff(mm, r.LatestUpdate, getdate()) < 6";
+                        sqlCondition += " and r.LatestUpdate > dateadd(mm, -6, getdate())";
                         break;
                     case PublishDateType.LastOneYear:
-                        sqlCondition += " and datediff(mm, r.LatestUpdate, getdate()) < 12";
+                        sqlCondition += " and r.LatestUpdate > dateadd(mm, -12, getdate())";
                         break;
                     default:
                         break;
@@ -894,7 +894,7 @@ namespace BrivaNor.BLL.Person
                     break;
                 case ResumeListType.SearchFullTime:
                     //搜索全职，就是人才已经通过了审核的、非兼职、期望简历不是屏蔽状态的
-                    sqlCondition += " and r.[status]='2' ";
+                    sqlCondition += " and r.[status]='2' and r.Jobtype<>2 ";
                     sqlOrderBy = " r.id desc ";
                     break;
                 case ResumeListType.Default:
