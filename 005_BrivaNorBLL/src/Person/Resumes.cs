@@ -742,7 +742,7 @@ namespace BrivaNor.BLL.Person
                 }
                 else
                 {
-                    sqlWhere += " and jt.Name like '%" + Key.KeywordType.ToString() + "%' ";
+                    sqlWhere += " and jt.Name like '%" + Key.Keyword.Replace("'", "''") + "%' ";
                 }
             }
             if (Key.Age != null)
@@ -798,16 +798,16 @@ namespace BrivaNor.BLL.Person
                         sqlWhere += " and datediff(day, r.LatestUpdate, getdate()) < 14";
                         break;
                     case PublishDateType.Last_1_Month:
-                        sqlWhere += " and datediff(mm, r.LatestUpdate, getdate()) < 1";
+                        sqlWhere += " and r.LatestUpdate >= dateadd(mm, -1, getdate())";
                         break;
                     case PublishDateType.Last_3_Month:
-                        sqlWhere += " and datediff(mm, r.LatestUpdate, getdate()) < 3";
+                        sqlWhere += " and r.LatestUpdate >= dateadd(mm, -3, getdate())";
                         break;
                     case PublishDateType.Last_6_Month:
-                        sqlWhere += " and datediff(mm, r.LatestUpdate, getdate()) < 6";
+                        sqlWhere += " and r.LatestUpdate >= dateadd(mm, -6, getdate())";
                         break;
                     case PublishDateType.Last_1_Year:
-                        sqlWhere += " and datediff(mm, r.LatestUpdate, getdate()) < 12";
+                        sqlWhere += " and r.LatestUpdate >= dateadd(mm, -12, getdate())";
                         break;
                     default:
                         break;
