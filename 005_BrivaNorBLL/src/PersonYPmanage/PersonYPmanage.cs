@@ -36,6 +36,8 @@ namespace BrivaNor.BLL.PersonYPmanage
             SearchKey key = new SearchKey
             {
                 PersonPName = PersonPName,
+                PostID = PostID,
+                WhoSend = WhoSendType.Personfavorite,
             };
             DataTable dt = GetData(key, 1);
             if (dt.Rows.Count > 0)
@@ -68,6 +70,7 @@ namespace BrivaNor.BLL.PersonYPmanage
                 PersonPName = PersonPName,
                 PostID = PostID,
                 WillJobID = WillJobID,
+                WhoSend = WhoSendType.Person,
             };
             DataTable dt = GetData(key, 1);
             if (dt.Rows.Count > 0)
@@ -98,6 +101,7 @@ namespace BrivaNor.BLL.PersonYPmanage
             {
                 CompanyPName = CompanyPName,
                 WillJobID = WillJobID,
+                WhoSend = WhoSendType.Companyfavorite,
             };
             DataTable dt = GetData(key, 1);
             if (dt.Rows.Count > 0)
@@ -128,7 +132,8 @@ namespace BrivaNor.BLL.PersonYPmanage
             {
                 CompanyPName = CompanyPName,
                 PersonPName = PersonPName,
-                PostID = -1
+                PostID = -1,
+                WhoSend = WhoSendType.Company
             };
             DataTable dt = GetData(key, 1);
             if (dt.Rows.Count > 0)
