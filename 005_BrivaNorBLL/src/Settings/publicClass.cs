@@ -40,8 +40,7 @@ namespace BrivaNor.BLL.Settings
                                 {
                                     reString.Add(child[0].ToString());
                                 }
-                                reString.Add(idString);
-                                break;
+                                reString.Add(id);
                             }
                             else
                                 reString.Add(id);
