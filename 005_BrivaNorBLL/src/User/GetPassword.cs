@@ -14,7 +14,7 @@ namespace BrivaNor.BLL.User
         {
             string code = "";
             DAL.User.GetPassword.Create(username, user_type, ref code);
-            string url = "http://" + HttpContext.Current.Request.Url.Authority + "/GetPwd.aspx?code=" + code;
+            string url = SiteRoot() + "/GetPwd.aspx?code=" + code;
 
             string email = username;
             string titlename = HttpContext.Current.Application["PageTitle"].ToString();
@@ -40,7 +40,7 @@ namespace BrivaNor.BLL.User
         {
             string code = "";
             DAL.User.GetPassword.Create(username, user_type, ref code);
-            string url = "http://" + HttpContext.Current.Request.Url.Authority + "/m/GetPwd.aspx?code=" + code;
+            string url = SiteRoot() + "/m/GetPwd.aspx?code=" + code;
 
             string email = username;
             string titlename = HttpContext.Current.Application["PageTitle"].ToString();
@@ -61,6 +61,14 @@ namespace BrivaNor.BLL.User
                 msg = "找回密码邮件发送失败";
                 return false;
             }
+        }
+
+        private static string SiteRoot()
+        {
+            string root = HttpContext.Current.Application["PageUrl"].ToString().Trim();
+            if (root.IndexOf("://") < 0)
+                root = "http://" + root;
+            return new Uri(root).GetLeftPart(UriPartial.Authority);
         }
 
         static void Create(string username, Enums.UserType user_type, ref string code)
