@@ -75,8 +75,8 @@ namespace BrivaNor.DAL.AD
         public static List<FastAdItem4Show> GetAds4Show(FastAdSearchKey Key)
         {
             // Key must not be null. With ShowNum 3, AdTypeID 2 and no SubSiteID, the text becomes
-            // select top 3 ... from Fast_AD where End_Time>getdate() and Type=2 order by ID desc,
-            // OrderID asc, so TOP is applied after filtering and sorting.
+            // select top 3 ... from Fast_AD where End_Time>getdate() and Type=2 order by OrderID desc,
+            // ID desc, so TOP is applied after filtering and sorting.
             string q = "select " + (Key.ShowNum.HasValue ? " top " + Key.ShowNum.Value.ToString() : "") + " ID,Title,Img_URL,Go_URL,Start_Time,End_Time,Alt,Type,AddTime,OrderID  from Fast_AD ";
             // Only ads whose end time is later than the database server's clock are kept;
             // Start_Time is not checked.
@@ -89,9 +89,9 @@ namespace BrivaNor.DAL.AD
             {
                 condition += " and SubSiteID=" + Key.SubSiteID.Value.ToString();
             }
-            // Sorting by ID descending first means OrderID only decides between rows with the same
-            // ID.
-            DataTable data = DbHelper.ExecuteTable(q + condition + " order by ID desc, OrderID asc");
+            // Sorting by OrderID descending first means ID only decides between rows with the same
+            // OrderID.
+            DataTable data = DbHelper.ExecuteTable(q + condition + " order by OrderID desc, ID desc");
             List<FastAdItem4Show> res = new List<FastAdItem4Show>();
 
             foreach (DataRow r in data.Rows)
