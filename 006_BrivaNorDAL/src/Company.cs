@@ -16,7 +16,7 @@ public static void Delete(string pname){SqlParameter[] parameters = {
 
 new SqlParameter("@pname",pname) 
 
-};string sql = "delete from Company_Basemeans where pname=@pname;delete from invite_info where qyname=@pname";DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);}
+};string sql = "delete from Company_Basemeans where pname=@pname;delete from Person_YPmanage where PostID in (select id from invite_info where qyname=@pname);delete from invite_info where qyname=@pname";DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);}
 #endregion
 #region 获取企业资料
 /// <summary>
