@@ -72,8 +72,8 @@ namespace BrivaNor.DAL.Company
 			// An inner join, so a company whose qyfromid matches no fromtree row yields no row at
 			// all, not an empty name.
 			string cmdText = "select isnull(city.name,'') as CityName from Company_Basemeans c join fromtree city on c.qyfromid=city.id where pname=@pname";
-			object res = Basic.DbHelper.ExecuteReader(CommandType.Text, cmdText, paras);
-			return res.ToString();
+			object res = Basic.DbHelper.ExecuteScalar(CommandType.Text, cmdText, paras);
+			return Convert.ToString(res);
 		}
 
 		public static void UpdateContact(string pname, string Person, string Bumen, string Post, string Mobile, string Fax, string QQ, string Address, string WebSite)
