@@ -39,7 +39,7 @@ namespace BrivaNor.DAL.Company
                                       new SqlParameter("@pname",pname)
                                   };
             string str = "select smsSwitch from Company_Basemeans where pname=@pname";
-            return DbHelper.ExecuteScalar(CommandType.Text, str, arParms).ToString();
+            return Convert.ToString(DbHelper.ExecuteScalar(CommandType.Text, str, arParms));
         }
         /// <summary>
         /// 更新短信设定
