@@ -95,12 +95,13 @@ INSERT INTO Hunter_Manage (pname,jobclassid ,jobclass, jobfrom, jobtitle, jobyea
         {
             // The where clause needs both id and pname, so editing another account's post changes
             // no row; addtime and ispast keep their values.
-            var sql = "update Hunter_Manage set jobclassid=@JobClassID,jobclass=@JobClass,jobfrom=@JobFrom,jobyear=@JobYear,jobmoney=@JobMoney,jobman=@JobMan,jobxl=@Jobxl,jobxz=@Jobxz,body1=@Requirements,body2=@Contacts where id=@PostID and pname=@Pname";
+            var sql = "update Hunter_Manage set jobclassid=@JobClassID,jobclass=@JobClass,jobfrom=@JobFrom,jobtitle=@JobTitle,jobyear=@JobYear,jobmoney=@JobMoney,jobman=@JobMan,jobxl=@Jobxl,jobxz=@Jobxz,body1=@Requirements,body2=@Contacts where id=@PostID and pname=@Pname";
 
             var paras = new SqlParameter[]{
                 new SqlParameter("@JobClassID", sJobClassID),
                 new SqlParameter("@JobClass", sJobClass ?? ""),
                 new SqlParameter("@JobFrom", sJobFrom ?? ""),
+                new SqlParameter("@JobTitle", sJobTitle ?? ""),
                 new SqlParameter("@JobYear", sJobYear ?? ""),
                 new SqlParameter("@JobMoney", sJobMoney),
                 new SqlParameter("@JobMan", sJobMan),
