@@ -61,7 +61,7 @@ namespace BrivaNor.DAL.Person
         public static Enums.AccountStatus GetUserStatus(string username)
         {
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@username", username) };
-            var sql = @"select Status from Person_Login a left join Person_Basemeans b on a.username=b.pname where a.username=@username";
+            var sql = @"select isnull(b.status, 0) from Person_Login a left join Person_Basemeans b on a.username=b.pname where a.username=@username";
             return (Enums.AccountStatus)Convert.ToInt32(DbHelper.ExecuteScalar(CommandType.Text, sql, parameters));
         }
 
