@@ -120,7 +120,7 @@ namespace BrivaNor.DAL.Person
                                         new SqlParameter ("@ID",ID),
                                         new SqlParameter("@pname",pname)
                                     };
-            string sql = "delete from WillJob where id=@id and pname=@pname;delete from Person_YPmanage where WillJobID =@id";
+            string sql = "delete from Person_YPmanage where WillJobID in (select id from WillJob where id=@id and pname=@pname);delete from WillJob where id=@id and pname=@pname";
             DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
         }
         /// <summary>
