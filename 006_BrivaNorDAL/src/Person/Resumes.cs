@@ -25,7 +25,7 @@ namespace BrivaNor.DAL.Person
         public static int PersonResumeNum(string pname)
         {
             SqlParameter[] param = new SqlParameter[] { new SqlParameter("@pname", pname) };
-            String sqlstring = "select * from willjob where pname=@pname";
+            String sqlstring = "select count(*) from willjob where pname=@pname";
 
             return Convert.ToInt32(DbHelper.ExecuteScalar(CommandType.Text, sqlstring, param));
         }
@@ -101,13 +101,13 @@ namespace BrivaNor.DAL.Person
         }
 
         /// <summary>
-        /// Same batch as Delete(int), except that the WillJob row is removed only when its pname
-        /// also matches.
+        /// Same batch as Delete(int), except that the WillJob row, and first the Person_YPmanage
+        /// rows pointing at it, are removed only when its pname also matches.
         /// </summary>
         public static void Delete(int ID,string pname)
         {
             SqlParameter[] param = new SqlParameter[] { new SqlParameter("@ID", ID), new SqlParameter("@pname", pname) };
-            String sqlstring = "delete from WillJob where id=@id and pname=@pname;delete from Person_YPmanage where WillJobID =@id";
+            String sqlstring = "delete from Person_YPmanage where WillJobID in (select id from WillJob where id=@id and pname=@pname);delete from WillJob where id=@id and pname=@pname";
 
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlstring, param);
         }
@@ -162,11 +162,11 @@ namespace BrivaNor.DAL.Person
                 ,new SqlParameter("@pname",pname)
             };
             // The order matters. The first statement clears DefaultResume on all of pname's
-            // resumes, and the second then sets it on id. For example, with resumes 7 (default)
+            // resumes when id is one of them, and the second then sets it on id. For example, with resumes 7 (default)
             // and 9, SetDefaultResume(9, p) first sets both to 0, then sets 9 to 1. In reverse
             // order the clear would undo the new flag.
-            string sqlstring = "update WillJob set DefaultResume=0 where pname=@pname; "
-                             +"update WillJob set DefaultResume=1 where id=@id";
+            string sqlstring = "update WillJob set DefaultResume=0 where pname=@pname and exists(select 1 from WillJob where id=@id and pname=@pname); "
+                             +"update WillJob set DefaultResume=1 where id=@id and pname=@pname";
 
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlstring, param);
         }
