@@ -41,8 +41,8 @@ namespace BrivaNor.DAL.SubSite
                 model.Host_EnName = dt.Rows[0]["Host_EnName"].ToString();
                 model.Host_EnClass = dt.Rows[0]["Host_EnClass"].ToString();
                 model.Host_Img = dt.Rows[0]["Host_Img"].ToString();
-                model.Host_IsPast = Convert.ToBoolean(dt.Rows[0]["Host_IsPast"]);
-                model.Host_Order = Convert.ToInt32(dt.Rows[0]["Host_Order"]);
+                model.Host_IsPast = dt.Rows[0]["Host_IsPast"] is DBNull ? false : Convert.ToBoolean(dt.Rows[0]["Host_IsPast"]);
+                model.Host_Order = dt.Rows[0]["Host_Order"] is DBNull ? 99999 : Convert.ToInt32(dt.Rows[0]["Host_Order"]);
                 model.Host_Key = dt.Rows[0]["Host_Key"].ToString();
                 model.Host_De = dt.Rows[0]["Host_De"].ToString();
                 model.PinYin = dt.Rows[0]["PinYin"].ToString();
@@ -64,8 +64,8 @@ namespace BrivaNor.DAL.SubSite
                 model.Host_EnName = dt.Rows[0]["Host_EnName"].ToString();
                 model.Host_EnClass = dt.Rows[0]["Host_EnClass"].ToString();
                 model.Host_Img = dt.Rows[0]["Host_Img"].ToString();
-                model.Host_IsPast = Convert.ToBoolean(dt.Rows[0]["Host_IsPast"]);
-                model.Host_Order = Convert.ToInt32(dt.Rows[0]["Host_Order"]);
+                model.Host_IsPast = dt.Rows[0]["Host_IsPast"] is DBNull ? false : Convert.ToBoolean(dt.Rows[0]["Host_IsPast"]);
+                model.Host_Order = dt.Rows[0]["Host_Order"] is DBNull ? 99999 : Convert.ToInt32(dt.Rows[0]["Host_Order"]);
                 model.Host_Key = dt.Rows[0]["Host_Key"].ToString();
                 model.Host_De = dt.Rows[0]["Host_De"].ToString();
                 model.PinYin = dt.Rows[0]["PinYin"].ToString();
