@@ -47,7 +47,7 @@ namespace BrivaNor.School
                 {
                     string filename = File1.PostedFile.FileName;
                     string extention = filename.Substring(filename.LastIndexOf('.'));
-                    imgName = DateTime.Now.ToString("yyyyMMddHHmmss") + extention;
+                    imgName = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + extention;
                     File1.PostedFile.SaveAs(Server.MapPath("Logo/") + imgName);
 
                      //上传的文件后执行木马程序扫描
