@@ -43,6 +43,7 @@ namespace BrivaNor.School.Account
                 int id = Convert.ToInt32(Request.QueryString["id"]);
                 string schoolFullName = BrivaNor.BLL.School.Account.GetCurrentUserUsername();
                 DataRow dr = BrivaNor.BLL.School.Message.Get(id, schoolFullName);
+                if (dr == null) return;
                 t_title.Text = dr["sl_title"].ToString();
                 t_content.Text = dr["sl_Content"].ToString();
             }
