@@ -38,6 +38,7 @@ namespace BrivaNor.School.Account
                int id= Convert.ToInt32(Request.QueryString["id"]);
                string name = BLL.School.Account.GetCurrentUserUsername();
                System.Data.DataRow dr = BrivaNor.BLL.School.Student.Get(id,name);
+               if (dr == null) return;
                l_email.Text = name;
                this.TextBox1.Text = dr["name"].ToString();
                this.DropDownList1.SelectedValue = dr["sex"].ToString();
