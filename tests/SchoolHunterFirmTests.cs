@@ -69,6 +69,13 @@ public class SchoolHunterFirmTests
         Assert.Contains("未审核会员", home.Html);
         Assert.Equal("资料提交成功", b.Get("/School/Account/Default.aspx?Action=pic").Alert);
         Assert.Contains("申请图招中", b.Get("/School/Account/Default.aspx").Html);
+        // a logo, then a file of a forbidden type: the school is told and the first logo stays
+        var up = b.Get("/School/Account/uppic.aspx");
+        Page Logo(string file) => b.PostMultipart(up, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_submit" }, "FileUpload1", file, new byte[] { 137, 80, 78, 71 });
+        Assert.Equal("logo已经修改!", Pop(Logo("a.png")));
+        string logo = b.Get("/School/Account/uppic.aspx").Doc.QuerySelector("img[src*=Logo]").GetAttribute("src");
+        Assert.StartsWith("图片不要超过", Pop(Logo("a.txt")));
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get(new Uri(up.Url, logo).ToString()).Status);
     }
 
     [Fact]
@@ -88,6 +95,7 @@ public class SchoolHunterFirmTests
         Assert.Equal("校园活动信息已经删除", Pop(gone));
         Assert.Equal(1, Items(gone));
         Assert.DoesNotContain(">N1b<", gone.Html);
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get("/School/Account/AddMessage.aspx?Action=Edit&id=" + id).Status);
         // another school's sign-in neither sees nor deletes these notices
         var other = SchoolWithProfile();
         Assert.Equal(0, Items(other.Get("/School/Account/Manage_Message.aspx")));
@@ -112,6 +120,8 @@ public class SchoolHunterFirmTests
         Assert.Equal("毕业生信息已经删除！", Pop(gone));
         Assert.Equal(1, Items(gone));
         Assert.DoesNotContain(">" + list.Doc.QuerySelector(".item a").TextContent + "<", gone.Html);
+        // the deleted row's 修改 link opens the (empty) form
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get("/School/Account/AddStudent.aspx?Action=Edit&id=" + Regex.Match(list.Html, @"Action=Edit&amp;id=(\d+)").Groups[1].Value).Status);
     }
 
     [Fact]
