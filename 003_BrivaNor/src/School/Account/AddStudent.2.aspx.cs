@@ -74,6 +74,7 @@ namespace BrivaNor.School.Account
                 int id = Convert.ToInt32(Request.QueryString["id"]);
                 string slname = BrivaNor.BLL.School.Account.GetCurrentUserUsername();
                 DataRow dr = BrivaNor.BLL.School.Student.Get(id, slname);
+                if (dr == null) return;
                 l_email.Text = slname;
                 TextBox1.Text = dr["name"].ToString();
                 DropDownList1.SelectedValue = dr["sex"].ToString();
