@@ -85,7 +85,7 @@ namespace BrivaNor.lietou_Company
                 {
                     append += " and hp.username like '%" + SqlEscape(c1.q("userh_name")) + "%' "; 
                 }
-                hunterList.DataSource = Paginator.MyExecutePage("*", "invite_info ii left join Hunter_Person hp on (ii.hunter=hp.id) ", "sure=" + (int)HREnum.hunter_sure.shenhetongguo + " and hp.Company='" + hunterGs.CompanyName + "'" + append, "ii.id", "ii.id desc, ii.hot desc, ii.ispast desc", pageIndex, pageSize,out RecordCount, out pageCount);
+                hunterList.DataSource = Paginator.MyExecutePage("*", "invite_info ii left join Hunter_Person hp on (ii.hunter=hp.id) ", "sure=" + (int)HREnum.hunter_sure.shenhetongguo + " and hp.Company='" + SqlEscape(hunterGs.CompanyName) + "'" + append, "ii.id", "ii.id desc, ii.hot desc, ii.ispast desc", pageIndex, pageSize,out RecordCount, out pageCount);
                 hunterList.DataBind();
                 paging = Paginator.Hunter_Pagination(pageIndex, pageCount, RecordCount);
             }
