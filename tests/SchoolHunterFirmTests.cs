@@ -147,10 +147,10 @@ public class SchoolHunterFirmTests
         b.Get(new Uri(page.Url, page.Doc.QuerySelectorAll("a").First(a => a.TextContent == text).GetAttribute("href")).ToString());
 
     /// <summary>A firm registered from the site's start (猎头公司登录, then 注册) and signed in on the sign-in page.</summary>
-    Browser Firm(out string login, out string company)
+    Browser Firm(out string login, out string company, string name = "Firm")
     {
         var b = new Browser(site);
-        login = "lt" + Uniq(); company = "Firm" + Uniq();
+        login = "lt" + Uniq(); company = name + Uniq();
         var signIn = Follow(b, b.Get("/"), "猎头公司登录");
         var reg = Follow(b, signIn, "注册");
         string code = Captcha(b);
@@ -208,6 +208,7 @@ public class SchoolHunterFirmTests
         Assert.Contains("登录名和公司名不对应", Json(other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = "no", ["rand"] = code })));
         Assert.Contains("\"code\":0", other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = company, ["rand"] = code }).Html);
         Assert.Contains("非法进入页面请求", other.Get("/lietou_Company/findpwd2.aspx?n=" + login + "&Code=bad").Html);
+        Assert.Contains("登录名不存在", Json(Form(other, other.Get("/lietou_Company/findpwd.aspx"), "sendMail", null, new() { ["n"] = "no" + Uniq() })));
     }
 
     [Fact]
@@ -220,9 +221,15 @@ public class SchoolHunterFirmTests
         Assert.Contains("value=\"Shanghai\"", b.Get("/lietou_Company/basic.aspx").Html);
         var pwd = b.Get("/lietou_Company/pwd.aspx");
         Assert.Contains("老密码不对", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "bad", ["user_new_password"] = "p2", ["user_new_password_again"] = "p2" })));
+        Assert.Contains("两次新密码不一致", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "p1", ["user_new_password"] = "p2", ["user_new_password_again"] = "p3" })));
         Assert.Contains("修改完成", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "p1", ["user_new_password"] = "p2", ["user_new_password_again"] = "p2" })));
         Assert.Contains("\"code\":0", new Browser(site).Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "p2" }).Html);
         Assert.Equal(0, Items(b.Get("/lietou_Company/systemMsg.aspx")));
+        // a firm whose name holds an apostrophe opens its back office
+        var firm = Firm(out _, out string name, "O'Brien ");
+        Assert.Contains(name, Home(firm).Doc.QuerySelector("#companyName").TextContent);
+        foreach (var page in new[] { "hmanage", "joblist", "yuangongList" })
+            Assert.Equal(System.Net.HttpStatusCode.OK, firm.Get("/lietou_Company/" + page + ".aspx").Status);
     }
 
     [Fact]
@@ -242,6 +249,9 @@ public class SchoolHunterFirmTests
         Assert.Equal("4", accounts.Doc.QuerySelectorAll("#myCreate .item").First(r => r.TextContent.Contains(sub + "b")).QuerySelectorAll("td")[4].TextContent);
         Assert.Contains(">" + sub + "<", accounts.Html);
         Assert.Contains(">" + sub + "b<", accounts.Html);
+        // editing a sub-account with the password left blank keeps its password
+        Assert.Contains("操作完成", Json(b.Post(b.Get("/lietou_Company/" + accounts.Doc.QuerySelectorAll("#myCreate .item").First(r => r.TextContent.Contains(sub + "b")).QuerySelector("a").GetAttribute("href")))));
+        Assert.Contains("\"code\":0", new Browser(site).Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = sub + "b", ["user_pwd"] = "x" }).Html);
         Assert.Contains("新猎头公司注册", b.Get("/lietou_Company/moneyList.aspx").Html);
         var groups = b.Get("/lietou_Company/hmanage.aspx");
         groups.Doc.Forms[0].SetAttribute("action", "hmanage.aspx?action=add"); // as the page's script posts it
