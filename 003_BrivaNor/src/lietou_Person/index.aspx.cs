@@ -43,8 +43,11 @@ namespace BrivaNor.lietou_Person
             {
                 string rid = c1.F("id");
                 invite.GetModel(int.Parse(rid));
-                invite.uptime = DateTime.Now;
-                invite.Update();
+                if (invite.Hunter == int.Parse(id))
+                {
+                    invite.uptime = DateTime.Now;
+                    invite.Update();
+                }
                 c1.JsonWrite(0, invite.uptime.ToString());
             }
             //签到
