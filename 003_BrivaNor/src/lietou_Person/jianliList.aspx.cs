@@ -55,7 +55,10 @@ namespace BrivaNor.lietou_Person
             {
                 QyDownWillJob qydw = new QyDownWillJob();
                 string qid = c1.F("qid");
-                qydw.Delete(int.Parse(qid));
+                if (new QyDownWillJob(int.Parse(qid)).CompanyPName == hname)
+                {
+                    qydw.Delete(int.Parse(qid));
+                }
                 c1.JsonWrite(0, "已处理");
             }
 
