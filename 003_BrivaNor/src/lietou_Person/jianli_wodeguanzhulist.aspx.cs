@@ -36,7 +36,11 @@ namespace BrivaNor.lietou_Person
             //删除分组
             if (Request["action"] == "del")
             {
-                wObject.Delete(int.Parse(Request["id"]));
+                wObject.GetModel(int.Parse(Request["id"]));
+                if (wObject.whoID == int.Parse(hname))
+                {
+                    wObject.Delete(int.Parse(Request["id"]));
+                }
                 c1.JsonWrite(0, "success");
             }
             //设置备注
