@@ -109,7 +109,7 @@ namespace BrivaNor.lietou_Person
                 workExp = "";
                 for (int i = worktimeStr["Items"].Count - 1; i > -1; i--)
                 {
-                    try { workExp += String.Format("<p>{0}</p>", worktimeStr["Items"][i]["CompanyName"]); }
+                    try { workExp += String.Format("<p>{0}</p>", HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["CompanyName"]))); }
                     catch { }
                 }
             }
