@@ -120,10 +120,10 @@ namespace BrivaNor.lietou_Person
 
                     int zuijinGongZuoID = (jsondata["Items"].Count) - 1;
                     qianChengOBJ = string.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>",
-                           jsondata["Items"][zuijinGongZuoID]["StartDate"],
-                           jsondata["Items"][zuijinGongZuoID]["EndDate"],
-                           jsondata["Items"][zuijinGongZuoID]["CompanyName"],
-                           jsondata["Items"][zuijinGongZuoID]["JobTreeName"]);
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["StartDate"])),
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["EndDate"])),
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["CompanyName"])),
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["JobTreeName"])));
                 }
             }
             catch (Exception)
