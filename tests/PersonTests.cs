@@ -467,10 +467,10 @@ public class PersonTests
         Assert.Equal("已接收", Follow(b, b.Get("Person/Default.aspx"), "猎头推荐").Doc.QuerySelector("span.state").TextContent);
         page = b.Get(rec.QuerySelector("a[href*=lookJob_qt]").GetAttribute("href").TrimStart('/'));
         Assert.Equal("销售经理", page.Doc.QuerySelector("h1.job").TextContent);
-        var resume = page.Doc.QuerySelector("select option");
-        string send = "lietou_Person/" + XhrUrl(page.Doc.QuerySelector("input[value=应聘]").GetAttribute("onclick"), resume.GetAttribute("value"), resume.TextContent);
-        Assert.Equal("操作完成", Msg(b.Get(send).Html));
-        Assert.Equal("已经发送过了", Msg(b.Get(send).Html));
+        var resume = page.Doc.QuerySelectorAll("select option");
+        string Send(int i) => "lietou_Person/" + XhrUrl(page.Doc.QuerySelector("input[value=应聘]").GetAttribute("onclick"), resume[i].GetAttribute("value"), resume[i].TextContent);
+        Assert.Equal("请选择简历", Msg(b.Get(Send(0)).Html)); // 请选择: no resume of the seeker's
+        Assert.Equal("已经发送过了", Msg(b.Get(Send(1)).Html)); // taking the recommendation sent it
     }
 
     /// <summary>Registers a seeker through the account form (/person/register/default.aspx) in browser <paramref name="b"/>.</summary>
