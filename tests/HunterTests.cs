@@ -69,6 +69,8 @@ public class HunterTests
         Assert.Contains("签到成功", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
         Assert.Contains("签到过了", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
         Assert.Equal("15", b.Get("/lietou_Person/index.aspx").Doc.GetElementById("gold").TextContent);
+        site.Sql("UPDATE Hunter_Person SET qiandao = @p1 WHERE login = @p0", mobile, DateTime.Today.AddMinutes(-1)); // late yesterday
+        Assert.Contains("签到成功", Json(b.Get("/lietou_Person/index.aspx?action=qiandao")));
     }
 
     [Fact]
@@ -152,6 +154,7 @@ public class HunterTests
             Assert.Equal(Pick(b, edit, picker, item), saved);
         }
         Assert.Contains("修改完成", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
+        Assert.Contains("无权操作此职位", Json(Hunter(out _).Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
         site.Sql("UPDATE invite_info SET overtime = dateadd(day, -1, getdate()) WHERE id = @p0", int.Parse(id));
         Assert.Contains("不能刷新了", Json(b.Get("/lietou_Person/JobManage.aspx?button=reload&id=" + id)));
     }
@@ -239,6 +242,11 @@ public class HunterTests
         var pool = b.Get("/lietou_Person/jianliList.aspx");
         Assert.Equal(2, Items(pool));
         string qid = pool.Doc.QuerySelector(".qid").TextContent;
+        var other = Hunter(out _);
+        var odel = other.Get("/lietou_Person/jianliList.aspx");
+        odel.Doc.Forms[0].SetAttribute("action", "jianliList.aspx?action=deljl");
+        other.Post(odel, F("qid", qid)); // another consultant's pool record stays
+        Assert.Equal(2, Items(b.Get("/lietou_Person/jianliList.aspx")));
         var del = b.Get("/lietou_Person/jianliList.aspx");
         del.Doc.Forms[0].SetAttribute("action", "jianliList.aspx?action=deljl"); // as the page's script posts it
         Assert.Contains("已处理", Json(b.Post(del, F("qid", qid))));
