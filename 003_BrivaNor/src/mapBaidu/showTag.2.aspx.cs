@@ -69,7 +69,7 @@ namespace BrivaNor.mapBaidu
                 foreach (PostListItem4Map post in posts)
                 {
                     sb.Append(@"
-     show_search(""" + post.CompanyID + @""", """ + post.CompanyName + @""", """ + post.map_x + @""", """ + post.map_y + @""", ""15"", """ + post.CompanyPname + @""");");
+     show_search(""" + post.CompanyID + @""", """ + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.CompanyName)) + @""", """ + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.map_x)) + @""", """ + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.map_y)) + @""", ""15"", """ + HttpUtility.JavaScriptStringEncode(Convert.ToString(post.CompanyPname)) + @""");");
                 }
             }
             sb.Append(@"
