@@ -430,6 +430,7 @@ public class CompanyJobsTests
         using var http = new HttpClient { BaseAddress = new Uri(site.Url + "/") };
         var qr = http.GetByteArrayAsync("WxPayAPI/MakeQRCode.aspx?data=weixin://pay/" + user).Result;
         Assert.Equal("PNG", System.Text.Encoding.ASCII.GetString(qr, 1, 3));
+        Assert.Equal("IEND", System.Text.Encoding.ASCII.GetString(qr, qr.Length - 8, 4)); // nothing after the image
         var notice = http.PostAsync("WxPayAPI/pay/ResultPage.aspx", new StringContent("<xml><return_code>SUCCESS</return_code><attach>" + user + "</attach></xml>")).Result;
         Assert.Contains("<return_code>FAIL</return_code>", notice.Content.ReadAsStringAsync().Result);
         Assert.Equal("10", b.Get("/company/money/default.aspx").Doc.QuerySelector("[id$=l_RemainAmount]").TextContent);
