@@ -266,6 +266,8 @@ public class PersonTests
         Assert.Empty(JobPage(b, company, job1).Doc.QuerySelectorAll("#form_apply option"));
         var page = b.Post(b.Get("Person/WillJob/Add.aspx"), WillJob("1").Concat(Image("ctl00$MainContent$btn_add")).ToDictionary());
         string wid = Regex.Match(page.Html, @"Edit\.aspx\?id=(\d+)").Groups[1].Value;
+        // with a job intention the company's page shows its numbers as images, the image alone
+        Assert.DoesNotContain("Exception", b.Get(b.Get("companyhome/company.aspx?pn=" + company).Doc.QuerySelector("img[src*=ShowPhone]").GetAttribute("src").TrimStart('/')).Html);
         Assert.Contains("您的简历已经提交成功", Apply(b, JobPage(b, company, job1), wid).Html);
         Assert.Contains("您已经发送过该记录了", Apply(b, JobPage(b, company, job1), wid).Html);
         Assert.Contains("您的简历已经提交成功", Apply(b, JobPage(b, company, job2), wid).Html);
