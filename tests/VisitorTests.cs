@@ -119,6 +119,7 @@ public class VisitorTests
         var company = b.Get($"Company_Lookzl/pn-{tag}.html");
         Assert.EndsWith($"/Company_Lookzl1/pn-{tag}.html", company.Url.AbsolutePath);
         Assert.Contains("公司" + tag, company.Html);
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get($"Company_Lookzl1/pn-no{tag}.html").Status); // an unknown company: an empty page
         Assert.Contains("职位plain" + tag, b.Get($"Company_Lookzl2/pn-{tag}-id-{ids[1]}.html").Html);
         Seeker("pr" + tag, "重写" + tag);
         int person = Convert.ToInt32(site.Sql("SELECT id FROM Person_Basemeans WHERE pname=@p0", "pr" + tag));
