@@ -45,6 +45,7 @@ public class WapTests
         int[] posts = Company(tag);
 
         Assert.Contains("关于我们", b.Get("wap/about.aspx?Action=gywm").Html);
+        Assert.Equal(HttpStatusCode.OK, b.Get("wap/about.aspx").Status);
         var list = b.Get("wap/newsList.aspx?Action=c&id=2").Html;
         Assert.Contains("新闻1" + tag, list);
         Assert.Contains("news.aspx?id=" + news[1], list);
