@@ -178,7 +178,7 @@ namespace BrivaNor.DAL.Person
                 new SqlParameter ("@ID",ID),
                 new SqlParameter("@pname",pname)
             };
-            string sql = "update WillJob set DefaultResume=0 where pname=@pname; update WillJob set DefaultResume=1 where id=@id";
+            string sql = "update WillJob set DefaultResume=0 where pname=@pname and exists(select 1 from WillJob where id=@id and pname=@pname); update WillJob set DefaultResume=1 where id=@id and pname=@pname";
             DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
         }
         /// <summary>
