@@ -128,6 +128,7 @@ INSERT INTO Hunter_Manage (pname,jobclassid ,jobclass, jobfrom, jobtitle, jobyea
                                       new SqlParameter("@jobclassid",sJobClassID),
                                       new SqlParameter("@jobclass",sJobClass),
                                       new SqlParameter("@jobfrom",sJobFrom),
+                                      new SqlParameter("@jobtitle",sJobTitle),
                                       new SqlParameter("@jobyear",sJobYear),
                                       new SqlParameter("@jobmoney",sJobMoney),
                                       new SqlParameter("@jobman",sJobMan),
@@ -139,6 +140,7 @@ INSERT INTO Hunter_Manage (pname,jobclassid ,jobclass, jobfrom, jobtitle, jobyea
                 "jobclassid=@jobclassid," +
                 "jobclass=@jobclass," +
                 "jobfrom=@jobfrom," +
+                "jobtitle=@jobtitle," +
                 "jobyear=@jobyear," +
                 "jobmoney=@jobmoney," +
                 "jobman=@jobman," +
