@@ -18,7 +18,7 @@ namespace BrivaNor.DAL.Company
 					new SqlParameter("@pname", pname)};
 			// Removes the company row and every posting whose qyname matches, so a deleted company
 			// leaves no orphaned postings.
-			string strSql = "delete from Company_Basemeans where pname=@pname;delete from invite_info where qyname=@pname";
+			string strSql = "delete from Company_Basemeans where pname=@pname;delete from Person_YPmanage where PostID in (select id from invite_info where qyname=@pname);delete from invite_info where qyname=@pname";
 			Basic.DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parameters);
 		}
 
