@@ -33,6 +33,9 @@ public class SiteStartTests
             site.Db("insert into Article_Content (pid, title, TitleColor, Content, AddTime) values (2, @p0, '', '', @p1)", "新闻" + i + c, Site.Date());
         site.Db("insert into Fast_AD (title, Img_URL, Go_URL, Start_Time, End_Time, Alt, type, addtime, OrderID) values (@p0, 'a.gif', @p1, @p2, @p3, '', '17', @p2, 1000)",
             "广告" + c, "/go/" + c, Site.Date(-1), Site.Date(30));
+        // A newer ad of the same slot with a lower OrderID does not take its place.
+        site.Db("insert into Fast_AD (title, Img_URL, Go_URL, Start_Time, End_Time, Alt, type, addtime, OrderID) values (@p0, 'b.gif', @p1, @p2, @p3, '', '17', @p2, 0)",
+            "广告0" + c, "/new/" + c, Site.Date(-1), Site.Date(30));
 
         var home = new Browser(site).Get("/");
         Assert.Equal(HttpStatusCode.OK, home.Status);
