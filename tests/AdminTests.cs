@@ -172,6 +172,12 @@ public class AdminTests
         string cid = site.Sql("SELECT id FROM Company_Basemeans WHERE pname=@p0", c).ToString();
         Assert.Equal(System.Net.HttpStatusCode.OK, Then(b, b.Post(list, new Dictionary<string, string> { ["checkbox"] = cid }, "del_Button")).Status);
         Assert.Equal(0, site.Sql("SELECT count(*) FROM Company_Basemeans WHERE pname=@p0", c));
+
+        // Deleting a company also deletes the applications to its jobs.
+        object post = site.Sql("INSERT INTO invite_info (zpzw, qyname) VALUES (N'会计', @p0); SELECT @@IDENTITY", a);
+        site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName) VALUES (@p0, @p1, @p2)", "p" + a, post, a);
+        b.Get("Admin/Company/Profiles.aspx?Action=Del&pn=" + a);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM Person_YPmanage WHERE PostID=@p0", post));
     }
 
     [Fact]
