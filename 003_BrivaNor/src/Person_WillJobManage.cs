@@ -62,34 +62,37 @@ namespace BrivaNor
                 {
                     DataRow ddr;
                     string aa;
-                    ddr = MyDataSet("select JobPostText, AddTime from WillJob where id='" + EscapeSql(q("id")) + "'", "visible").Tables[0].Rows[0];
+                    string qzResult;
+                    DataTable vt = MyDataSet("select JobPostText, AddTime from WillJob where id='" + EscapeSql(q("id")) + "' and pname='" + EscapeSql(s_User) + "'", "visible").Tables[0];
+                    if (vt.Rows.Count == 0) { Response.End(); }
+                    ddr = vt.Rows[0];
                     if (ddr["AddTime"].ToString().Contains("1900"))
                     {
                         aa = "update willjob set JobPostText='" + EscapeSql(ddr["JobPostText"].ToString().Split('[')[0]) + "', AddTime='" + System.DateTime.Now.ToShortDateString() + "' where id='" + EscapeSql(q("id")) + "'";
-                        qzAjax = "Start";
+                        qzResult = "Start";
                     }
                     else
                     {
                         aa = "update willjob set JobPostText='" + EscapeSql(ddr["JobPostText"].ToString()) + "[停止求职]', AddTime='1900-01-01' where id='" + EscapeSql(q("id")) + "'";
-                        qzAjax = "Stop";
+                        qzResult = "Stop";
                     }
                     MysqlExecute(aa);
-                    Response.Write(qzAjax);
+                    Response.Write(qzResult);
                     Response.End();
                 }
                 if (q("Action") == "F5")
                 {
                     DataRow ddr = MyDataSet("select JobPostText from WillJob where id='" + EscapeSql(q("id")) + "'", "visible").Tables[0].Rows[0];
-                    string aa = "update willjob set AddTime=getdate(), JobPostText='" + EscapeSql(ddr[0].ToString().Replace("[停止求职]", "")) + "' where id='" + EscapeSql(q("id")) + "'";
+                    string aa = "update willjob set AddTime=getdate(), JobPostText='" + EscapeSql(ddr[0].ToString().Replace("[停止求职]", "")) + "' where id='" + EscapeSql(q("id")) + "' and pname='" + EscapeSql(s_User) + "'";
                     MysqlExecute(aa);
                     Response.Redirect("WillJobManage.aspx");
                 }
 
                 if (q("Action") == "status")
                 {
-                    string sql = @"select status from WillJob where id=@id";
+                    string sql = @"select status from WillJob where id=@id and pname=@pname";
                     SqlParameter sp = new SqlParameter("@id", q("id"));
-                    using (SqlDataReader dr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, sql, new System.Data.Common.DbParameter[] { sp }))
+                    using (SqlDataReader dr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, sql, new System.Data.Common.DbParameter[] { sp, new SqlParameter("@pname", s_User) }))
                     {
                         if (dr.Read())
                         {
