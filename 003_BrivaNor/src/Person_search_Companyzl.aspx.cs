@@ -34,10 +34,10 @@ namespace BrivaNor
             if (textdq == "不限") { gztypeinvite = ""; }
             else gztypeinvite = "gztype='" + SqlText(textdq) + "' and ";
 
-            DataRow dqnew;
-            dqnew = MyDataSet("select pid from FromTree where id=" + fromId, "dqtb").Tables[0].Rows[0];
+            DataTable dqnew;
+            dqnew = MyDataSet("select pid from FromTree where id=" + fromId, "dqtb").Tables[0];
             string strfrom1 = "";
-            if (dqnew[0].ToString() != "0")
+            if (dqnew.Rows.Count == 0 || dqnew.Rows[0][0].ToString() != "0")
             {
                 companyfrom = "zpfromid='" + fromId + "' and ";
             }
@@ -144,9 +144,15 @@ namespace BrivaNor
             SqlConnection conn = new SqlConnection(mcon);
             SqlCommand cmd = new SqlCommand(strSql, conn);
 
-            conn.Open();
-            TotalRecordCount = Convert.ToInt32(cmd.ExecuteScalar());
-            conn.Close();
+            try
+            {
+                conn.Open();
+                TotalRecordCount = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            finally
+            {
+                conn.Close();
+            }
             if (TotalRecordCount % OnePageCount != 0)
                 TotalPageCount = TotalRecordCount / OnePageCount + 1;
             else
