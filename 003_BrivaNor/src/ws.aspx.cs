@@ -20,22 +20,6 @@ namespace BrivaNor
         protected void Page_Load(object sender, EventArgs e)
         {
             Class1 C1 = new Class1();
-            if (C1.q("action") == "stop")
-            {
-                TxtFile.WriteFile("stop", true, "cjcount.txt");
-
-                C1.JsonWrite(0, "stop");
-            }
-            if (C1.q("action") == "cjcount")
-            {
-                string _cjcountpath = Server.MapPath("cjcount.txt");
-
-                string count = TxtFile.ReadFile(_cjcountpath);
-
-                C1.JsonWrite(0, count);
-
-            }
-
             Code.Admin CA = new Code.Admin();
             HttpCookie adminCookie = Request.Cookies["AdminUser"];
             if (adminCookie == null)
@@ -50,6 +34,22 @@ namespace BrivaNor
             }
             else
             {
+                if (C1.q("action") == "stop")
+                {
+                    TxtFile.WriteFile("stop", true, "cjcount.txt");
+
+                    C1.JsonWrite(0, "stop");
+                }
+                if (C1.q("action") == "cjcount")
+                {
+                    string _cjcountpath = Server.MapPath("cjcount.txt");
+
+                    string count = TxtFile.ReadFile(_cjcountpath);
+
+                    C1.JsonWrite(0, count);
+
+                }
+
                 Admin.Admin_Collection1.CanShu = int.Parse(q("id"));
                 _type = q("type");
             }
