@@ -47,7 +47,7 @@ namespace BrivaNor
             if (Request.QueryString["Action"] == "DelS")
             {
                 Class1.RemoveAllCache();
-                Response.Redirect((Request.UrlReferrer).AbsolutePath);
+                Response.Redirect(Request.UrlReferrer != null ? Request.UrlReferrer.AbsolutePath : Request.Url.AbsolutePath);
             }
             #endregion
         }
