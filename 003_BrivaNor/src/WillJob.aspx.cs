@@ -126,7 +126,7 @@ namespace BrivaNor
                 if (q("Action") == "Edit")
                 {
                     string id = q("id");
-                    MysqlExecute("update [WillJob] set JobType='" + D1 + "',JobMoney='" + D4 + "',JobAsk='" + TB1 + "',Jobelcet='" + TB2 + "',AddTime='" + NowTime + "',psex='" + s_sex + "',pyear='" + s_Year + "',pstudy='" + s_study + "',pstudylevel='" + s_studylevel + "',prealname='" + s_realname + "' where id=" + Convert.ToInt32(id) + "");
+                    MysqlExecute("update [WillJob] set JobType='" + D1 + "',JobMoney='" + D4 + "',JobAsk='" + TB1 + "',Jobelcet='" + TB2 + "',AddTime='" + NowTime + "',psex='" + s_sex + "',pyear='" + s_Year + "',pstudy='" + s_study + "',pstudylevel='" + s_studylevel + "',prealname='" + s_realname + "' where id=" + Convert.ToInt32(id) + " and pname='" + SqlText(s_User) + "'");
                     JsWindows("个人求职意向修改成功", "WillJobManage.aspx");
                 }
                 else
