@@ -62,6 +62,13 @@ public class VisitorTests
         Assert.Matches(@"共\s*<span id=""LbRecord"">\d+</span>\s*条", b.Get("Default_search.aspx").Html);
         // a job type or area no longer in the tree (an old bookmark) finds nothing
         foreach (var old in new[] { "Default_search.aspx", "Default_search2.aspx" }) Assert.Contains(@"<span id=""LbRecord"">0</span>", b.Get(old + "?s2=99999&s4=99999").Html);
+        // the old search results: such an area finds nothing; 近三周 is three weeks (a 25-day-old job is in 近一月 only)
+        site.Sql("INSERT INTO invite_info (zpzwid, zpzw, zpfromid, qyname, addtime, uptime, overtime) VALUES (1, @p0, 1, @p0, dateadd(day, -25, getdate()), getdate(), dateadd(day, 30, getdate()))", "旧" + tag);
+        int Found(string s2, string s7) => int.Parse(b.Get("search_Companyzl.aspx?s1=不限&s3=不限&s4=不限&s5=不限&s6=不限&s2=" + s2 + "&s7=" + s7).Doc.GetElementById("LbRecord").TextContent);
+        Assert.Equal(0, Found("99999", "近一月"));
+        Assert.True(Found("不限", "近三周") < Found("不限", "近一月"));
+        // the footer's cache clearing, typed in (no referer), comes back to the page
+        Assert.Equal("/urgen_jj.aspx", b.Get("urgen_jj.aspx?Action=DelS").Url.PathAndQuery);
         // the home page's 搜索职位 box searches jobs
         var box = b.Get("").Doc.QuerySelector("form#search");
         Page Search(string key) => b.Get(box.GetAttribute("action") + "?" + box.QuerySelector("input[type=text]").GetAttribute("name") + "=" + key);
