@@ -167,8 +167,7 @@ namespace BrivaNor.BLL.Hunter
 
             if (Key.Status != null)
             {
-                //管理员接收的，状态为ResumeStatus.被接收的。
-                sqlCondition += " and status=" + (int)(ResumeStatus.被接收的); //状态。
+                sqlCondition += " and status=" + (int)Key.Status.Value; //状态。
             }
             if (Key.JobTreeID != null)
             {
