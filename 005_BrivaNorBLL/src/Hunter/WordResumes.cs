@@ -179,7 +179,7 @@ namespace BrivaNor.BLL.Hunter
 
             if (Key.Status.HasValue)
             {
-                sqlWhere += " and status=" + 3;
+                sqlWhere += " and status=" + (int)Key.Status.Value;
             }
             if (Key.JobTreeID.HasValue)
             {
