@@ -82,7 +82,7 @@ namespace BrivaNor.BLL.Hunter
                     {
                         System.IO.Directory.CreateDirectory(dir);
                     }
-                    string path = System.DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + ".doc";
+                    string path = System.DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(FileUpload.FileName.ToLower().Trim());
                     FileUpload.SaveAs(dir + path);
                     Name = BLL.CommonFunction.Str.StrEncode.FormatStr(Name);
                     NowPost = BLL.CommonFunction.Str.StrEncode.FormatStr(NowPost);
