@@ -364,16 +364,16 @@ namespace BrivaNor.BLL.Company
                         Condition += " and datediff(day, uptime, getdate()) < 14";
                         break;
                     case PublishDateType.M1:
-                        Condition += " and datediff(mm, uptime, getdate()) < 1";
+                        Condition += " and uptime >= dateadd(mm, -1, getdate())";
                         break;
                     case PublishDateType.M3:
-                        Condition += " and datediff(mm, uptime, getdate()) < 3";
+                        Condition += " and uptime >= dateadd(mm, -3, getdate())";
                         break;
                     case PublishDateType.M6:
-                        Condition += " and datediff(mm, uptime, getdate()) < 6";
+                        Condition += " and uptime >= dateadd(mm, -6, getdate())";
                         break;
                     case PublishDateType.M12:
-                        Condition += " and datediff(mm, uptime, getdate()) < 12";
+                        Condition += " and uptime >= dateadd(mm, -12, getdate())";
                         break;
                 }
             }
@@ -631,16 +631,16 @@ namespace BrivaNor.BLL.Company
                         where += " and datediff(day, uptime, getdate()) < 14";
                         break;
                     case PublishDateType.M1:
-                        where += " and datediff(mm, uptime, getdate()) < 1";
+                        where += " and uptime >= dateadd(mm, -1, getdate())";
                         break;
                     case PublishDateType.M3:
-                        where += " and datediff(mm, uptime, getdate()) < 3";
+                        where += " and uptime >= dateadd(mm, -3, getdate())";
                         break;
                     case PublishDateType.M6:
-                        where += " and datediff(mm, uptime, getdate()) < 6";
+                        where += " and uptime >= dateadd(mm, -6, getdate())";
                         break;
                     case PublishDateType.M12:
-                        where += " and datediff(mm, uptime, getdate()) < 12";
+                        where += " and uptime >= dateadd(mm, -12, getdate())";
                         break;
                 }
             }
@@ -848,16 +848,16 @@ namespace BrivaNor.BLL.Company
                         Condition += " and datediff(day, uptime, getdate()) < 14";
                         break;
                     case PublishDateType.M1:
-                        Condition += " and datediff(mm, uptime, getdate()) < 1";
+                        Condition += " and uptime >= dateadd(mm, -1, getdate())";
                         break;
                     case PublishDateType.M3:
-                        Condition += " and datediff(mm, uptime, getdate()) < 3";
+                        Condition += " and uptime >= dateadd(mm, -3, getdate())";
                         break;
                     case PublishDateType.M6:
-                        Condition += " and datediff(mm, uptime, getdate()) < 6";
+                        Condition += " and uptime >= dateadd(mm, -6, getdate())";
                         break;
                     case PublishDateType.M12:
-                        Condition += " and datediff(mm, uptime, getdate()) < 12";
+                        Condition += " and uptime >= dateadd(mm, -12, getdate())";
                         break;
                 }
             }
