@@ -50,6 +50,10 @@ public class VisitorTests
         Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Urgent.aspx?page=2&key=" + tag).Html);
         Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Latest.aspx?page=-3&key=" + tag).Html);
         Assert.Contains("暂无职位", b.Get("PersonDH/Latest.aspx?key=none" + tag).Html);
+        // a key with plus signs is read as typed; a post updated on the last day of last month is within one month (pdate 3001)
+        int[] ids = CompanyWithPosts("c" + tag);
+        site.Sql("UPDATE invite_info SET zpzw=@p0, uptime=@p1 WHERE id=@p2", "C++" + tag, DateTime.Today.AddDays(1 - DateTime.Today.Day).AddSeconds(-1), ids[0]);
+        Assert.Contains("C++" + tag, b.Get("PersonDH/Latest.aspx?pdate=3001&key=" + Uri.EscapeDataString("C++" + tag)).Html);
     }
 
     [Fact]
@@ -230,6 +234,7 @@ public class VisitorTests
                 "VALUES (@p0, N'介绍', dateadd(day, 5, getdate()), dateadd(day, 6, getdate()), N'会展中心', 1, getdate()); SELECT @@IDENTITY", t + tag));
         var list = b.Get("JobFair/default.aspx");
         Assert.Contains("春季" + tag, list.Html);
+        Assert.Contains("春季" + tag, b.Get("JobFair/default.aspx?page=x").Html); // a page number that is no number is page 1
         Assert.Contains($"/jobfair/details.aspx?id={fair}", list.Html);
         var details = b.Get($"JobFair/details.aspx?id={fair}");
         Assert.Contains("<h1><span id=\"l_Title\">秋季" + tag, details.Html);
@@ -526,6 +531,9 @@ public class VisitorTests
         Assert.Contains("人才二" + tag, b.Get("CompanyDH/Default.aspx").Html);
         var latest = b.Get("CompanyDH/Latest.aspx");
         Assert.Contains("人才一" + tag, latest.Html);
+        // updated on the last day of last month: within one month (pdate 3001)
+        site.Sql("UPDATE WillJob SET LatestUpdate=@p0 WHERE id=@p1", DateTime.Today.AddDays(1 - DateTime.Today.Day).AddSeconds(-1), id);
+        Assert.Contains("人才二" + tag, b.Get("CompanyDH/Latest.aspx?pdate=3001").Html);
         Assert.Contains("<h1>人才二" + tag, b.Get(latest.Doc.Links.First(a => a.GetAttribute("href") == $"/PersonHome/Resume.aspx?id={id}").GetAttribute("href")).Html);
         // a stopped resume is no longer listed
         site.Sql("UPDATE WillJob SET IsStop=1 WHERE pname=@p0", "ps1" + tag);
