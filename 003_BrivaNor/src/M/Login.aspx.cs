@@ -29,12 +29,11 @@ namespace BrivaNor.M
             {
                 if (!string.IsNullOrEmpty(Request["returnurl"]))
                 {
-                    // The whole URL is lowercased, then everything after the first "returnurl=" is
-                    // taken, including any later query parameters. For example,
-                    // ?returnurl=%2fm%2fperson%2f gives /m/person/.
-                    var current = Request.Url.ToString().ToLower();
+                    // Everything after the first "returnurl=" is taken, as typed, including any later
+                    // query parameters. For example, ?returnurl=%2fm%2fperson%2f gives /m/person/.
+                    var current = Request.Url.ToString();
 
-                    rurl.Value = Server.UrlDecode(current.Substring(current.IndexOf("returnurl=") + 10));
+                    rurl.Value = Server.UrlDecode(current.Substring(current.IndexOf("returnurl=", StringComparison.OrdinalIgnoreCase) + 10));
 
                 }
             }
