@@ -13,8 +13,8 @@ namespace BrivaNor.M
             {
                 if (!string.IsNullOrEmpty(Request["returnurl"]))
                 {
-                    string str = Request.Url.ToString().ToLower();
-                    rurl.Value = Server.UrlDecode(str.Substring(str.IndexOf("returnurl=") + 10));
+                    string str = Request.Url.ToString();
+                    rurl.Value = Server.UrlDecode(str.Substring(str.IndexOf("returnurl=", StringComparison.OrdinalIgnoreCase) + 10));
                 }
             }
         }
