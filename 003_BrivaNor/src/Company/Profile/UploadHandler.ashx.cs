@@ -39,9 +39,9 @@ namespace BrivaNor.Company.Profile
                     {
                         Directory.CreateDirectory(diskPath);
                     }
-                    // The new name is the raw user name, an underscore, a fourteen-digit timestamp
-                    // and ".flv" (a 12-hour clock: uploads twelve hours apart to the second reuse a name).
-                    string getFileName = UserName + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".flv";//获取新文件名
+                    // The new name is the raw user name, an underscore, a timestamp to the tick
+                    // and ".flv".
+                    string getFileName = UserName + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + ".flv";//获取新文件名
                     f.SaveAs(diskPath + getFileName);
                     strClass.LogText(diskPath + getFileName);
                     // The raw name has already gone into the file name; only the queries below use
