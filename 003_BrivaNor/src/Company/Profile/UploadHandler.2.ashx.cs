@@ -36,7 +36,7 @@ namespace BrivaNor.Company.Profile
                     if (!Directory.Exists(SavePath))
                         Directory.CreateDirectory(SavePath);
 
-                    String FileName = string.Format("{0}_{1}.flv", pname, DateTime.Now.ToString("yyyyMMddhhmmss"));
+                    String FileName = string.Format("{0}_{1}.flv", pname, DateTime.Now.ToString("yyyyMMddHHmmssfffffff"));
 
                     file.SaveAs(SavePath + FileName);
                     ClassLibrary1.strClass.LogText(SavePath + FileName);
