@@ -315,7 +315,7 @@ namespace BrivaNor
                 DataRow DataThe = QueryTable(Sql, SqlParam("@id", id2)).Rows[0];
                 string pname2 = DataThe[0].ToString();
 
-                ExecuteSql("delete from [Company_Basemeans] where pname=@pname;delete from invite_info where qyname=@pname", SqlParam("@pname", pname2));
+                ExecuteSql("delete from [Company_Basemeans] where pname=@pname;delete from Person_YPmanage where PostID in (select id from invite_info where qyname=@pname);delete from invite_info where qyname=@pname", SqlParam("@pname", pname2));
                 Response.Redirect(Session["url"].ToString());
             }
             #endregion
