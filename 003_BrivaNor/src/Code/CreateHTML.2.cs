@@ -75,7 +75,7 @@ namespace BrivaNor.Code
             }
             dr.Close();
             //获取LOGO区广告数据
-            dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select top 1 * from fast_ad where type='1' and end_time>getdate() order by id desc", null);
+            dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select top 1 * from fast_ad where type='1' and end_time>getdate() order by OrderID desc, id desc", null);
             if (dr.Read())
             {
                 HTMLCode = HTMLCode.Replace("$logo_url$", dr["go_url"].ToString());
