@@ -22,24 +22,21 @@ namespace BrivaNor.DAL.Person
         {
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@pname", pname), new SqlParameter("@password", password) };
             string sql = "update [Person_Login] set userpwd=@password where username=@pname";
-            DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
-            return true;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters) > 0;
         }
 
         public static bool ChangePassword(int UserID, string Password)
         {
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UserID", UserID), new SqlParameter("@Password", Password) };
             string sql = "update [Person_Login] set userpwd=@password where id=@UserID";
-            DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
-            return true;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters) > 0;
         }
 
         public static bool ChangePassword(int UserID, string Password, string Question, string Answer)
         {
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UserID", UserID), new SqlParameter("@Password", Password), new SqlParameter("@Question", Question), new SqlParameter("@Answer", Answer) };
             string sql = "update [Person_Login] set userpwd=@password,question=@Question,answer=@Answer where  id=@UserID";
-            DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
-            return true;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters) > 0;
         }
 
         public static DataTable GetAccountDetails(string pname)
