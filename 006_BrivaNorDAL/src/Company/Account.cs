@@ -34,8 +34,7 @@ namespace BrivaNor.DAL.Company
                                   new SqlParameter("@password",password)
                                   };
             
-            DbHelper.ExecuteNonQuery(CommandType.Text, @"update [Company_Login] set qypwd=@password where qyname=@pname",param);
-            return true;  
+            return DbHelper.ExecuteNonQuery(CommandType.Text, @"update [Company_Login] set qypwd=@password where qyname=@pname",param) > 0;  
         }
         //修改密码及提示问题答案
         public static bool ChangePassword(int UserID, string Password,string Question,string Answer)
@@ -47,8 +46,7 @@ namespace BrivaNor.DAL.Company
                                   new SqlParameter("@answer", Answer)
                                   };
 
-            DbHelper.ExecuteNonQuery(CommandType.Text, @"update [Company_Login] set qypwd=@password,answer=@answer,question=@question where id=@UserID", param); 
-            return true;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, @"update [Company_Login] set qypwd=@password,answer=@answer,question=@question where id=@UserID", param) > 0;
         }
         //修改密码
         public static bool ChangePassword(int UserID, string Password)
@@ -58,8 +56,7 @@ namespace BrivaNor.DAL.Company
                                   new SqlParameter("@password",Password)                                  
                                   };
 
-            DbHelper.ExecuteNonQuery(CommandType.Text, @"update [Company_Login] set qypwd=@password where id=@UserID", param); 
-            return true;
+            return DbHelper.ExecuteNonQuery(CommandType.Text, @"update [Company_Login] set qypwd=@password where id=@UserID", param) > 0;
         }
 
 
