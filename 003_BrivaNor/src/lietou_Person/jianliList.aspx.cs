@@ -47,7 +47,7 @@ namespace BrivaNor.lietou_Person
                 QyDownWillJob qydw = new QyDownWillJob();
                 qydw.WillJobID = int.Parse(Request["willID"]);
                 qydw.WillJobClassID = int.Parse(Request["GroupID"]);
-                qydw.MoveGroup();
+                qydw.Update(qydw.WillJobID, hname, Request["GroupID"]);
                 c1.JsonWrite(0, "移动完成");
             }
             //操作简历
