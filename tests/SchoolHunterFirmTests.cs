@@ -69,6 +69,13 @@ public class SchoolHunterFirmTests
         Assert.Contains("未审核会员", home.Html);
         Assert.Equal("资料提交成功", b.Get("/School/Account/Default.aspx?Action=pic").Alert);
         Assert.Contains("申请图招中", b.Get("/School/Account/Default.aspx").Html);
+        // a logo, then a file of a forbidden type: the school is told and the first logo stays
+        var up = b.Get("/School/Account/uppic.aspx");
+        Page Logo(string file) => b.PostMultipart(up, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_submit" }, "FileUpload1", file, new byte[] { 137, 80, 78, 71 });
+        Assert.Equal("logo已经修改!", Pop(Logo("a.png")));
+        string logo = b.Get("/School/Account/uppic.aspx").Doc.QuerySelector("img[src*=Logo]").GetAttribute("src");
+        Assert.StartsWith("图片不要超过", Pop(Logo("a.txt")));
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get(new Uri(up.Url, logo).ToString()).Status);
     }
 
     [Fact]
@@ -88,6 +95,7 @@ public class SchoolHunterFirmTests
         Assert.Equal("校园活动信息已经删除", Pop(gone));
         Assert.Equal(1, Items(gone));
         Assert.DoesNotContain(">N1b<", gone.Html);
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get("/School/Account/AddMessage.aspx?Action=Edit&id=" + id).Status);
         // another school's sign-in neither sees nor deletes these notices
         var other = SchoolWithProfile();
         Assert.Equal(0, Items(other.Get("/School/Account/Manage_Message.aspx")));
@@ -112,6 +120,8 @@ public class SchoolHunterFirmTests
         Assert.Equal("毕业生信息已经删除！", Pop(gone));
         Assert.Equal(1, Items(gone));
         Assert.DoesNotContain(">" + list.Doc.QuerySelector(".item a").TextContent + "<", gone.Html);
+        // the deleted row's 修改 link opens the (empty) form
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get("/School/Account/AddStudent.aspx?Action=Edit&id=" + Regex.Match(list.Html, @"Action=Edit&amp;id=(\d+)").Groups[1].Value).Status);
     }
 
     [Fact]
@@ -137,10 +147,10 @@ public class SchoolHunterFirmTests
         b.Get(new Uri(page.Url, page.Doc.QuerySelectorAll("a").First(a => a.TextContent == text).GetAttribute("href")).ToString());
 
     /// <summary>A firm registered from the site's start (猎头公司登录, then 注册) and signed in on the sign-in page.</summary>
-    Browser Firm(out string login, out string company)
+    Browser Firm(out string login, out string company, string name = "Firm")
     {
         var b = new Browser(site);
-        login = "lt" + Uniq(); company = "Firm" + Uniq();
+        login = "lt" + Uniq(); company = name + Uniq();
         var signIn = Follow(b, b.Get("/"), "猎头公司登录");
         var reg = Follow(b, signIn, "注册");
         string code = Captcha(b);
@@ -198,6 +208,7 @@ public class SchoolHunterFirmTests
         Assert.Contains("登录名和公司名不对应", Json(other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = "no", ["rand"] = code })));
         Assert.Contains("\"code\":0", other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = company, ["rand"] = code }).Html);
         Assert.Contains("非法进入页面请求", other.Get("/lietou_Company/findpwd2.aspx?n=" + login + "&Code=bad").Html);
+        Assert.Contains("登录名不存在", Json(Form(other, other.Get("/lietou_Company/findpwd.aspx"), "sendMail", null, new() { ["n"] = "no" + Uniq() })));
     }
 
     [Fact]
@@ -210,9 +221,15 @@ public class SchoolHunterFirmTests
         Assert.Contains("value=\"Shanghai\"", b.Get("/lietou_Company/basic.aspx").Html);
         var pwd = b.Get("/lietou_Company/pwd.aspx");
         Assert.Contains("老密码不对", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "bad", ["user_new_password"] = "p2", ["user_new_password_again"] = "p2" })));
+        Assert.Contains("两次新密码不一致", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "p1", ["user_new_password"] = "p2", ["user_new_password_again"] = "p3" })));
         Assert.Contains("修改完成", Json(b.Post(pwd, new Dictionary<string, string> { ["user_old_password"] = "p1", ["user_new_password"] = "p2", ["user_new_password_again"] = "p2" })));
         Assert.Contains("\"code\":0", new Browser(site).Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "p2" }).Html);
         Assert.Equal(0, Items(b.Get("/lietou_Company/systemMsg.aspx")));
+        // a firm whose name holds an apostrophe opens its back office
+        var firm = Firm(out _, out string name, "O'Brien ");
+        Assert.Contains(name, Home(firm).Doc.QuerySelector("#companyName").TextContent);
+        foreach (var page in new[] { "hmanage", "joblist", "yuangongList" })
+            Assert.Equal(System.Net.HttpStatusCode.OK, firm.Get("/lietou_Company/" + page + ".aspx").Status);
     }
 
     [Fact]
@@ -232,6 +249,9 @@ public class SchoolHunterFirmTests
         Assert.Equal("4", accounts.Doc.QuerySelectorAll("#myCreate .item").First(r => r.TextContent.Contains(sub + "b")).QuerySelectorAll("td")[4].TextContent);
         Assert.Contains(">" + sub + "<", accounts.Html);
         Assert.Contains(">" + sub + "b<", accounts.Html);
+        // editing a sub-account with the password left blank keeps its password
+        Assert.Contains("操作完成", Json(b.Post(b.Get("/lietou_Company/" + accounts.Doc.QuerySelectorAll("#myCreate .item").First(r => r.TextContent.Contains(sub + "b")).QuerySelector("a").GetAttribute("href")))));
+        Assert.Contains("\"code\":0", new Browser(site).Post(b.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = sub + "b", ["user_pwd"] = "x" }).Html);
         Assert.Contains("新猎头公司注册", b.Get("/lietou_Company/moneyList.aspx").Html);
         var groups = b.Get("/lietou_Company/hmanage.aspx");
         groups.Doc.Forms[0].SetAttribute("action", "hmanage.aspx?action=add"); // as the page's script posts it

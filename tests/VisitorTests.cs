@@ -50,6 +50,10 @@ public class VisitorTests
         Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Urgent.aspx?page=2&key=" + tag).Html);
         Assert.Contains("职位urgent" + tag, b.Get("PersonDH/Latest.aspx?page=-3&key=" + tag).Html);
         Assert.Contains("暂无职位", b.Get("PersonDH/Latest.aspx?key=none" + tag).Html);
+        // a key with plus signs is read as typed; a post updated on the last day of last month is within one month (pdate 3001)
+        int[] ids = CompanyWithPosts("c" + tag);
+        site.Sql("UPDATE invite_info SET zpzw=@p0, uptime=@p1 WHERE id=@p2", "C++" + tag, DateTime.Today.AddDays(1 - DateTime.Today.Day).AddSeconds(-1), ids[0]);
+        Assert.Contains("C++" + tag, b.Get("PersonDH/Latest.aspx?pdate=3001&key=" + Uri.EscapeDataString("C++" + tag)).Html);
     }
 
     [Fact]
@@ -62,6 +66,13 @@ public class VisitorTests
         Assert.Matches(@"共\s*<span id=""LbRecord"">\d+</span>\s*条", b.Get("Default_search.aspx").Html);
         // a job type or area no longer in the tree (an old bookmark) finds nothing
         foreach (var old in new[] { "Default_search.aspx", "Default_search2.aspx" }) Assert.Contains(@"<span id=""LbRecord"">0</span>", b.Get(old + "?s2=99999&s4=99999").Html);
+        // the old search results: such an area finds nothing; 近三周 is three weeks (a 25-day-old job is in 近一月 only)
+        site.Sql("INSERT INTO invite_info (zpzwid, zpzw, zpfromid, qyname, addtime, uptime, overtime) VALUES (1, @p0, 1, @p0, dateadd(day, -25, getdate()), getdate(), dateadd(day, 30, getdate()))", "旧" + tag);
+        int Found(string s2, string s7) => int.Parse(b.Get("search_Companyzl.aspx?s1=不限&s3=不限&s4=不限&s5=不限&s6=不限&s2=" + s2 + "&s7=" + s7).Doc.GetElementById("LbRecord").TextContent);
+        Assert.Equal(0, Found("99999", "近一月"));
+        Assert.True(Found("不限", "近三周") < Found("不限", "近一月"));
+        // the footer's cache clearing, typed in (no referer), comes back to the page
+        Assert.Equal("/urgen_jj.aspx", b.Get("urgen_jj.aspx?Action=DelS").Url.PathAndQuery);
         // the home page's 搜索职位 box searches jobs
         var box = b.Get("").Doc.QuerySelector("form#search");
         Page Search(string key) => b.Get(box.GetAttribute("action") + "?" + box.QuerySelector("input[type=text]").GetAttribute("name") + "=" + key);
@@ -119,6 +130,7 @@ public class VisitorTests
         var company = b.Get($"Company_Lookzl/pn-{tag}.html");
         Assert.EndsWith($"/Company_Lookzl1/pn-{tag}.html", company.Url.AbsolutePath);
         Assert.Contains("公司" + tag, company.Html);
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Get($"Company_Lookzl1/pn-no{tag}.html").Status); // an unknown company: an empty page
         Assert.Contains("职位plain" + tag, b.Get($"Company_Lookzl2/pn-{tag}-id-{ids[1]}.html").Html);
         Seeker("pr" + tag, "重写" + tag);
         int person = Convert.ToInt32(site.Sql("SELECT id FROM Person_Basemeans WHERE pname=@p0", "pr" + tag));
@@ -222,6 +234,7 @@ public class VisitorTests
                 "VALUES (@p0, N'介绍', dateadd(day, 5, getdate()), dateadd(day, 6, getdate()), N'会展中心', 1, getdate()); SELECT @@IDENTITY", t + tag));
         var list = b.Get("JobFair/default.aspx");
         Assert.Contains("春季" + tag, list.Html);
+        Assert.Contains("春季" + tag, b.Get("JobFair/default.aspx?page=x").Html); // a page number that is no number is page 1
         Assert.Contains($"/jobfair/details.aspx?id={fair}", list.Html);
         var details = b.Get($"JobFair/details.aspx?id={fair}");
         Assert.Contains("<h1><span id=\"l_Title\">秋季" + tag, details.Html);
@@ -518,6 +531,9 @@ public class VisitorTests
         Assert.Contains("人才二" + tag, b.Get("CompanyDH/Default.aspx").Html);
         var latest = b.Get("CompanyDH/Latest.aspx");
         Assert.Contains("人才一" + tag, latest.Html);
+        // updated on the last day of last month: within one month (pdate 3001)
+        site.Sql("UPDATE WillJob SET LatestUpdate=@p0 WHERE id=@p1", DateTime.Today.AddDays(1 - DateTime.Today.Day).AddSeconds(-1), id);
+        Assert.Contains("人才二" + tag, b.Get("CompanyDH/Latest.aspx?pdate=3001").Html);
         Assert.Contains("<h1>人才二" + tag, b.Get(latest.Doc.Links.First(a => a.GetAttribute("href") == $"/PersonHome/Resume.aspx?id={id}").GetAttribute("href")).Html);
         // a stopped resume is no longer listed
         site.Sql("UPDATE WillJob SET IsStop=1 WHERE pname=@p0", "ps1" + tag);

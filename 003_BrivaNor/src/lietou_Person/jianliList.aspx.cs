@@ -47,7 +47,7 @@ namespace BrivaNor.lietou_Person
                 QyDownWillJob qydw = new QyDownWillJob();
                 qydw.WillJobID = int.Parse(Request["willID"]);
                 qydw.WillJobClassID = int.Parse(Request["GroupID"]);
-                qydw.MoveGroup();
+                qydw.Update(qydw.WillJobID, hname, Request["GroupID"]);
                 c1.JsonWrite(0, "移动完成");
             }
             //操作简历
@@ -55,7 +55,10 @@ namespace BrivaNor.lietou_Person
             {
                 QyDownWillJob qydw = new QyDownWillJob();
                 string qid = c1.F("qid");
-                qydw.Delete(int.Parse(qid));
+                if (new QyDownWillJob(int.Parse(qid)).CompanyPName == hname)
+                {
+                    qydw.Delete(int.Parse(qid));
+                }
                 c1.JsonWrite(0, "已处理");
             }
 
@@ -65,8 +68,11 @@ namespace BrivaNor.lietou_Person
                 string id = Request["id"];
                 string txt = Request["txt"];
                 wObject.GetModel(int.Parse(id));
-                wObject.name = txt;
-                wObject.Update();
+                if (wObject.whoID == int.Parse(hname))
+                {
+                    wObject.name = txt;
+                    wObject.Update();
+                }
                 c1.JsonWrite(0, "修改完成");
             }
 
@@ -140,7 +146,7 @@ namespace BrivaNor.lietou_Person
                 {
                     try
                     {
-                        workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", worktimeStr["Items"][i]["StartDate"], worktimeStr["Items"][i]["EndDate"], worktimeStr["Items"][i]["CompanyName"], worktimeStr["Items"][i]["JobTreeName"]);
+                        workExp += String.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>", HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["StartDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["EndDate"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["CompanyName"])), HttpUtility.HtmlEncode(Convert.ToString(worktimeStr["Items"][i]["JobTreeName"])));
                     }
                     catch { }
                 }

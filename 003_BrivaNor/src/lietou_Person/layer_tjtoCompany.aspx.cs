@@ -38,6 +38,10 @@ namespace BrivaNor.lietou_Person
                     {
                         c1.JsonWrite(-1, "此人已经重复推荐过了，不用再次推荐了");
                     }
+                    else if (Request.Cookies["ztCount"] != null && int.Parse(Request.Cookies["ztCount"].Value) >= 60)
+                    {
+                        c1.JsonWrite(-1, "今天推荐次数已达上限，请明天再推荐");
+                    }
                     else
                     {
                         ztTableHelper.qyName = qyname;
@@ -116,10 +120,10 @@ namespace BrivaNor.lietou_Person
 
                     int zuijinGongZuoID = (jsondata["Items"].Count) - 1;
                     qianChengOBJ = string.Format("<p><span title = '{0} - {1} | {2} | {3}' > {0} - {1} | {2} | {3} </span></p>",
-                           jsondata["Items"][zuijinGongZuoID]["StartDate"],
-                           jsondata["Items"][zuijinGongZuoID]["EndDate"],
-                           jsondata["Items"][zuijinGongZuoID]["CompanyName"],
-                           jsondata["Items"][zuijinGongZuoID]["JobTreeName"]);
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["StartDate"])),
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["EndDate"])),
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["CompanyName"])),
+                           HttpUtility.HtmlEncode(Convert.ToString(jsondata["Items"][zuijinGongZuoID]["JobTreeName"])));
                 }
             }
             catch (Exception)
