@@ -70,7 +70,8 @@ wait_for "mail server stand-in" $! "grep -q 'listening on' '$RUN/log/smtp.log'"
 sed -i -e "s#<Url>[^<]*</Url>#<Url>http://127.0.0.1:$QQ_PORT</Url>#" "$SITE/Config/QQLogin.config"
 dotnet "$QQ" "$QQ_PORT" >"$RUN/log/qq.log" 2>&1 &
 pids+=($!)
-wait_for "QQ sign-in stand-in" $! "port_open $QQ_PORT"
+# Waits for its log line: a connection made while HttpListener.Start runs can crash the listener.
+wait_for "QQ sign-in stand-in" $! "grep -q 'stand-in on' '$RUN/log/qq.log'"
 
 # No file watching: Mono unloads the application at once when web.config changes, killing the request that wrote
 # it (the installer's step 3 writes web.config, then creates the tables); the site reads web.config on its next start.
