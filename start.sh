@@ -4,7 +4,7 @@
 # Prints the URL; Ctrl-C (or SIGTERM) stops them all.
 # Settings from the environment: SITE_PORT (8080), FCGI_PORT (9000), DB_PORT (14330), SMTP_PORT (2525), QQ_PORT (8090),
 # RUN_DIR (run: logs, nginx files, the database in data/, the mails sent in mail/, the served copy of the site in site/),
-# SITE_SRC (003_BrivaNor/src, the site root that is copied to $RUN_DIR/site on each start).
+# SITE_SRC (BrivaNor/src, the site root that is copied to $RUN_DIR/site on each start).
 set -euo pipefail
 cd "$(dirname "$0")"
 SITE_PORT=${SITE_PORT:-8080}
@@ -13,7 +13,7 @@ DB_PORT=${DB_PORT:-14330}
 SMTP_PORT=${SMTP_PORT:-2525}
 QQ_PORT=${QQ_PORT:-8090}
 RUN=$(realpath -m "${RUN_DIR:-run}")
-SRC=$(realpath "${SITE_SRC:-003_BrivaNor/src}")
+SRC=$(realpath "${SITE_SRC:-BrivaNor/src}")
 SITE=$RUN/site
 STANDIN=stubs/SqlServer/bin/Release/net10.0/SqlServer.dll
 SMTP=stubs/Smtp/bin/Release/net10.0/Smtp.dll
@@ -22,7 +22,7 @@ QQ=stubs/QQLogin/bin/Release/net10.0/QQLogin.dll
 [ -f "$STANDIN" ] || dotnet build -c Release stubs/SqlServer/SqlServer.csproj
 [ -f "$SMTP" ] || dotnet build -c Release stubs/Smtp/Smtp.csproj
 [ -f "$QQ" ] || dotnet build -c Release stubs/QQLogin/QQLogin.csproj
-[ -f 003_BrivaNor/src/bin/BrivaNor.dll ] || dotnet build BrivaNor.slnx
+[ -f BrivaNor/src/bin/BrivaNor.dll ] || dotnet build BrivaNor.slnx
 
 # The served copy: files newer in the source replace theirs, files the site wrote stay.
 mkdir -p "$RUN/data" "$RUN/log" "$RUN/nginx" "$SITE"
@@ -33,9 +33,9 @@ sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" \
        -e "s#value=\"http://127\.0\.0\.1:[0-9]*/bank-standin/#value=\"http://127.0.0.1:$SITE_PORT/bank-standin/#" "$SITE/web.config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@SITE_PORT@#$SITE_PORT#g" -e "s#@FCGI_PORT@#$FCGI_PORT#g" \
     host/nginx.conf > "$RUN/nginx/nginx.conf"
-# The statistics pages (001_ralraTia) are a second application at /ralraTia, with their own root and bin/.
+# The statistics pages (ralraTia) are a second application at /ralraTia, with their own root and bin/.
 mkdir -p "$RUN/ralraTia/bin"
-cp -a -u 001_ralraTia/src/. "$RUN/ralraTia/" && cp -a -u 001_ralraTia/bin/Debug/net48/*.dll "$RUN/ralraTia/bin/"
+cp -a -u ralraTia/src/. "$RUN/ralraTia/" && cp -a -u ralraTia/bin/Debug/net48/*.dll "$RUN/ralraTia/bin/"
 sed -i -e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$DB_PORT/g" "$RUN/ralraTia/web.config"
 
 pids=()
