@@ -489,7 +489,7 @@ public class CompanyJobsTests
         var found = b.Post(search, filters, "Button1");
         Assert.EndsWith("/search_Personzl2.aspx", found.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         Assert.Contains(name, found.Html);
-        // The old form's row reads on the newer pages too (issue 33): the result's resume page, the talent lists, the seeker's 我的简历.
+        // The old form's row reads on the newer pages too: the result's resume page, the talent lists, the seeker's 我的简历.
         string resume = found.Doc.Links.First(a => a.TextContent == name).GetAttribute("href");
         Assert.Contains("<h1>" + name, b.Get(resume).Html);
         var talent = b.Get(b.Get("/").Doc.Links.First(a => a.TextContent == "找人才").GetAttribute("href"));

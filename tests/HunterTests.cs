@@ -3,7 +3,7 @@ using Xunit;
 
 namespace BrivaNor.Tests;
 
-/// <summary>Issue 12: the headhunter consultant's back office (H01–H07).</summary>
+/// <summary>The headhunter consultant's back office (H01–H07).</summary>
 [Collection("site")]
 public class HunterTests
 {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace BrivaNor.Tests;
 
-/// <summary>Issue 11: the school back office (S01–S05) and the headhunting firm's back office (F01–F04).</summary>
+/// <summary>The school back office (S01–S05) and the headhunting firm's back office (F01–F04).</summary>
 [Collection("site")]
 public class SchoolHunterFirmTests
 {
