@@ -17,7 +17,6 @@ namespace BrivaNor.Model.Company.Post.Model
     {
         public PostSearchKey()
         {
-            var httpContext = HttpContext.Current;
             // JobTree starts as an empty list. JobType is not initialized here and stays null
             // until it is set.
             this.JobTree = new List<int>();
