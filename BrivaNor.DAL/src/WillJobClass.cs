@@ -144,23 +144,23 @@ namespace BrivaNor.DAL
 
 		public BrivaNor.Model.WillJobClass DataRowToModel(DataRow row)
 		{
-			BrivaNor.Model.WillJobClass class2 = new BrivaNor.Model.WillJobClass();
+			BrivaNor.Model.WillJobClass model = new BrivaNor.Model.WillJobClass();
 			if (row != null)
 			{
 				if ((row["id"] != null) && (row["id"].ToString() != ""))
 				{
-					class2.id = int.Parse(row["id"].ToString());
+					model.id = int.Parse(row["id"].ToString());
 				}
 				if (row["name"] != null)
 				{
-					class2.name = row["name"].ToString();
+					model.name = row["name"].ToString();
 				}
 				if ((row["whoID"] != null) && (row["whoID"].ToString() != ""))
 				{
-					class2.whoID = new int?(int.Parse(row["whoID"].ToString()));
+					model.whoID = new int?(int.Parse(row["whoID"].ToString()));
 				}
 			}
-			return class2;
+			return model;
 		}
 
 		public bool Update(BrivaNor.Model.WillJobClass model)
