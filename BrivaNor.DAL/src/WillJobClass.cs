@@ -64,7 +64,6 @@ namespace BrivaNor.DAL
 			builder.Append(" where id=@id");
 			SqlParameter[] commandParameters = new SqlParameter[] { new SqlParameter("@id", SqlDbType.Int, 4) };
 			commandParameters[0].Value = id;
-			new BrivaNor.Model.WillJobClass();
 			DataSet set = DbHelperSQL.Query(builder.ToString(), commandParameters);
 			if (set.Tables[0].Rows.Count > 0)
 			{
@@ -157,7 +156,7 @@ namespace BrivaNor.DAL
 				}
 				if ((row["whoID"] != null) && (row["whoID"].ToString() != ""))
 				{
-					model.whoID = new int?(int.Parse(row["whoID"].ToString()));
+					model.whoID = int.Parse(row["whoID"].ToString());
 				}
 			}
 			return model;

@@ -66,7 +66,6 @@ namespace BrivaNor.DAL
 			builder.Append(" where id=@id");
 			SqlParameter[] commandParameters = new SqlParameter[] { new SqlParameter("@id", SqlDbType.Int, 4) };
 			commandParameters[0].Value = id;
-			new BrivaNor.Model.systemMsg();
 			DataSet set = DbHelperSQL.Query(builder.ToString(), commandParameters);
 			if (set.Tables[0].Rows.Count > 0)
 			{

@@ -110,7 +110,7 @@ namespace BrivaNor.DAL.WeiXin
             // ID and UserType must hold values, because Convert throws on DBNull.
             if (dt.Rows.Count == 1)
             {
-                Weixin_Login_Model o = new Weixin_Login_Model()
+                return new Weixin_Login_Model()
                 {
                     access_token = dt.Rows[0]["access_token"].ToString(),
                     CreateDate = Convert.ToDateTime(dt.Rows[0]["CreateDate"]),
@@ -123,7 +123,6 @@ namespace BrivaNor.DAL.WeiXin
                     UpdateDate = Convert.ToDateTime(dt.Rows[0]["UpdateDate"]),
                     UserType = (Model.User.Enums.UserType)Convert.ToInt32(dt.Rows[0]["UserType"]),
                 };
-                return o;
             }
 
             // null is the only sign that no row matched, so callers must check for it before use.
@@ -142,7 +141,7 @@ namespace BrivaNor.DAL.WeiXin
             DataTable dt = DbHelper.ExecuteTable(CommandType.Text, sql, param);
             if (dt.Rows.Count == 1)
             {
-                Weixin_Login_Model o = new Weixin_Login_Model()
+                return new Weixin_Login_Model()
                 {
                     access_token = dt.Rows[0]["access_token"].ToString(),
                     CreateDate = Convert.ToDateTime(dt.Rows[0]["CreateDate"]),
@@ -155,7 +154,6 @@ namespace BrivaNor.DAL.WeiXin
                     UpdateDate = Convert.ToDateTime(dt.Rows[0]["UpdateDate"]),
                     UserType = (Model.User.Enums.UserType)Convert.ToInt32(dt.Rows[0]["UserType"]),
                 };
-                return o;
             }
 
             return null;
