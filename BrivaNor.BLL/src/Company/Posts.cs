@@ -234,7 +234,7 @@ namespace BrivaNor.BLL.Company
                     PostTypeName = DAL.Basic.EnumHelper.GetEnumDescription((BrivaNor.Model.Dictionary.Enums.JobType)(Convert.ToInt32(item["JobType"]))),
                     Salary = item["Salary"].ToString(),
                     JobTreeID = Convert.ToInt32(item["JobTreeID"]),
-                    IsUrgent = Convert.ToInt32(item["IsUrgent"]) == 2 ? true : false,
+                    IsUrgent = Convert.ToInt32(item["IsUrgent"]) == UrgentJobStatus.Agree.GetHashCode() ? true : false,
                     OverTime = Convert.ToDateTime(item["OverTime"]),
                     Sex = item["Sex"].ToString(),
                     EducationTypeName = item["EducationTypeName"].ToString(),
@@ -436,17 +436,17 @@ namespace BrivaNor.BLL.Company
                     }
                 case PostListType.Hot:
                     {
-                        Condition += " and a.Hot=" + 2 + " ";
+                        Condition += " and a.Hot=" + HotJobStatus.Agree.GetHashCode() + " ";
                         break;
                     }
                 case PostListType.Urgent:
                     {
-                        Condition += " and a.Urgent='" + 2 + "' ";
+                        Condition += " and a.Urgent='" + UrgentJobStatus.Agree.GetHashCode() + "' ";
                         break;
                     }
                 case PostListType.Height:
                     {
-                        Condition += " and a.Height='" + 2 + "' ";
+                        Condition += " and a.Height='" + HeightJobStatus.Agree.GetHashCode() + "' ";
                         break;
                     }
             }
@@ -703,17 +703,17 @@ namespace BrivaNor.BLL.Company
                     }
                 case PostListType.Hot:
                     {
-                        where += " and a.Hot=" + 2 + " ";
+                        where += " and a.Hot=" + HotJobStatus.Agree.GetHashCode() + " ";
                         break;
                     }
                 case PostListType.Urgent:
                     {
-                        where += " and a.Urgent=" + 2 + " ";
+                        where += " and a.Urgent=" + UrgentJobStatus.Agree.GetHashCode() + " ";
                         break;
                     }
                 case PostListType.Height:
                     {
-                        where += " and a.Height=" + 2 + " ";
+                        where += " and a.Height=" + HeightJobStatus.Agree.GetHashCode() + " ";
                         break;
                     }
             }
@@ -921,17 +921,17 @@ namespace BrivaNor.BLL.Company
                     }
                 case PostListType.Hot:
                     {
-                        Condition += " and a.Hot=" + 2 + " ";
+                        Condition += " and a.Hot=" + HotJobStatus.Agree.GetHashCode() + " ";
                         break;
                     }
                 case PostListType.Urgent:
                     {
-                        Condition += " and a.Urgent=" + 2 + " ";
+                        Condition += " and a.Urgent=" + UrgentJobStatus.Agree.GetHashCode() + " ";
                         break;
                     }
                 case PostListType.Height:
                     {
-                        Condition += " and a.Height=" + 2 + " ";
+                        Condition += " and a.Height=" + HeightJobStatus.Agree.GetHashCode() + " ";
                         break;
                     }
             }
