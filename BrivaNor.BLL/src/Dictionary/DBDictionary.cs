@@ -194,10 +194,7 @@ namespace BrivaNor.BLL.Dictionary
         /// <returns></returns>
         public static List<DicItem> GetDicData(Enums.DictionaryType DicType)
         {
-            List<DicItem> DicData = new List<DicItem>();
-            string CacheName = GetCacheName(DicType);
-            DicData = DAL.Dictionary.DBDictionary.GetDicData(DicType);
-            return DicData;
+            return DAL.Dictionary.DBDictionary.GetDicData(DicType);
         }
 
         /// <summary>
@@ -207,9 +204,7 @@ namespace BrivaNor.BLL.Dictionary
         /// <returns></returns>
         public static string GetCacheName(Enums.DictionaryType DicType)
         {
-            string CacheName = "";
-            CacheName = "goblal_dic_" + DicType.ToString();
-            return CacheName;
+            return "goblal_dic_" + DicType.ToString();
         }
 
         /// <summary>

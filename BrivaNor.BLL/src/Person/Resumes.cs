@@ -864,8 +864,7 @@ namespace BrivaNor.BLL.Person
                     break;
             }
             #endregion
-            DataTable DT = DAL.Basic.DB.MyExecutePage(sqlAllFields, sqlTable, sqlWhere, "r.id", sqlOrder, Page, PageSize, out RecordCount, out PageCount);
-            return DT;
+            return DAL.Basic.DB.MyExecutePage(sqlAllFields, sqlTable, sqlWhere, "r.id", sqlOrder, Page, PageSize, out RecordCount, out PageCount);
         }
         #endregion
     }
