@@ -286,44 +286,44 @@ namespace BrivaNor.M.Person.Profile
             if (this.CheckInput())
             {
                 // Text inputs are trimmed and passed through StrEncode.FormatStr before storage.
-                string str2 = StrEncode.FormatStr(this.DDL_Sex.SelectedValue);
-                string str3 = StrEncode.FormatStr(this.DDL_Langlevel.SelectItem.Value);
-                int item = Convert.ToInt32(this.DDL_PersonNowStatus.SelectItem.Value);
-                int num2 = Convert.ToInt32(this.DDL_PoliticalLandscapeID.SelectItem.Value);
-                int num3 = Convert.ToInt32(this.DDL_EducationTypeID.SelectItem.Value);
-                int num4 = Convert.ToInt32(this.DDL_Langid.SelectItem.Value);
-                int num5 = Convert.ToInt32(this.DDL_WorkYears.SelectedItemValue);
-                int num6 = Convert.ToInt32(this.t_ShenGao.Text);
-                DateTime time = Convert.ToDateTime(this.t_Birthday.Text.Trim());
-                string str4 = StrEncode.FormatStr(this.t_HuJi.Text.Trim());
+                string sex = StrEncode.FormatStr(this.DDL_Sex.SelectedValue);
+                string langLevel = StrEncode.FormatStr(this.DDL_Langlevel.SelectItem.Value);
+                int nowStatus = Convert.ToInt32(this.DDL_PersonNowStatus.SelectItem.Value);
+                int politicalLandscapeId = Convert.ToInt32(this.DDL_PoliticalLandscapeID.SelectItem.Value);
+                int educationTypeId = Convert.ToInt32(this.DDL_EducationTypeID.SelectItem.Value);
+                int langId = Convert.ToInt32(this.DDL_Langid.SelectItem.Value);
+                int workYears = Convert.ToInt32(this.DDL_WorkYears.SelectedItemValue);
+                int height = Convert.ToInt32(this.t_ShenGao.Text);
+                DateTime birthday = Convert.ToDateTime(this.t_Birthday.Text.Trim());
+                string huJi = StrEncode.FormatStr(this.t_HuJi.Text.Trim());
                 // The IdCode text is upper-cased after formatting, so lower-case letters typed by
                 // the user are stored in upper case.
-                string str6 = StrEncode.FormatStr(this.t_IdCode.Text.Trim()).ToUpper();
-                string str7 = StrEncode.FormatStr(this.t_Nengli.Text.Trim());
-                string str8 = StrEncode.FormatStr(this.t_Personintro.Text.Trim());
-                string str9 = StrEncode.FormatStr(this.t_Professional.Text.Trim());
-                string str10 = StrEncode.FormatStr(this.t_Race.Text.Trim());
-                string str11 = StrEncode.FormatStr(this.t_RealName.Text.Trim());
-                string str12 = StrEncode.FormatStr(this.t_School.Text.Trim());
-                string str13 = StrEncode.FormatStr(this.t_XianJuDi.Text.Trim());
+                string idCode = StrEncode.FormatStr(this.t_IdCode.Text.Trim()).ToUpper();
+                string nengli = StrEncode.FormatStr(this.t_Nengli.Text.Trim());
+                string personIntro = StrEncode.FormatStr(this.t_Personintro.Text.Trim());
+                string professional = StrEncode.FormatStr(this.t_Professional.Text.Trim());
+                string race = StrEncode.FormatStr(this.t_Race.Text.Trim());
+                string realName = StrEncode.FormatStr(this.t_RealName.Text.Trim());
+                string school = StrEncode.FormatStr(this.t_School.Text.Trim());
+                string xianJuDi = StrEncode.FormatStr(this.t_XianJuDi.Text.Trim());
                 string mobile = StrEncode.FormatStr(this.t_Mobile.Text.Trim());
                 // The third contact argument is always an empty string; only the mobile, the Oicq
                 // text and the check-box state come from the form.
-                string str15 = "";
-                string str16 = StrEncode.FormatStr(this.t_Oicq.Text.Trim());
-                Profile.UpdateContactDetails(this.UserPname, mobile, str15, str16, this.cb_yc_lxdh.Checked);
-                Profile.UpdateProfileDetails2(this.UserPname, str2, str3, item, num2, num3, num4, num5, time, str4, str6, str7, str8, str9, str10, str11, str12, num6, str13);
+                string address = "";
+                string oicq = StrEncode.FormatStr(this.t_Oicq.Text.Trim());
+                Profile.UpdateContactDetails(this.UserPname, mobile, address, oicq, this.cb_yc_lxdh.Checked);
+                Profile.UpdateProfileDetails2(this.UserPname, sex, langLevel, nowStatus, politicalLandscapeId, educationTypeId, langId, workYears, birthday, huJi, idCode, nengli, personIntro, professional, race, realName, school, height, xianJuDi);
                 // With no FinishedGoURL, the user stays on the page. CheckPersonDetailsStep4Mobile
                 // returns false while a profile step is unfinished and fills a message and a
                 // target path through its ref arguments, which are passed to the alert. When it
                 // returns true, only the saved notice is shown.
                 if (string.IsNullOrEmpty(this.FinishedGoURL))
                 {
-                    string str18 = "";
-                    string str19 = "";
-                    if (!Profile.CheckPersonDetailsStep4Mobile(this.UserPname, ref str18, ref str19))
+                    string msg = "";
+                    string goUrl = "";
+                    if (!Profile.CheckPersonDetailsStep4Mobile(this.UserPname, ref msg, ref goUrl))
                     {
-                        Js.JsWindows4Mobile(this, "个人信息已经保存！<br>" + str18, str19);
+                        Js.JsWindows4Mobile(this, "个人信息已经保存！<br>" + msg, goUrl);
                     }
                     else
                     {
