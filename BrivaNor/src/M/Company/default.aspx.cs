@@ -129,9 +129,9 @@ namespace BrivaNor.M.Company
             #endregion
 
             #region 企业名称，经营类型，规模，简介
-            bool flag1 = (!(dr["qyjj"] is DBNull) && dr["qyjj"].ToString() != "");
+            bool hasIntro = (!(dr["qyjj"] is DBNull) && dr["qyjj"].ToString() != "");
 
-            if (flag1)
+            if (hasIntro)
             {
                 ProfileFinishPercent = ProfileFinishPercent + 10;
             }

@@ -86,14 +86,14 @@ namespace BrivaNor.M.Person
                 this.img_face.ImageUrl = BrivaNor.BLL.Person.FileManage.ShowFaceImage(row["Picture"].ToString());
                 this.As = row["status"].ToString();
                 this.Ap = row["picture"].ToString();
-                int num2 = 0;
+                int missingCount = 0;
                 if (Resumes.PersonResumeNum(username) > 0)
                 {
                     this.wzdCount += 20;
                 }
                 else
                 {
-                    num2++;
+                    missingCount++;
                     this.wzdStr = this.wzdStr + "<a href='/m/person/willjob/add.aspx'>发布求职意向 <i class=\"icon-double-angle-right right-icon\"></i></a> ";
                 }
                 if (!row["IdCode"].ToString().Contains("00000000") && !string.IsNullOrEmpty(row["IdCode"].ToString()))
@@ -102,7 +102,7 @@ namespace BrivaNor.M.Person
                 }
                 else
                 {
-                    num2++;
+                    missingCount++;
                     this.wzdStr = this.wzdStr + "<a href='/m/person/profile/default.aspx#edu'>填写身份证 <i class=\"icon-double-angle-right right-icon\"></i></a> ";
                 }
                 if ((row["picture"].ToString() != "nohead.jpg") && !string.IsNullOrEmpty(row["picture"].ToString()))
@@ -111,7 +111,7 @@ namespace BrivaNor.M.Person
                 }
                 else
                 {
-                    num2++;
+                    missingCount++;
                     this.wzdStr = this.wzdStr + "<a href='/m/person/profile/photo.aspx'>上传头像 <i class=\"icon-double-angle-right right-icon\"></i></a> ";
                 }
                 if (!string.IsNullOrEmpty(row["studyhis"].ToString()))
@@ -120,7 +120,7 @@ namespace BrivaNor.M.Person
                 }
                 else
                 {
-                    num2++;
+                    missingCount++;
                     this.wzdStr = this.wzdStr + "<a href='/m/person/profile/EducationHistory.aspx'>完善教育经历 <i class=\"icon-double-angle-right right-icon\"></i></a> ";
                 }
                 if (!string.IsNullOrEmpty(row["nengli"].ToString()))
@@ -129,7 +129,7 @@ namespace BrivaNor.M.Person
                 }
                 else
                 {
-                    num2++;
+                    missingCount++;
                     this.wzdStr = this.wzdStr + "<a href='/m/person/profile/default.aspx#introduce'>完善能力与专长 <i class=\"icon-double-angle-right right-icon\"></i></a> ";
                 }
                 if (!string.IsNullOrEmpty(row["workhis"].ToString()))
@@ -138,7 +138,7 @@ namespace BrivaNor.M.Person
                 }
                 else
                 {
-                    num2++;
+                    missingCount++;
                     this.wzdStr = this.wzdStr + "<a href='/m/person/profile/WorkHistory.aspx'>完善工作经验 <i class=\"icon-double-angle-right right-icon\"></i></a> ";
                 }
                 if (!string.IsNullOrEmpty(row["personintro"].ToString()))
@@ -147,15 +147,15 @@ namespace BrivaNor.M.Person
                 }
                 else
                 {
-                    num2++;
+                    missingCount++;
                     this.wzdStr = this.wzdStr + "<a href='/m/person/profile/default.aspx#introduce'>个人简历 <i class=\"icon-double-angle-right right-icon\"></i></a> ";
                 }
                 if (!(force_redirect || (this.wzdCount >= 100)))
                 {
                     BrivaNor.BLL.CommonFunction.WebPage.Js.JsWindows4Mobile(this, "您的简历完整度为<b>" + this.wzdCount.ToString() + "%</b>，简历完整度为<b>100%</b>的求职信息才会让企业更加青睐。<span class=pop-need-finish-profile>" + this.wzdStr.Replace("'", "") + "</span>");
                 }
-                int num3 = Convert.ToInt32(row["lookcount"]);
-                this.lookCount.Text = (num3 < 0) ? "0" : num3.ToString();
+                int viewCount = Convert.ToInt32(row["lookcount"]);
+                this.lookCount.Text = (viewCount < 0) ? "0" : viewCount.ToString();
                 this.YPcount.Text = BrivaNor.BLL.Person.ApplyPost.ApplyNum(username).ToString();
                 this.favorite.Text = BrivaNor.BLL.Person.FavoritePost.GetFavoriteNum(username).ToString();
             }
