@@ -49,12 +49,11 @@ namespace BrivaNor.M.Jobfair
             }
             this.rp_companys.DataSource = table;
             this.rp_companys.DataBind();
-            int num4 = maxPage;
-            if (num4 > 0)
+            if (maxPage > 0)
             {
                 this.Pager1.NumTotal = pageCount;
                 this.Pager1.CurrentPage = (index < 1) ? 1 : index;
-                this.Pager1.MaxPage = num4;
+                this.Pager1.MaxPage = maxPage;
             }
             else
             {

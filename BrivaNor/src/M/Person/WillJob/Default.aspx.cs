@@ -59,12 +59,11 @@ namespace BrivaNor.M.Person.WillJob
                 List<ResumeList4PersonSelf> dataSource = list;
                 this.ItemList.DataSource = dataSource;
                 this.ItemList.DataBind();
-                int num5 = maxPage;
-                if (num5 > 0)
+                if (maxPage > 0)
                 {
                     this.Pager1.NumTotal = recordCount;
                     this.Pager1.CurrentPage = (param.Value < 1) ? 1 : param.Value;
-                    this.Pager1.MaxPage = num5;
+                    this.Pager1.MaxPage = maxPage;
                 }
                 else
                 {
