@@ -79,12 +79,12 @@ namespace BrivaNor.M.Person.Profile
             {
                 this.Panel_data.Visible = true;
                 this.Panel_nodata.Visible = false;
-                string str2 = "";
+                string msg = "";
                 string redirectUrl = "";
                 // The next-step link is shown only while CheckPersonDetailsStep4Mobile reports an
                 // unfinished step. The path it returns is prefixed with ~ so the link resolves
                 // against the application root.
-                if (Profile.CheckPersonDetailsStep4Mobile(this.UserPname, ref str2, ref redirectUrl))
+                if (Profile.CheckPersonDetailsStep4Mobile(this.UserPname, ref msg, ref redirectUrl))
                 {
                     this.btn_next_step.Visible = false;
                 }

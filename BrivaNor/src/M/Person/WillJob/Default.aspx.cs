@@ -106,8 +106,8 @@ namespace BrivaNor.M.Person.WillJob
             {
                 try
                 {
-                    string str2 = Account.GetCurrentUserUsername();
-                    Resumes.SetDefaultResume(Convert.ToInt32(e.CommandArgument), str2);
+                    string username = Account.GetCurrentUserUsername();
+                    Resumes.SetDefaultResume(Convert.ToInt32(e.CommandArgument), username);
                     this.BindCtrls();
                 }
                 catch (Exception)
