@@ -23,7 +23,7 @@ namespace BrivaNor.wap
             SqlParameter[] GetLoginPara ={
                 new SqlParameter("@LogName",Request["txt_Username"]),
                 new SqlParameter("@Pwd",md5(tempPwd))};
-            using (SqlDataReader sdr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, sql, GetLoginPara))
+            using (SqlDataReader sdr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, sql, GetLoginPara))
             {
                 if (sdr.Read())
                 {

@@ -136,7 +136,7 @@ namespace BrivaNor.M.Post
             {
                 string cpname = BLL.CommonFunction.Str.StrEncode.FormatStr(companyPname);
 
-                SqlDataReader rr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select qyname from Company_Login where qyname = '" + pname + "'", null);
+                SqlDataReader rr = DbHelper.ExecuteReader(CommandType.Text, "select qyname from Company_Login where qyname = '" + pname + "'", null);
                 if (rr.Read())
                 {
                     if (cpname == rr["qyname"].ToString())

@@ -21,7 +21,7 @@ namespace BrivaNor.M.Post
         private static DataTable QueryTable(string sql, params SqlParameter[] parameters)
         {
             DataTable table = new DataTable();
-            using (SqlDataReader reader = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql, parameters))
+            using (SqlDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, parameters))
             {
                 table.Load(reader);
             }

@@ -152,7 +152,7 @@ namespace BrivaNor.M.Post
             {
                 string cpname = BrivaNor.BLL.CommonFunction.Str.StrEncode.FormatStr(companyPname);
 
-                SqlDataReader rr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select qyname from Company_Login where qyname = '" + pname + "'", null);
+                SqlDataReader rr = BrivaNor.Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select qyname from Company_Login where qyname = '" + pname + "'", null);
                 if (rr.Read())
                 {
                     if (cpname == rr["qyname"].ToString())
