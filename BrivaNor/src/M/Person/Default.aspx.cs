@@ -11,8 +11,8 @@ namespace BrivaNor.M.Person
     {
         public string sql;
         private string sSession;
-        private string As;
-        private string Ap;
+        private string accountStatus;
+        private string picture;
         public int wzdCount = 20;
         public string wzdStr;
         protected Image img_face;
@@ -84,8 +84,8 @@ namespace BrivaNor.M.Person
                         break;
                 }
                 this.img_face.ImageUrl = BrivaNor.BLL.Person.FileManage.ShowFaceImage(row["Picture"].ToString());
-                this.As = row["status"].ToString();
-                this.Ap = row["picture"].ToString();
+                this.accountStatus = row["status"].ToString();
+                this.picture = row["picture"].ToString();
                 int missingCount = 0;
                 if (Resumes.PersonResumeNum(username) > 0)
                 {
