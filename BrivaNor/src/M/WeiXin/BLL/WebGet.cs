@@ -22,13 +22,13 @@ namespace BrivaNor.M.WeiXin.BLL
                 WebRequest wr = WebRequest.Create(url);
                 // The process's default credentials are sent with the request.
                 wr.Credentials = CredentialCache.DefaultCredentials;
-                using (HttpWebResponse aa = (HttpWebResponse)wr.GetResponse())
+                using (HttpWebResponse response = (HttpWebResponse)wr.GetResponse())
                 {
                     //如果要返回的页面是302，重定向后的是404，这请返回HttpStatusCode.Redirect。  
-                    if (aa.StatusCode != HttpStatusCode.NotFound && aa.StatusCode != HttpStatusCode.BadRequest)
+                    if (response.StatusCode != HttpStatusCode.NotFound && response.StatusCode != HttpStatusCode.BadRequest)
                     {
 
-                        Stream ss = aa.GetResponseStream();
+                        Stream ss = response.GetResponseStream();
 
                         using (StreamReader sr = new StreamReader(ss))
                         {
@@ -38,7 +38,7 @@ namespace BrivaNor.M.WeiXin.BLL
                             ss.Close();
                         }
                     }
-                    aa.Close();
+                    response.Close();
                 }
 
             }
