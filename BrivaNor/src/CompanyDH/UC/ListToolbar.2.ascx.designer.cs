@@ -1,7 +1,0 @@
-namespace BrivaNor.CompanyDH.UC
-{
-    public partial class ListToolbar
-    {
-        protected global::System.Web.UI.WebControls.Repeater rp_OrderBy;
-    }
-}
