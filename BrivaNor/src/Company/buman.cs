@@ -35,9 +35,9 @@ namespace BrivaNor.Company
             int recordCount, pageCount;
             int ToPage = Convert.ToInt32(Request.QueryString["ToPage"]);
 
-            RP1.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "bumen", "qyname='" + EscapeSql(Request.Cookies["qyUser"]["name"]) + "'", "id", "id desc", ToPage, pageSize, out  pageCount, out  recordCount);
+            RP1.DataSource = ClassLibrary1.Paginator.MyExecutePage("*", "bumen", "qyname='" + EscapeSql(Request.Cookies["qyUser"]["name"]) + "'", "id", "id desc", ToPage, pageSize, out  recordCount, out  pageCount);
             RP1.DataBind();
-            paging.InnerHtml = ClassLibrary1.Paginator.Pagination(ToPage, recordCount, pageCount);
+            paging.InnerHtml = ClassLibrary1.Paginator.Pagination(ToPage, pageCount, recordCount);
         }
 
         protected void del_Button1_Click(object sender, EventArgs e)

@@ -55,14 +55,14 @@ namespace BrivaNor.Company
                 }
 
                 int pagesize = 30;
-                int recordcount = 0;
-                int z = 0;
+                int pageCount = 0;
+                int recordCount = 0;
                 int thispage = Convert.ToInt32(Request.QueryString["Page"]);
 
-                RP1.DataSource = Paginator.MyExecutePage("*", "Person_YPmanage", "CompanySessName='" + SqlText(qy_User) + "' and CompanyMsg like '%被看中%'", "id", "id desc", thispage, pagesize, out z, out recordcount);
+                RP1.DataSource = Paginator.MyExecutePage("*", "Person_YPmanage", "CompanySessName='" + SqlText(qy_User) + "' and CompanyMsg like '%被看中%'", "id", "id desc", thispage, pagesize, out recordCount, out pageCount);
                 RP1.DataBind();
                 
-                paging.InnerHtml = Paginator.Pagination(thispage, recordcount, z);
+                paging.InnerHtml = Paginator.Pagination(thispage, pageCount, recordCount);
 
                 if (q("Action") == "Del")
                 {

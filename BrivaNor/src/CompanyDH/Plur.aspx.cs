@@ -65,17 +65,17 @@ namespace BrivaNor.CompanyDH
             #endregion
             int pageSize = 12;
             int pageNow = Convert.ToInt32(Request.QueryString["Page"]);
-            int all, page;
+            int pageCount, recordCount;
             if (host == "www")
             {
-                RP1.DataSource = Paginator.MyExecutePage("*", "WillJob", "JobType='兼职'", "id", "addtime desc", pageNow, pageSize, out page, out all);
+                RP1.DataSource = Paginator.MyExecutePage("*", "WillJob", "JobType='兼职'", "id", "addtime desc", pageNow, pageSize, out recordCount, out pageCount);
             }
             else
             {
-                RP1.DataSource = Paginator.MyExecutePage("*", "WillJob", "JobType='兼职' and JobFrom in (" + fzclass + ")", "id", "addtime desc", pageNow, pageSize, out page, out all);
+                RP1.DataSource = Paginator.MyExecutePage("*", "WillJob", "JobType='兼职' and JobFrom in (" + fzclass + ")", "id", "addtime desc", pageNow, pageSize, out recordCount, out pageCount);
             }
             RP1.DataBind();
-            paging.InnerHtml = Paginator.Pagination(pageNow, all, page);
+            paging.InnerHtml = Paginator.Pagination(pageNow, pageCount, recordCount);
             #region 联盟信息部分（第二次请求）
             //公司动态
             if (host == "www")
