@@ -100,7 +100,7 @@ public class UC_PostAdd : System.Web.UI.UserControl
 
             // Job category and salary are stored by their numeric dictionary values, while city,
             // experience, education and job type are stored as their display text.
-            int cc = Convert.ToInt32(DDL_JobTree.SelectItem.Value);
+            int categoryid = Convert.ToInt32(DDL_JobTree.SelectItem.Value);
             string postname = StrEncode.FormatStr(T_Postname.Text.Trim());
             string workcity = StrEncode.FormatStr(DDL_WorkCity.SelectItem.Text.Trim());
             string workexperience = StrEncode.FormatStr(DDL_WorkExperience.SelectItem.Text.Trim());
@@ -122,7 +122,7 @@ public class UC_PostAdd : System.Web.UI.UserControl
 
             BrivaNor.BLL.Hunter.Posts.Add(
                                         username,
-                                        cc,
+                                        categoryid,
                                         postname,
                                         workcity,
                                         describe,

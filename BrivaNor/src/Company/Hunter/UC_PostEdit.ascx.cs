@@ -110,8 +110,8 @@ namespace BrivaNor.Company.Hunter
                 string Requirements = StrEncode.FormatStr(TextBox_Requirements.Text);
                 string Contacts = StrEncode.FormatStr(TextBox_Contacts.Text);
                 string CompanyPName = BLL.Company.Account.GetCurrentUserUsername();
-                string xxx = BLL.Company.Company.GetCompanyCity(CompanyPName) + "某大型企业";
-                BLL.Hunter.Posts.Update(PostID, CompanyPName, CategoryID, PostName, WorkCity, xxx
+                string Describe = BLL.Company.Company.GetCompanyCity(CompanyPName) + "某大型企业";
+                BLL.Hunter.Posts.Update(PostID, CompanyPName, CategoryID, PostName, WorkCity, Describe
                     , Experience, Salary, RecruitNumber, Education, WorkNature, Requirements, Contacts);
                 Js.RichJsWindows(this, "猎头申请已经提交！请等待我们的回复！");
                 FillData();
