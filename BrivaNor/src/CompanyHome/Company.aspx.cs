@@ -149,7 +149,7 @@ namespace BrivaNor.CompanyHome
 
             rdVideo.Close();
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-video", ItemText = CompanyVideo });
-            string isdsp = "";
+            string baidumap = "";
             string isshow = "";
 
             bool ViewLxfs = false;
@@ -201,27 +201,27 @@ namespace BrivaNor.CompanyHome
             {
                 ConTact += "<li><span>联 系 人</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qylxr"],"-")) + "</li>";
                 string b = dr1["ShoworDisable"].ToString();
-                string s_String = "";
+                string phoneShow = "";
                 if (b.Split(',')[0] == "s_lxdh")
                 {
-                    s_String = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qylxmobile"], "-")) + "\" align=\"absbottom\" />";
+                    phoneShow = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qylxmobile"], "-")) + "\" align=\"absbottom\" />";
                 }
                 else
                 {
-                    s_String = "该企业设置不公开该项";
+                    phoneShow = "该企业设置不公开该项";
                 }
                 ConTact += "<li><span>固　　话</span>：<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qycz"],"-")) + "\" align=\"absbottom\" /></li>";
-                ConTact += "<li><span>手　　机</span>：" + s_String + "</li>";
-                string s_String2 = "";
+                ConTact += "<li><span>手　　机</span>：" + phoneShow + "</li>";
+                string emailShow = "";
                 if (b.Split(',').Length > 1 && b.Split(',')[1] == "s_email")
                 {
-                    s_String2 = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qyemail"],"-")) + "\" align=\"absbottom\" />";
+                    emailShow = "<img src=\"/ascx/ShowPhone.aspx?value=" + BrivaNor.ascx.ShowPhone.EncodingToBase64(GetDBSrtingData(dr1["qyemail"],"-")) + "\" align=\"absbottom\" />";
                 }
                 else
                 {
-                    s_String2 = "该企业设置不公开该项";
+                    emailShow = "该企业设置不公开该项";
                 }
-                ConTact += "<li><span>公司邮箱</span>：" + s_String2 + "</li>";
+                ConTact += "<li><span>公司邮箱</span>：" + emailShow + "</li>";
                 ConTact += "<li><span>公司网页</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qyhttp"].ToString().Replace("http://", ""),"-")) + "</li>";
                 ConTact += "<li><span>公司地址</span>：" + HttpUtility.HtmlEncode(GetDBSrtingData(dr1["qydizhi"],"-")) + "</li>";
 
@@ -229,21 +229,21 @@ namespace BrivaNor.CompanyHome
 
                 if (!string.IsNullOrEmpty(mapKey))
                 {
-                    isdsp = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
-                    isdsp += "\r\n<script type=\"text/javascript\">";
-                    isdsp += "\r\nvar map = new BMap.Map(\"baidu_container\");";
-                    isdsp += "\r\nvar point = new BMap.Point(" + Regex.Replace(mapKey, @"[^0-9.,\- ]", "") + ");";
-                    isdsp += "\r\nvar marker = new BMap.Marker(point);   ";
-                    isdsp += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
-                    isdsp += "\r\nmarker.setLabel(label);";
-                    isdsp += "\r\nmap.centerAndZoom(point, 15);";
-                    isdsp += "\r\nmap.addOverlay(marker);";
-                    isdsp += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(CompanyName)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(CompanyInfo), 120, 120)) + "</p></div>\"";
-                    isdsp += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
-                    isdsp += "\r\n marker.addEventListener(\"click\", function () {";
-                    isdsp += "\r\nthis.openInfoWindow(infoWindow);";
-                    isdsp += "\r\n });    ";
-                    isdsp += "\r\n</script>";
+                    baidumap = "<div style=\"height:450px;width:670px;border:1px solid gray\" id=\"baidu_container\"></div>";
+                    baidumap += "\r\n<script type=\"text/javascript\">";
+                    baidumap += "\r\nvar map = new BMap.Map(\"baidu_container\");";
+                    baidumap += "\r\nvar point = new BMap.Point(" + Regex.Replace(mapKey, @"[^0-9.,\- ]", "") + ");";
+                    baidumap += "\r\nvar marker = new BMap.Marker(point);   ";
+                    baidumap += "\r\nvar label = new BMap.Label(\"点击查看详情\",{offset:new BMap.Size(20,-10)});";
+                    baidumap += "\r\nmarker.setLabel(label);";
+                    baidumap += "\r\nmap.centerAndZoom(point, 15);";
+                    baidumap += "\r\nmap.addOverlay(marker);";
+                    baidumap += "\r\nvar sContent =\"<h4 style='margin:0 0 5px 0;padding:0.2em 0'>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(CompanyName)) + "</h4><img style='float:right;margin:4px' id='imgDemo' src='" + FileManage.ShowLogo(logo) + "' width='168' height='60' title='企业标志'/><p style='margin:0;line-height:1.5;font-size:13px;text-indent:2em'>" + HttpUtility.JavaScriptStringEncode(FormatLeft(MyFormatnoHtml(CompanyInfo), 120, 120)) + "</p></div>\"";
+                    baidumap += "\r\nvar infoWindow = new BMap.InfoWindow(sContent);  // 创建信息窗口对象";
+                    baidumap += "\r\n marker.addEventListener(\"click\", function () {";
+                    baidumap += "\r\nthis.openInfoWindow(infoWindow);";
+                    baidumap += "\r\n });    ";
+                    baidumap += "\r\n</script>";
                 }
             }
             else
@@ -252,7 +252,7 @@ namespace BrivaNor.CompanyHome
             }
 
             templateItems.Add(new TemplateReplaceItem { ItemName = "company-contact", ItemText = ConTact });
-            templateItems.Add(new TemplateReplaceItem { ItemName = "company-map", ItemText = isdsp });
+            templateItems.Add(new TemplateReplaceItem { ItemName = "company-map", ItemText = baidumap });
 
             //职位
             strSQL = "select a.[id],[qyname],[zpzw],isnull(zprs,0) as zprs,isnull(st.name,'面议') as Salary,isnull(ex.name,'') as ExperienceName,isnull(city1.name,'') + isnull(city.name,'') as FromCityName,a.[overtime],a.[uptime] from [invite_info] a ";
