@@ -93,7 +93,6 @@ namespace BrivaNor.CompanyHome
             UIConfig UI = new UIConfig();
 
             List<TemplateReplaceItem> templateItems = new List<TemplateReplaceItem>();
-            string _item = CompanyPath;
 
             templateItems.Add(new TemplateReplaceItem { ItemName = "site-keywords", ItemText = Application["PageKeywords"].ToString() });
             templateItems.Add(new TemplateReplaceItem { ItemName = "site-description", ItemText = Application["Pagede"].ToString() });
@@ -101,7 +100,7 @@ namespace BrivaNor.CompanyHome
             templateItems.Add(new TemplateReplaceItem { ItemName = "email", ItemText = Application["PageEmail"].ToString() });
             templateItems.Add(new TemplateReplaceItem { ItemName = "small-domain", ItemText = Application["PageUrl"].ToString().ToLower().Replace("http://", "") });
             templateItems.Add(new TemplateReplaceItem { ItemName = "domain", ItemText = Application["PageUrl"].ToString() });
-            templateItems.Add(new TemplateReplaceItem { ItemName = "templatepath", ItemText = _item });
+            templateItems.Add(new TemplateReplaceItem { ItemName = "templatepath", ItemText = CompanyPath });
             templateItems.Add(new TemplateReplaceItem { ItemName = "sitename", ItemText = Application["PageTitle"].ToString() });
             templateItems.Add(new TemplateReplaceItem { ItemName = "sitenameF", ItemText = Application["PageTitleF"].ToString() });
 
