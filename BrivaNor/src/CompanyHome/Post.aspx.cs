@@ -186,16 +186,16 @@ namespace BrivaNor.CompanyHome
                 Contact += "<li><span>联 系 人</span>：" + System.Web.HttpUtility.HtmlEncode(row["qylxr"] is DBNull ? "" : row["qylxr"].ToString()) + "</li>";
 
                 string lxs = row["ShoworDisable"].ToString();
-                string itm= "";
+                string phoneShow= "";
                 if (lxs.Split(',')[0] == "s_lxdh")
                 {
-                    itm = "<img src=\"/ascx/ShowPhone.aspx?value=" + ShowPhone.EncodingToBase64(row["qylxmobile"] is DBNull ? "" : row["qylxmobile"].ToString()) + "\" align=\"absbottom\" />";
+                    phoneShow = "<img src=\"/ascx/ShowPhone.aspx?value=" + ShowPhone.EncodingToBase64(row["qylxmobile"] is DBNull ? "" : row["qylxmobile"].ToString()) + "\" align=\"absbottom\" />";
                 }else{
-                    itm = "该企业设置不公开该项";
+                    phoneShow = "该企业设置不公开该项";
                 }
                 
                 Contact += "<li><span>固　　话</span>：<img src=\"/ascx/ShowPhone.aspx?value=" + ShowPhone.EncodingToBase64(row["qycz"] is DBNull ? "" : row["qycz"].ToString()) + "\" align=\"absbottom\" /></li>";
-                Contact += "<li><span>手　　机</span>：" + itm + "</li>";
+                Contact += "<li><span>手　　机</span>：" + phoneShow + "</li>";
                 string email = "";
                 if (lxs.Split(',').Length > 1 && lxs.Split(',')[1] == "s_email")
                 {
