@@ -37,7 +37,7 @@ namespace BrivaNor.Company
                         return;
                     }
                     file.SaveAs(sFolder + NewFilename);
-                    using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select * from Video where UserName='" + SqlEscape(sqlSessionName1) + "' and UserClass='企业'"))
+                    using (SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, "select * from Video where UserName='" + SqlEscape(sqlSessionName1) + "' and UserClass='企业'"))
                     {
                         if (dr.Read())
                         {

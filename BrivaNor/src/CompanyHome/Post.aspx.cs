@@ -78,7 +78,7 @@ namespace BrivaNor.CompanyHome
         private DataTable QueryTable(string sql, params System.Data.Common.DbParameter[] parameters)
         {
             DataTable table = new DataTable();
-            using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(System.Data.CommandType.Text, sql, parameters))
+            using (SqlDataReader dr = DbHelper.ExecuteReader(System.Data.CommandType.Text, sql, parameters))
             {
                 table.Load(dr);
             }

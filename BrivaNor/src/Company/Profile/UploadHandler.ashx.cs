@@ -47,7 +47,7 @@ namespace BrivaNor.Company.Profile
                     // The raw name has already gone into the file name; only the queries below use
                     // the formatted value.
                     UserName = StrEncode.FormatStr(UserName);
-                    SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select * from Video where UserName=@UserName and UserClass='企业'", new SqlParameter[] { new SqlParameter("@UserName", UserName) });
+                    SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, "select * from Video where UserName=@UserName and UserClass='企业'", new SqlParameter[] { new SqlParameter("@UserName", UserName) });
                     if (dr.Read())
                     {
                         // The old file is removed before the row is repointed, so only the newest
