@@ -115,9 +115,9 @@ namespace BrivaNor.Company
                     return;
                 }
                 
-                string atr = "update Company_Basemeans set yyzz='" + SqlText(imgName) + "' where pname='" + SqlText(qyUser) + "'";
+                string sql = "update Company_Basemeans set yyzz='" + SqlText(imgName) + "' where pname='" + SqlText(qyUser) + "'";
 
-                MysqlExecute(atr);
+                MysqlExecute(sql);
 
                 JsWindows("操作完成。", "Default.aspx");
             }
