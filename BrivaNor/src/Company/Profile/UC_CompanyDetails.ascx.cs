@@ -280,8 +280,8 @@ namespace BrivaNor.Company.Profile
 
             try
             {
-                int pay = Convert.ToInt32(DDL_CompanySizeTypeID.SelectItem.Value);
-                if (pay <= 0)
+                int sizetypeid = Convert.ToInt32(DDL_CompanySizeTypeID.SelectItem.Value);
+                if (sizetypeid <= 0)
                 {
                     if (AlertType == "1")
                     {
@@ -311,7 +311,7 @@ namespace BrivaNor.Company.Profile
 
             try
             {
-                DateTime end = Convert.ToDateTime(t_CompanyStartDate.Text.Trim());
+                DateTime startdate = Convert.ToDateTime(t_CompanyStartDate.Text.Trim());
             }
             catch (Exception ex)
             {
