@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.2.aspx.cs" Inherits="BrivaNor.Admin.Admin_Index" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Index.aspx.cs" Inherits="BrivaNor.Admin.Admin_Index" %>
 
 <!DOCTYPE html>
 <html>

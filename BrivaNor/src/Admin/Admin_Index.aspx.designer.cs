@@ -1,6 +1,6 @@
 namespace BrivaNor.Admin
 {
-    // 后台登录页（/Admin/Admin_Index.aspx，代码在Default.2.aspx.cs）
+    // 后台登录页（/Admin/Admin_Index.aspx，代码在Admin_Index.aspx.cs）
     public partial class Admin_Index
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
