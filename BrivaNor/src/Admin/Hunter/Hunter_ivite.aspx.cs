@@ -139,22 +139,22 @@ namespace BrivaNor.Admin.Hunter
             string _ispast = null;
             switch (statusNum)
             {
-                case -3:
+                case (int)Invite_Info.Enum.ispast.已暂停职位:
                     _ispast = Invite_Info.Enum.ispast.已暂停职位.ToString();
                     break;
-                case -2:
+                case (int)Invite_Info.Enum.ispast.已结束职位:
                     _ispast = Invite_Info.Enum.ispast.已结束职位.ToString();
                     break;
-                case -4:
+                case (int)Invite_Info.Enum.ispast.待审核的职位:
                     _ispast = Invite_Info.Enum.ispast.待审核的职位.ToString();
                     break;
-                case 0:
+                case (int)Invite_Info.Enum.ispast.正在发布的职位:
                     _ispast = Invite_Info.Enum.ispast.正在发布的职位.ToString();
                     break;
-                case -1:
+                case (int)Invite_Info.Enum.ispast.职位草稿箱:
                     _ispast = Invite_Info.Enum.ispast.职位草稿箱.ToString();
                     break;
-                case 1:
+                case (int)Invite_Info.Enum.ispast.置顶职位:
                     _ispast = Invite_Info.Enum.ispast.置顶职位.ToString();
                     break;                 
             }
