@@ -51,7 +51,7 @@ namespace BrivaNor.Person.Job
 
                     int id = int.Parse(Request["YPID"]);
                     Person_YPmanage yp = new Person_YPmanage(id);
-                    yp.isPast = 1;
+                    yp.isPast = (int)Person_YPmanage.Enum.isPast.已接收;
                     yp.Update();
 
                     c1.JsonWrite(0, "操作完成");
