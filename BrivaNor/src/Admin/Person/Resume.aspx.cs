@@ -148,17 +148,13 @@ namespace BrivaNor.Admin.Person
             Session["url"] = Request.Url.ToString();
         }
         public string statusBind() {
-            string value = string.Empty;
             BrivaNor.Model.Person.Resume.Enums.ResumeStatus status = (BrivaNor.Model.Person.Resume.Enums.ResumeStatus)Convert.ToInt32(Eval("status"));
-            value = BrivaNor.BLL.CommonFunction.Data.EnumHelper.GetEnumDescription(status);
-            return value;
+            return BrivaNor.BLL.CommonFunction.Data.EnumHelper.GetEnumDescription(status);
         }
 
         public string JobTypeBind() {
-            string value = string.Empty;
             BrivaNor.Model.Dictionary.Enums.JobType status = (BrivaNor.Model.Dictionary.Enums.JobType)Convert.ToInt32(Eval("jobtype"));
-            value = BrivaNor.BLL.CommonFunction.Data.EnumHelper.GetEnumDescription(status);
-            return value;
+            return BrivaNor.BLL.CommonFunction.Data.EnumHelper.GetEnumDescription(status);
         }
 
         #region  事件
