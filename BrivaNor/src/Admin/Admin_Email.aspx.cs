@@ -274,9 +274,7 @@ namespace BrivaNor.Admin
         /// <param name="sql"></param>
         protected DataTable emailTable(string sql)
         {
-            DataTable dt = MyDataSet(sql, "email").Tables[0];
-
-            return dt;
+            return MyDataSet(sql, "email").Tables[0];
         }
         #endregion
 
