@@ -31,7 +31,7 @@ namespace BrivaNor.Admin
             }
             string key = q("search");
 
-            int pagesize = Convert.ToInt32(30);//每页显示记录数;
+            int pagesize = 30;//每页显示记录数;
             int totalPage;
             int totalcount;
             int currentpage = Convert.ToInt32(Request.QueryString["Page"]);

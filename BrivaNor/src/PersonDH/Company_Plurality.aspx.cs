@@ -77,7 +77,7 @@ namespace BrivaNor.PersonDH
             {
                 isPast = "(t2.isPast='未通过' or t2.isPast='通过') and t1.gztype='兼职'";
             }
-            int pagesize = Convert.ToInt32(12);//每页显示记录数;
+            int pagesize = 12;//每页显示记录数;
             int currentpage = Convert.ToInt32(Request.QueryString["Page"]);
             int totalPage;
             int totalcount;
