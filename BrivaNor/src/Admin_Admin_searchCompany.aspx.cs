@@ -115,7 +115,7 @@ namespace BrivaNor
 
         private static SqlDataReader QueryReader(string sql, params DbParameter[] parameters)
         {
-            return (SqlDataReader)Code.DbHelper.ExecuteReader(CommandType.Text, sql, parameters);
+            return Code.DbHelper.ExecuteReader(CommandType.Text, sql, parameters);
         }
 
         private static string IdList(string value)

@@ -363,7 +363,7 @@ public partial class Admin_Admin_Article : ClassLibrary1.Class1
         }
         if (qAction == "Add")//添加
         {
-            SqlDataReader sdrHTML = (SqlDataReader)Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select top 1 * from Article_Content order by id desc", null);
+            SqlDataReader sdrHTML = Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select top 1 * from Article_Content order by id desc", null);
             if (sdrHTML.Read())
             {
                 //替换各内容
@@ -416,7 +416,7 @@ public partial class Admin_Admin_Article : ClassLibrary1.Class1
         if (qAction == "Edit" || qAction == "CrHTML")
         {
             string str3 = "select * from [Article_Content] where id='" + SqlId(q("id")) + "'";
-            SqlDataReader sdrHTML = (SqlDataReader)Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, str3, null);
+            SqlDataReader sdrHTML = Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, str3, null);
             if (sdrHTML.Read())
             {
                 //替换内容

@@ -345,7 +345,7 @@ namespace BrivaNor
                 SqlParameter[] parameters = {
                                             new SqlParameter("@LogName", TextBox1.Text),
                                             new SqlParameter("@Pwd", strPwd) };
-                using (SqlDataReader login = (SqlDataReader)Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, sql1, parameters))
+                using (SqlDataReader login = Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, sql1, parameters))
                 {
                     if (login.Read() == false)
                     {
@@ -366,7 +366,7 @@ namespace BrivaNor
                 SqlParameter[] parameters = {
                                             new SqlParameter("@LogName", TextBox1.Text),
                                             new SqlParameter("@Pwd", strPwd) };
-                using (SqlDataReader login = (SqlDataReader)Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, sql1, parameters))
+                using (SqlDataReader login = Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, sql1, parameters))
                 {
                     if (login.Read() == false)
                     {

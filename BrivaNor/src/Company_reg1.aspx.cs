@@ -33,7 +33,7 @@ namespace BrivaNor
                     parameters = new SqlParameter[] {
 		    			new SqlParameter("@name",qyName)
 		    	};
-                    using (sqlDr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sqlstring, parameters))
+                    using (sqlDr = DbHelper.ExecuteReader(CommandType.Text, sqlstring, parameters))
                     {
                         if (sqlDr.Read())
                         {

@@ -48,7 +48,7 @@ namespace BrivaNor
                                                     new SqlParameter("@Pwd",tPwd)
                                                 };
 
-                SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, str, parms);
+                SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, str, parms);
                 if (!dr.Read())
                 {
                     dr.Close();
@@ -72,7 +72,7 @@ namespace BrivaNor
                                                     new SqlParameter("@LogName",tLogName),
                                                     new SqlParameter("@Pwd",tPwd)
                                                 };
-                SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, str, parms);
+                SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, str, parms);
                 if (!dr.Read())
                 {
                     dr.Close();

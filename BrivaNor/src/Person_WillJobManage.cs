@@ -41,7 +41,7 @@ namespace BrivaNor
                 {
                     string op_qzo = "select AddTime from WillJob where id=@id";
                     SqlParameter qzParam = new SqlParameter("@id", q("id"));
-                    using (SqlDataReader drTemp = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, op_qzo, new System.Data.Common.DbParameter[] { qzParam }))
+                    using (SqlDataReader drTemp = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, op_qzo, new System.Data.Common.DbParameter[] { qzParam }))
                     {
                         if (drTemp.Read())
                         {
@@ -92,7 +92,7 @@ namespace BrivaNor
                 {
                     string sql = @"select status from WillJob where id=@id and pname=@pname";
                     SqlParameter sp = new SqlParameter("@id", q("id"));
-                    using (SqlDataReader dr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, sql, new System.Data.Common.DbParameter[] { sp, new SqlParameter("@pname", s_User) }))
+                    using (SqlDataReader dr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, sql, new System.Data.Common.DbParameter[] { sp, new SqlParameter("@pname", s_User) }))
                     {
                         if (dr.Read())
                         {

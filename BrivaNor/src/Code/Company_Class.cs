@@ -491,7 +491,7 @@ namespace BrivaNor.Code
             strSql.Append("select GuestBook from Company_Login where qyname=@_id");
             SqlParameter[] parameters = {
 					new SqlParameter("@_id", _id)};
-            using (SqlDataReader SqlRader = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, strSql.ToString(), parameters))
+            using (SqlDataReader SqlRader = DbHelper.ExecuteReader(CommandType.Text, strSql.ToString(), parameters))
             {
                 if (SqlRader.Read())
                 {
@@ -551,7 +551,7 @@ namespace BrivaNor.Code
 					new SqlParameter("@LogName",_name),
                     new SqlParameter("@Pwd",_pwd)
                                           };
-            SqlDataReader sdr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql, parameters);
+            SqlDataReader sdr = DbHelper.ExecuteReader(CommandType.Text, sql, parameters);
             // Any matching row means success; no column of the row is read.
             if (sdr.Read())
             {
@@ -598,7 +598,7 @@ namespace BrivaNor.Code
             SqlParameter[] parms = { new SqlParameter("@qyname", qyname) };
             // The argument is matched against pname, although the parameter is called qyname.
             sql = "select bztx from Company_Basemeans where pname=@qyname";
-            using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql, parms))
+            using (SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sql, parms))
             {
                 if (dr.Read())
                 {
@@ -647,7 +647,7 @@ namespace BrivaNor.Code
             string str = null;
             SqlParameter[] parms = { new SqlParameter("@qyname", qyname) };
             sql = "select bztx from Company_Basemeans where pname=@qyname";
-            using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql, parms))
+            using (SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sql, parms))
             {
                 if (dr.Read())
                 {
@@ -798,7 +798,7 @@ namespace BrivaNor.Code
             // is checked; no column is read.
             string strSql = "select * from [Company_Basemeans] where pname=@qyname";
             SqlParameter[] parms = { new SqlParameter("@qyname", session) };
-            using (SqlDataReader SqlRader = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, strSql, parms))
+            using (SqlDataReader SqlRader = DbHelper.ExecuteReader(CommandType.Text, strSql, parms))
             {
                 if (SqlRader.Read())
                 {
@@ -818,7 +818,7 @@ namespace BrivaNor.Code
             int result = 0;
             string _sql = "select SMSCount from Company_Login where qyname=@name";
             SqlParameter[] parms = { new SqlParameter("@name", _name) };
-            using (SqlDataReader sdr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, _sql, parms))
+            using (SqlDataReader sdr = DbHelper.ExecuteReader(CommandType.Text, _sql, parms))
             {
                 try
                 {

@@ -49,7 +49,7 @@ namespace BrivaNor.Code
             HTMLCode += sr.ReadToEnd();
             sr.Close();
             //数据库相关替换
-            SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql, parms);
+            SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sql, parms);
             // Head placeholders are filled only when the article row is found; otherwise $title$
             // and the three application values stay in the text. A null application value removes
             // its placeholder.
@@ -68,14 +68,14 @@ namespace BrivaNor.Code
             string _css = xml.SelectSingleNode("configuration/appSettings/add[@key='default_style']").Attributes["value"].Value;
             HTMLCode = HTMLCode.Replace("$css$", _css);
             //切换广告
-            dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select top 1 [title] from [Fast_AD] where type='top'", null);
+            dr = DbHelper.ExecuteReader(CommandType.Text, "select top 1 [title] from [Fast_AD] where type='top'", null);
             if (dr.Read())
             {
                 HTMLCode = HTMLCode.Replace("$top_GG$", dr["title"].ToString());
             }
             dr.Close();
             //LOGO广告
-            dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select top 1 * from fast_ad where type='1' and end_time>getdate() order by OrderID desc, id desc", null);
+            dr = DbHelper.ExecuteReader(CommandType.Text, "select top 1 * from fast_ad where type='1' and end_time>getdate() order by OrderID desc, id desc", null);
             if (dr.Read())
             {
                 HTMLCode = HTMLCode.Replace("$logo_url$", dr["go_url"].ToString());

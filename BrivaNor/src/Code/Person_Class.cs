@@ -632,7 +632,7 @@ namespace BrivaNor.Code
         {
             string sql = "select * from [Person_Login] where username = @LogName and userpwd = @Pwd";
             bool ok;
-            SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, sql,
+            SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sql,
                        new SqlParameter("@LogName", _name), new SqlParameter("@Pwd", _pwd));
             if (dr.Read())
                 ok = true;

@@ -21,7 +21,7 @@ namespace BrivaNor.School
             slname = Request.Cookies["slname"]["name"];
             if (!IsPostBack)
             {
-                dr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select * from School_Student where id=@id and slname=@slname", new SqlParameter("@id", q("id") ?? ""), new SqlParameter("@slname", slname ?? ""));
+                dr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select * from School_Student where id=@id and slname=@slname", new SqlParameter("@id", q("id") ?? ""), new SqlParameter("@slname", slname ?? ""));
                 using (SqlDataReader SqlStr = dr)
                 {
                     if (dr.Read())

@@ -26,7 +26,7 @@ namespace BrivaNor.School
             
             string OldPsd = md5(MyFormatstr(oldPwd.Text.Trim()));
             string NewPsd = md5(MyFormatstr(newPwd.Text.Trim()));
-            using (dr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select slpwd from School_Login where slname='" + SqlText(slCookName) + "'"))
+            using (dr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select slpwd from School_Login where slname='" + SqlText(slCookName) + "'"))
             {
                 if (dr.Read())
                 {

@@ -19,7 +19,7 @@ namespace BrivaNor.School
             MySlLogin();
             Model_Time.StartTime = DateTime.Now;
             slCookieName = Request.Cookies["slname"]["name"];
-            dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select slimg from School_Basemeans where sllogname=@name", new SqlParameter("@name", slCookieName ?? ""));
+            dr = DbHelper.ExecuteReader(CommandType.Text, "select slimg from School_Basemeans where sllogname=@name", new SqlParameter("@name", slCookieName ?? ""));
             using (SqlDataReader SqlStr = dr)
             {
                 if (dr.Read())
@@ -34,7 +34,7 @@ namespace BrivaNor.School
             {
                 //先读取更改前的logo图片名称，更新成功后再删除
                 string logo = null;
-                dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select slimg from [School_Basemeans] where sllogname=@name", new SqlParameter("@name", slCookieName ?? ""));
+                dr = DbHelper.ExecuteReader(CommandType.Text, "select slimg from [School_Basemeans] where sllogname=@name", new SqlParameter("@name", slCookieName ?? ""));
                 using (SqlDataReader SqlStr = dr)
                 {
                     if (dr.Read())

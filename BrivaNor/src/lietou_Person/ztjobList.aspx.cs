@@ -99,7 +99,7 @@ namespace BrivaNor.lietou_Person
         public int statusCount(int status)
         {
             string iid = Eval("id").ToString();
-            using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, @"select 
+            using (SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, @"select 
                 count(person) as [Count] 
                  from Hunter_ztTable where InviteID=" + iid + " and status=" + status + "", null))
             {

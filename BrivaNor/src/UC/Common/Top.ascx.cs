@@ -23,7 +23,7 @@ namespace BrivaNor.UC.Common
             l_phone.Text = ui.Phone;
 
             string hostStr = strClass.HostString();
-            using (SqlDataReader dr_top= (SqlDataReader)
+            using (SqlDataReader dr_top=
                        DbHelper.ExecuteReader(CommandType.Text, "select * from [Host] where Host_EnName=@Host_EnName", new DbParameter[] { new SqlParameter("@Host_EnName", hostStr ?? "") }))
             {
                 if (dr_top.Read())
