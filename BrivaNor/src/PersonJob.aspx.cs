@@ -31,7 +31,7 @@ namespace BrivaNor
             string host = ClassLibrary1.strClass.HostString();
             if (host != "www")
             {
-                fzclass = (string)BrivaNor.Code.Host.host_class(host);
+                fzclass = BrivaNor.Code.Host.host_class(host);
                 using (System.Data.SqlClient.SqlDataReader hhdr = BrivaNor.Code.Host.host_TitleName(host))
                 {
                     if (hhdr.Read())
