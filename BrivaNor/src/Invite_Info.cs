@@ -1138,8 +1138,7 @@ namespace BrivaNor
         {
             string ids = SafeIdList(id);
             if (ids == "") return 0;
-            int rows = DbHelperSQL.ExecuteSql("delete from invite_info where id in (" + ids + ")");
-            return rows;
+            return DbHelperSQL.ExecuteSql("delete from invite_info where id in (" + ids + ")");
         }
         /// <summary>
         /// 批量停用职位信息
@@ -1148,8 +1147,7 @@ namespace BrivaNor
         {
             string ids = SafeIdList(id);
             if (ids == "") return 0;
-            int rows = DbHelperSQL.ExecuteSql("update invite_info set ispast=" + (int)Enum.ispast.已暂停职位 + " where id in (" + ids + ")");
-            return rows;
+            return DbHelperSQL.ExecuteSql("update invite_info set ispast=" + (int)Enum.ispast.已暂停职位 + " where id in (" + ids + ")");
         }
         /// <summary>
         /// 刷新职位时间
@@ -1158,8 +1156,7 @@ namespace BrivaNor
         {
             string ids = SafeIdList(id);
             if (ids == "") return 0;
-            int rows = DbHelperSQL.ExecuteSql("update invite_info set uptime=getdate() where id in (" + ids + ") and overtime>getdate()");
-            return rows;
+            return DbHelperSQL.ExecuteSql("update invite_info set uptime=getdate() where id in (" + ids + ") and overtime>getdate()");
         }
         #endregion
         }

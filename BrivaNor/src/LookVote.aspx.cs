@@ -79,8 +79,7 @@ namespace BrivaNor
             {
                 decNumAll = decNumAll + 1;
             }
-            decimal percent = decItem / decNumAll;
-            return percent;
+            return decItem / decNumAll;
         }
     }
 }
