@@ -92,18 +92,18 @@ namespace BrivaNor
             string s1 = null;
             string s2 = null;
 
-            string strclass12 = Request.Form["position"];
-            string[] strclass123 = strclass12.Split(',');
-            if (strclass123[0] != "")
+            string position = Request.Form["position"];
+            string[] positionParts = position.Split(',');
+            if (positionParts[0] != "")
             {
-                s1 = strclass123[1].ToString();
+                s1 = positionParts[1].ToString();
             }
             string s3 = DropDownList3.SelectedValue;
-            string strclass42 = workadd.Value;
-            string[] strclass423 = strclass42.Split(',');
-            if (strclass423[0] != "")
+            string workArea = workadd.Value;
+            string[] workAreaParts = workArea.Split(',');
+            if (workAreaParts[0] != "")
             {
-                s2 = strclass423[1].ToString();
+                s2 = workAreaParts[1].ToString();
             }
             string s4 = MyFormatstr(Request["keyword"].ToString());
             if (DropDownList1.SelectedValue == "搜索人才")
