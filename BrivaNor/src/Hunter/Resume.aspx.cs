@@ -40,7 +40,7 @@ namespace BrivaNor.Hunter
                 }
                 // Any row whose Status is not 3 gets the same message as a missing row, so the
                 // user cannot tell the two cases apart.
-                if (Convert.ToInt32(dtResume.Rows[0]["Status"]) != 3)
+                if (Convert.ToInt32(dtResume.Rows[0]["Status"]) != (int)Model.Hunter.Enums.ResumeStatus.RecommendedPublic)
                 {
                     Js.JsWindows("简历不存在!", "/hunter");
                     return;
