@@ -69,7 +69,7 @@ namespace BrivaNor
         {
             AdminLogin();
             Code.Admin A = new Code.Admin();
-            string AdminName = (string)Request.Cookies["AdminUser"].Values["name"];
+            string AdminName = Request.Cookies["AdminUser"].Values["name"];
             if (A.Exists_Purview(AdminName, "22"))//权限检查
             {
                 NoPurview();
@@ -185,7 +185,7 @@ namespace BrivaNor
         protected void Button1_Click(object sender, EventArgs e)
         {
              
-            if (q("Action") == "ModifyZone" && new Code.Admin().Exists_Purview((string)Request.Cookies["AdminUser"].Values["name"], "23"))//权限检查
+            if (q("Action") == "ModifyZone" && new Code.Admin().Exists_Purview(Request.Cookies["AdminUser"].Values["name"], "23"))//权限检查
             {
                 NoPurview();
                 return;//权限验证

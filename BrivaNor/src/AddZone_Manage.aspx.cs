@@ -43,7 +43,7 @@ namespace BrivaNor
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminLogin();
-            session = (string)Request.Cookies["AdminUser"].Values["name"];
+            session = Request.Cookies["AdminUser"].Values["name"];
 
             if (CA.Exists_Purview(session, "21"))//权限检查
             {
