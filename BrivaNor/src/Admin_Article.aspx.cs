@@ -317,7 +317,7 @@ public partial class Admin_Admin_Article : ClassLibrary1.Class1
         if (q("Action") == "Add")
         {
             System.Data.SqlClient.SqlParameter sql = new System.Data.SqlClient.SqlParameter("Title", title);
-            System.Data.SqlClient.SqlDataReader dr = (System.Data.SqlClient.SqlDataReader)Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select top 1 [title] from [Article_Content] where Title=@Title", sql);
+            System.Data.SqlClient.SqlDataReader dr = Code.DbHelper.ExecuteReader(System.Data.CommandType.Text, "select top 1 [title] from [Article_Content] where Title=@Title", sql);
             if (dr.Read())
             {
                 JsWindows("该文章已经存在，请勿重复添加或修改标题。", "");

@@ -248,7 +248,7 @@ namespace BrivaNor
                          new SqlParameter("@pname", pname ?? "")
                     };
 
-                    checkdr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", parameters) as SqlDataReader;
+                    checkdr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", parameters);
 
                     bool found = checkdr.Read();
                     checkdr.Close();

@@ -112,13 +112,13 @@ namespace BrivaNor
                     Login_Personin.Visible = true;
                     session_PLB.Text = Server.UrlDecode(Request.Cookies["User"].Values["name"]);
                     string strzy1 = "select count(id) from [WillJob] where pname=@pname";
-                    qzyxcount.Text = DbHelper.ExecuteScalar(System.Data.CommandType.Text, strzy1, new SqlParameter[] { new SqlParameter("@pname", (object)session_PLB.Text) }).ToString();
+                    qzyxcount.Text = DbHelper.ExecuteScalar(System.Data.CommandType.Text, strzy1, new SqlParameter[] { new SqlParameter("@pname", session_PLB.Text) }).ToString();
 
                     string strqy1 = "select count(id) from Person_YPmanage where whosend='Company' and PersonSessName=@pname";
-                    qyyqcount.Text = DbHelper.ExecuteScalar(System.Data.CommandType.Text, strqy1, new SqlParameter[] { new SqlParameter("@pname", (object)session_PLB.Text) }).ToString();
+                    qyyqcount.Text = DbHelper.ExecuteScalar(System.Data.CommandType.Text, strqy1, new SqlParameter[] { new SqlParameter("@pname", session_PLB.Text) }).ToString();
 
                     string strsend1 = "select count(id) from Person_YPmanage where whosend='Person' and PersonSessName=@pname";
-                    sendqzyxcount.Text = DbHelper.ExecuteScalar(System.Data.CommandType.Text, strsend1, new SqlParameter[] { new SqlParameter("@pname", (object)session_PLB.Text) }).ToString();
+                    sendqzyxcount.Text = DbHelper.ExecuteScalar(System.Data.CommandType.Text, strsend1, new SqlParameter[] { new SqlParameter("@pname", session_PLB.Text) }).ToString();
                 }
                 //企业登陆显示块
                 if (Request.Cookies["qyUser"] != null)
@@ -128,10 +128,10 @@ namespace BrivaNor
                     session_CLB.Text = Server.UrlDecode(Request.Cookies["qyUser"].Values["name"]);
 
                     string strqy2 = "select count(id) from invite_info where qyname=@qyname";
-                    int joblist = (int)DbHelper.ExecuteScalar(System.Data.CommandType.Text, strqy2, new SqlParameter[] { new SqlParameter("@qyname", (object)session_CLB.Text) });
+                    int joblist = (int)DbHelper.ExecuteScalar(System.Data.CommandType.Text, strqy2, new SqlParameter[] { new SqlParameter("@qyname", session_CLB.Text) });
                     qyzpcount.Text = joblist.ToString();
                     string strsend2 = "select count(id) from Person_YPmanage where CompanySessName=@qyname and whosend='Person'";
-                    int joblist2 = (int)DbHelper.ExecuteScalar(System.Data.CommandType.Text, strsend2, new SqlParameter[] { new SqlParameter("@qyname", (object)session_CLB.Text) });
+                    int joblist2 = (int)DbHelper.ExecuteScalar(System.Data.CommandType.Text, strsend2, new SqlParameter[] { new SqlParameter("@qyname", session_CLB.Text) });
                     qyypcount.Text = joblist2.ToString();
                 }
                 #endregion
@@ -394,7 +394,7 @@ namespace BrivaNor
                     DataRowView drv = (DataRowView)e.Item.DataItem;
                     string zplx = drv.Row["pname"].ToString();
                     /* 绑定新的数据 */
-                    Companyfamous_Child.DataSource = DbHelper.ExecuteTable(System.Data.CommandType.Text, "select top 3 [id],[zpzw],[qyname] from [invite_info] where qyname =@qyname order by uptime desc", new SqlParameter[] { new SqlParameter("@qyname", (object)zplx) }).DefaultView;
+                    Companyfamous_Child.DataSource = DbHelper.ExecuteTable(System.Data.CommandType.Text, "select top 3 [id],[zpzw],[qyname] from [invite_info] where qyname =@qyname order by uptime desc", new SqlParameter[] { new SqlParameter("@qyname", zplx) }).DefaultView;
                     Companyfamous_Child.DataBind();
                 }
             }
@@ -504,7 +504,7 @@ namespace BrivaNor
                 Repeater tc_div = (Repeater)e.Item.FindControl("JsDiv");
                 DataRowView drv = (DataRowView)e.Item.DataItem;
                 string zplx = drv.Row["pname"].ToString();
-                tc_div.DataSource = DbHelper.ExecuteTable(System.Data.CommandType.Text, "select [id],[zpzw],[qyname] from [invite_info] where overtime>getdate() and qyname =@qyname order by uptime desc", new SqlParameter[] { new SqlParameter("@qyname", (object)zplx) }).DefaultView;
+                tc_div.DataSource = DbHelper.ExecuteTable(System.Data.CommandType.Text, "select [id],[zpzw],[qyname] from [invite_info] where overtime>getdate() and qyname =@qyname order by uptime desc", new SqlParameter[] { new SqlParameter("@qyname", zplx) }).DefaultView;
                 tc_div.DataBind();
             }
         }

@@ -155,7 +155,7 @@ namespace BrivaNor {
 
             if (Request.Cookies["qyUser"] != null) {
                 string qyUserName = Server.UrlDecode(Request.Cookies["qyUser"]["name"]);
-                System.Data.SqlClient.SqlDataReader read = (System.Data.SqlClient.SqlDataReader)(DbHelper.ExecuteReader(System.Data.CommandType.Text, "select qyname from Company_Login where qyname = '" + qpn + "'", null));
+                System.Data.SqlClient.SqlDataReader read = DbHelper.ExecuteReader(System.Data.CommandType.Text, "select qyname from Company_Login where qyname = '" + qpn + "'", null);
                 if (read.Read() && qyUserName == read["qyname"].ToString()) {
                     showzl = true;
                 }

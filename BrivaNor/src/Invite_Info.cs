@@ -1102,7 +1102,7 @@ namespace BrivaNor
             int returnVal = 0;
             try
             {
-                returnVal = (Int32)BrivaNor.Code.DbHelper.ExecuteScalar(CommandType.Text, "select count(id) from invite_info", (System.Data.Common.DbParameter[])null);
+                returnVal = (Int32)BrivaNor.Code.DbHelper.ExecuteScalar(CommandType.Text, "select count(id) from invite_info", null);
             }
             catch (Exception)
             {

@@ -32,7 +32,7 @@ namespace BrivaNor.School
                 if (q("Action") == "Edit")
                 {
                     id = q("id");
-                    using (dr = (System.Data.SqlClient.SqlDataReader)DbHelper.ExecuteReader(System.Data.CommandType.Text, "select * from School_Message where id='" + (id ?? "").Replace("'", "''") + "'", null))
+                    using (dr = DbHelper.ExecuteReader(System.Data.CommandType.Text, "select * from School_Message where id='" + (id ?? "").Replace("'", "''") + "'", null))
                     {
                         if (dr.Read())
                         {

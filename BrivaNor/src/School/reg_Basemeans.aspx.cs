@@ -28,7 +28,7 @@ namespace BrivaNor.School
             if (!IsPostBack)
             {
                 //读取数据
-                using (dr = (System.Data.SqlClient.SqlDataReader)Code.DbHelper.ExecuteReader(CommandType.Text, "select * from [School_Basemeans] where sllogname=@sllogname", new System.Data.SqlClient.SqlParameter("@sllogname", slnameCookie ?? "")))
+                using (dr = Code.DbHelper.ExecuteReader(CommandType.Text, "select * from [School_Basemeans] where sllogname=@sllogname", new System.Data.SqlClient.SqlParameter("@sllogname", slnameCookie ?? "")))
                 {
                     if (dr.Read())
                     {
@@ -75,7 +75,7 @@ namespace BrivaNor.School
                 isPast = "未通过审核";
             }
             string insertsql="";
-            using (dr = (System.Data.SqlClient.SqlDataReader)Code.DbHelper.ExecuteReader(CommandType.Text, "select * from [School_Basemeans] where sllogname=@sllogname", new System.Data.SqlClient.SqlParameter("@sllogname", slnameCookie ?? "")))
+            using (dr = Code.DbHelper.ExecuteReader(CommandType.Text, "select * from [School_Basemeans] where sllogname=@sllogname", new System.Data.SqlClient.SqlParameter("@sllogname", slnameCookie ?? "")))
             {
                 if (!dr.Read())
                 {
