@@ -59,12 +59,11 @@ namespace BrivaNor.M.Person.WillJob
                 List<ResumeList4PersonSelf> dataSource = list;
                 this.ItemList.DataSource = dataSource;
                 this.ItemList.DataBind();
-                int num5 = maxPage;
-                if (num5 > 0)
+                if (maxPage > 0)
                 {
                     this.Pager1.NumTotal = recordCount;
                     this.Pager1.CurrentPage = (param.Value < 1) ? 1 : param.Value;
-                    this.Pager1.MaxPage = num5;
+                    this.Pager1.MaxPage = maxPage;
                 }
                 else
                 {
@@ -107,8 +106,8 @@ namespace BrivaNor.M.Person.WillJob
             {
                 try
                 {
-                    string str2 = Account.GetCurrentUserUsername();
-                    Resumes.SetDefaultResume(Convert.ToInt32(e.CommandArgument), str2);
+                    string username = Account.GetCurrentUserUsername();
+                    Resumes.SetDefaultResume(Convert.ToInt32(e.CommandArgument), username);
                     this.BindCtrls();
                 }
                 catch (Exception)
