@@ -29,7 +29,7 @@ namespace BrivaNor.BLL.Settings
                 IEnumerable<string> temp = idString.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).AsEnumerable();
                 foreach (var id in temp)
                 {
-                    using (SqlDataReader pdr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select * from " + Table + " where id=@id", new DbParameter[] { new SqlParameter("@id", id) }))
+                    using (SqlDataReader pdr = DbHelper.ExecuteReader(CommandType.Text, "select * from " + Table + " where id=@id", new DbParameter[] { new SqlParameter("@id", id) }))
                     {
                         if (pdr.Read())
                         {

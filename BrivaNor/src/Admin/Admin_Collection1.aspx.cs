@@ -197,7 +197,7 @@ namespace BrivaNor.Admin
                 {
                     #region 获得企业信息
                     string qy = null;
-                    using (SqlDataReader _qyDr = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select pname, qyname from Company_Basemeans where qyname=@qyname", new DbParameter[] { new SqlParameter("@qyname", qyName ?? "") }))
+                    using (SqlDataReader _qyDr = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select pname, qyname from Company_Basemeans where qyname=@qyname", new DbParameter[] { new SqlParameter("@qyname", qyName ?? "") }))
                     {
                         if (!_qyDr.Read())
                         {
@@ -357,7 +357,7 @@ namespace BrivaNor.Admin
                     try
                     {
                         BrivaNor.Invite_Info ivModel = new BrivaNor.Invite_Info();
-                        using (SqlDataReader zwreader = (SqlDataReader)BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select zpzw from invite_info where qyname=@qyname and zpzw=@zpzw", new DbParameter[] { new SqlParameter("@qyname", username), new SqlParameter("@zpzw", zwName) }))
+                        using (SqlDataReader zwreader = BrivaNor.Code.DbHelper.ExecuteReader(CommandType.Text, "select zpzw from invite_info where qyname=@qyname and zpzw=@zpzw", new DbParameter[] { new SqlParameter("@qyname", username), new SqlParameter("@zpzw", zwName) }))
                         {
                             if (!zwreader.Read())
                             {

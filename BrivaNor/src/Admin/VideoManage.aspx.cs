@@ -181,7 +181,7 @@ namespace BrivaNor.Admin
             string str=null;
             string _userclass = this.Eval("UserClass").ToString();
             string wcSql = "select id from Video where UserName=@UserName";
-            using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, wcSql, new SqlParameter("@UserName", Convert.ToString(this.Eval("UserName")))))
+            using (SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, wcSql, new SqlParameter("@UserName", Convert.ToString(this.Eval("UserName")))))
             {
                 if (dr.Read())
                 {
@@ -203,7 +203,7 @@ namespace BrivaNor.Admin
             string str = null;
             string _userclass = this.Eval("UserClass").ToString();
             string wcSql = "select id from Video where UserName=@UserName";
-            using (SqlDataReader dr= (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text,wcSql, new SqlParameter("@UserName", Convert.ToString(this.Eval("UserName")))))
+            using (SqlDataReader dr= DbHelper.ExecuteReader(CommandType.Text,wcSql, new SqlParameter("@UserName", Convert.ToString(this.Eval("UserName")))))
             {
                 if (!dr.Read())
                 {

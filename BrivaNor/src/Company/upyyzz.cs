@@ -39,7 +39,7 @@ namespace BrivaNor.Company
             qyUser = Request.Cookies["qyUser"]["name"];
             if (!IsPostBack)
             {
-                dr = (System.Data.SqlClient.SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select yyzz from [Company_Basemeans] where pname='" + SqlText(qyUser) + "'", null);
+                dr = DbHelper.ExecuteReader(CommandType.Text, "select yyzz from [Company_Basemeans] where pname='" + SqlText(qyUser) + "'", null);
                 if (dr.Read())
                 {
                     imgName = dr["yyzz"].ToString();
@@ -58,7 +58,7 @@ namespace BrivaNor.Company
         {
             string strMsg = MyFormatstr(TextBox1.Text.Trim());
 
-            dr = (System.Data.SqlClient.SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select id from [Company_Basemeans] where pname='" + SqlText(qyUser) + "' and isPast='通过'", null);
+            dr = DbHelper.ExecuteReader(CommandType.Text, "select id from [Company_Basemeans] where pname='" + SqlText(qyUser) + "' and isPast='通过'", null);
             if (dr.Read())
             {
                 dr.Close();
@@ -71,7 +71,7 @@ namespace BrivaNor.Company
             if (File1.PostedFile.FileName != "")
             {
                 string oldimageName = "";
-                dr = (System.Data.SqlClient.SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select yyzz from [Company_Basemeans] where pname='" + SqlText(qyUser) + "'", null);
+                dr = DbHelper.ExecuteReader(CommandType.Text, "select yyzz from [Company_Basemeans] where pname='" + SqlText(qyUser) + "'", null);
                 if (dr.Read())
                 {
                     oldimageName = dr["yyzz"].ToString();

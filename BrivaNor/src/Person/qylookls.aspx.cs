@@ -34,7 +34,7 @@ namespace BrivaNor.Person
                 SqlParameter[] parms = new SqlParameter[] {
                                                     new SqlParameter("@pname", pname ?? "")
                                                 };
-                using (SqlDataReader dr = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select * from WillJob where pname=@pname", parms))
+                using (SqlDataReader dr = DbHelper.ExecuteReader(CommandType.Text, "select * from WillJob where pname=@pname", parms))
                 {
                     if (!dr.Read())
                     {

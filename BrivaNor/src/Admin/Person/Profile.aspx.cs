@@ -201,7 +201,7 @@ namespace BrivaNor.Admin.Person
                 if (q("sure") == "1")
                 {
                     bool hasJob;
-                    using (SqlDataReader jobReader = (SqlDataReader)DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", new SqlParameter("@pname", pname)))
+                    using (SqlDataReader jobReader = DbHelper.ExecuteReader(CommandType.Text, "select id from willjob where pname = @pname", new SqlParameter("@pname", pname)))
                     {
                         hasJob = jobReader.Read();
                     }
