@@ -36,6 +36,7 @@ namespace BrivaNor.Admin
         XmlDocument xml = new XmlDocument();
         protected void Page_Load(object sender, EventArgs e)
         {
+            AdminLogin();
             path = Server.MapPath("/Config/Pay.config");
             HttpCookie adminCookie = Request.Cookies["AdminUser"];
             if (adminCookie == null)
