@@ -19,6 +19,7 @@ namespace BrivaNor.Admin
         private string session;
         protected void Page_Load(object sender, EventArgs e)
         {
+            AdminLogin();
             HttpCookie adminCookie = Request.Cookies["AdminUser"];
             if (adminCookie == null)
             {

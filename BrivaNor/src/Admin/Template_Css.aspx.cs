@@ -20,6 +20,7 @@ namespace BrivaNor.Admin
         String session;
         protected void Page_Load(object sender, EventArgs e)
         {
+            AdminLogin();
             HttpCookie adminCookie = Request.Cookies["AdminUser"];
             if (adminCookie == null)
             {

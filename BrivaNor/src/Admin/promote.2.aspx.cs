@@ -17,6 +17,7 @@ namespace BrivaNor.Admin
         protected System.Web.UI.HtmlControls.HtmlForm form1;
         protected void Page_Load(object sender, EventArgs e)
         {
+            AdminLogin();
             session = Request.Cookies["AdminUser"].Values["name"];
             if (CA.Exists_Purview(session, "38_0"))
             {

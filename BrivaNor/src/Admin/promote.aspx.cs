@@ -11,6 +11,7 @@ namespace BrivaNor.Admin
         private string session;
         protected void Page_Load(object sender, EventArgs e)
         {
+            AdminLogin();
             System.Web.HttpCookie adminCookie = Request.Cookies["AdminUser"];
             if (adminCookie == null)
             {
