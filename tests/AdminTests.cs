@@ -222,6 +222,13 @@ public class AdminTests
         Assert.Equal("该职位已到期，不能转换为紧急职位。", b.Get("Admin/Company/Posts.aspx?Action=urgent&Sure=1&id=" + old).Alert);
         Assert.Equal(0, site.Sql("SELECT urgent FROM invite_info WHERE id=@p0", old));
 
+        // Hot and high-salary posts, like urgent ones, need the 紧急职位 right (16).
+        var limited = LimitedAdmin("13,14,15");
+        Assert.Equal("对不起，您没有此项操作的权限！", limited.Get("Admin/Company/Posts.aspx?Action=Hot&Sure=1&id=" + c).Alert);
+        Assert.Equal("对不起，您没有此项操作的权限！", limited.Get("Admin/Company/Posts.aspx?Action=Height&Sure=1&id=" + c).Alert);
+        Assert.Equal("对不起，您没有此项操作的权限！", limited.Post(limited.Get("Admin/Company/Posts.aspx"), new Dictionary<string, string> { ["checkbox"] = c.ToString() }, "hot_Yes").Alert);
+        Assert.Equal(0, site.Sql("SELECT hot + Height FROM invite_info WHERE id=@p0", c));
+
         b.Get("Admin/Company/Posts.aspx?Action=Del&id=" + a);
         Assert.Equal(0, site.Sql("SELECT count(*) FROM invite_info WHERE id=@p0", a));
 

@@ -201,6 +201,11 @@ namespace BrivaNor.Admin
             }
             if (q("Action") == "Hot")
             {
+                if (ada.Exists_Purview(_PstrText, "16"))
+                {
+                    NoPurview();
+                    return;
+                }
                 if (q("Sure") == "1")
                 {
                     MysqlExecute("update [invite_info] set hot='热门职位' where id='" + SqlText(q("id")) + "'");
@@ -214,6 +219,11 @@ namespace BrivaNor.Admin
             }
             if (q("Action") == "Height")
             {
+                if (ada.Exists_Purview(_PstrText, "16"))
+                {
+                    NoPurview();
+                    return;
+                }
                 if (q("Sure") == "1")
                 {
                     MysqlExecute("update [invite_info] set Height='高薪职位' where id='" + SqlText(q("id")) + "'");
@@ -395,6 +405,11 @@ namespace BrivaNor.Admin
 
         protected void ungent_Yes_Click(object sender, EventArgs e)
         {
+            if (new Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "update [invite_info] set urgent='紧急招聘', uptime=getdate() where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
             JsWindows("修改成功！", Session["url"].ToString());
@@ -402,6 +417,11 @@ namespace BrivaNor.Admin
 
         protected void ungent_No_Click(object sender, EventArgs e)
         {
+            if (new Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "update [invite_info] set urgent='申请紧急' where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
             JsWindows("修改成功！", Session["url"].ToString());
@@ -409,6 +429,11 @@ namespace BrivaNor.Admin
 
         protected void del_button_Click(object sender, EventArgs e)
         {
+            if (new Code.Admin().Exists_Purview(null, "15"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "delete from invite_info where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
             JsWindows("删除成功！", "Admin_Company_info.aspx");
@@ -416,6 +441,11 @@ namespace BrivaNor.Admin
 
         protected void height_Yes_Click(object sender, EventArgs e)
         {
+            if (new Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "update [invite_info] set Height='高薪职位' where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
             JsWindows("修改成功！", Session["url"].ToString());
@@ -423,6 +453,11 @@ namespace BrivaNor.Admin
 
         protected void height_No_Click(object sender, EventArgs e)
         {
+            if (new Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "update [invite_info] set Height='申请高薪' where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
             JsWindows("修改成功！", Session["url"].ToString());
@@ -430,6 +465,11 @@ namespace BrivaNor.Admin
 
         protected void hot_Yes_Click(object sender, EventArgs e)
         {
+            if (new Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "update [invite_info] set hot='热门职位' where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
             JsWindows("修改成功！", Session["url"].ToString());
@@ -437,6 +477,11 @@ namespace BrivaNor.Admin
 
         protected void hot_No_Click(object sender, EventArgs e)
         {
+            if (new Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string sql = "update [invite_info] set hot='申请热门' where id in (" + SqlIdList(s_check) + ")";
             MysqlExecute(sql);
             JsWindows("修改成功！", Session["url"].ToString());

@@ -124,6 +124,11 @@ namespace BrivaNor.Admin.Company
             }
             if (q("Action") == "Hot")
             {
+                if (Admin.Exists_Purview(session, "16"))
+                {
+                    NoPurview();
+                    return;
+                }
                 if (q("Sure") == "1")
                 {
                     BrivaNor.BLL.Company.Posts.ChangeHotJobStatus_Agree(Convert.ToInt32(q("id")));
@@ -137,6 +142,11 @@ namespace BrivaNor.Admin.Company
             }
             if (q("Action") == "Height")
             {
+                if (Admin.Exists_Purview(session, "16"))
+                {
+                    NoPurview();
+                    return;
+                }
                 if (q("Sure") == "1")
                 {
                     BrivaNor.BLL.Company.Posts.ChangeHeightJobStatus_Agree(Convert.ToInt32(q("id")));
@@ -310,6 +320,11 @@ namespace BrivaNor.Admin.Company
         /// </summary>
         protected void ungent_Yes_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string Sql = "update [invite_info] set urgent=" + ((int)BrivaNor.Model.Company.Post.Enums.UrgentJobStatus.Agree).ToString() + ", uptime=getdate() where id in (" + s_check + ")";
             MysqlExecute(Sql);
             JsWindows("修改成功！", Session["url"].ToString());
@@ -321,6 +336,11 @@ namespace BrivaNor.Admin.Company
         /// </summary>
         protected void ungent_No_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             string Sql = "update [invite_info] set urgent=" + ((int)BrivaNor.Model.Company.Post.Enums.UrgentJobStatus.NotAgree).ToString() + " where id in (" + s_check + ")";
             MysqlExecute(Sql);
             JsWindows("修改成功！", Session["url"].ToString());
@@ -331,6 +351,11 @@ namespace BrivaNor.Admin.Company
         /// </summary>
         protected void del_button_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(null, "15"))
+            {
+                NoPurview();
+                return;
+            }
             string Sql = "delete from invite_info where id in (" + s_check + ")";
             MysqlExecute(Sql);
             JsWindows("删除成功！", "../Admin_Company_info.aspx");
@@ -341,6 +366,11 @@ namespace BrivaNor.Admin.Company
         /// </summary>
         protected void height_Yes_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             MysqlExecute("update [invite_info] set Height=" + ((int)BrivaNor.Model.Company.Post.Enums.HeightJobStatus.Agree).ToString() + " where id in (" + s_check + ")");
             JsWindows("修改成功！", Session["url"].ToString());
         }
@@ -349,6 +379,11 @@ namespace BrivaNor.Admin.Company
         /// </summary>
         protected void height_No_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             MysqlExecute("update [invite_info] set Height=" + ((int)BrivaNor.Model.Company.Post.Enums.HeightJobStatus.NotAgree).ToString() + " where id in (" + s_check + ")");
             JsWindows("修改成功！", Session["url"].ToString());
         }
@@ -359,6 +394,11 @@ namespace BrivaNor.Admin.Company
         /// </summary>
         protected void hot_Yes_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             MysqlExecute("update [invite_info] set hot=" + ((int)BrivaNor.Model.Company.Post.Enums.HotJobStatus.Agree).ToString() + " where id in (" + s_check + ")");
             JsWindows("修改成功！", Session["url"].ToString());
         }
@@ -367,6 +407,11 @@ namespace BrivaNor.Admin.Company
         /// </summary>
         protected void hot_No_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(null, "16"))
+            {
+                NoPurview();
+                return;
+            }
             MysqlExecute("update [invite_info] set hot=" + ((int)BrivaNor.Model.Company.Post.Enums.HotJobStatus.NotAgree).ToString() + " where id in (" + s_check + ")");
             JsWindows("修改成功！", Session["url"].ToString());
         }
