@@ -238,7 +238,7 @@ namespace BrivaNor.Admin
 
             string sqlQuery = null;
             string sqllike = null;
-            sqlQuery = Request.Cookies["pruviewCookie"]["value"];
+            sqlQuery = BrivaNor.BLL.System.AdminLoginBll.Region(_PstrText);
             if (ada.Exists_Purview(_PstrText, "13"))
             {
                 NoPurview();

@@ -50,5 +50,14 @@ namespace BrivaNor.BLL.System
             context.Request.Cookies.Set(pruview);
             return (int)Result.Success;
         }
+
+        /// <summary>
+        /// 管理员name的管理地区（Admin_Login.Purview的第一项，与登录时写入pruviewCookie的相同），页面据此限定管理范围
+        /// </summary>
+        public static string Region(string name)
+        {
+            return Convert.ToString(DbHelper.ExecuteScalar(CommandType.Text, "select Purview from Admin_Login where LoginName=@name",
+                new SqlParameter("@name", name ?? ""))).Split(',')[0];
+        }
     }
 }

@@ -161,7 +161,7 @@ namespace BrivaNor.Admin.Company
 
             //判断是否满足条件，执行查询
             string sql="";
-            string session2 = Request.Cookies["pruviewCookie"]["value"];
+            string session2 = BrivaNor.BLL.System.AdminLoginBll.Region(session);
             if (Admin.Exists_Purview(session, "13"))
             {
                 NoPurview();
