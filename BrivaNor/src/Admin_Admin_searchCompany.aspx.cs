@@ -170,7 +170,7 @@ namespace BrivaNor
             s_check = Request["checkbox"];
             pname = q("pname");
 
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"].Values["name"]);
             session = Request.Cookies["AdminUser"].Values["name"];
             if (CA.Exists_Purview(session, "13"))
             {
