@@ -25,7 +25,7 @@ public partial class Admin_Admin_Article : ClassLibrary1.Class1
     {
         AdminLogin();
         session = Request.Cookies["AdminUser"]["name"];
-        pruview = Request.Cookies["pruviewCookie"]["value"];
+        pruview = BrivaNor.BLL.System.AdminLoginBll.Region(session);
         if (!IsPostBack)
         {
             MyListDDLTree(0, "Article_Class", Add_DDL);
