@@ -126,7 +126,7 @@ namespace BrivaNor
 
             s_check = Request["checkbox"];
 
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"].Values["name"]);
             session = Request.Cookies["AdminUser"].Values["name"];
 
             #region
