@@ -74,7 +74,7 @@ namespace BrivaNor.Admin
             int PageSize = 20;//设置每页的容量
             int PageCount = 0;  //存放分页的页数
             int TotalCount = 0;  //存放记录总数
-            string qyfromid = Request.Cookies["pruviewCookie"]["value"];
+            string qyfromid = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (qyfromid != "-1")
             {
                 if (IsIdList(qyfromid))

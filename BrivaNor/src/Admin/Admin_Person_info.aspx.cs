@@ -45,7 +45,7 @@ namespace BrivaNor.Admin
             sex.Add(new ClassLibrary1.strClass.dhClass("b", "男"));
             sex.Add(new ClassLibrary1.strClass.dhClass("g", "女"));
             s_check = Request["checkbox"];
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             session = Request.Cookies["AdminUser"].Values["name"];
             if (CA.Exists_Purview(session, "09"))
             { NoPurview(); return; }

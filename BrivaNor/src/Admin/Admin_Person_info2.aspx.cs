@@ -21,7 +21,7 @@ namespace BrivaNor.Admin
             AdminLogin();
 
             //权限范围
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
        
         
             if (Pruview != "-1")

@@ -20,7 +20,7 @@ namespace BrivaNor.Admin
             AdminLogin();
             string sqlcase = null;
             //权限控制
-            string Purview_value = Request.Cookies["pruviewCookie"]["value"];
+            string Purview_value = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (Purview_value != "-1") { sqlcase = " and qyfromID in (" + Regex.Replace(Purview_value ?? "", "[^0-9,]", "") + ")"; }//必须把字段定义为int类型
             //=============================================================================
             string key = null;

@@ -23,7 +23,7 @@ namespace BrivaNor.Admin
         {
             AdminLogin();
             string _sqlAddQyFromID = null;
-            string prv = Request.Cookies["pruviewCookie"]["value"];
+            string prv = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (prv != "-1")
             {
                 _sqlAddQyFromID = " and qyfromID in (" + string.Join(",", Array.ConvertAll<string, string>(prv.Split(','), delegate(string s) { return int.Parse(s.Trim()).ToString(); })) + ")";

@@ -128,7 +128,7 @@ namespace BrivaNor.Admin.Company
             }
 
             //职能分站控制
-            string cookies = Request.Cookies["pruviewCookie"]["value"];
+            string cookies = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (cookies != "-1")
             {
                 c_sql = " and qyfromid in (" + SafeIdList(cookies) + ")";

@@ -75,7 +75,7 @@ namespace BrivaNor.Admin.Company
 
             s_check = Request["checkbox"];
             pname = q("pname");
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             session = Request.Cookies["AdminUser"].Values["name"];
             if (CA.Exists_Purview(session, "13")) { NoPurview(); return; }
 

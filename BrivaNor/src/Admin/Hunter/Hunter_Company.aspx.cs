@@ -114,7 +114,7 @@ namespace BrivaNor.Admin.Hunter
                 c_sql = c_sql + " and Companyname like '%" + SqlEscape(Request["searchText"]) + "%'";
             }
 
-            _CA = Request.Cookies["pruviewCookie"]["value"];
+            _CA = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (CA.Exists_Purview(session, "13"))
             {
                 NoPurview();

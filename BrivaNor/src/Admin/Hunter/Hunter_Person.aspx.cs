@@ -124,7 +124,7 @@ namespace BrivaNor.Admin.Hunter
                 {
                     addwhere += " and userName like '%" + SqlQuote(Request["searchText"]) + "%'";
                 }
-                addwhere1 = Request.Cookies["pruviewCookie"]["value"];
+                addwhere1 = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
                 if (Admin.Exists_Purview(C_Username, "13")) { NoPurview(); return; }
 
                 {

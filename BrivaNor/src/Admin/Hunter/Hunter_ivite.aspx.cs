@@ -80,7 +80,7 @@ namespace BrivaNor.Admin.Hunter
                 c_sql = c_sql + " and jobtitle like '%" + SqlEscape(Request["searchText"]) + "%'";
             }
 
-            session_Pruview = Request.Cookies["pruviewCookie"]["value"];
+            session_Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (CA.Exists_Purview(session, "13"))
             {
                 NoPurview();

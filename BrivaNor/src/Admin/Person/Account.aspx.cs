@@ -42,7 +42,7 @@ namespace BrivaNor.Admin.Person
             AdminLogin();
             //取出session
             session = Request.Cookies["AdminUser"].Values["name"];
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
 
             if (CA.Exists_Purview(session, "09") == true)//查看菜单权限
             {

@@ -72,7 +72,7 @@ namespace BrivaNor.Admin.Person
             this.pic.Add(new strClass.dhClass("1", "已上传照片"));
 
             s_check = Request["checkbox"];
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             //取出session
             session = Request.Cookies["AdminUser"].Values["name"];
 

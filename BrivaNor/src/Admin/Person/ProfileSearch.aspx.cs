@@ -18,7 +18,7 @@ namespace BrivaNor.Admin.Person
         {
             AdminLogin();
 
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (Pruview!="-1")
             {
                 c_sql = " left join Person_Login t2 on(t1.pname=t2.username)";

@@ -29,7 +29,7 @@ namespace BrivaNor.Admin.Person
             sex.Add(new ClassLibrary1.strClass.dhClass("g", "女"));
 
             s_check = Request["checkbox"];
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
 
             session = Request.Cookies["AdminUser"].Values["name"];
             if (CA.Exists_Purview(session, "09"))

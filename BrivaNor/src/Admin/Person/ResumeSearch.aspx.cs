@@ -18,7 +18,7 @@ namespace BrivaNor.Admin.Person
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminLogin();
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (Pruview != "-1")
             {
                 c_sql = " and r.WorkCityID in (" + CityIdList(Pruview) + ")";

@@ -19,7 +19,7 @@ namespace BrivaNor.Admin.Person
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminLogin();
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             
             if (Pruview != "-1")
             { 

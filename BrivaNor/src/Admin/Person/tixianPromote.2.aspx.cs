@@ -39,7 +39,7 @@ namespace BrivaNor.Admin.Person
         {
             AdminLogin();
             session = Request.Cookies["AdminUser"].Values["name"];
-            Pruview = Request.Cookies["pruviewCookie"]["value"];       //判断是否有权限
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);       //判断是否有权限
             if (CA.Exists_Purview(session, "personPromote"))
             {
                 NoPurview();

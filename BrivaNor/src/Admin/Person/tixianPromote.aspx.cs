@@ -20,7 +20,7 @@ namespace BrivaNor.Admin.Person
         {
             AdminLogin();
             session = Request.Cookies["AdminUser"].Values["name"];
-            Pruview = Request.Cookies["pruviewCookie"]["value"];
+            Pruview = BrivaNor.BLL.System.AdminLoginBll.Region(Request.Cookies["AdminUser"]["name"]);
             if (CA.Exists_Purview(session, "personPromote"))
             {
                 NoPurview();
