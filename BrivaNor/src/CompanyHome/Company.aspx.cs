@@ -169,7 +169,7 @@ namespace BrivaNor.CompanyHome
                 }
             }
 
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 ViewLxfs = true;
             }
