@@ -156,7 +156,7 @@ namespace BrivaNor.CompanyHome
                 }
             }
 
-            if (Request.Cookies["AdminUser"] != null) {//判断是否是管理员若是则显示
+            if (BrivaNor.BLL.Admin.Account.IsAdmin()) {//判断是否是管理员若是则显示
                 show = true;
             }
 
