@@ -185,7 +185,7 @@ namespace BrivaNor.CompanyHome
             }
 
 
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 www = true;
             }
