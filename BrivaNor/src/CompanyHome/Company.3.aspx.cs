@@ -173,7 +173,7 @@ namespace BrivaNor.CompanyHome
             }
 
             //管理员允许查看联系方式
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 checkmcount = true;
             }
