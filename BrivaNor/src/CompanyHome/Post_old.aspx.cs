@@ -184,7 +184,7 @@ namespace BrivaNor.CompanyHome
                 }
 
                 //管理员
-                if (Request.Cookies["AdminUser"] != null)
+                if (BrivaNor.BLL.Admin.Account.IsAdmin())
                 {
                     showlxfs = true;
                 }
