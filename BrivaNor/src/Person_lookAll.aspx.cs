@@ -191,7 +191,7 @@ namespace BrivaNor
 
             }
             //管理员查看
-            if (Request.Cookies["AdminUser"] == null)
+            if (!BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 lxfsRP.Visible = false;
                 boollxfs.Text = "您还没有登录本站或您不是本站会员，所以暂时无法查阅人才的联系方式！如果您想了解人才的详细信息，请先登录！如果您还不是本站会员请先免费注册！";
