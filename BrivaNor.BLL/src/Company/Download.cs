@@ -24,7 +24,7 @@ namespace BrivaNor.BLL.Company
         public static bool CanViewFullResume(int Resume_ID, ref string message)
         {
             HttpContext context = HttpContext.Current;
-            if (context.Request.Cookies["AdminUser"] != null)//管理员可查看所有
+            if (Admin.Account.IsAdmin())//管理员可查看所有
             {
                 return true;
             }
