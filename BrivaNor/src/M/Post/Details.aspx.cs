@@ -126,7 +126,7 @@ namespace BrivaNor.M.Post
                     }
                 }
             }
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 ShowTel = true;//后台管理员
             }
