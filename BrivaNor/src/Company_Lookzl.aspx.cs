@@ -86,7 +86,7 @@ namespace BrivaNor {
             _content = MyFormatnoHtml(dt.Rows[0]["qyjj"].ToString());
             _pic = string.IsNullOrEmpty(dt.Rows[0]["qyimg"].ToString()) ? "nologo.gif" : dt.Rows[0]["qyimg"].ToString();
             //管理员未登录 且不显示未通过
-            if (Request.Cookies["AdminUser"] == null && Application["isPastShow"].ToString() == "不显示" && s_isPast == "未通过") {
+            if (!BrivaNor.BLL.Admin.Account.IsAdmin() && Application["isPastShow"].ToString() == "不显示" && s_isPast == "未通过") {
                 JsWindows("该企业未通过审核，暂不可查看，请等待管理员进行审核。", "../Default.aspx");
                 return;
             }
@@ -121,7 +121,7 @@ namespace BrivaNor {
                     s_zw = HttpUtility.HtmlEncode(AllDt.Rows[0]["zpzw"].ToString()) + " - ";
                     zwid = AllDt.Rows[0]["id"].ToString();
                 }
-                if (Request.Cookies["AdminUser"] != null) {
+                if (BrivaNor.BLL.Admin.Account.IsAdmin()) {
                     AllInfo.Visible = true;
                 } else if (dt.Rows[0]["isPast"].ToString() == "未通过") {
                     JsWindows("该企业未通过验证，暂不能查看招聘信息");
@@ -162,7 +162,7 @@ namespace BrivaNor {
                 read.Close();
             }
 
-            if (Request.Cookies["AdminUser"] != null) {
+            if (BrivaNor.BLL.Admin.Account.IsAdmin()) {
                 showzl = true;
             }
 
