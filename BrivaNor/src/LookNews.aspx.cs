@@ -57,12 +57,12 @@ namespace BrivaNor
             }
 
             //---------删除文章
-            if (q("Action") == "Del" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "Del" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 MysqlExecute("delete from [Article_Content] where id=" + id);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "orders" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "orders" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 string id1 = q("id");
                 DataRow Mrow = MyDataSet("select [orders] from [article_content] where id=" + id1, "ordersTable").Tables[0].Rows[0];
@@ -78,7 +78,7 @@ namespace BrivaNor
                 MysqlExecute(sql0);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "marquee" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "marquee" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 string id2 = q("id");
                 DataRow mrow = MyDataSet("select [marquee] from [article_content] where id =" + id2, "marqueeTable").Tables[0].Rows[0];
@@ -133,7 +133,7 @@ namespace BrivaNor
         protected void news_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
             //检查是否登录，如果已经登录，则输出管理项
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
 
                 HtmlGenericControl Admin_Manage = (HtmlGenericControl)e.Item.FindControl("Admin_Manage");

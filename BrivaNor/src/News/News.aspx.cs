@@ -43,12 +43,12 @@ namespace BrivaNor.News
                 }
                 reader.Close();
             }
-            if (q("Action") == "Del" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "Del" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 MysqlExecute("delete from [Article_Content] where id=" + id);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "orders" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "orders" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 string sSql;
                 string id1 = q("id");
@@ -66,7 +66,7 @@ namespace BrivaNor.News
                 MysqlExecute(sSql);
                 Server.Transfer("default.aspx");
             }
-            if (q("Action") == "marquee" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "marquee" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 string id1 = q("id");
 
@@ -121,7 +121,7 @@ namespace BrivaNor.News
         }
         protected void news_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 HtmlGenericControl div = (HtmlGenericControl)e.Item.FindControl("Admin_Manage");
                 div.Visible = true;

@@ -56,14 +56,14 @@ namespace BrivaNor.News
             }
 
 
-            if (q("Action") == "Del" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "Del" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 MysqlExecute("delete from [Article_Content] where id=" + art_ID.ToString());
                 Server.Transfer("default.aspx");
             }
 
             //置顶操作
-            if (q("Action") == "orders" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "orders" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 string str="";
                 String myid = art_ID.ToString();
@@ -82,7 +82,7 @@ namespace BrivaNor.News
             }
 
             //滚动操作
-            if (q("Action") == "marquee" && Request.Cookies["AdminUser"] != null)
+            if (q("Action") == "marquee" && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 String myid = art_ID.ToString();
                 DataSet marquee = MyDataSet("select [marquee] from [article_content] where id =" + myid, "marqueeTable");
@@ -140,7 +140,7 @@ namespace BrivaNor.News
         }
         protected void news_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 HtmlGenericControl h1 = (HtmlGenericControl)e.Item.FindControl("Admin_Manage");
                 h1.Visible = true;
