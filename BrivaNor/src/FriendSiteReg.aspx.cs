@@ -54,7 +54,7 @@ namespace BrivaNor
             Literal2.Text = "<a href=" + Application["PageUrl"] + " target='_blank'>" + Application["PageUrl"] + "</a>";    //网站地址
 
             //检查是否已经登陆
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 Panel1.Visible = true;
             }
@@ -99,7 +99,7 @@ namespace BrivaNor
         protected void Button1_Click(object sender, EventArgs e)
         {
 
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 session = Request.Cookies["AdminUser"].Values["name"];
                 if (CA.Exists_Purview(session, "26"))
@@ -137,7 +137,7 @@ namespace BrivaNor
                 }
                 else
                 {
-                    if (Request.Cookies["AdminUser"] == null)
+                    if (!BrivaNor.BLL.Admin.Account.IsAdmin())
                     {
                         NoPurview();
                         return;

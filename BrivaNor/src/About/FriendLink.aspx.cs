@@ -21,7 +21,7 @@ using HHLimit;
             {
                 this.Literal1.Text = this.Application["PageTitle"].ToString();
                 this.Literal2.Text = "<a href=" + Application["PageUrl"] + " target='_blank'>" + Application["PageUrl"] + "</a>";
-                if (Request.Cookies["AdminUser"] != null)
+                if (BrivaNor.BLL.Admin.Account.IsAdmin())
                 {
                     this.Panel1.Visible = true;
                 }
@@ -64,7 +64,7 @@ using HHLimit;
             }
             protected void Button1_Click(object sender, EventArgs e)
             {
-                if (Request.Cookies["AdminUser"] != null)
+                if (BrivaNor.BLL.Admin.Account.IsAdmin())
                 {
                     session = Request.Cookies["AdminUser"].Values["name"];
                     if (CA.Exists_Purview(session, "26"))

@@ -21,7 +21,7 @@ namespace BrivaNor.About
             Literal1.Text = Application["PageTitle"].ToString();
             Literal2.Text = "<a href=" + Application["PageUrl"] + " target='_blank'>" + Application["PageUrl"] + "</a>";
 
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 Panel1.Visible = true;
             }
@@ -66,7 +66,7 @@ namespace BrivaNor.About
         protected void Button1_Click(object sender, EventArgs e)
         {
             //权限判断
-            if (Request.Cookies["AdminUser"] != null)
+            if (BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 session = Request.Cookies["AdminUser"].Values["name"];
                 if (CA.Exists_Purview(session, "26"))
@@ -103,7 +103,7 @@ namespace BrivaNor.About
                 else
                 {
 
-                    if (Request.Cookies["AdminUser"] == null)
+                    if (!BrivaNor.BLL.Admin.Account.IsAdmin())
                     {
                         NoPurview(); return;
                     }
