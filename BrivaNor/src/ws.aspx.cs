@@ -22,7 +22,7 @@ namespace BrivaNor
             Class1 C1 = new Class1();
             Code.Admin CA = new Code.Admin();
             HttpCookie adminCookie = Request.Cookies["AdminUser"];
-            if (adminCookie == null)
+            if (!BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 NoPurview();
                 return;

@@ -16,6 +16,11 @@ namespace BrivaNor
         protected void Page_Load(object sender, EventArgs e)
         {
             BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();
+            if (!BrivaNor.BLL.Admin.Account.IsAdmin())
+            {
+                NoPurview();
+                return;
+            }
             var username = Request.Cookies["AdminUser"]["name"];
             if (CA.Exists_Purview(username, "05"))
             {
