@@ -45,6 +45,9 @@ public class HunterTests
         Assert.Contains(mobile, b.Get("/lietou_Person/index.aspx").Doc.GetElementById("hunterName").TextContent);
         Submit(b, "/lietou_Person/login.aspx", "sendYZM", F("user_mobile", mobile));
         Assert.Contains("手机短信验证不对", Json(Submit(b, "/lietou_Person/login.aspx", "zhuce", F("user_mobile", mobile, "verifyCode", "1", "user_pwd", "pw1"))));
+        // the code stays on the server and registers only the number it was sent to
+        Assert.Null(b.Cookies.GetCookies(new Uri(site.Url))["yzm"]);
+        Assert.Contains("手机短信验证不对", Json(Submit(b, "/lietou_Person/login.aspx", "zhuce", F("user_mobile", "138" + Random.Shared.Next(10000000, 99999999), "verifyCode", SmsCode(mobile), "user_pwd", "pw1"))));
         Assert.Contains("账号已经存在", Json(Submit(b, "/lietou_Person/login.aspx", "zhuce", F("user_mobile", mobile, "verifyCode", SmsCode(mobile), "user_pwd", "pw1"))));
         Assert.Contains("手机短信验证没收到", Json(Submit(new Browser(site), "/lietou_Person/login.aspx", "zhuce", F("user_mobile", "13800000000", "verifyCode", "1", "user_pwd", "x"))));
         b.Get("/lietou_Person/login.aspx?action=out");
@@ -106,6 +109,7 @@ public class HunterTests
         string tel = "136" + Random.Shared.Next(10000000, 99999999);
         Submit(b, "/lietou_Person/editpwd.aspx", "sendyzm", F("newtel", tel));
         Assert.Contains("手机验证码不对", Json(Submit(b, "/lietou_Person/editpwd.aspx", "editphone", F("pwd", "n1", "newtel", tel, "verifyCode", "1"))));
+        Assert.Contains("手机验证码不对", Json(Submit(b, "/lietou_Person/editpwd.aspx", "editphone", F("pwd", "n1", "newtel", "135" + Random.Shared.Next(10000000, 99999999), "verifyCode", SmsCode(tel)))));
         Assert.Contains("修改失败", Json(Submit(b, "/lietou_Person/editpwd.aspx", "editphone", F("pwd", "bad", "newtel", tel, "verifyCode", SmsCode(tel)))));
         Assert.Contains("修改完成", Json(Submit(b, "/lietou_Person/editpwd.aspx", "editphone", F("pwd", "n1", "newtel", tel, "verifyCode", SmsCode(tel)))));
         Assert.Contains("value=\"" + tel + "\"", b.Get("/lietou_Person/editpwd.aspx").Html);

@@ -52,6 +52,8 @@ namespace BrivaNor.lietou_Person
             {
                 string phone = Request["newtel"];
                 string code = Code.SMS.sendSMS(phone, 63219, "");
+                Session["yzm"] = phone + "|" + Response.Cookies["yzm"].Value;//验证码连同手机号留在服务端核对，不交给客户端
+                Response.Cookies.Remove("yzm");
                 Response.Write(code);
                 Response.End();
 
@@ -63,7 +65,7 @@ namespace BrivaNor.lietou_Person
                 string pwd = c1.md5(Request["pwd"]);
                 string vCode = Request["verifyCode"];
 
-                if (vCode != Request.Cookies["yzm"].Value)
+                if (Request["newtel"] + "|" + vCode != Session["yzm"] as string)
                 {
                     c1.JsonWrite(-1, "手机验证码不对");
                 }

@@ -27,6 +27,8 @@ namespace BrivaNor.lietou_Person
                 {
                     string tel = Request["user_mobile"];
                     string sendRe = Code.SMS.sendSMS(tel, 63219, "&#time#=10");
+                    Session["yzm"] = tel + "|" + Response.Cookies["yzm"].Value;//验证码连同手机号留在服务端核对，不交给客户端
+                    Response.Cookies.Remove("yzm");
                     LitJson.JsonData jd = LitJson.JsonMapper.ToObject(sendRe);
                     int error = int.Parse(jd["error_code"].ToString());
                     if (error != 0)
@@ -52,10 +54,10 @@ namespace BrivaNor.lietou_Person
                 model.pwd = c1.md5(Request["user_pwd"]);
                 
                 //短信验证码
-                if (Request.Cookies["yzm"] != null)
+                if (Session["yzm"] != null)
                 {
-                    string yzmCookie = Request.Cookies["yzm"].Value;
-                    if (yzm != yzmCookie)
+                    string yzmCookie = Session["yzm"].ToString();
+                    if (model.phone + "|" + yzm != yzmCookie)
                     {
                         c1.JsonWrite(-1, "手机短信验证不对yzm is : " + yzm);
                         return;
