@@ -52,14 +52,14 @@ namespace BrivaNor.lietou_Company
 
             if (q("action") == "sendMail")
             {
-                string md5url = md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour);
+                string md5url = md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour + "|" + F("n"));
                 BrivaNor.BLL.Email.EmailConfig ec = new BrivaNor.BLL.Email.EmailConfig();
                 ec.LoadXML();
                 ec.Title = "【猎头公司密码找回服务】";
                 string body = string.Format(@"
                     本邮件1小时内有效，是由{0}发出的【猎头公司密码找回服务】<br />
                     请点击 {1} 地址进入猎头公司的修改密码页面。
-                ", Application["PageTitleF"], Application["PageUrl"] + "/lietou_Company/findpwd2.aspx?n=" + F("n") + "&Code=" + md5url ?? "");
+                ", Application["PageTitleF"], Application["PageUrl"] + "/lietou_Company/findpwd2.aspx?n=" + HttpUtility.UrlEncode(F("n")) + "&Code=" + md5url ?? "");
                 ec.Body = body;
 
                 DataTable dt = bll.GetList("login='" + (F("n") ?? "").Replace("'", "''") + "'").Tables[0];

@@ -21,13 +21,13 @@ namespace BrivaNor.lietou_Company
         protected BrivaNor.ascx.LPFooter LPFooter;
         protected void Page_Load(object sender, EventArgs e)
         {
-            md5url = md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour);
+            md5url = md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour + "|" + q("n"));
             string Codestr = q("Code");
 
             //提交修改密码
             if (q("action") == "gostep2")
             {
-                if (md5url != Codestr)
+                if (md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour + "|" + q("loginname")) != Codestr)
                 {
                     JsonWrite(-1, "非法进入页面请求或页面已过期");
                     return;
