@@ -22,7 +22,7 @@ namespace BrivaNor.lietou_Person
         protected void Page_Load(object sender, EventArgs e)
         {
             string Hunter_Person_ID;
-            if (Request.UrlReferrer != null && Request.UrlReferrer.ToString().Contains("/admin/hunter/") && Request.Cookies["AdminUser"] != null)
+            if (Request.UrlReferrer != null && Request.UrlReferrer.ToString().Contains("/admin/hunter/") && BrivaNor.BLL.Admin.Account.IsAdmin())
             {
                 Hunter_Person_ID = Request.QueryString["c"];
 
