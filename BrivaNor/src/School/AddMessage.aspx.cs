@@ -51,13 +51,13 @@ namespace BrivaNor.School
             id = q("id");
             if (q("Action") == "Edit")
             {
-                sql = "update School_Message set sl_title='" + key + "',sl_Content='" + context + "',sl_time=getdate() where id='" + (id ?? "").Replace("'", "''") + "'";
+                sql = "update School_Message set sl_title='" + key + "',sl_Content='" + context + "',sl_time=getdate() where id='" + (id ?? "").Replace("'", "''") + "' and slname=@slname";
             }
             else
             {
                 sql = "insert into School_Message values ('" + (slname ?? "").Replace("'", "''") + "','" + key + "','" + context + "',getdate(),'')";
             }
-            MysqlExecute(sql);
+            DbHelper.ExecuteNonQuery(System.Data.CommandType.Text, sql, new System.Data.SqlClient.SqlParameter("@slname", slname ?? ""));
             JsWindows("操作完成", "Manage_Message.aspx");
         }
     }

@@ -57,8 +57,11 @@ namespace BrivaNor.School.Account
             {
 
                 int id = Convert.ToInt32(Request.QueryString["id"]);
-                BrivaNor.BLL.School.Message.Update(id, t_title_value, t_content_value);
-                Js.RichJsWindows(this, "校园活动信息已经修改");
+                if (BrivaNor.BLL.School.Message.Get(id, BrivaNor.BLL.School.Account.GetCurrentUserUsername()) != null)
+                {
+                    BrivaNor.BLL.School.Message.Update(id, t_title_value, t_content_value);
+                    Js.RichJsWindows(this, "校园活动信息已经修改");
+                }
             }
             else
             {
