@@ -114,6 +114,7 @@ public class PersonTests
         var b = new Browser(site);
         Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", "abc123")));
         string code = SmsCode(mobile);
+        Assert.Null(b.Cookies.GetCookies(new Uri(site.Url))["yzm"]); // the code stays on the server
         Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", "x" + SmsCode(mobile))));
         Register(mobile);
         // Taken meanwhile in another browser: this one's code still checks, but the account is not made twice.

@@ -6,7 +6,7 @@ using LitJson;
 namespace BrivaNor.Code
 {
     /// <summary>
-    /// 手机短信验证码：验证码写入Cookie（yzm，页面据此核对），短信按模板记入 ~/App_Data/sms.txt
+    /// 手机短信验证码：验证码写入本次应答的Cookie（yzm，发送页面据此取用），短信按模板记入 ~/App_Data/sms.txt
     /// </summary>
     public class SMS
     {

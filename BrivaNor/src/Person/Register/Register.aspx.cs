@@ -92,6 +92,8 @@ namespace BrivaNor.Person.Register
                         HttpCookie cookie = new HttpCookie("newPerson");
                         cookie["mobile"] = username;
                         Session["newPersonPwd"] = pwd;
+                        Session["yzm"] = Response.Cookies["yzm"].Value;//验证码留在服务端核对，不交给客户端
+                        Response.Cookies.Remove("yzm");
                         cookie.Expires = DateTime.Now.AddHours(1);
                         Response.Cookies.Add(cookie);
 
@@ -108,7 +110,7 @@ namespace BrivaNor.Person.Register
                 //验证验证码
                 if (c1.q("action") == "yzm")
                 {
-                    if (Request.Cookies["yzm"] == null)
+                    if (Session["yzm"] == null)
                     {
                         c1.JsonWrite(-1, "手机验证码不对或者已经过期");
                         return;
@@ -116,7 +118,7 @@ namespace BrivaNor.Person.Register
 
                     string yzmVal = c1.F("yzmval");
 
-                    if (yzmVal == Request.Cookies["yzm"].Value)
+                    if (yzmVal == Session["yzm"] as string)
                     {
                         c1.JsonWrite(0, "success");
                     }
