@@ -560,8 +560,10 @@ public class PersonTests
     {
         string mobile = Mobile(), uin = Random.Shared.Next(10000, 99999999).ToString();
         var b = Register(mobile);
-        // Each QQ page names its callback on the site's host with its port.
-        Assert.Contains("redirect_uri=" + site.Url + "/Person/updateQQ1.aspx", Location(b, site.Url + "/Person/updateQQ.aspx"));
+        // Each QQ page names its callback on the site's host with its port. The bind link carries a state that its callback
+        // checks: a callback that another browser's bind started binds nothing here.
+        Assert.Contains("redirect_uri=" + site.Url + "/Person/updateQQ1.aspx&state=", Location(b, site.Url + "/Person/updateQQ.aspx"));
+        Assert.Null(b.Get(QQRoundTrip(new Browser(site), "Person/updateQQ.aspx", uin)).Alert);
         var page = b.Get(QQRoundTrip(b, "Person/updateQQ.aspx", uin));
         Assert.Equal("重新绑定QQ成功", page.Alert);
         Assert.Contains("window.location='" + site.Url + "/Person/Default.aspx?token=", page.Html);

@@ -1,6 +1,6 @@
 // Stand-in for QQ's sign-in service (OAuth 2.0 as the site's QQ pages call it), on 127.0.0.1:
-//   GET /oauth2.0/authorize?response_type=code&client_id=..&redirect_uri=..  -> a form asking the QQ number (uin);
-//       with &uin=.. it sends the browser to redirect_uri?code=<code>
+//   GET /oauth2.0/authorize?response_type=code&client_id=..&redirect_uri=..[&state=..]  -> a form asking the QQ number (uin);
+//       with &uin=.. it sends the browser to redirect_uri?code=<code>, and &state=.. as it was given
 //   GET /oauth2.0/token?grant_type=authorization_code&client_id=..&client_secret=..&code=..&redirect_uri=..
 //       -> "access_token=<32 hex>&expires_in=7776000&refresh_token=<32 hex>", or "callback( {"error":100019,...} );"
 //   GET /oauth2.0/me?access_token=..  -> "callback( {"client_id":"..","openid":"<32 hex>"} );"
@@ -47,13 +47,14 @@ public static class Server
                     body = "<form method=\"get\"><input type=\"hidden\" name=\"response_type\" value=\"" + WebUtility.HtmlEncode(q["response_type"]) + "\" />"
                          + "<input type=\"hidden\" name=\"client_id\" value=\"" + WebUtility.HtmlEncode(q["client_id"]) + "\" />"
                          + "<input type=\"hidden\" name=\"redirect_uri\" value=\"" + WebUtility.HtmlEncode(q["redirect_uri"]) + "\" />"
+                         + (q["state"] == null ? "" : "<input type=\"hidden\" name=\"state\" value=\"" + WebUtility.HtmlEncode(q["state"]) + "\" />")
                          + "QQ: <input name=\"uin\" /><input type=\"submit\" value=\"授权并登录\" /></form>";
                     break;
                 }
                 string code = Hex();
                 codes[code] = (q["uin"], q["client_id"]);
                 string back = q["redirect_uri"] ?? "";
-                context.Response.Redirect(back + (back.Contains('?') ? "&" : "?") + "code=" + code);
+                context.Response.Redirect(back + (back.Contains('?') ? "&" : "?") + "code=" + code + (q["state"] == null ? "" : "&state=" + Uri.EscapeDataString(q["state"])));
                 return;
             case "/oauth2.0/token":
                 if (q["code"] != null && codes.TryRemove(q["code"], out var user) && user.client == q["client_id"])

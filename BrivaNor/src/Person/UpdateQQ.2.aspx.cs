@@ -18,7 +18,8 @@ namespace BrivaNor.Person
             string str_response_type = "code";
             string str_client_id = xmldoc.SelectSingleNode("QQ/ID").InnerText;
             string str_redirect_uri = "http://" + Request.Url.Host + "/Person/updateQQ1.aspx";     //返回地址
-            string url = "https://graph.qq.com/oauth2.0/authorize?response_type=" + str_response_type + "&client_id=" + str_client_id + "&redirect_uri=" + str_redirect_uri + "" ?? "";
+            Session["QQState"] = Guid.NewGuid().ToString("N");//回调时核对，确认是本人发起的绑定
+            string url = "https://graph.qq.com/oauth2.0/authorize?response_type=" + str_response_type + "&client_id=" + str_client_id + "&redirect_uri=" + str_redirect_uri + "&state=" + Session["QQState"] + "" ?? "";
             Response.Redirect(url, true);
         }
     }

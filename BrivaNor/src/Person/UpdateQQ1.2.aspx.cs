@@ -27,6 +27,8 @@ namespace BrivaNor.Person
             string str_client_secret = xmldoc.SelectSingleNode("QQ/key").InnerText;
             string str_redirect_uri = "http://" + Request.Url.Host + "/Person/Default.aspx";     //返回地址
             string str_code = Request.QueryString["code"];
+            string str_state = Session["QQState"] as string;
+            if (str_state == null || str_state != Request.QueryString["state"]) return;//不是本人发起的绑定
             string url = "https://graph.qq.com/oauth2.0/token?grant_type=" + str_grant_type + "&client_id=" + str_client_id + "&client_secret=" + str_client_secret + "&code=" + str_code + "&redirect_uri=" + str_redirect_uri+"" ?? "";
 
             using (WebClient wc=new WebClient())       //引用System.Net

@@ -29,6 +29,8 @@ namespace BrivaNor.Person
             //登录成功后回调的地址，及自己申请appkey时填的“网站回调域”
             string redirect_uri = "http://" + Request.Url.Authority + "/Person/Default.aspx";
             string code = Request.QueryString["code"];//QQ服务器返还的code
+            string state = Session["QQState"] as string;
+            if (state == null || state != Request.QueryString["state"]) return;//不是本人发起的绑定
             string token_url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/token?grant_type=" + grant_type + "&client_id=" + client_id + "&client_secret=" + client_secret + "&code=" + code + "&redirect_uri=" + redirect_uri;
             //向token_url发送  //https请求，QQ服务器返回token
            

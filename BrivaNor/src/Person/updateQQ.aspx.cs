@@ -20,7 +20,8 @@ namespace BrivaNor.Person
             //你注册时的appID
             string redirect_uri = "http://" + Request.Url.Authority + "/Person/updateQQ1.aspx";
 
-            string url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/authorize?response_type=" + client_id + "&client_id=" + client_secret + "&redirect_uri=" + redirect_uri;
+            Session["QQState"] = Guid.NewGuid().ToString("N");//回调时核对，确认是本人发起的绑定
+            string url = xd.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/authorize?response_type=" + client_id + "&client_id=" + client_secret + "&redirect_uri=" + redirect_uri + "&state=" + Session["QQState"];
 
             Response.Redirect(url, true);
         }
