@@ -111,7 +111,7 @@ namespace BrivaNor
 
 
             //个人用户查看
-            if (Request.Cookies["User"] == null)
+            if (!BrivaNor.BLL.Person.Account.IsLogin())
             {
                 lxfsRP.Visible = false;
                 boollxfs.Text = "您还没有登录本站或您不是本站会员，所以暂时无法查阅人才的联系方式！如果您想了解人才的详细信息，请先登录！如果您还不是本站会员请先免费注册！";
@@ -128,7 +128,7 @@ namespace BrivaNor
 
                 DataRow dr1 = base.MyDataSet(SQL1, "mytable").Tables[0].Rows[0];
                 string uname1 = (string)dr1["pname"];
-                DataRow dr2 = base.MyDataSet("select [username] from [Person_Login] where username='" + SqlText(Server.UrlDecode(Request.Cookies["User"].Values["name"])) + "'", "mytable").Tables[0].Rows[0];
+                DataRow dr2 = base.MyDataSet("select [username] from [Person_Login] where username='" + SqlText(BrivaNor.BLL.Person.Account.GetCurrentUserUsername()) + "'", "mytable").Tables[0].Rows[0];
                 string uname2 = (string)dr2["username"];
                 if (uname1 != uname2)
                 {
