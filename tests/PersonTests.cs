@@ -569,7 +569,8 @@ public class PersonTests
         Assert.Contains("window.location='" + site.Url + "/Person/Default.aspx?token=", page.Html);
 
         var fresh = new Browser(site);
-        Assert.Contains("redirect_uri=" + site.Url + "/InterLogin1.aspx", Location(fresh, site.Url + "/InterLogin.aspx"));
+        Assert.Contains("redirect_uri=" + site.Url + "/InterLogin1.aspx&state=", Location(fresh, site.Url + "/InterLogin.aspx"));
+        Assert.Null(Location(fresh, site.Url + "/" + QQRoundTrip(new Browser(site), "InterLogin.aspx", uin)));
         string landing = Location(fresh, site.Url + "/" + QQRoundTrip(fresh, "InterLogin.aspx", uin));
         Assert.StartsWith(site.Url + "/Person/Default.aspx?token=", landing);
         // The landing page signs in by the QQ token; under Mono the new cookie is not seen by the same request's

@@ -19,7 +19,8 @@ namespace BrivaNor
 
             string strHostUrl = "http://" + Request.Url.Host + "/InterLogin1.aspx";//获取主机地址、域名
 
-            string strTargetUrl = "https://graph.qq.com/oauth2.0/authorize?response_type=" + strResponseType + "&client_id=" + strClientID + "&redirect_uri=" + strHostUrl ?? "";
+            Session["QQState"] = Guid.NewGuid().ToString("N");//回调时核对，确认是本人发起的登录
+            string strTargetUrl = "https://graph.qq.com/oauth2.0/authorize?response_type=" + strResponseType + "&client_id=" + strClientID + "&redirect_uri=" + strHostUrl + "&state=" + Session["QQState"] ?? "";
             Response.Redirect(strTargetUrl, true);
 
         }

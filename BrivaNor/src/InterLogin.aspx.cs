@@ -21,7 +21,8 @@ namespace BrivaNor
             //申请的APP表示
             string redirect_uri = "http://" + Request.Url.Authority + "/InterLogin1.aspx";
             //回调地址
-            string url = doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/authorize?response_type=" + response_type + "&client_id=" + APPID + "&redirect_uri=" + redirect_uri;
+            Session["QQState"] = Guid.NewGuid().ToString("N");//回调时核对，确认是本人发起的登录
+            string url = doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/authorize?response_type=" + response_type + "&client_id=" + APPID + "&redirect_uri=" + redirect_uri + "&state=" + Session["QQState"];
             //获取QQ授权用户的url 
             Response.Redirect(url);
         }

@@ -25,6 +25,8 @@ namespace BrivaNor
             string strClientSecret = xmlDoc.SelectSingleNode("QQ/key").InnerText;
             string strHostUrl = "http://" + Request.Url.Host + "/Person/Default.aspx";
             string strCode = Request.QueryString["code"];
+            string state = Session["QQState"] as string;
+            if (state == null || state != Request.QueryString["state"]) return;//不是本人发起的登录
             string strTargetUrl = "https://graph.qq.com/oauth2.0/token?grant_type=" + strGrantType + "&client_id=" + strClientID + "&client_secret=" + strClientSecret + "&code=" + strCode + "&redirect_uri=" + strHostUrl ?? "";
 
             //1.Get Access Token

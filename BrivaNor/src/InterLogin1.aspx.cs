@@ -38,6 +38,8 @@ namespace BrivaNor
             string redirect_uri =  "http://" + Request.Url.Authority +"/Person/Default.aspx" ;
             //回调地址
             string qcode = Request.QueryString["code"];
+            string state = Session["QQState"] as string;
+            if (state == null || state != Request.QueryString["state"]) return;//不是本人发起的登录
             string myurl = doc.SelectSingleNode("QQ/Url").InnerText + "/oauth2.0/token?grant_type=" + grant_type + "&client_id=" + APPID + "&client_secret=" + key + "&code=" + qcode + "&redirect_uri=" + redirect_uri;
             WebClient myWebClient = new WebClient();
             StreamReader sr = new StreamReader(myWebClient.OpenRead(myurl), System.Text.Encoding.Default);
