@@ -578,6 +578,9 @@ public class AdminTests
         var list = b.Get("Admin/Hunter/Hunter_Company.aspx");
         Assert.Contains("猎头公司甲" + tag, list.Doc.GetElementById("list").TextContent);
         Assert.Contains("猎头公司乙" + tag, list.Doc.GetElementById("list").TextContent);
+        var viewer = LimitedAdmin("13");
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Post(viewer.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Alert);
+        Assert.Equal(0, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
         Assert.Equal("以改变审核状态", System.Text.Json.JsonDocument.Parse(b.Post(list, new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Html).RootElement.GetProperty("msg").GetString());
         Assert.Equal(1, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
         // 修改 asks for the firm's new password and sends it

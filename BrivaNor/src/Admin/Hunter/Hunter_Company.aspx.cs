@@ -48,6 +48,11 @@ namespace BrivaNor.Admin.Hunter
             #region 审核公......
             if (c1.q("action") == "shenhe")
             {
+                if (CA.Exists_Purview(session, "16_0"))
+                {
+                    NoPurview();
+                    return;
+                }
                 string status = c1.F("status");
                 string id = c1.F("id");
 
