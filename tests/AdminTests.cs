@@ -502,6 +502,8 @@ public class AdminTests
         Assert.Equal(title, edit.Doc.QuerySelector("#TextBox1").GetAttribute("value"));
         Assert.Contains("success", b.Get("Admin/showzw.aspx?action=upjson&id=" + fair + "&newjson=%5B%22A1%22%5D&qyname=" + Uri.EscapeDataString("企业A1" + title) + "&zwid=A1").Html);
         Assert.Contains("A1", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
+        Assert.EndsWith("/Admin/Admin_Index.aspx", new Browser(site).Get("Admin/showzw.aspx?action=upjson&id=" + fair + "&newjson=%5B%22Z9%22%5D").Url.AbsolutePath);
+        Assert.DoesNotContain("Z9", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
         Assert.Equal(1, site.Sql("SELECT isPast FROM JobFair_Company WHERE qyName=@p0", "企业A1" + title));
     }
 

@@ -25,6 +25,8 @@ namespace BrivaNor.Admin
             }
             if (Class1.q("action") == "upjson")
             {
+                Class1.AdminLogin();
+                if (new Code.Admin().Exists_Purview(Request.Cookies["AdminUser"]["name"], "zhEdit")) { Class1.NoPurview(); return; }
                 id = Class1.q("id");
                 string newjson = Request["newjson"];
                 string qyname = Request["qyname"];
