@@ -446,6 +446,9 @@ public class AdminTests
         Assert.Equal("该视频已经被设置为推荐模式", b.Get("Admin/VideoManage.aspx?Action=tj&id=" + ids[1]).Alert);
         Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("LookVideo").Get("Admin/VideoManage.aspx?Action=Del&id=" + ids[1]).Alert);
         Assert.Equal(1, site.Sql("SELECT count(*) FROM Video WHERE id=@p0", ids[1]));
+        var viewer = LimitedAdmin("LookVideo");
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Get("Admin/VideoManage.aspx?Action=approve&id=" + ids[1]).Alert);
+        Assert.Equal(false, site.Sql("SELECT Approved FROM Video WHERE id=@p0", ids[1]));
 
         // A seeker's video (P06) keeps its file in VideoUrl and has no VideoName; "删除选中" removes rows and files.
         string file = Path.Combine(site.SiteRoot, "upload", tag + ".mp4");

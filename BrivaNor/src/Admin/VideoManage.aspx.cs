@@ -44,7 +44,7 @@ namespace BrivaNor.Admin
             BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();
 
             if (CA.Exists_Purview(session, "LookVideo")) { NoPurview(); return; }
-            if (action == "tj" || action == "pt" || action == "top")
+            if (action == "tj" || action == "pt" || action == "top" || action == "approve" || action == "cancelapprove")
             {
                 if (CA.Exists_Purview(session, "EditVideo")) { NoPurview(); return; }
             }
