@@ -455,6 +455,7 @@ public class AdminTests
         Directory.CreateDirectory(Path.GetDirectoryName(file));
         File.WriteAllText(file, "mp4");
         int own = Convert.ToInt32(site.Sql("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj, VideoUrl, Approved) VALUES (@p0, N'个人', '1', '', 0, @p1, 0); SELECT @@IDENTITY", person, "/upload/" + tag + ".mp4"));
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Post(viewer.Get("Admin/VideoManage.aspx"), new Dictionary<string, string> { ["checkbox"] = own.ToString() }, "del_Button").Alert);
         var list = b.Get("Admin/VideoManage.aspx");
         Assert.Equal("删除完成。", b.Post(list, new Dictionary<string, string> { ["checkbox"] = own.ToString() }, "del_Button").Alert);
         Assert.False(File.Exists(file));

@@ -252,6 +252,7 @@ namespace BrivaNor.Admin
         #region
         protected void del_Button_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(session, "DelVideo")) { NoPurview(); return; }
             string str = SafeIdList(Request.Form["checkbox"]);
             DataTable dt = MyDataSet("select UserClass, VideoName, VideoUrl from Video where id in (" + str + ")", "delVideo").Tables[0];
             if (dt.Rows.Count > 0)
