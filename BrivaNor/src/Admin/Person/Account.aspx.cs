@@ -56,6 +56,11 @@ namespace BrivaNor.Admin.Person
 
             if (q("action") == "status")
             {
+                if (CA.Exists_Purview(session, "12") == true)//审核权限
+                {
+                    NoPurview();
+                    return;
+                }
                 string id = MyFormatstr(Request["id"]);
                 var status = int.Parse(Request["status"]);
 
@@ -139,6 +144,11 @@ namespace BrivaNor.Admin.Person
             //审核
             if (q("action") == "audit")
             {
+                if (CA.Exists_Purview(session, "12") == true)//审核权限
+                {
+                    NoPurview();
+                    return;
+                }
                 var id = MyFormatstr(Request["id"]);
                 var audit = int.Parse(Request["audit"]);
 
