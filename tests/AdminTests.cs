@@ -288,6 +288,8 @@ public class AdminTests
         string pid = site.Sql("SELECT id FROM Person_Login WHERE username=@p0", c).ToString();
         Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("09").Get("Admin/Person/Account.aspx?action=audit&audit=1&id=" + pid).Alert);
         Assert.Equal(DBNull.Value, site.Sql("SELECT audit FROM Person_Login WHERE id=@p0", int.Parse(pid)));
+        Assert.Equal("0", b.Get("Admin/Person/Account.aspx?action=audit&audit=1&id=" + pid).Html);
+        Assert.Equal(1, site.Sql("SELECT audit FROM Person_Login WHERE id=@p0", int.Parse(pid)));
         Assert.Contains("申请代理该会员", b.Get("Admin/Person/Profile.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
     }

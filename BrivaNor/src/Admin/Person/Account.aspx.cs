@@ -158,10 +158,13 @@ namespace BrivaNor.Admin.Person
                 };
                 model.Update();
 
-                BrivaNor.Code.promote promoteModel = new BrivaNor.Code.promote(Convert.ToInt32(model.promoteUser));
+                if (!string.IsNullOrEmpty(model.promoteUser))//经推广注册的会员才计入推广成功数
+                {
+                    BrivaNor.Code.promote promoteModel = new BrivaNor.Code.promote(Convert.ToInt32(model.promoteUser));
 
-                promoteModel.successCount = promoteModel.successCount + 1;
-                promoteModel.Update();
+                    promoteModel.successCount = promoteModel.successCount + 1;
+                    promoteModel.Update();
+                }
 
                 Response.Write("0");
                 Response.End();
