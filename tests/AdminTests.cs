@@ -311,6 +311,9 @@ public class AdminTests
         Assert.Equal("修改成功", b.Post(edit, new Dictionary<string, string> { ["TextBox1"] = "newpw1", ["TextBox2"] = "newpw1" }, "Button2").Alert);
         Assert.NotEqual("x", site.Sql("SELECT slpwd FROM School_Login WHERE id=@p0", int.Parse(id)));
 
+        int school = Convert.ToInt32(site.Sql("SELECT id FROM School_Basemeans WHERE sllogname=@p0", names[1]));
+        Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("LookSchool").Get("Admin/Admin_School_Basemeans.aspx?Action=VipIsPast1&id=" + school).Alert);
+        Assert.NotEqual("通过审核", site.Sql("SELECT vipIsPast FROM School_Basemeans WHERE id=@p0", school));
         Assert.Contains("代理成功", b.Get("Admin/Admin_School_Basemeans.aspx?Action=dl&slname=" + names[1]).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
     }

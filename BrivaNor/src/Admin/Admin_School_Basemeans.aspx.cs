@@ -26,6 +26,7 @@ namespace BrivaNor.Admin
                 MysqlExecute("delete from [School_Basemeans] where id='" + idd + "'");
                 JsWindows("删除成功", Session["url"].ToString());
             }
+            if ((q("Action") == "APic1" || q("Action") == "APic0" || q("Action") == "VipIsPast1" || q("Action") == "VipIsPast0") && CA.Exists_Purview(session, "EditSchool") == true) { NoPurview(); return; }
             if (q("Action") == "APic1")
             {
                 MysqlExecute("update School_Basemeans set imgIsPast='通过图片招聘' where id='" + ToId(q("id")) + "'");

@@ -33,6 +33,11 @@ namespace BrivaNor.Admin
             }
             else
             {
+                if ((q("Action") == "APic1" || q("Action") == "APic0" || q("Action") == "VipIsPast1" || q("Action") == "VipIsPast0") && CA.Exists_Purview(session, "EditSchool"))
+                {
+                    NoPurview();
+                    return;
+                }
                 if (q("Action") == "Del")
                 {
                     if (CA.Exists_Purview(session, "DelSchool"))
