@@ -595,6 +595,8 @@ public class AdminTests
         var viewer = LimitedAdmin("13");
         Assert.Equal("对不起，您没有此项操作的权限！", viewer.Post(viewer.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Alert);
         Assert.Equal(0, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Post(viewer.Get("Admin/Hunter/Hunter_Person.aspx"), new Dictionary<string, string> { ["action"] = "addmoney", ["type"] = "ltcompany", ["hid"] = ids[0].ToString(), ["moneytxt"] = "5", ["money"] = "jb" }).Alert);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM qygoldmanage WHERE qyname=@p0 AND hunterType=1", ids[0].ToString()));
         Assert.Equal("以改变审核状态", System.Text.Json.JsonDocument.Parse(b.Post(list, new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Html).RootElement.GetProperty("msg").GetString());
         Assert.Equal(1, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
         // 修改 asks for the firm's new password and sends it

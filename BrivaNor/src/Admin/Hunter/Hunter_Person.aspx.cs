@@ -59,6 +59,7 @@ namespace BrivaNor.Admin.Hunter
                 }
                 if (q("action") == "addmoney")
                 {
+                    if (Admin.Exists_Purview(C_Username, "14")) { NoPurview(); return; }
                     string zy = q("money");
                     int money = Int32.Parse(q("moneytxt"));
                     int hid = Int32.Parse(q("hid"));
