@@ -285,6 +285,11 @@ public class AdminTests
         Assert.Equal("/Person/Default.aspx", home.Url.AbsolutePath, ignoreCase: true);
 
         Assert.Contains(c, b.Get("Admin/Person/Account.aspx").Doc.GetElementById("accounts").TextContent);
+        string pid = site.Sql("SELECT id FROM Person_Login WHERE username=@p0", c).ToString();
+        Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("09").Get("Admin/Person/Account.aspx?action=audit&audit=1&id=" + pid).Alert);
+        Assert.Equal(DBNull.Value, site.Sql("SELECT audit FROM Person_Login WHERE id=@p0", int.Parse(pid)));
+        Assert.Equal("0", b.Get("Admin/Person/Account.aspx?action=audit&audit=1&id=" + pid).Html);
+        Assert.Equal(1, site.Sql("SELECT audit FROM Person_Login WHERE id=@p0", int.Parse(pid)));
         Assert.Contains("申请代理该会员", b.Get("Admin/Person/Profile.aspx?Action=dl&pn=" + c).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["PersonUser"]);
     }
@@ -306,6 +311,9 @@ public class AdminTests
         Assert.Equal("修改成功", b.Post(edit, new Dictionary<string, string> { ["TextBox1"] = "newpw1", ["TextBox2"] = "newpw1" }, "Button2").Alert);
         Assert.NotEqual("x", site.Sql("SELECT slpwd FROM School_Login WHERE id=@p0", int.Parse(id)));
 
+        int school = Convert.ToInt32(site.Sql("SELECT id FROM School_Basemeans WHERE sllogname=@p0", names[1]));
+        Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("LookSchool").Get("Admin/Admin_School_Basemeans.aspx?Action=VipIsPast1&id=" + school).Alert);
+        Assert.NotEqual("通过审核", site.Sql("SELECT vipIsPast FROM School_Basemeans WHERE id=@p0", school));
         Assert.Contains("代理成功", b.Get("Admin/Admin_School_Basemeans.aspx?Action=dl&slname=" + names[1]).Alert);
         Assert.NotNull(b.Cookies.GetCookies(new Uri(site.Url))["SchoolUser"]);
     }
@@ -446,12 +454,16 @@ public class AdminTests
         Assert.Equal("该视频已经被设置为推荐模式", b.Get("Admin/VideoManage.aspx?Action=tj&id=" + ids[1]).Alert);
         Assert.Equal("对不起，您没有此项操作的权限！", LimitedAdmin("LookVideo").Get("Admin/VideoManage.aspx?Action=Del&id=" + ids[1]).Alert);
         Assert.Equal(1, site.Sql("SELECT count(*) FROM Video WHERE id=@p0", ids[1]));
+        var viewer = LimitedAdmin("LookVideo");
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Get("Admin/VideoManage.aspx?Action=approve&id=" + ids[1]).Alert);
+        Assert.Equal(false, site.Sql("SELECT Approved FROM Video WHERE id=@p0", ids[1]));
 
         // A seeker's video (P06) keeps its file in VideoUrl and has no VideoName; "删除选中" removes rows and files.
         string file = Path.Combine(site.SiteRoot, "upload", tag + ".mp4");
         Directory.CreateDirectory(Path.GetDirectoryName(file));
         File.WriteAllText(file, "mp4");
         int own = Convert.ToInt32(site.Sql("INSERT INTO Video (UserName, UserClass, VideoClass, VideoName, Videotj, VideoUrl, Approved) VALUES (@p0, N'个人', '1', '', 0, @p1, 0); SELECT @@IDENTITY", person, "/upload/" + tag + ".mp4"));
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Post(viewer.Get("Admin/VideoManage.aspx"), new Dictionary<string, string> { ["checkbox"] = own.ToString() }, "del_Button").Alert);
         var list = b.Get("Admin/VideoManage.aspx");
         Assert.Equal("删除完成。", b.Post(list, new Dictionary<string, string> { ["checkbox"] = own.ToString() }, "del_Button").Alert);
         Assert.False(File.Exists(file));
@@ -502,6 +514,8 @@ public class AdminTests
         Assert.Equal(title, edit.Doc.QuerySelector("#TextBox1").GetAttribute("value"));
         Assert.Contains("success", b.Get("Admin/showzw.aspx?action=upjson&id=" + fair + "&newjson=%5B%22A1%22%5D&qyname=" + Uri.EscapeDataString("企业A1" + title) + "&zwid=A1").Html);
         Assert.Contains("A1", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
+        Assert.EndsWith("/Admin/Admin_Index.aspx", new Browser(site).Get("Admin/showzw.aspx?action=upjson&id=" + fair + "&newjson=%5B%22Z9%22%5D").Url.AbsolutePath);
+        Assert.DoesNotContain("Z9", b.Get("Admin/showzw.aspx?action=readJson&id=" + fair).Html);
         Assert.Equal(1, site.Sql("SELECT isPast FROM JobFair_Company WHERE qyName=@p0", "企业A1" + title));
     }
 
@@ -578,6 +592,11 @@ public class AdminTests
         var list = b.Get("Admin/Hunter/Hunter_Company.aspx");
         Assert.Contains("猎头公司甲" + tag, list.Doc.GetElementById("list").TextContent);
         Assert.Contains("猎头公司乙" + tag, list.Doc.GetElementById("list").TextContent);
+        var viewer = LimitedAdmin("13");
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Post(viewer.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Alert);
+        Assert.Equal(0, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
+        Assert.Equal("对不起，您没有此项操作的权限！", viewer.Post(viewer.Get("Admin/Hunter/Hunter_Person.aspx"), new Dictionary<string, string> { ["action"] = "addmoney", ["type"] = "ltcompany", ["hid"] = ids[0].ToString(), ["moneytxt"] = "5", ["money"] = "jb" }).Alert);
+        Assert.Equal(0, site.Sql("SELECT count(*) FROM qygoldmanage WHERE qyname=@p0 AND hunterType=1", ids[0].ToString()));
         Assert.Equal("以改变审核状态", System.Text.Json.JsonDocument.Parse(b.Post(list, new Dictionary<string, string> { ["action"] = "shenhe", ["status"] = "1", ["id"] = ids[0].ToString() }).Html).RootElement.GetProperty("msg").GetString());
         Assert.Equal(1, site.Sql("SELECT status FROM Hunter_gs_Basemeans WHERE id=@p0", ids[0]));
         // 修改 asks for the firm's new password and sends it

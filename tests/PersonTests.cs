@@ -560,14 +560,17 @@ public class PersonTests
     {
         string mobile = Mobile(), uin = Random.Shared.Next(10000, 99999999).ToString();
         var b = Register(mobile);
-        // Each QQ page names its callback on the site's host with its port.
-        Assert.Contains("redirect_uri=" + site.Url + "/Person/updateQQ1.aspx", Location(b, site.Url + "/Person/updateQQ.aspx"));
+        // Each QQ page names its callback on the site's host with its port. The bind link carries a state that its callback
+        // checks: a callback that another browser's bind started binds nothing here.
+        Assert.Contains("redirect_uri=" + site.Url + "/Person/updateQQ1.aspx&state=", Location(b, site.Url + "/Person/updateQQ.aspx"));
+        Assert.Null(b.Get(QQRoundTrip(new Browser(site), "Person/updateQQ.aspx", uin)).Alert);
         var page = b.Get(QQRoundTrip(b, "Person/updateQQ.aspx", uin));
         Assert.Equal("重新绑定QQ成功", page.Alert);
         Assert.Contains("window.location='" + site.Url + "/Person/Default.aspx?token=", page.Html);
 
         var fresh = new Browser(site);
-        Assert.Contains("redirect_uri=" + site.Url + "/InterLogin1.aspx", Location(fresh, site.Url + "/InterLogin.aspx"));
+        Assert.Contains("redirect_uri=" + site.Url + "/InterLogin1.aspx&state=", Location(fresh, site.Url + "/InterLogin.aspx"));
+        Assert.Null(Location(fresh, site.Url + "/" + QQRoundTrip(new Browser(site), "InterLogin.aspx", uin)));
         string landing = Location(fresh, site.Url + "/" + QQRoundTrip(fresh, "InterLogin.aspx", uin));
         Assert.StartsWith(site.Url + "/Person/Default.aspx?token=", landing);
         // The landing page signs in by the QQ token; under Mono the new cookie is not seen by the same request's

@@ -44,7 +44,7 @@ namespace BrivaNor.Admin
             BrivaNor.Code.Admin CA = new BrivaNor.Code.Admin();
 
             if (CA.Exists_Purview(session, "LookVideo")) { NoPurview(); return; }
-            if (action == "tj" || action == "pt" || action == "top")
+            if (action == "tj" || action == "pt" || action == "top" || action == "approve" || action == "cancelapprove")
             {
                 if (CA.Exists_Purview(session, "EditVideo")) { NoPurview(); return; }
             }
@@ -252,6 +252,7 @@ namespace BrivaNor.Admin
         #region
         protected void del_Button_Click(object sender, EventArgs e)
         {
+            if (new BrivaNor.Code.Admin().Exists_Purview(session, "DelVideo")) { NoPurview(); return; }
             string str = SafeIdList(Request.Form["checkbox"]);
             DataTable dt = MyDataSet("select UserClass, VideoName, VideoUrl from Video where id in (" + str + ")", "delVideo").Tables[0];
             if (dt.Rows.Count > 0)

@@ -56,6 +56,11 @@ namespace BrivaNor.Admin.Person
 
             if (q("action") == "status")
             {
+                if (CA.Exists_Purview(session, "12") == true)//审核权限
+                {
+                    NoPurview();
+                    return;
+                }
                 string id = MyFormatstr(Request["id"]);
                 var status = int.Parse(Request["status"]);
 
@@ -139,6 +144,11 @@ namespace BrivaNor.Admin.Person
             //审核
             if (q("action") == "audit")
             {
+                if (CA.Exists_Purview(session, "12") == true)//审核权限
+                {
+                    NoPurview();
+                    return;
+                }
                 var id = MyFormatstr(Request["id"]);
                 var audit = int.Parse(Request["audit"]);
 
@@ -148,10 +158,13 @@ namespace BrivaNor.Admin.Person
                 };
                 model.Update();
 
-                BrivaNor.Code.promote promoteModel = new BrivaNor.Code.promote(Convert.ToInt32(model.promoteUser));
+                if (!string.IsNullOrEmpty(model.promoteUser))//经推广注册的会员才计入推广成功数
+                {
+                    BrivaNor.Code.promote promoteModel = new BrivaNor.Code.promote(Convert.ToInt32(model.promoteUser));
 
-                promoteModel.successCount = promoteModel.successCount + 1;
-                promoteModel.Update();
+                    promoteModel.successCount = promoteModel.successCount + 1;
+                    promoteModel.Update();
+                }
 
                 Response.Write("0");
                 Response.End();
