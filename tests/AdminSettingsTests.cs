@@ -205,6 +205,7 @@ public class AdminSettingsTests
         var hack = b.Get("Admin/netHackPage.aspx");
         Assert.Contains("免费客户，暂无查看异常日志权利", hack.Html);
         Assert.DoesNotContain("upload " + tag, hack.Html);
+        Assert.EndsWith("/Admin/Admin_Index.aspx", new Browser(site).Get("Admin/netHackPage.aspx").Url.AbsolutePath);
 
         var upgrade = b.Get("Admin/upgrade.aspx");
         Assert.Contains("没有找到升级文件 upload/upgrade.sql", b.Post(upgrade, null, "btnSubmit").Html);

@@ -26,6 +26,7 @@ namespace BrivaNor.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            AdminLogin();
             String usrFile = Server.MapPath("/hacktxt.txt");
             if (!Command.s_copyright().Contains("未"))
             {
