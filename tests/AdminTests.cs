@@ -160,6 +160,7 @@ public class AdminTests
         Assert.Equal("公司" + a, edit.Doc.QuerySelector("input[name$=t_CompanyName]").GetAttribute("value"));
         Assert.Equal("企业信息已经保存！", b.Post(edit, new Dictionary<string, string> { ["t_CompanyName"] = "新名" + a }, "UC_CompanyDetails1$btn_save").Alert);
         Assert.Equal("新名" + a, site.Sql("SELECT qyname FROM Company_Basemeans WHERE pname=@p0", a));
+        Assert.EndsWith("/Admin/Admin_Index.aspx", new Browser(site).Get("Admin/Company/EditProfile.aspx?pname=" + a).Url.AbsolutePath);
 
         // c has no points records yet: its recharge and package forms open
         Assert.NotNull(b.Get("Admin/Admin_searchCompany.aspx?Action=Addgold&pname=" + c).Doc.QuerySelector("input[name=AddGold_Button]"));
@@ -269,6 +270,8 @@ public class AdminTests
         var resumeEdit = b.Get("Admin/Person/EditResume.aspx?id=" + resume);
         Assert.Contains("求职简历已经保存", b.Post(resumeEdit, new Dictionary<string, string> { ["DDL_SalaryTypeID$hd_Value"] = "3" }, "UC_Edit1$btn_save").Html);
         Assert.Equal(3, site.Sql("SELECT SalaryTypeID FROM WillJob WHERE id=@p0", resume));
+        foreach (string page in new[] { "EditProfile.aspx?pname=" + a, "EditResume.aspx?id=" + resume })
+            Assert.EndsWith("/Admin/Admin_Index.aspx", new Browser(site).Get("Admin/Person/" + page).Url.AbsolutePath);
         var wish = b.Get("Admin/Person/Resume.aspx?Action=Edit&id=" + resume);
         Assert.Equal("修改成功", b.Post(wish, new Dictionary<string, string> { ["DropDownList1"] = "2", ["DropDownList4"] = "3000-5000" }, "Button1").Alert);
         Assert.Equal("3000-5000", site.Sql("SELECT JobMoney FROM WillJob WHERE id=@p0", resume));

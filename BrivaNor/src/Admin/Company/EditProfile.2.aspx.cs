@@ -12,6 +12,7 @@ namespace BrivaNor.Admin.Company
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            new ClassLibrary1.Class1().AdminLogin();
             UC_CompanyDetails1.CompanyPname = Request.QueryString["pname"];
             UC_CompanyDetails1.AlertType = "2";
             UC_Contact1.CompanyPname = Request.QueryString["pname"];

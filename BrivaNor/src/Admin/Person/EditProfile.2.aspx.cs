@@ -6,6 +6,7 @@ namespace BrivaNor.Admin.Person
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            new ClassLibrary1.Class1().AdminLogin();
             string pname = Server.UrlDecode(Request.QueryString["pname"]);
             UC_EditProfile1.UserPname = pname;
             UC_EditProfile1.AlertType = "2";

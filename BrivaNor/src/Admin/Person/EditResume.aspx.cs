@@ -10,6 +10,7 @@ namespace BrivaNor.Admin.Person
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            new ClassLibrary1.Class1().AdminLogin();
             UC_Edit1.AdminModel = true;
             UC_Edit1.ResumeID = Convert.ToInt32(Request.QueryString["id"]);
         }
