@@ -35,7 +35,7 @@ namespace BrivaNor.Admin
                 if (Request.Form["AdminName"] == null)
                 {
                     
-                    if (Request.Cookies["AdminUser"] != null)//自动登陆
+                    if (BrivaNor.BLL.Admin.Account.IsAdmin())//自动登陆（AdminUser的key须与帐号相符）
                     {
                         manageIP.Visible = false;
                         manageIP2.Visible = false;
