@@ -185,6 +185,13 @@ public class SiteStartTests
             Assert.Equal(HttpStatusCode.OK, b.Get("/install_step4.aspx").Status);
             Assert.True(File.Exists(Path.Combine(site.SiteRoot, "images", "install", "install.aspx")));
             Assert.False(File.Exists(Path.Combine(site.SiteRoot, "install.aspx")));
+            // Installed: the moved page, or the copy the next start puts back, installs nothing.
+            string moved = Path.Combine(site.SiteRoot, "images", "install", "install_step3.aspx"), other = args.Replace(db, "x" + db);
+            Assert.Contains("网站已经安装", b.Get("/images/install/install_step3.aspx?type=sqlserver" + other).Html);
+            File.Copy(moved, Path.Combine(site.SiteRoot, "install_step3.aspx"));
+            Assert.Contains("网站已经安装", b.Get("/install_step3.aspx?type=sqlserver" + other).Html);
+            Assert.False(File.Exists(Path.Combine(site.Dir, "data", "x" + db + ".db")));
+            Assert.Contains("DataBase=" + db + ";", File.ReadAllText(config));
         }
         finally
         {

@@ -19,6 +19,11 @@ namespace BrivaNor
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (File.Exists(Server.MapPath("~/images/install/install_step3.aspx")))//第四步已把安装文件移入images/install：网站已安装
+            {
+                Response.Write("网站已经安装，不能再次安装！");
+                Response.End();
+            }
             string datasource = install_Page.quest("datasource");
             string database = install_Page.quest("database");
             string userid = install_Page.quest("userid");
