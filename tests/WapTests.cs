@@ -76,7 +76,7 @@ public class WapTests
     [Fact]
     public void W02_AppCompanySignsInPersonRegistersAndReadsNews()
     {
-        Company(tag);
+        int[] posts = Company(tag);
         site.Sql("INSERT INTO Person_YPmanage (CompanySessName, PersonSessName, whosend) VALUES (@p0, 'x', 'Person'), (@p0, 'y', 'Person')", tag);
         var login = Post("HTML/ashx/qyData.ashx?action=qylogin", "{\"uname\":\"" + tag + "\",\"pwd\":\"pw\"}");
         Assert.Contains("\"code\":0", login);
@@ -107,6 +107,13 @@ public class WapTests
         Assert.DoesNotContain(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
         site.Sql("UPDATE Person_Login SET status=1 WHERE username=@p0; UPDATE WillJob SET Status=2 WHERE PName=@p0", phone);
         Assert.Contains(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
+        // The company agrees to the application in the app; the seeker's invitations show the place as it was typed.
+        int apply = Convert.ToInt32(site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast) VALUES (@p0, @p1, @p2, 'Person', -1); SELECT @@IDENTITY", phone, posts[0], tag));
+        Assert.Contains("success", Post("HTML/ashx/qyData.ashx?action=sendYP&id=" + apply, "{\"qyName\":\"公司" + tag + "\",\"Param\":{\"date\":\"2030-01-02\",\"msaddress\":\"科技园<B栋>3楼\",\"CompanyMsg\":\"带上简历\"}}"));
+        site.Sql("UPDATE Person_Login SET userpwd=@p1 WHERE username=@p0", phone, Site.Md5("pw"));
+        var seeker = new Browser(site);
+        seeker.Post(seeker.Get("m/login.aspx"), new Dictionary<string, string> { ["rb_user_type"] = "个人", ["t_Username"] = phone, ["t_Pwd"] = "pw" }, "btn_login");
+        Assert.Contains("面试地点科技园<B栋>3楼", seeker.Get("m/person/job/invitation.aspx").Doc.Body.TextContent);
         int[] news = new[] { 1, 2 }.Select(i => Convert.ToInt32(site.Sql(
             "INSERT INTO Article_Content (pid, title, Content, AddTime, marquee) VALUES (2, @p0, N'<img src=\"/up/a.png\">', getdate(), 1); SELECT @@IDENTITY", "公告" + i + tag))).ToArray();
         var gonggao = Regex.Unescape(app.Get("HTML/ashx/appData.ashx?action=gonggao").Html);

@@ -362,9 +362,9 @@ namespace BrivaNor.HTML.ashx
             {
                 LitJson.JsonData json = LitJson.JsonMapper.ToObject(c1.PostBody());
                 int id = int.Parse(c1.q("id"));
-                string qyName = c1.MyFormatstr(json["qyName"].ToString());
+                string qyName = context.Server.HtmlEncode(json["qyName"].ToString());
                 Person_YPmanage yp = new Person_YPmanage(id);
-                string msg = qyName + "已经通过了您的面试申请<br>面试时间：" + json["Param"]["date"] + "，<br>面试地点" + json["Param"]["msaddress"] + "，<br>其他注意事项：" + json["Param"]["CompanyMsg"] + "，请及时参加面试。"; 
+                string msg = qyName + "已经通过了您的面试申请<br>面试时间：" + context.Server.HtmlEncode(Convert.ToString(json["Param"]["date"])) + "，<br>面试地点" + context.Server.HtmlEncode(Convert.ToString(json["Param"]["msaddress"])) + "，<br>其他注意事项：" + context.Server.HtmlEncode(Convert.ToString(json["Param"]["CompanyMsg"])) + "，请及时参加面试。"; 
                 yp.CompanyMsg = msg;
                 yp.whosend = "Company";
                 yp.isPast = WhoIsPast.allOk.GetHashCode();
@@ -375,7 +375,7 @@ namespace BrivaNor.HTML.ashx
             {
                 LitJson.JsonData json = LitJson.JsonMapper.ToObject(c1.PostBody());
                 int id = int.Parse(c1.q("id"));
-                string qyName = c1.MyFormatstr(c1.q("qyname"));
+                string qyName = context.Server.HtmlEncode(c1.q("qyname"));
                 Person_YPmanage yp = new Person_YPmanage(id);
                 string msg = qyName + "因为岗位已满，暂时拒绝了您的简历";
                 yp.CompanyMsg = msg;
