@@ -107,6 +107,9 @@ public class WapTests
         Assert.DoesNotContain(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
         site.Sql("UPDATE Person_Login SET status=1 WHERE username=@p0; UPDATE WillJob SET Status=2 WHERE PName=@p0", phone);
         Assert.Contains(phone, app.Get("HTML/ashx/appData.ashx?action=tjwilljob").Html);
+        // The resume is read back by the name; a name with no resume is told so.
+        Assert.Contains("\"pname\":\"" + phone + "\"", app.Get("HTML/ashx/appData.ashx?action=readWillJob&pname=" + phone).Html);
+        Assert.Equal("{\"code\":-1,\"msg\":\"no data\"}", app.Get("HTML/ashx/appData.ashx?action=readWillJob&pname=0" + phone).Html);
         // The company agrees to the application in the app; the seeker's invitations show the place as it was typed.
         int apply = Convert.ToInt32(site.Sql("INSERT INTO Person_YPmanage (PersonSessName, PostID, CompanySessName, whosend, isPast) VALUES (@p0, @p1, @p2, 'Person', -1); SELECT @@IDENTITY", phone, posts[0], tag));
         Assert.Contains("success", Post("HTML/ashx/qyData.ashx?action=sendYP&id=" + apply, "{\"qyName\":\"公司" + tag + "\",\"Param\":{\"date\":\"2030-01-02\",\"msaddress\":\"科技园<B栋>3楼\",\"CompanyMsg\":\"带上简历\"}}"));

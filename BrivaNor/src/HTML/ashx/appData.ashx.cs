@@ -573,7 +573,7 @@ namespace BrivaNor.HTML.ashx {
             if (c1.q("action") == "readWillJob") {
                 string pname = c1.q("pname");
                 DataTable dt = Resumes.GetFullResumes(null, pname);
-                if (dt.Rows.Count > 0) {
+                if (dt != null && dt.Rows.Count > 0) {
                     JsonData json = new JsonData();
                     foreach (DataRow dr in dt.Rows) {
                         JsonData j1 = new JsonData();

@@ -341,7 +341,7 @@ namespace BrivaNor.HTML.ashx
             {
                 string Pname = c1.q("pname");
                 DataTable dt_fullList = BrivaNor.BLL.Person.Resumes.GetFullResumes(null, Pname);
-                if (dt_fullList.Rows.Count > 0)
+                if (dt_fullList != null && dt_fullList.Rows.Count > 0)
                 {
                     JsonData json = new JsonData();
                     foreach (DataRow dr in dt_fullList.Rows)
