@@ -100,6 +100,10 @@ public class WapTests
         Assert.Contains("收藏成功", Post("HTML/ashx/qyData.ashx?action=qyshoucang", fav + tag + "\"}"));
         Assert.Contains("收藏成功", Post("HTML/ashx/qyData.ashx?action=qyshoucang", fav + tag + "b\"}"));
         Assert.Contains("已经收藏过了", Post("HTML/ashx/qyData.ashx?action=qyshoucang", fav + tag + "\"}"));
+        // The company answers a seeker's message in the app; the answer is kept as typed.
+        int gb = Convert.ToInt32(site.Sql("INSERT INTO GuestBook (username, qyname, neirong) VALUES (@p0, @p1, N'几点面试？'); SELECT @@IDENTITY", phone, tag));
+        Assert.Contains("已回复对方", Post("HTML/ashx/qyData.ashx?action=submitGuestBook", "{\"id\":" + gb + ",\"huifu\":\"OK, we'll call you\"}"));
+        Assert.Contains("\"huifu\":\"OK, we'll call you\"", Post("HTML/ashx/qyData.ashx?action=showGuestBook&pname=" + tag, ""));
 
         var app = new Browser(site);
         Assert.Contains("\"pname\":\"" + phone + "\"", Post("HTML/ashx/appData.ashx?action=login", "{\"phone\":\"" + phone + "\"}"));

@@ -195,7 +195,7 @@ namespace BrivaNor.HTML.ashx
             }
             if (c1.q("action") == "submitGuestBook")
             {
-                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.MyFormatstr(c1.PostBody()));
+                LitJson.JsonData jd = LitJson.JsonMapper.ToObject(c1.PostBody());
                 string id = c1.MyFormatstr(jd["id"].ToString());
                 string content = c1.MyFormatstr(jd["huifu"].ToString());
                 DbHelper.ExecuteNonQuery("update GuestBook set huifu='" + content + "' where id=" + int.Parse(id));
@@ -388,7 +388,7 @@ namespace BrivaNor.HTML.ashx
 
             if (c1.q("action") == "qyshoucang")
             {
-                LitJson.JsonData lt = LitJson.JsonMapper.ToObject(c1.MyFormatstr(c1.PostBody()));
+                LitJson.JsonData lt = LitJson.JsonMapper.ToObject(c1.PostBody());
                 string willjobID = lt["willjobID"].ToString();
                 string pname = lt["pname"].ToString();
                 string qyname = lt["qyname"].ToString();
