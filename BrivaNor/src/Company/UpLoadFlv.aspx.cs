@@ -23,7 +23,7 @@ namespace BrivaNor.Company
             bool isPass = UpLoadFile.upLoadFile(file, "application/octet-stream", "flv", int.Parse(swfsize.C_Flv));
             if (isPass)
             {
-                string sFolder = HttpContext.Current.Server.MapPath(Request["folder"]) + "\\";
+                string sFolder = HttpContext.Current.Server.MapPath("~/Company/movie") + "\\";
                 if (file != null)
                 {
                     if (!Directory.Exists(sFolder))
