@@ -435,6 +435,12 @@ public class VisitorTests
         var found = b.Post(b.Get("_1ZP/Default.aspx"), new Dictionary<string, string> { ["key"] = "店员" + tag });
         Assert.Contains("店员" + tag, found.Html);
         Assert.DoesNotContain("收银" + tag, found.Html);
+        // The delete link is the admin's: a visitor's opening it deletes nothing.
+        int id = Convert.ToInt32(site.Sql("SELECT id FROM Pgzp WHERE zw=@p0", "收银" + tag));
+        b.Get("_1ZP/Default.aspx?Action=Del&id=" + id);
+        Assert.Contains("收银" + tag, b.Get("_1ZP/Default.aspx").Html);
+        Assert.Contains("已经删除！", AdminSignedIn().Get("_1ZP/Default.aspx?Action=Del&id=" + id).Html);
+        Assert.DoesNotContain("收银" + tag, b.Get("_1ZP/Default.aspx").Html);
     }
 
     [Fact]

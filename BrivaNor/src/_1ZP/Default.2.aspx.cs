@@ -16,7 +16,7 @@ namespace BrivaNor._1ZP
             if (!Page.IsPostBack)
             {
                 //默认显示页面
-                if (Request.QueryString["Action"] == "Del")
+                if (Request.QueryString["Action"] == "Del" && BrivaNor.BLL.Admin.Account.IsAdmin() && !new BrivaNor.Code.Admin().Exists_Purview(null, "Manage_Look1zp"))
                 {
                     _1Zp.Delete(Convert.ToInt32(Request.QueryString["id"]));
                     BrivaNor.BLL.CommonFunction.WebPage.Js.RichJsWindows(this, "已经删除！");

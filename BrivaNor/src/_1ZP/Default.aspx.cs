@@ -28,7 +28,7 @@ namespace BrivaNor._1ZP
             }
             else
             {
-                if (Request.QueryString["Action"] == "Del")
+                if (Request.QueryString["Action"] == "Del" && BrivaNor.BLL.Admin.Account.IsAdmin() && !new BrivaNor.Code.Admin().Exists_Purview(null, "Manage_Look1zp"))
                 {
                     _1Zp.Delete(Convert.ToInt32(Request.QueryString["id"]));
                     CommonFunction.WebPage.Js.RichJsWindows(this, "已经删除！");
