@@ -23,7 +23,7 @@ namespace BrivaNor
       {        
           if (!IsPostBack)
           {
-              if (Request.Cookies["User"] == null)
+              if (!BrivaNor.BLL.Person.Account.IsLogin())
               {
                   if (!string.IsNullOrEmpty(q("token")) )
                   {
@@ -37,19 +37,20 @@ namespace BrivaNor
                               return;
                           }
                           UserCookie(dr["username"].ToString());
+                          BrivaNor.BLL.Person.Account.Signin(dr["username"].ToString());
                       }
                   }
                   else
                   {
-                      MyUserLogin();
+                      BrivaNor.BLL.Person.Account.CheckLogin();
                   }
               }
 
               string ip = Request.ServerVariables["REMOTE_ADDR"];
-              session = Request.Cookies["User"]["name"];
-              MysqlExecute("update Person_Login set IPAdd='" + ip + "' where username='" + SqlEscape(Server.UrlDecode(session)) + "'");
+              session = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
+              MysqlExecute("update Person_Login set IPAdd='" + ip + "' where username='" + SqlEscape(session) + "'");
               
-              sSession = Server.UrlDecode(Request.Cookies["User"].Values["name"]);
+              sSession = session;
               Label1.Text = sSession;
               //基本资料
               using (dr = MyDataReader("select * from [Person_Basemeans] where pname='" + SqlEscape(sSession) + "'"))
