@@ -478,8 +478,9 @@ public class VisitorTests
         var seeker = SignIn("person", "vp" + tag);
         string file = UploadVideo(seeker, Follow(seeker, seeker.Get("login.aspx"), "视频简历").Url.ToString(), "cv.mp4");
         Assert.Matches(@"^\d+\.mp4$", file);
-        // the company's row comes from its address box (the handler's given insert fits no Video table that also holds
-        // VideoUrl and Approved), and the upload then points it at the stored file
+        // a company's first upload records its video; after the address box saved a row, the upload points that row at the stored file
+        var first = CompanySignedIn("vf" + tag, 0, 0);
+        Assert.Equal("1", UploadVideo(first, Follow(first, Follow(first, first.Get("login.aspx"), "企业资料"), "企业视频").Url.ToString(), "intro.flv"));
         var company = CompanySignedIn("vc" + tag, 0, 0);
         var vcr = Follow(company, Follow(company, company.Get("login.aspx"), "企业资料"), "企业视频");
         string save = vcr.Doc.QuerySelector("input[type=image][id$=btn_save]").GetAttribute("name");

@@ -50,7 +50,7 @@ namespace BrivaNor.Company
                         }
                         else
                         {
-                            DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values('" + SqlEscape(sqlSessionName1) + "','企业','企业简介','" + SqlEscape(NewFilename) + "',0)");
+                            DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video (UserName,UserClass,VideoClass,VideoName,Videotj) values('" + SqlEscape(sqlSessionName1) + "','企业','企业简介','" + SqlEscape(NewFilename) + "',0)");
                         }
                     }
                     Response.Write("1");

@@ -52,7 +52,7 @@ namespace BrivaNor.Company.Profile
                     }
                     else
                     {
-                        Code.DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values(@UserName,'企业','企业简介',@VideoName,0)", new DbParameter[] { new SqlParameter("@UserName", pname ?? ""), new SqlParameter("@VideoName", FileName) });
+                        Code.DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video (UserName,UserClass,VideoClass,VideoName,Videotj) values(@UserName,'企业','企业简介',@VideoName,0)", new DbParameter[] { new SqlParameter("@UserName", pname ?? ""), new SqlParameter("@VideoName", FileName) });
                     }
                     userdr.Close();
                     context.Response.Write("1");

@@ -58,7 +58,7 @@ namespace BrivaNor.Company.Profile
                     }
                     else
                     {
-                        DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video values(@UserName,'企业','企业简介',@VideoName,0)", new SqlParameter[] { new SqlParameter("@UserName", UserName), new SqlParameter("@VideoName", getFileName) });
+                        DbHelper.ExecuteNonQuery(CommandType.Text, "insert into Video (UserName,UserClass,VideoClass,VideoName,Videotj) values(@UserName,'企业','企业简介',@VideoName,0)", new SqlParameter[] { new SqlParameter("@UserName", UserName), new SqlParameter("@VideoName", getFileName) });
                     }
                     dr.Close();
                     context.Response.Write("1");
