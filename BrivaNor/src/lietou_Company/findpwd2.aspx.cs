@@ -27,7 +27,7 @@ namespace BrivaNor.lietou_Company
             //提交修改密码
             if (q("action") == "gostep2")
             {
-                if (md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour + "|" + q("loginname")) != Codestr)
+                if (md5(Application["sitekey"].ToString() + System.DateTime.Now.Hour + "|" + q("loginname")) != Codestr && md5(Application["sitekey"].ToString() + System.DateTime.Now.AddHours(-1).Hour + "|" + q("loginname")) != Codestr)
                 {
                     JsonWrite(-1, "非法进入页面请求或页面已过期");
                     return;
@@ -38,7 +38,7 @@ namespace BrivaNor.lietou_Company
                 JsonWrite(0, "success");
             }
 
-            if (md5url != Codestr)
+            if (md5url != Codestr && md5(Application["sitekey"].ToString() + System.DateTime.Now.AddHours(-1).Hour + "|" + q("n")) != Codestr)
             {
                 Response.Write("非法进入页面请求或页面已过期，请<a href='/'>退出该页面</a>");
                 Response.End();
