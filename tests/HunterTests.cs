@@ -60,6 +60,11 @@ public class HunterTests
         Assert.Contains("验证码过期", Json(b.Post(page, F("user_login", mobile, "user_pwd", "pw1", "yzm_input", "wrong"))));
         Assert.Contains("登陆成功", Json(b.Post(page, F("user_login", mobile, "user_pwd", "pw1", "yzm_input", code))));
         Assert.Contains(mobile, b.Get("/lietou_Person/index.aspx").Html);
+        // a hunter_person cookie holding the id without the sign-in's key is sent to sign in
+        var idOnly = new Browser(site);
+        idOnly.Cookies.Add(new Uri(site.Url), new System.Net.Cookie("hunter_person", "id=" + site.Sql("SELECT id FROM Hunter_Person WHERE login = @p0", mobile)));
+        foreach (var p in new[] { "index.aspx", "layer_tjtoCompany.aspx", "Layer_tuijian.aspx" })
+            Assert.EndsWith("/lietou_Person/login.aspx", idOnly.Get("/lietou_Person/" + p).Url.AbsolutePath);
     }
 
     [Fact]

@@ -550,14 +550,24 @@ namespace ClassLibrary1
         }
 
         /// <summary>
-        /// 猎头顾问登录检查（Cookie：hunter_person[id]）
+        /// 猎头顾问登录检查（Cookie：hunter_person[id]与[key]）
         /// </summary>
         public void Hunter_Person_Login()
         {
             HttpCookie cookie = CurrRequest.Cookies["hunter_person"];
-            if (cookie == null || string.IsNullOrEmpty(cookie["id"]))
+            if (cookie == null || string.IsNullOrEmpty(cookie["id"]) || cookie["key"] != HunterKey("hunter_person", cookie["id"]))
             {
                 GoLogin("~/lietou_Person/login.aspx");
+            }
+        }
+
+        // 猎头Cookie的key：HMAC-SHA256(sitekey, UserAgent + Cookie名 + id)，与 BrivaNor.BLL.Hunter.Account.FormatCookie 相同
+        private static string HunterKey(string cookieName, string id)
+        {
+            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(HttpContext.Current.Application["sitekey"].ToString())))
+            {
+                byte[] hash = hmac.ComputeHash(Encoding.UTF8.GetBytes(CurrRequest.UserAgent + cookieName + id));
+                return BitConverter.ToString(hash).Replace("-", "");
             }
         }
 

@@ -6,6 +6,8 @@ using System.Web.Security;
 using BrivaNor.BLL.CommonFunction.Data;
 using System.Web;
 using BrivaNor.DAL.Basic;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace BrivaNor.BLL.Hunter
 {
@@ -26,6 +28,19 @@ namespace BrivaNor.BLL.Hunter
             HttpCookie myCookie1 = new HttpCookie(Hunter_Company_Cookie);
             myCookie1.Expires = DateTime.Now.AddMinutes(-30.0);
             HttpContext.Current.Response.Cookies.Add(myCookie1);
+        }
+
+        /// <summary>
+        /// 猎头登录Cookie的key：HMAC-SHA256(sitekey, UserAgent + Cookie名 + id)，页面的 Hunter_Person_Login() 按同样算法核对
+        /// </summary>
+        public static string FormatCookie(string cookieName, string id)
+        {
+            HttpContext _context = HttpContext.Current;
+            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(_context.Application["sitekey"].ToString())))
+            {
+                byte[] hash = hmac.ComputeHash(Encoding.UTF8.GetBytes(_context.Request.UserAgent + cookieName + id));
+                return BitConverter.ToString(hash).Replace("-", "");
+            }
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace BrivaNor.lietou_Person
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            c1.Hunter_Person_Login();
             if (c1.q("action") == "tj")
             {
                 Person_YPmanage model = new Person_YPmanage();

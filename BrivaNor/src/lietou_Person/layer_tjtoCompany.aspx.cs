@@ -23,6 +23,7 @@ namespace BrivaNor.lietou_Person
         {
             if (Request.Cookies["hunter_person"] != null)
             {
+                c1.Hunter_Person_Login();
                 string uid = int.Parse(Request.Cookies["hunter_person"]["id"]).ToString();
                 if (c1.q("action") == "tjtoCompany")
                 {

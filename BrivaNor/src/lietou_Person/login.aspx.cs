@@ -75,6 +75,7 @@ namespace BrivaNor.lietou_Person
                     HttpCookie cook = new HttpCookie("hunter_person");
                     cook.Expires = DateTime.Now.AddHours(24);
                     cook["id"] = getID.ToString();
+                    cook["key"] = BrivaNor.BLL.Hunter.Account.FormatCookie("hunter_person", cook["id"]);
                     Response.Cookies.Add(cook);
 
                     //赠送新会员10币
@@ -113,6 +114,7 @@ namespace BrivaNor.lietou_Person
                     HttpCookie cook = new HttpCookie("hunter_person");
                     cook.Expires = DateTime.Now.AddDays(1);
                     cook["id"] = dt.Rows[0]["id"].ToString();
+                    cook["key"] = BrivaNor.BLL.Hunter.Account.FormatCookie("hunter_person", cook["id"]);
                     Response.Cookies.Add(cook);
                     c1.JsonWrite(1, "登陆成功");
                 }
