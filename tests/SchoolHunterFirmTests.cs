@@ -203,6 +203,9 @@ public class SchoolHunterFirmTests
         Assert.Contains("验证码过期", Json(other.Post(reg, form)));
         Assert.Contains("登录失败", Json(other.Post(other.Get("/lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = login, ["user_pwd"] = "bad" })));
         Assert.EndsWith("/lietou_Company/login.aspx", other.Get("/lietou_Company/accounts.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        var idOnly = new Browser(site); // a hunter_gs cookie holding the firm's id without the sign-in's key
+        idOnly.Cookies.Add(new Uri(site.Url), new System.Net.Cookie("hunter_gs", site.Sql("SELECT id FROM Hunter_gs_Basemeans WHERE login = @p0", login).ToString()));
+        Assert.EndsWith("/lietou_Company/login.aspx", idOnly.Get("/lietou_Company/accounts.aspx").Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         var find = other.Get("/lietou_Company/findpwd.aspx");
         code = Captcha(other);
         Assert.Contains("登录名和公司名不对应", Json(other.Post(find, new Dictionary<string, string> { ["login_name"] = login, ["company_name"] = "no", ["rand"] = code })));

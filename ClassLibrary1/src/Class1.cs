@@ -572,12 +572,13 @@ namespace ClassLibrary1
         }
 
         /// <summary>
-        /// 猎头公司登录检查（Cookie：hunter_gs）
+        /// 猎头公司登录检查（Cookie：hunter_gs与hunter_gs_key）
         /// </summary>
         public void Hunter_gs_Login()
         {
             HttpCookie cookie = CurrRequest.Cookies["hunter_gs"];
-            if (cookie == null || string.IsNullOrEmpty(cookie.Value))
+            HttpCookie key = CurrRequest.Cookies["hunter_gs_key"];
+            if (cookie == null || string.IsNullOrEmpty(cookie.Value) || key == null || key.Value != HunterKey("hunter_gs", cookie.Value))
             {
                 GoLogin("~/lietou_Company/login.aspx");
             }

@@ -31,7 +31,7 @@ namespace BrivaNor.BLL.Hunter
         }
 
         /// <summary>
-        /// 猎头登录Cookie的key：HMAC-SHA256(sitekey, UserAgent + Cookie名 + id)，页面的 Hunter_Person_Login() 按同样算法核对
+        /// 猎头登录Cookie的key：HMAC-SHA256(sitekey, UserAgent + Cookie名 + id)，页面的 Hunter_Person_Login()/Hunter_gs_Login() 按同样算法核对
         /// </summary>
         public static string FormatCookie(string cookieName, string id)
         {

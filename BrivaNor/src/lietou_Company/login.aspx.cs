@@ -30,10 +30,12 @@ namespace BrivaNor.lietou_Company
                     if (rember == "on")
                     {
                         c1.WriteCookie("hunter_gs", dt.Rows[0]["id"].ToString(), 24);
+                        c1.WriteCookie("hunter_gs_key", BrivaNor.BLL.Hunter.Account.FormatCookie("hunter_gs", dt.Rows[0]["id"].ToString()), 24);
                     }
                     else
                     {
                         c1.WriteCookie("hunter_gs", dt.Rows[0]["id"].ToString(), 1);
+                        c1.WriteCookie("hunter_gs_key", BrivaNor.BLL.Hunter.Account.FormatCookie("hunter_gs", dt.Rows[0]["id"].ToString()), 1);
                     }
 
                     c1.JsonWrite(0, "success");
