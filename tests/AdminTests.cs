@@ -606,7 +606,7 @@ public class AdminTests
         Assert.Equal("修改完成", SchoolHunterFirmTests.RowForm(b, b.Get("Admin/Hunter/Hunter_Company.aspx"), "pwd", "猎头公司甲" + tag, new() { ["p"] = "np" + tag }));
         var firm = new Browser(site);
         Assert.Contains("\"code\":0", firm.Post(firm.Get("lietou_Company/login.aspx"), new Dictionary<string, string> { ["user_login"] = "甲" + tag, ["user_pwd"] = "np" + tag }).Html);
-        b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]);
+        Assert.DoesNotContain("login", b.Get("Admin/Hunter/Hunter_Company.aspx?action=dl&cid=" + ids[1]).Url.AbsolutePath);
         Assert.Equal(ids[1].ToString(), b.Cookies.GetCookies(new Uri(site.Url))["hunter_gs"].Value);
         var limited = LimitedAdmin("13,14");
         Assert.Equal("对不起，您没有此项操作的权限！", limited.Post(limited.Get("Admin/Hunter/Hunter_Company.aspx"), new Dictionary<string, string> { ["checkbox"] = ids[1].ToString() }, "Button1").Alert);

@@ -110,6 +110,7 @@ namespace BrivaNor.PersonHome
                 guanzhu gz = new guanzhu();
                 if (Request.Cookies["hunter_person"] != null)
                 {
+                    c1.Hunter_Person_Login();
                     comid = Int32.Parse(Request.Cookies["hunter_person"]["id"]);
                     if (gz.There(comid, bgzID))
                     {

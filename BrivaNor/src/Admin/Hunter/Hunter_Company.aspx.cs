@@ -70,6 +70,7 @@ namespace BrivaNor.Admin.Hunter
                 BrivaNor.BLL.Company.Account.SignOut();
                 BrivaNor.BLL.Person.Account.SignOut();
                 c1.WriteCookie("hunter_gs", q("cid"), 24);
+                c1.WriteCookie("hunter_gs_key", BrivaNor.BLL.Hunter.Account.FormatCookie("hunter_gs", q("cid")), 24);
                 Response.Redirect("/lietou_company/default.aspx");
             }
             

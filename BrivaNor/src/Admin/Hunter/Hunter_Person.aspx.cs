@@ -116,6 +116,7 @@ namespace BrivaNor.Admin.Hunter
                     var ha = new HttpCookie("hunter_person");
                     ha.Expires = DateTime.Now.AddHours(24);
                     ha["id"] = q("hid");
+                    ha["key"] = BrivaNor.BLL.Hunter.Account.FormatCookie("hunter_person", ha["id"]);
                     Response.Cookies.Add(ha);
                     Response.Redirect("/lietou_person/index.aspx");
                 }
