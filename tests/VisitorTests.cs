@@ -435,6 +435,12 @@ public class VisitorTests
         var found = b.Post(b.Get("_1ZP/Default.aspx"), new Dictionary<string, string> { ["key"] = "店员" + tag });
         Assert.Contains("店员" + tag, found.Html);
         Assert.DoesNotContain("收银" + tag, found.Html);
+        // The delete link is the admin's: a visitor's opening it deletes nothing.
+        int id = Convert.ToInt32(site.Sql("SELECT id FROM Pgzp WHERE zw=@p0", "收银" + tag));
+        b.Get("_1ZP/Default.aspx?Action=Del&id=" + id);
+        Assert.Contains("收银" + tag, b.Get("_1ZP/Default.aspx").Html);
+        Assert.Contains("已经删除！", AdminSignedIn().Get("_1ZP/Default.aspx?Action=Del&id=" + id).Html);
+        Assert.DoesNotContain("收银" + tag, b.Get("_1ZP/Default.aspx").Html);
     }
 
     [Fact]
@@ -472,8 +478,9 @@ public class VisitorTests
         var seeker = SignIn("person", "vp" + tag);
         string file = UploadVideo(seeker, Follow(seeker, seeker.Get("login.aspx"), "视频简历").Url.ToString(), "cv.mp4");
         Assert.Matches(@"^\d+\.mp4$", file);
-        // the company's row comes from its address box (the handler's given insert fits no Video table that also holds
-        // VideoUrl and Approved), and the upload then points it at the stored file
+        // a company's first upload records its video; after the address box saved a row, the upload points that row at the stored file
+        var first = CompanySignedIn("vf" + tag, 0, 0);
+        Assert.Equal("1", UploadVideo(first, Follow(first, Follow(first, first.Get("login.aspx"), "企业资料"), "企业视频").Url.ToString(), "intro.flv"));
         var company = CompanySignedIn("vc" + tag, 0, 0);
         var vcr = Follow(company, Follow(company, company.Get("login.aspx"), "企业资料"), "企业视频");
         string save = vcr.Doc.QuerySelector("input[type=image][id$=btn_save]").GetAttribute("name");

@@ -550,24 +550,35 @@ namespace ClassLibrary1
         }
 
         /// <summary>
-        /// 猎头顾问登录检查（Cookie：hunter_person[id]）
+        /// 猎头顾问登录检查（Cookie：hunter_person[id]与[key]）
         /// </summary>
         public void Hunter_Person_Login()
         {
             HttpCookie cookie = CurrRequest.Cookies["hunter_person"];
-            if (cookie == null || string.IsNullOrEmpty(cookie["id"]))
+            if (cookie == null || string.IsNullOrEmpty(cookie["id"]) || cookie["key"] != HunterKey("hunter_person", cookie["id"]))
             {
                 GoLogin("~/lietou_Person/login.aspx");
             }
         }
 
+        // 猎头Cookie的key：HMAC-SHA256(sitekey, UserAgent + Cookie名 + id)，与 BrivaNor.BLL.Hunter.Account.FormatCookie 相同
+        private static string HunterKey(string cookieName, string id)
+        {
+            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(HttpContext.Current.Application["sitekey"].ToString())))
+            {
+                byte[] hash = hmac.ComputeHash(Encoding.UTF8.GetBytes(CurrRequest.UserAgent + cookieName + id));
+                return BitConverter.ToString(hash).Replace("-", "");
+            }
+        }
+
         /// <summary>
-        /// 猎头公司登录检查（Cookie：hunter_gs）
+        /// 猎头公司登录检查（Cookie：hunter_gs与hunter_gs_key）
         /// </summary>
         public void Hunter_gs_Login()
         {
             HttpCookie cookie = CurrRequest.Cookies["hunter_gs"];
-            if (cookie == null || string.IsNullOrEmpty(cookie.Value))
+            HttpCookie key = CurrRequest.Cookies["hunter_gs_key"];
+            if (cookie == null || string.IsNullOrEmpty(cookie.Value) || key == null || key.Value != HunterKey("hunter_gs", cookie.Value))
             {
                 GoLogin("~/lietou_Company/login.aspx");
             }
