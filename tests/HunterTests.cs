@@ -247,6 +247,9 @@ public class HunterTests
         Assert.Contains("Name" + "A" + tag, b.Get("/lietou_Person/jianli_wodeguanzhulist.aspx").Html);
         Assert.Contains("success", Json(Submit(b, "/lietou_Person/jianli_wodeguanzhulist.aspx", "action=create", F("name", "Group" + tag))));
         Assert.Contains("Group" + tag, b.Get("/lietou_Person/jianli_wodeguanzhulist.aspx").Doc.QuerySelector(".group").TextContent);
+        object firmGroup = site.Sql("INSERT INTO WillJobClass (name, whoID, shenfen) SELECT 'Firm', id, 1 FROM Hunter_Person WHERE login = @p0; SELECT @@IDENTITY", mobile);
+        b.Get("/lietou_Person/jianli_wodeguanzhulist.aspx?action=del&id=" + firmGroup); // the firm's group of the same number stays
+        Assert.Equal(1, site.Sql("SELECT count(*) FROM WillJobClass WHERE id = @p0", firmGroup));
         Pool(mobile, seekers);
         var pool = b.Get("/lietou_Person/jianliList.aspx");
         Assert.Equal(2, Items(pool));

@@ -43,7 +43,8 @@ namespace BrivaNor.lietou_Company
             }
             if (c1.q("action") == "del")
             {
-                if (new WillJobClass(int.Parse(c1.F("id"))).whoID != int.Parse(hidCookie))
+                GroupObject = new WillJobClass(int.Parse(c1.F("id")));
+                if (GroupObject.whoID != int.Parse(hidCookie) || GroupObject.ShenFen != 1)
                     c1.JsonWrite(-1, "无权操作");
                 else
                 {
@@ -54,7 +55,7 @@ namespace BrivaNor.lietou_Company
             if (c1.q("action") == "edit")
             {
                 GroupObject = new WillJobClass(int.Parse(c1.F("id")));
-                if (GroupObject.whoID != int.Parse(hidCookie))
+                if (GroupObject.whoID != int.Parse(hidCookie) || GroupObject.ShenFen != 1)
                     c1.JsonWrite(-1, "无权操作");
                 else
                 {
@@ -174,7 +175,7 @@ namespace BrivaNor.lietou_Company
                 gold.GetModel_HunterGs(hidCookie);
                 parentLB = gold.HunterGold;
                 parentJB = gold.RemainAmount;
-                guoupList.DataSource = guoupList2.DataSource = GroupObject.GetList("whoID=" + hidCookie + " order by id desc").Tables[0];
+                guoupList.DataSource = guoupList2.DataSource = GroupObject.GetList("whoID=" + hidCookie + " and shenfen=1 order by id desc").Tables[0];
                 allcount = bll.GetList(" Company='" + SqlEscape(gs.CompanyName) + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + " ").Tables[0];
                 string csTJ = " Company='" + SqlEscape(gs.CompanyName) + "' and sure=" + (int)HREnum.hunter_sure.shenhetongguo + " ";
                 if (Request["submitB"] != null)

@@ -68,7 +68,7 @@ namespace BrivaNor.lietou_Person
                 string id = Request["id"];
                 string txt = Request["txt"];
                 wObject.GetModel(int.Parse(id));
-                if (wObject.whoID == int.Parse(hname))
+                if (wObject.whoID == int.Parse(hname) && wObject.ShenFen == 0)
                 {
                     wObject.name = txt;
                     wObject.Update();

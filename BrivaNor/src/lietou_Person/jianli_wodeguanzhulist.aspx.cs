@@ -37,7 +37,7 @@ namespace BrivaNor.lietou_Person
             if (Request["action"] == "del")
             {
                 wObject.GetModel(int.Parse(Request["id"]));
-                if (wObject.whoID == int.Parse(hname))
+                if (wObject.whoID == int.Parse(hname) && wObject.ShenFen == 0)
                 {
                     wObject.Delete(int.Parse(Request["id"]));
                 }
