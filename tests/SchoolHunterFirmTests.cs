@@ -298,6 +298,8 @@ public class SchoolHunterFirmTests
         var other = Consultant(company);
         var waiting = b.Get("/lietou_Company/yuangongList.aspx?status=0");
         Assert.Equal(2, Items(waiting));
+        Firm(out _, out _).Get("/lietou_Company/" + waiting.Doc.QuerySelector(".item a[href*='action=guanlian&']").GetAttribute("href")); // another firm's link leaves the consultant waiting
+        Assert.Equal(2, Items(b.Get("/lietou_Company/yuangongList.aspx?status=0")));
         Assert.Contains("操作完成", Json(b.Get("/lietou_Company/" + waiting.Doc.QuerySelector(".item a[href*='action=guanlian&']").GetAttribute("href"))));
         Assert.Contains("猎头顾问：1", Home(b).Html);
         Assert.Contains("都关联了", Json(Form(b, b.Get("/lietou_Company/yuangongList.aspx?status=0"), "guanlianall", page =>

@@ -31,9 +31,11 @@ namespace BrivaNor.lietou_Company
         protected void Page_Load(object sender, EventArgs e)
         {
             c1.Hunter_gs_Login();
+            string company = bll.GetModel(int.Parse(Request.Cookies["hunter_gs"].Value)).CompanyName;
             if (c1.q("action") == "guanlian")
             {
                 modelHP = bllHP.GetModel(int.Parse(Request["hid"]));
+                if (modelHP.Company != company) { c1.JsonWrite(-1, "无权操作"); return; }
                 int sure = int.Parse(c1.q("sure"));
                 modelHP.sure = sure;
                 bllHP.Update(modelHP);
@@ -42,8 +44,8 @@ namespace BrivaNor.lietou_Company
             if (c1.q("action") == "guanlianall")
             {
                 var hids = string.Join(",", (Request["arrayid"] ?? "").Split(',').Where(id => { int n; return int.TryParse(id, out n); }));
-                string sql = "update hunter_person set sure=" + (int)HREnum.hunter_sure.shenhetongguo + " where id in (" + hids + ")";
-                DbHelper.ExecuteNonQuery(CommandType.Text, sql);
+                string sql = "update hunter_person set sure=" + (int)HREnum.hunter_sure.shenhetongguo + " where id in (" + hids + ") and Company=@Company";
+                DbHelper.ExecuteNonQuery(CommandType.Text, sql, new SqlParameter("@Company", company ?? ""));
                 c1.JsonWrite(0, "都关联了");
             }
             if (c1.q("action") == "shenhe")
@@ -52,8 +54,8 @@ namespace BrivaNor.lietou_Company
                 var hid = Request["id"];
                 if (Regex.IsMatch(field ?? "", "^[A-Za-z_][A-Za-z0-9_]*$"))
                 {
-                    var sql = "update Hunter_Person set " + field + "=@type , " + field + "Text=@text where id=@id";
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql, new DbParameter[] { new SqlParameter("@type", c1.F("type") ?? ""), new SqlParameter("@text", c1.F("text") ?? ""), new SqlParameter("@id", hid ?? "") });
+                    var sql = "update Hunter_Person set " + field + "=@type , " + field + "Text=@text where id=@id and Company=@Company";
+                    DbHelper.ExecuteNonQuery(CommandType.Text, sql, new DbParameter[] { new SqlParameter("@type", c1.F("type") ?? ""), new SqlParameter("@text", c1.F("text") ?? ""), new SqlParameter("@id", hid ?? ""), new SqlParameter("@Company", company ?? "") });
                 }
                 c1.JsonWrite(0, "审核完成");
             }
