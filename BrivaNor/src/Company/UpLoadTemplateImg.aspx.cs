@@ -22,7 +22,7 @@ namespace BrivaNor.Company
             if (FileResult == true)
             {
                 string FileDir = HttpContext.Current.Server.MapPath(Request["folder"]) + "\\";
-                if (file != null)
+                if (file != null && Path.GetFullPath(FileDir).StartsWith(HttpContext.Current.Server.MapPath("~/CompanyHome/Template") + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))//只存入企业模板目录
                 {
                     if (!Directory.Exists(FileDir))
                     {
