@@ -16,7 +16,8 @@ namespace BrivaNor.Company
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            string sqlSessionName1 = Request.Cookies["qyUser"]["name"];
+            BrivaNor.BLL.Company.Account.CheckLogin();
+            string sqlSessionName1 = BrivaNor.BLL.Company.Account.GetCurrentUserUsername();
 
             HttpPostedFile file = Request.Files["Filedata"];
             BrivaNor.BLL.Config.SizeConfig swfsize = new BrivaNor.BLL.Config.SizeConfig();
