@@ -116,6 +116,7 @@ public class PersonTests
         string code = SmsCode(mobile);
         Assert.Null(b.Cookies.GetCookies(new Uri(site.Url))["yzm"]); // the code stays on the server
         Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", "x" + SmsCode(mobile))));
+        Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=phoneReg", ("username", mobile), ("pwd", "abc123"))); // no account before the code checks
         Register(mobile);
         // Taken meanwhile in another browser: this one's code still checks, but the account is not made twice.
         Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", code)));

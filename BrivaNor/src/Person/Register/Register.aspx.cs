@@ -31,6 +31,12 @@ namespace BrivaNor.Person.Register
                 string username = c1.F("username");
                 string pwd = c1.md5(c1.F("pwd"));
 
+                if (Session["yzmMobile_ok"] == null || username != Session["yzmMobile_ok"] as string)
+                {
+                    c1.JsonWrite(-1, "手机验证码不对或者已经过期");
+                    return;
+                }
+
                 if (BrivaNor.DAL.Person.Account.isPhoneExist(username))
                 {
                     c1.JsonWrite(-1, "该手机号已被注册，换个呗。");
@@ -93,6 +99,7 @@ namespace BrivaNor.Person.Register
                         cookie["mobile"] = username;
                         Session["newPersonPwd"] = pwd;
                         Session["yzm"] = Response.Cookies["yzm"].Value;//验证码留在服务端核对，不交给客户端
+                        Session["yzmMobile"] = username;
                         Response.Cookies.Remove("yzm");
                         cookie.Expires = DateTime.Now.AddHours(1);
                         Response.Cookies.Add(cookie);
@@ -120,6 +127,7 @@ namespace BrivaNor.Person.Register
 
                     if (yzmVal == Session["yzm"] as string)
                     {
+                        Session["yzmMobile_ok"] = Session["yzmMobile"];//核对过的手机号，注册只认此号
                         c1.JsonWrite(0, "success");
                     }
                     else
