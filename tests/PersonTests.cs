@@ -328,6 +328,9 @@ public class PersonTests
         var rows = page.Doc.QuerySelectorAll("span.invitation").Select(x => x.TextContent).ToList();
         Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+同意面试\s"));
         Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+拒绝面试\s"));
+        // The same page's button under another seeker's sign-in (a shared computer) leaves this seeker's answer as it is.
+        Register(Mobile()).Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "拒绝邀请", 0) });
+        Assert.Contains(b.Get("Person/Job/Invitation.aspx").Doc.QuerySelectorAll("span.invitation"), r => Regex.IsMatch(r.TextContent, @"公司\s+同意面试\s"));
     }
 
     [Fact]

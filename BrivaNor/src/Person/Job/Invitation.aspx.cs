@@ -89,9 +89,11 @@ namespace BrivaNor.Person.Job
             {
                 try
                 {
-                    BLL.Person.Account.GetCurrentUserUsername();
+                    string username = BLL.Person.Account.GetCurrentUserUsername();
                     int id =Convert.ToInt32(e.CommandArgument);
-                    PersonYPmanage.ChangeStatus(id, PersonYPmanageStatus.PersonAgree_Invitation);
+                    Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(id);
+                    if (m != null && string.Equals(m.PersonPName, username, StringComparison.OrdinalIgnoreCase))//只改本人的邀请
+                        PersonYPmanage.ChangeStatus(id, PersonYPmanageStatus.PersonAgree_Invitation);
                     BindCtrls();
                 }
                 catch (Exception)
@@ -103,9 +105,11 @@ namespace BrivaNor.Person.Job
             {
                 try
                 {
-                    BLL.Person.Account.GetCurrentUserUsername();
+                    string username = BLL.Person.Account.GetCurrentUserUsername();
                     int id = Convert.ToInt32(e.CommandArgument);
-                   PersonYPmanage.ChangeStatus(id, PersonYPmanageStatus.PersonRefuse_Invitation);
+                    Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(id);
+                    if (m != null && string.Equals(m.PersonPName, username, StringComparison.OrdinalIgnoreCase))
+                       PersonYPmanage.ChangeStatus(id, PersonYPmanageStatus.PersonRefuse_Invitation);
                     BindCtrls();
                 }
                 catch (Exception)
