@@ -280,6 +280,8 @@ public class PersonTests
         Assert.Contains(rows, r => r.Contains("出纳"));
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.apply"));
+        Register(Mobile()).Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") }); // under another seeker's sign-in
+        Assert.Single(b.Get("Person/Job/Apply.aspx").Doc.QuerySelectorAll("span.apply"));
     }
 
     [Fact]
@@ -300,6 +302,8 @@ public class PersonTests
         Assert.Contains("您的简历已经提交成功", Apply(b, b.Get(apply.TrimStart('/')), wid).Html);
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.favorite"));
+        Register(Mobile()).Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") }); // under another seeker's sign-in
+        Assert.Single(b.Get("Person/Job/Favorite.aspx").Doc.QuerySelectorAll("span.favorite"));
     }
 
     [Fact]

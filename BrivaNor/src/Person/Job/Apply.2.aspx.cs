@@ -85,7 +85,9 @@ namespace BrivaNor.Person.Job
                 {
                     string username = Account.GetCurrentUserUsername();
                     int YPManageId = Convert.ToInt32(e.CommandArgument);
-                    BrivaNor.BLL.PersonYPmanage.PersonYPmanage.Delete(YPManageId);
+                    BrivaNor.Model.PersonYPmanage.Models.ListItem m = BrivaNor.BLL.PersonYPmanage.PersonYPmanage.Get(YPManageId);
+                    if (m != null && string.Equals(m.PersonPName, username, StringComparison.OrdinalIgnoreCase))//只删本人的记录
+                        BrivaNor.BLL.PersonYPmanage.PersonYPmanage.Delete(YPManageId);
                     this.BindCtrls();
                 }
                 catch (Exception)

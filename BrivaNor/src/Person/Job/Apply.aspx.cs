@@ -89,9 +89,11 @@ namespace BrivaNor.Person.Job
             {
                 try
                 {
-                    BLL.Person.Account.GetCurrentUserUsername();
+                    string username = BLL.Person.Account.GetCurrentUserUsername();
                     int id =Convert.ToInt32(e.CommandArgument);
-                    PersonYPmanage.Delete(id);
+                    Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(id);
+                    if (m != null && string.Equals(m.PersonPName, username, StringComparison.OrdinalIgnoreCase))//只删本人的记录
+                        PersonYPmanage.Delete(id);
                     BindCtrls();
                 }
                 catch (Exception)
