@@ -15,206 +15,206 @@ namespace BrivaNor.Code
     {
         #region 缓存信息
 
-        private static int _id;
-        public static int id
+        private int _id;
+        public int id
         {
             get { return _id ; }
             set { _id = value; }
         }
-        private static string _pname;
-        public static string pname
+        private string _pname;
+        public string pname
         {
             get { return _pname; }
             set { _pname = value; }
         }
-        private static string _realname;
-        public static string realname
+        private string _realname;
+        public string realname
         {
             get { return _realname; }
             set { _realname = value; }
         }
-        private static string _sex = "男";
-        public static string Sex
+        private string _sex = "男";
+        public string Sex
         {
             get { return _sex; }
             set { _sex = value; }
         }
-        private static string _year = "";
-        public static string Year
+        private string _year = "";
+        public string Year
         {
             get { return _year; }
             set { _year = value; }
         }
-        private static string _job = "待业";
-        public static string Job
+        private string _job = "待业";
+        public string Job
         {
             get { return _job; }
             set { _job = value; }
         }
-        private static string _huji = "";
-        public static string huji
+        private string _huji = "";
+        public string huji
         {
             get { return _huji; }
             set { _huji = value; }
         }
-        private static string _xianjudi = "";
-        public static string xianjudi
+        private string _xianjudi = "";
+        public string xianjudi
         {
             get { return _xianjudi; }
             set { _xianjudi = value; }
         }
-        private static string _idcode = "000000000000000000";
-        public static string Idcode
+        private string _idcode = "000000000000000000";
+        public string Idcode
         {
             get { return _idcode; }
             set { _idcode = value; }
         }
-        private static string _race = "汉";
-        public static string Race
+        private string _race = "汉";
+        public string Race
         {
             get { return _race; }
             set { _race = value; }
         }
-        private static string _polity = "";
-        public static string Polity
+        private string _polity = "";
+        public string Polity
         {
             get { return _polity; }
             set { _polity = value; }
         }
-        private static string _picture = "nohead.jpg";
-        public static string picture
+        private string _picture = "nohead.jpg";
+        public string picture
         {
             get { return _picture; }
             set { _picture = value; }
         }
-        private static string _study = "";
-        public static string study
+        private string _study = "";
+        public string study
         {
             get { return _study; }
             set { _study = value; }
         }
-        private static string _studylevel = "";
-        public static string studylevel
+        private string _studylevel = "";
+        public string studylevel
         {
             get { return _studylevel; }
             set { _studylevel = value; }
         }
-        private static string _lang = "";
-        public static string lang
+        private string _lang = "";
+        public string lang
         {
             get { return _lang; }
             set { _lang = value; }
         }
-        private static string _langid = "";
-        public static string langid
+        private string _langid = "";
+        public string langid
         {
             get { return _langid; }
             set { _langid = value; }
         }
-        private static string _langlevel = "";
-        public static string langlevel
+        private string _langlevel = "";
+        public string langlevel
         {
             get { return _langlevel; }
             set { _langlevel = value; }
         }
-        private static string _school = "";
-        public static string school
+        private string _school = "";
+        public string school
         {
             get { return _school; }
             set { _school = value; }
         }
-        private static string _studyhis = "";
-        public static string studyhis
+        private string _studyhis = "";
+        public string studyhis
         {
             get { return _studyhis; }
             set { _studyhis = value; }
         }
-        private static string _nengli = "";
-        public static string nengli
+        private string _nengli = "";
+        public string nengli
         {
             get { return _nengli; }
             set { _nengli = value; }
         }
-        private static string _worktime = "";
-        public static string worktime
+        private string _worktime = "";
+        public string worktime
         {
             get { return _worktime; }
             set { _worktime = value; }
         }
-        private static string _workhis = "";
-        public static string workhis
+        private string _workhis = "";
+        public string workhis
         {
             get { return _workhis; }
             set { _workhis = value; }
         }
-        private static string _personintro = "";
-        public static string personintro
+        private string _personintro = "";
+        public string personintro
         {
             get { return _personintro; }
             set { _personintro = value; }
         }
-        private static string _address = "";
-        public static string address
+        private string _address = "";
+        public string address
         {
             get { return _address; }
             set { _address = value; }
         }
-        private static string _zip = "";
-        public static string zip
+        private string _zip = "";
+        public string zip
         {
             get { return _zip; }
             set { _zip = value; }
         }
-        private static string _tel = "";
-        public static string tel
+        private string _tel = "";
+        public string tel
         {
             get { return _tel; }
             set { _tel = value; }
         }
-        private static string _mobile = "";
-        public static string mobile
+        private string _mobile = "";
+        public string mobile
         {
             get { return _mobile; }
             set { _mobile = value; }
         }
-        private static string _oicq = "";
-        public static string oicq
+        private string _oicq = "";
+        public string oicq
         {
             get { return _oicq; }
             set { _oicq = value; }
         }
-        private static string _email = "";
-        public static string email
+        private string _email = "";
+        public string email
         {
             get { return _email; }
             set { _email = value; }
         }
-        private static string _addtime= DateTime.Now.ToString();
-        public static string addtime
+        private string _addtime= DateTime.Now.ToString();
+        public string addtime
         {
             get { return _addtime; }
             set { _addtime = value; }
         }
-        private static int? _lookcount = 0;
-        public static int? lookcount
+        private int? _lookcount = 0;
+        public int? lookcount
         {
             get { return _lookcount; }
             set { _lookcount = value; }
         }
-        private static string _status = "普通";
-        public static string status
+        private string _status = "普通";
+        public string status
         {
             get { return _status; }
             set { _status = value; }
         }
-        private static int? _templatenum = 0;
-        public static int? templatenum
+        private int? _templatenum = 0;
+        public int? templatenum
         {
             get { return _templatenum; }
             set { _templatenum = value; }
         }       
-        private static string _showordisable="s_lxdh,s_email";
-        public static string ShowOrDisable
+        private string _showordisable="s_lxdh,s_email";
+        public string ShowOrDisable
         {
             get { return _showordisable; }
             set { _showordisable = value; }
@@ -228,7 +228,7 @@ namespace BrivaNor.Code
         /// 求职者基本信息
         /// </summary>
         /// <param name="_pname">求职者用户名</param>
-        public static void GetModel(string _pname)
+        public void GetModel(string _pname)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select id,pname,realname,Sex,Year,Job,huji,xianjudi,Idcode,Race,Polity,picture,study,studylevel,lang,langid,langlevel,school,studyhis,nengli,worktime,workhis,personintro,address,zip,tel,mobile,oicq,email,addtime,lookcount,status,templatenum,ShowOrDisable ");
@@ -328,7 +328,7 @@ namespace BrivaNor.Code
         /// 求职者 Person_Basemeans基本信息增加方法
         /// </summary>
         /// <returns></returns>
-        public static int Add()
+        public int Add()
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into Person_Basemeans(");
@@ -418,7 +418,7 @@ namespace BrivaNor.Code
         /// 求职者快速注册用此方法
         /// </summary>
         /// <returns></returns>
-        public static int AddEasy()
+        public int AddEasy()
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into Person_Basemeans(");
@@ -508,7 +508,7 @@ namespace BrivaNor.Code
         /// <summary>
         /// 更新求职者
         /// </summary>
-        public static void Update()
+        public void Update()
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update Person_Basemeans set ");
