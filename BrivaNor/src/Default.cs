@@ -118,8 +118,6 @@ namespace BrivaNor
             s = s.Replace("{{PageTitleF}}", Application["PageTitleF"].ToString());
             s = s.Replace("{{pageUrl}}", Application["PageUrl"].ToString());
             s = s.Replace("{{ICP}}", Application["ICP"].ToString());
-            Response.Write(s);
-            Response.End();
 
             if (c.q("action") == "promote")
             {
@@ -136,6 +134,8 @@ namespace BrivaNor
                 cookie.Value = m_promote.Pid.ToString();
                 Response.Cookies.Add(cookie);
             }
+            Response.Write(s);
+            Response.End();
             if (!(this.Page.IsPostBack))
             {
                 Nav1.CurrentNavItem = BrivaNor.UC.Common.NavItem.HomePage;
