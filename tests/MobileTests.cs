@@ -301,6 +301,11 @@ public class MobileTests
         Assert.Contains("职位乙" + tag, inv.Html);
         b.Post(inv, null, "ctl01$btn_agree");
         Assert.Equal(20, site.Sql("SELECT isPast FROM Person_YPmanage WHERE PersonSessName = @p0 AND PostID = @p1 AND whosend = 'Company'", user, ids[1]));
+        // the same page's button under another seeker's sign-in (a shared phone) leaves this seeker's answer as it is
+        var other = new Browser(site);
+        Register(other, "o" + tag);
+        other.Post(inv, null, "ctl01$btn_reject");
+        Assert.Equal(20, site.Sql("SELECT isPast FROM Person_YPmanage WHERE PersonSessName = @p0 AND PostID = @p1 AND whosend = 'Company'", user, ids[1]));
     }
 
     [Fact]

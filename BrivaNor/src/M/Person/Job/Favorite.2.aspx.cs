@@ -86,7 +86,9 @@ namespace BrivaNor.M.Person.Job
                 {
                     string PName = Account.GetCurrentUserUsername();
                     int ID = Convert.ToInt32(e.CommandArgument);
-                    PersonYPmanage.Delete(ID);
+                    BrivaNor.Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(ID);
+                    if (m != null && string.Equals(m.PersonPName, PName, StringComparison.OrdinalIgnoreCase))//只删本人的记录
+                        PersonYPmanage.Delete(ID);
 
                     BindCtrls();
                 }

@@ -90,7 +90,9 @@ namespace BrivaNor.M.Person.Job
                 try
                 {
                     string username = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
-                    PersonYPmanage.Delete(Convert.ToInt32(e.CommandArgument));
+                    BrivaNor.Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(Convert.ToInt32(e.CommandArgument));
+                    if (m != null && string.Equals(m.PersonPName, username, StringComparison.OrdinalIgnoreCase))//只删本人的记录
+                        PersonYPmanage.Delete(Convert.ToInt32(e.CommandArgument));
                     BindCtrls();
 
                 }

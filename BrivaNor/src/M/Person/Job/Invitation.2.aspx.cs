@@ -86,7 +86,9 @@ namespace BrivaNor.M.Person.Job
                 {
                     string PName = Account.GetCurrentUserUsername();
                     int ID = Convert.ToInt32(e.CommandArgument);
-                    PersonYPmanage.ChangeStatus(ID, PersonYPmanageStatus.ToDispose);
+                    BrivaNor.Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(ID);
+                    if (m != null && string.Equals(m.PersonPName, PName, StringComparison.OrdinalIgnoreCase))//只改本人的邀请
+                        PersonYPmanage.ChangeStatus(ID, PersonYPmanageStatus.ToDispose);
 
 
                     BindCtrls();
@@ -102,7 +104,9 @@ namespace BrivaNor.M.Person.Job
                 {
                     string PName = Account.GetCurrentUserUsername();
                     int ID = Convert.ToInt32(e.CommandArgument);
-                    PersonYPmanage.ChangeStatus(ID, PersonYPmanageStatus.Reject);
+                    BrivaNor.Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(ID);
+                    if (m != null && string.Equals(m.PersonPName, PName, StringComparison.OrdinalIgnoreCase))
+                        PersonYPmanage.ChangeStatus(ID, PersonYPmanageStatus.Reject);
 
                     BindCtrls();
                 }

@@ -91,7 +91,9 @@ namespace BrivaNor.M.Person.Job
                 try
                 {
                     string username = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
-                    PersonYPmanage.ChangeStatus(Convert.ToInt32(e.CommandArgument), PersonYPmanageStatus.InterViewAgree);
+                    BrivaNor.Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(Convert.ToInt32(e.CommandArgument));
+                    if (m != null && string.Equals(m.PersonPName, username, StringComparison.OrdinalIgnoreCase))//只改本人的邀请
+                        PersonYPmanage.ChangeStatus(Convert.ToInt32(e.CommandArgument), PersonYPmanageStatus.InterViewAgree);
                     BindCtrls();
 
                 }
@@ -105,7 +107,9 @@ namespace BrivaNor.M.Person.Job
                 try
                 {
                     string username = BrivaNor.BLL.Person.Account.GetCurrentUserUsername();
-                    PersonYPmanage.ChangeStatus(Convert.ToInt32(e.CommandArgument), PersonYPmanageStatus.InterViewReject);
+                    BrivaNor.Model.PersonYPmanage.Models.ListItem m = PersonYPmanage.Get(Convert.ToInt32(e.CommandArgument));
+                    if (m != null && string.Equals(m.PersonPName, username, StringComparison.OrdinalIgnoreCase))
+                        PersonYPmanage.ChangeStatus(Convert.ToInt32(e.CommandArgument), PersonYPmanageStatus.InterViewReject);
                     BindCtrls();
 
                 }
