@@ -116,6 +116,7 @@ public class PersonTests
         string code = SmsCode(mobile);
         Assert.Null(b.Cookies.GetCookies(new Uri(site.Url))["yzm"]); // the code stays on the server
         Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", "x" + SmsCode(mobile))));
+        Assert.Contains("\"code\":-1", Ajax(b, "Person/Register/Register.aspx?action=phoneReg", ("username", mobile), ("pwd", "abc123"))); // no account before the code checks
         Register(mobile);
         // Taken meanwhile in another browser: this one's code still checks, but the account is not made twice.
         Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", code)));
@@ -279,6 +280,8 @@ public class PersonTests
         Assert.Contains(rows, r => r.Contains("出纳"));
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.apply"));
+        Register(Mobile()).Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") }); // under another seeker's sign-in
+        Assert.Single(b.Get("Person/Job/Apply.aspx").Doc.QuerySelectorAll("span.apply"));
     }
 
     [Fact]
@@ -299,6 +302,8 @@ public class PersonTests
         Assert.Contains("您的简历已经提交成功", Apply(b, b.Get(apply.TrimStart('/')), wid).Html);
         page = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") });
         Assert.Single(page.Doc.QuerySelectorAll("span.favorite"));
+        Register(Mobile()).Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "删除") }); // under another seeker's sign-in
+        Assert.Single(b.Get("Person/Job/Favorite.aspx").Doc.QuerySelectorAll("span.favorite"));
     }
 
     [Fact]
@@ -327,6 +332,9 @@ public class PersonTests
         var rows = page.Doc.QuerySelectorAll("span.invitation").Select(x => x.TextContent).ToList();
         Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+同意面试\s"));
         Assert.Contains(rows, r => Regex.IsMatch(r, @"公司\s+拒绝面试\s"));
+        // The same page's button under another seeker's sign-in (a shared computer) leaves this seeker's answer as it is.
+        Register(Mobile()).Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = Target(page, "拒绝邀请", 0) });
+        Assert.Contains(b.Get("Person/Job/Invitation.aspx").Doc.QuerySelectorAll("span.invitation"), r => Regex.IsMatch(r.TextContent, @"公司\s+同意面试\s"));
     }
 
     [Fact]
