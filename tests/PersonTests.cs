@@ -71,6 +71,9 @@ public class PersonTests
     Browser Register(string mobile, string pwd = "abc123")
     {
         var b = new Browser(site);
+        // 个人注册 on the home page leads to the phone step's box, whose buttons post these two actions
+        var box = b.Get(b.Get("").Doc.QuerySelector("a[href$='/Person/Register/Register.aspx']").GetAttribute("href").TrimStart('/'));
+        Assert.NotNull(box.Doc.QuerySelector("#phoneYzm input[name=yzmval]"));
         Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=sendYZM", ("user_login", mobile), ("user_pwd", pwd)));
         Assert.Contains("\"code\":0", Ajax(b, "Person/Register/Register.aspx?action=yzm", ("yzmval", SmsCode(mobile))));
         var page = b.Get("Person/Register/Register.aspx");

@@ -44,5 +44,20 @@
         </ul>
         <uc:PageFooter ID="PageFooter" runat="server" />
     </form>
+    <form id="phoneYzm" onsubmit="return false;">
+        个人注册：手机号码 <input type="text" name="user_login" /> 密码 <input type="password" name="user_pwd" />
+        <input type="button" value="发送验证码" onclick="var r=phoneYzmPost('sendYZM','user_login='+encodeURIComponent(this.form.user_login.value)+'&amp;user_pwd='+encodeURIComponent(this.form.user_pwd.value));alert(r.msg);" />
+        验证码 <input type="text" name="yzmval" />
+        <input type="button" value="下一步" onclick="var r=phoneYzmPost('yzm','yzmval='+encodeURIComponent(this.form.yzmval.value));if(r.code==0){location.href='/Person/Register/Register.aspx';}else{alert(r.msg);}" />
+    </form>
+    <script type="text/javascript">
+        function phoneYzmPost(action, body) {
+            var x = new XMLHttpRequest();
+            x.open('POST', '/Person/Register/Register.aspx?action=' + action, false);
+            x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+            x.send(body);
+            return JSON.parse(x.responseText);
+        }
+    </script>
 </body>
 </html>
